@@ -1,0 +1,10 @@
+namespace JALRITIA.Net
+{
+    public class DataHeader : DataRow
+    {
+        public DataHeader(params string[] tagOrders) : base(tagOrders)
+        {
+            
+        }
+    }
+}

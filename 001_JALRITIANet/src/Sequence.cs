@@ -1,0 +1,63 @@
+using System;
+
+namespace JALRITIA.Net
+{
+    //序号类
+
+    class Sequence : ISequence
+    {
+        /// <summary>
+        /// Starts at 0, so with the defaults the first Next returns 1.
+        /// </summary>
+        public long CurrentValue { get; private set; }
+        //起始值                         
+        public long Start { get; set; }
+        //最大值
+        public long MAX { get; set; }
+        //每次增量
+        public long Per { get; set; }
+        //循环，MAX之后从头开始还是抛出异常
+        public bool Loop { get; set; }
+
+        private object locker = new object();
+
+        public Sequence()
+        {
+            this.Start = 1;
+            this.MAX = int.MaxValue;
+            this.Per = 1;
+            this.Loop = true;
+        }
+
+        public long Next
+        {
+            get 
+            {
+                lock (locker)
+                {
+                    // Wraps only on an exact match with MAX; if Per steps past MAX without landing
+                    // on it, the value keeps growing. With Start 1, Per 1, MAX int.MaxValue, after
+                    // int.MaxValue comes 1.
+                    if (CurrentValue == MAX)
+                    {
+                        if (Loop)
+                        {
+                            CurrentValue = Start;
+                        }
+                        else
+                        {
+                            // With Loop off, every call after reaching MAX throws.
+                            throw new ArgumentOutOfRangeException();
+                        }
+                    }
+                    else
+                    {
+                        CurrentValue += Per;
+                    }
+
+                    return CurrentValue;
+                }
+            }
+        }
+    }
+}

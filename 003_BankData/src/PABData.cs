@@ -1,0 +1,211 @@
+using System.Text;
+
+namespace BankData
+{
+    public partial class Data
+    {
+        /// <summary>
+        /// Requests and parsers for Ping An Bank; amount under key 7, remark under key 99, and sign
+        /// replies read the header rather than a fixed row layout.
+        /// </summary>
+        public class PABData
+        {
+            /// <summary>
+            /// 入金
+            /// </summary>
+            /// <param name="num">金额</param>
+            /// <param name="remark">备注</param>
+            /// <param name="marketId">市场ID</param>
+            /// <param name="operatorID">操作员</param>
+            /// <returns></returns>
+            public static JALRITIA.Net.Message FundIn(string marketId, long num, string remark, string operatorID)
+            {
+                // The remark is added only when not empty.
+                JALRITIA.Net.Message message = JALRITIA.Net.Packet.CreateRequestMessage(MessageType.FundIn, marketId, null, null, operatorID, null);
+                JALRITIA.Net.DataRow Row1 = message.NewRow();
+                Row1.SetLong("7", num);
+                if (!string.IsNullOrEmpty(remark))
+                {
+                    Row1.SetString("99", remark);
+                }
+                logger.Debug("平安银行入金请求:" + message.Header.ToString());
+                return message;
+            }
+
+            /// <summary>
+            /// Code and message from the bank, left null on an empty reply.
+            /// </summary>
+            public class ResponseData
+            {
+                public string Code { get; set; }
+
+                public string CodeMessage { get; set; }
+            }
+
+            public static partial class Response
+            {
+                public static class FundIn
+                {
+                    /// <summary>
+                    /// Reads code and message from the first row under keys 2 and 3.
+                    /// </summary>
+                    public static ResponseData Parse(JALRITIA.Net.Message message)
+                    {
+                        ResponseData response = new ResponseData();
+                        if (message.Count > 0)
+                        {
+                            response.Code = message[0].GetString("2");
+                            response.CodeMessage = message[0].GetString("3");
+                        }
+                        logger.Debug("平安银行入金应答:" + message.Header.ToString());
+                        return response;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// 出金
+            /// </summary>
+            /// <param name="num">出金金额</param>
+            /// <param name="remark">备注</param>
+            /// <param name="marketId">市场ID</param>
+            /// <param name="operatorID">操作员</param>
+            /// <returns></returns>
+            public static JALRITIA.Net.Message FundOut(string marketId, long num,  string remark, string operatorID)
+            {
+                // Only the message type differs from FundIn.
+                JALRITIA.Net.Message message = JALRITIA.Net.Packet.CreateRequestMessage(MessageType.FundOut, marketId, null, null, operatorID, null);
+                JALRITIA.Net.DataRow Row1 = message.NewRow();
+                Row1.SetLong("7", num);
+                if (!string.IsNullOrEmpty(remark))
+                {
+                    Row1.SetString("99", remark);
+                }
+                logger.Debug("平安银行出金请求:" + message.Header.ToString());
+                return message;
+            }
+
+            public static partial class Response
+            {
+                public static class FundOut
+                {
+                    /// <summary>
+                    /// Same keys as the fund-in reply.
+                    /// </summary>
+                    public static ResponseData Parse(JALRITIA.Net.Message message)
+                    {
+                        ResponseData response = new ResponseData();
+                        if (message.Count > 0)
+                        {
+                            response.Code = message[0].GetString("2");
+                            response.CodeMessage = message[0].GetString("3");
+                        }
+                        logger.Debug("平安银行出金应答:" + message.Header.ToString());
+                        return response;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// 查询银行账户余额
+            /// </summary>
+            /// <param name="marketId">市场ID</param>
+            /// <param name="operatorID">操作员ID</param>
+            /// <returns>平安银行查询银行账户余额请求</returns>
+            public static JALRITIA.Net.Message FundQuery(string marketId,string operatorID)
+            {
+                // Header only, with no data row.
+                JALRITIA.Net.Message message = JALRITIA.Net.Packet.CreateRequestMessage(MessageType.QueryFund, marketId, null, null, operatorID, null);
+                logger.Debug("平安银行查询银行账户余额请求:" + message.Header.ToString());
+                return message;
+            }
+
+            public static partial class Response
+            {
+                public static class FundQuery
+                {
+                    /// <summary>
+                    /// The balance stays a string taken from key 6, and is null when there are no
+                    /// rows.
+                    /// </summary>
+                    public static FundData Parse(JALRITIA.Net.Message message)
+                    {
+                        FundData response = new FundData();
+                        if (message.Count > 0)
+                        {
+                            response.Overage = message[0].GetString("6");
+                        }
+                        logger.Debug("平安银行查询银行账户余额应答:" + message.Header.ToString());
+                        return response;
+                    }
+                }
+            }
+            public class FundData
+            {
+                public string Overage { get; set; }
+            }
+    
+            public static partial class Response 
+            {
+                public static class SignOn
+                {
+                    /// <summary>
+                    /// The bank sequence comes from header field 749, not a row, so a reply with no
+                    /// rows still yields a value.
+                    /// </summary>
+                    public static int Parse(JALRITIA.Net.Message message)
+                    {
+                        int BankSequence = message.Header.GetInt("749");
+                        logger.Debug("平安银行签约应答:" + message.Header.ToString());
+                        return BankSequence;
+                    }
+                }
+
+                public static class SignOff
+                {
+                    /// <summary>
+                    /// Returns an empty string, not null, when the reply has no rows; otherwise the
+                    /// value under key 99 of the first row.
+                    /// </summary>
+                    public static string Parse(JALRITIA.Net.Message message)
+                    {
+                        string bankCustId = string.Empty;
+                        if (message.Count > 0)
+                        {
+                            bankCustId = message[0].GetString("99");
+                        }
+                        logger.Debug("平安银行解约应答:" + message.Header.ToString());
+                        return bankCustId;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Codes 145 to 149; the SignOn code has no request builder in this class.
+            /// </summary>
+            public static class MessageType
+            {
+                /// <summary>
+                /// 签约
+                /// </summary>
+                public const string SignOn = "145";
+                /// <summary>
+                /// 解约
+                /// </summary>
+                public const string SignOff = "146";
+                /// <summary>
+                /// 入金
+                /// </summary>
+                public const string FundIn = "147";
+                /// <summary>
+                /// 出金
+                /// </summary>
+                public const string FundOut = "148";
+                /// <summary>
+                /// 查询银行资金账户余额
+                /// </summary>
+                public const string QueryFund = "149";
+            }
+        }
+    }
+}

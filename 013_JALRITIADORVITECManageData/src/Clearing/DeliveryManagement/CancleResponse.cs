@@ -1,0 +1,5 @@
+using JALRITIA.Net;
+
+namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
+{
+}

@@ -1,0 +1,22 @@
+using System;
+using JALRITIA.Net;
+using JALRITIA.Logs;
+
+namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
+{
+    /// <summary>
+    /// 交易规则管理-编辑交易费率策略（手续费、保证金） 应答包
+    /// </summary>
+    public class FeeStrategyEditResponse : MessageConverter
+    {
+        private static Logger logger = LoggerManager.GetLogger(typeof(FeeStrategyEditResponse));
+
+        public object Convert(Message message)
+        {
+            logger.Debug(message.ToString());
+            // Header tag "749" is returned as the result code without interpretation.
+            int reason = message.Header.GetInt("749");
+            return reason;
+        }
+    }
+}

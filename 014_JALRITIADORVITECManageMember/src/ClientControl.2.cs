@@ -1,0 +1,18 @@
+using System;
+
+using JALRITIA.DORVITEC.Controls;
+using JALRITIA.DORVITEC.Manage.Data;
+
+namespace JALRITIA.DORVITEC.Manage.Member {
+    public partial class ClientControl: HFPControl 
+    {
+
+        /// <summary>
+        /// Matches the AsyncCallback signature; the completed request's result is simply discarded.
+        /// </summary>
+        private static void IgnoreAsyncResult(IAsyncResult result){
+        }
+
+    }
+
+}

@@ -1,0 +1,12 @@
+namespace JALRITIA.DORVITEC.Trade
+{
+    public enum OffsetFlag
+    {
+        /// <summary>
+        /// Open and close values start at one, so zero matches no flag.
+        /// </summary>
+        Open = 0x01,
+        Close = 0x02,
+        ForceClose = 0x03
+    }
+}

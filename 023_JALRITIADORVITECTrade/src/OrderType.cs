@@ -1,0 +1,15 @@
+namespace JALRITIA.DORVITEC.Trade
+{
+    /// <summary>
+    /// 订单类型取值
+    /// </summary>
+    public enum OrderType
+    {
+        /// <summary>
+        /// Default is zero, so an unset order type is Default.
+        /// </summary>
+        Default = 0,
+        CloseToday = 1,
+        CloseHist = 2
+    }
+}
