@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.LiveUpdate
 {

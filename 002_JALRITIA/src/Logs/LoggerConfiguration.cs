@@ -257,6 +257,7 @@ namespace JALRITIA.Logs
                             LineEnabled = true
                         }
                     };
+                apd.Level = root.Level;
                 rootAppender = apd;
             }
 
