@@ -1,7 +1,6 @@
 namespace JALRITIA.Net
 {
     using System.Net.Sockets;
-    using JALRITIA.Net.Channel;
 
     public class Message : DataGroup
     {

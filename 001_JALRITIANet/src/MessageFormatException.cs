@@ -13,16 +13,19 @@ namespace JALRITIA.Net
         /// </summary>
         public const Int32 CODE = unchecked((Int32)0x80000000);
 
-        protected MessageFormatException(Int32 errorCode) : base(errorCode)
+        protected MessageFormatException(Int32 errorCode) : base()
         {
+            HResult = errorCode;
         }
 
-        protected MessageFormatException(Int32 errorCode, String message) : base(errorCode, message)
+        protected MessageFormatException(Int32 errorCode, String message) : base(message)
         {
+            HResult = errorCode;
         }
 
-        protected MessageFormatException(Int32 errorCode, String message, Exception throwable) : base(errorCode, message, throwable)
+        protected MessageFormatException(Int32 errorCode, String message, Exception throwable) : base(message, throwable)
         {
+            HResult = errorCode;
         }
 
         public MessageFormatException() : this(MessageFormatException.CODE)

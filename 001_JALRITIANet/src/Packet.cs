@@ -4,7 +4,6 @@ namespace JALRITIA.Net
     using System.Collections.Generic;
     using System.Net.Sockets;
     using System.Text;
-    using JALRITIA.Net.Channel;
     using JALRITIA.Utils;
 
     /// <summary>
@@ -100,7 +99,7 @@ namespace JALRITIA.Net
         /// <param name="operatorId"></param>
         /// <param name="contractId"></param>
         /// <returns></returns>
-        public static Message CreateRequestMessage(string messageType,string marketId,string memberId,string clientId,string operatorId,string contractId)
+        public static Message CreateRequestMessage(string messageType,string marketId = null,string memberId = null,string clientId = null,string operatorId = null,string contractId = null)
         {
             Message message = new Message(HEADER_ORDERS);
             message.Header.SetString(MESSAGE_TYPE, messageType).SetString(MARKET_ID, marketId).SetString(MEMBER_ID, memberId).SetString(CLIENT_ID, clientId).SetString(OPERATOR_ID, operatorId).SetString(CONTRACT_ID,contractId);

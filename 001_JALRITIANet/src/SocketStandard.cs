@@ -1,4 +1,3 @@
-using JALRITIA.Net.Netplugs;
 using JALRITIA.Utils;
 using System;
 using System.Collections.Generic;
