@@ -38,7 +38,13 @@ namespace ExchangeServer
         /// <summary>Push 910 (1 id, 2 member, 3 title, 4 content, 5 style, 6 time) to every logged-in client.</summary>
         static void Bulletin(string text)
         {
-            long id = System.Threading.Interlocked.Increment(ref bulletinId);
+            long id;
+            lock (Store.Lock)
+            {
+                Table t = Store.Get("bulletins");
+                id = t.Count + 1 + System.Threading.Interlocked.Increment(ref bulletinId);
+                t.Add(new System.Collections.Generic.Dictionary<string, object> { { "5", id.ToString() }, { "6", text }, { "7", text }, { "8", Store.JavaMs(DateTime.Now).ToString() } });
+            }
             foreach (Session s in Session.Where(x => x.User != null && (x.Role == "manage" || x.Role == "trade")))
             {
                 Message m = Packet.CreateRequestMessage("910", null, null, null, null, null);

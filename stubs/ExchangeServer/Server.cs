@@ -92,7 +92,7 @@ namespace ExchangeServer
                     ByteBuffer o = packet.Pack(m);
                     stream.Write(o.Buffer(), 0, o.Limit);
                 }
-                Console.WriteLine("[{0}:{1}] -> {2}", Role, Port, m);
+                if (m.Header.GetString(Packet.MESSAGE_TYPE) != "1006") Console.WriteLine("[{0}:{1}] -> {2}", Role, Port, m);
             }
             catch (Exception e)
             {

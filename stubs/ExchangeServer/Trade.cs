@@ -1,15 +1,287 @@
-// Stand-in for the exchange's trade gateway: init data sets, orders, cancels, deals and their pushes.
-// Not the project's code; a test host.
+// Stand-in for the exchange's trade gateway: init data sets (51..70) from the seed tables, order 80
+// with its reply, deal push 953 and other-terminal order push 951, cancel 81, server time 91, market
+// state push 861. Positions (57/58) and funds (55) are computed from the deals and the rates of
+// tables/rates.txt. Not the project's code; a test host.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using JALRITIA.Net;
 
 namespace ExchangeServer
 {
     static class Trade
     {
-        public static bool Handles(string type) { return false; }
-        public static Message Handle(Session s, Message m, string type) { return null; }
-        public static void AfterTicket(Session s, Message m) { }
-        public static void MarketState(string args) { }
+        const int NotDeal = 1, Dealed = 3, Canceled = 6;    // 023 OrderState
+        const int Open = 1;                                  // 023 OffsetFlag
+        const int OrderRefused = -1;
+        static long orderSeq, dealSeq;
+        static readonly string[] InitSets = { "51", "52", "53", "54", "55", "56", "57", "58", "59", "60", "61", "62", "63", "64", "66", "67", "68", "69", "70" };
+
+        public static bool Handles(string type)
+        {
+            return type == "80" || type == "81" || type == "91";
+        }
+
+        public static Message Handle(Session s, Message m, string type)
+        {
+            if (s.User == null && Handles(type)) return Packet.CreateResponseMessage(m, Router.IllegalTicket);
+            lock (Store.Lock)
+            {
+                switch (type)
+                {
+                    case "80": return Order(s, m);
+                    case "81": return Cancel(s, m);
+                    case "91":
+                        {
+                            Message r = Packet.CreateResponseMessage(m, 0);
+                            r.NewRow().SetLong("1", Store.JavaMs(DateTime.Now));
+                            return r;
+                        }
+                }
+            }
+            return null;
+        }
+
+        static string ClientId(User u) { return Exchange() + u.MemberId; }
+        static string Exchange() { var t = Store.Get("trade52"); return t.Count > 0 ? t[0]["1"] as string : "001"; }
+        static long L(Dictionary<string, object> r, string tag) { object v; long l; return r.TryGetValue(tag, out v) && long.TryParse(v as string, out l) ? l : 0; }
+        static string S(Dictionary<string, object> r, string tag) { object v; return r.TryGetValue(tag, out v) ? v as string : null; }
+
+        public static Dictionary<string, object> Contract(string id)
+        {
+            return Store.Get("trade54").FirstOrDefault(c => S(c, "2") == id);
+        }
+
+        static long Rate(string contract, string tag)
+        {
+            var r = Store.Get("rates").FirstOrDefault(x => S(x, "contract") == contract);
+            return r == null ? 0 : L(r, tag);
+        }
+
+        /// <summary>Money of price x qty x unit (tag 26 of the contract) at a rate in 1/10000.</summary>
+        static long Amount(string contract, long price, long qtt, string rateTag)
+        {
+            var c = Contract(contract);
+            long unit = c == null || L(c, "26") == 0 ? 1 : L(c, "26");
+            return price * qtt * unit * Rate(contract, rateTag) / 10000;
+        }
+
+        /// <summary>After a good ticket check: the init data sets, as replies, filtered to the member.</summary>
+        public static void AfterTicket(Session s, Message req)
+        {
+            lock (Store.Lock)
+                foreach (string type in InitSets)
+                {
+                    Message r = Packet.CreateResponseMessage(req, 0);
+                    r.Header.SetString(Packet.MESSAGE_TYPE, type);
+                    foreach (var row in Rows(s.User, type)) Store.Fill(r.NewRow(), row);
+                    s.Send(r);
+                }
+        }
+
+        static IEnumerable<Dictionary<string, object>> Rows(User u, string type)
+        {
+            string client = ClientId(u);
+            switch (type)
+            {
+                case "53":
+                case "56": return Store.Get("trade" + type).Where(r => S(r, "1") == u.MemberId);
+                case "55": return Accounts(u);
+                case "57": return Positions(client);
+                case "58": return Details(client);
+                case "59": return Store.Get("orders").Where(r => S(r, "4") == client);
+                case "60": return Store.Get("deals").Where(r => S(r, "4") == client)
+                                .Select(d => d.Where(kv => int.Parse(kv.Key) <= 21).ToDictionary(kv => kv.Key, kv => kv.Value))
+                                .Select(d => { d["22"] = "1"; return d; });
+                default: return Store.Get("trade" + type);
+            }
+        }
+
+        /// <summary>55: the seed funds less the margin of the open positions and the fees of the deals.</summary>
+        static IEnumerable<Dictionary<string, object>> Accounts(User u)
+        {
+            string client = ClientId(u);
+            var deals = Store.Get("deals").Where(d => S(d, "4") == client).ToList();
+            long fee = deals.Sum(d => L(d, "14"));
+            long margin = Positions(client).Sum(p => L(p, "12"));
+            foreach (var a in Store.Get("trade55").Where(r => S(r, "1") == u.MemberId))
+            {
+                var r = new Dictionary<string, object>(a);
+                r["3"] = (L(a, "3") - margin - fee).ToString();
+                r["4"] = margin.ToString();
+                r["8"] = (L(a, "8") - fee).ToString();
+                r["11"] = fee.ToString();
+                r["29"] = margin.ToString();
+                yield return r;
+            }
+        }
+
+        /// <summary>Open lots of a client: each opening deal less what closing deals of the other side took (oldest first).</summary>
+        static List<Dictionary<string, object>> Lots(string client)
+        {
+            var lots = new List<Dictionary<string, object>>();
+            foreach (var d in Store.Get("deals").Where(x => S(x, "4") == client))
+            {
+                bool buy = S(d, "6") == "1";
+                if (L(d, "7") == Open) { var lot = new Dictionary<string, object>(d); lot["left"] = L(d, "11"); lots.Add(lot); continue; }
+                long q = L(d, "11");
+                foreach (var lot in lots.Where(x => S(x, "3") == S(d, "3") && (S(x, "6") == "1") != buy && (long)x["left"] > 0))
+                {
+                    long take = Math.Min(q, (long)lot["left"]);
+                    lot["left"] = (long)lot["left"] - take; q -= take;
+                    if (q == 0) break;
+                }
+            }
+            lots.RemoveAll(x => (long)x["left"] == 0);
+            return lots;
+        }
+
+        static long Held(string client, string contract, bool buy)
+        {
+            return Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") == buy).Sum(x => (long)x["left"]);
+        }
+
+        /// <summary>57 PositionSum: 1 client .. 19 delivery qtt (the 023 constructor's order).</summary>
+        static IEnumerable<Dictionary<string, object>> Positions(string client)
+        {
+            foreach (var g in Lots(client).GroupBy(x => S(x, "3") + "/" + S(x, "6")))
+            {
+                var f = g.First();
+                long qtt = g.Sum(x => (long)x["left"]), cost = g.Sum(x => L(x, "10") * (long)x["left"]);
+                long deposit = g.Sum(x => Amount(S(x, "3"), L(x, "10"), (long)x["left"], "deposit"));
+                yield return new Dictionary<string, object> {
+                    {"1", client}, {"2", client}, {"3", S(f, "2")}, {"4", S(f, "3")}, {"5", S(f, "6")}, {"6", "1"},
+                    {"7", qtt.ToString()}, {"8", qtt.ToString()}, {"9", cost.ToString()}, {"10", qtt.ToString()}, {"11", qtt.ToString()},
+                    {"12", deposit.ToString()}, {"13", "0"}, {"14", "0"}, {"15", "0"}, {"16", "0"}, {"17", "0"}, {"18", "0"}, {"19", "0"} };
+            }
+        }
+
+        /// <summary>58 PositionDetail: 1 detail seq .. 20 exchange rate (the 023 constructor's order).</summary>
+        static IEnumerable<Dictionary<string, object>> Details(string client)
+        {
+            foreach (var x in Lots(client))
+                yield return new Dictionary<string, object> {
+                    {"1", S(x, "18")}, {"2", client}, {"3", client}, {"4", S(x, "2")}, {"5", S(x, "3")}, {"6", S(x, "6")}, {"7", "1"},
+                    {"8", S(x, "10")}, {"9", S(x, "10")}, {"10", S(x, "11")}, {"11", x["left"].ToString()}, {"12", Rate(S(x, "3"), "deposit").ToString()},
+                    {"13", "1"}, {"14", "1"}, {"15", "1"}, {"16", S(x, "19")}, {"17", "0"}, {"18", "0"}, {"19", "0"}, {"20", "1"} };
+        }
+
+        /// <summary>80: each row is one order. It is accepted and filled at its price when it crosses the contract's last price; otherwise it rests until the quotation reaches it.</summary>
+        static Message Order(Session s, Message m)
+        {
+            Message r = Packet.CreateResponseMessage(m, 0);
+            var filled = new List<Dictionary<string, object>>();
+            foreach (DataRow row in m)
+            {
+                string contract = row.GetString("55");
+                bool buy = row.GetBool("54");
+                int offset = row.GetInt("21");
+                long price = row.GetLong("44"), qtt = row.GetLong("38");
+                var c = Contract(contract);
+                int code = 0;
+                if (c == null || price <= 0 || qtt <= 0) code = OrderRefused;
+                else if ((L(c, "14") > 0 && price > L(c, "14")) || price < L(c, "15")) code = OrderRefused;   // outside the day's limits
+                else if (offset != Open && Held(ClientId(s.User), contract, !buy) < qtt) code = OrderRefused;  // nothing to close
+                string id = code == 0 ? (++orderSeq).ToString() : null;
+                var reply = r.NewRow();
+                reply.SetString("11", id).SetInt("93", code).SetString("94", row.GetString("94")).SetLong("23", Store.JavaMs(DateTime.Now))
+                    .SetLong("15", Rate(contract, "deposit")).SetBool("16", true).SetInt("17", 1)
+                    .SetLong("18", Rate(contract, "fee")).SetBool("19", true).SetString("24", "127.0.0.1");
+                if (code != 0) continue;
+                var order = new Dictionary<string, object> {
+                    {"1", id}, {"2", S(c, "1")}, {"3", contract}, {"4", ClientId(s.User)}, {"5", ClientId(s.User)}, {"6", buy ? "1" : "0"},
+                    {"7", offset.ToString()}, {"8", row.GetInt("40").ToString()}, {"9", "1"}, {"10", row.GetString("91")}, {"11", row.GetBool("71") ? "1" : "0"},
+                    {"12", price.ToString()}, {"13", qtt.ToString()}, {"14", qtt.ToString()}, {"15", Rate(contract, "deposit").ToString()}, {"16", "1"}, {"17", "1"},
+                    {"18", Rate(contract, "fee").ToString()}, {"19", "1"}, {"20", "0"}, {"22", s.User.OperatorId}, {"23", Store.JavaMs(DateTime.Now).ToString()},
+                    {"24", "127.0.0.1"}, {"25", NotDeal.ToString()}, {"30", row.GetString("94")} };
+                Store.Get("orders").Add(order);
+                foreach (Session o in Session.Where(x => x != s && x.Role == "trade" && x.User != null && x.User.MemberId == s.User.MemberId))
+                    o.Send(Push("951", order));
+                if (Crosses(order, L(c, "6"))) filled.Add(order);
+            }
+            s.Send(r);
+            foreach (var o in filled) Fill(o, L(o, "12"));
+            return null;
+        }
+
+        static bool Crosses(Dictionary<string, object> order, long last)
+        {
+            return S(order, "25") == NotDeal.ToString() && (S(order, "6") == "1" ? L(order, "12") >= last : L(order, "12") <= last);
+        }
+
+        static Message Push(string type, Dictionary<string, object> row)
+        {
+            Message m = Packet.CreateRequestMessage(type, S(row, "2"), null, null, null, null);
+            Store.Fill(m.NewRow(), row);
+            return m;
+        }
+
+        /// <summary>Fills an open order at a price: deal push 953 to the client's sessions; the contract's last price, volume and open interest move.</summary>
+        static void Fill(Dictionary<string, object> order, long price)
+        {
+            string contract = S(order, "3"), client = S(order, "4");
+            long qtt = L(order, "14");
+            order["14"] = "0";
+            order["25"] = Dealed.ToString();
+            var deal = new Dictionary<string, object> {
+                {"1", (++dealSeq).ToString()}, {"2", S(order, "2")}, {"3", contract}, {"4", client}, {"5", client}, {"6", S(order, "6")},
+                {"7", S(order, "7")}, {"8", "1"}, {"9", "1"}, {"10", price.ToString()}, {"11", qtt.ToString()},
+                {"12", Amount(contract, price, qtt, "deposit").ToString()}, {"13", "0"}, {"14", Amount(contract, price, qtt, "fee").ToString()},
+                {"15", (price * qtt).ToString()}, {"16", "0"}, {"17", "0"}, {"18", "D" + dealSeq}, {"19", Store.JavaMs(DateTime.Now).ToString()},
+                {"20", S(order, "1")}, {"21", "0"}, {"22", S(order, "15")}, {"23", "1"}, {"24", "1"}, {"25", S(order, "11")},
+                {"26", Dealed.ToString()}, {"27", "0"}, {"28", S(order, "12")}, {"29", S(order, "8")}, {"30", S(order, "10")}, {"36", "1"},
+                {"37", Amount(contract, price, qtt, "deposit").ToString()} };
+            Store.Get("deals").Add(deal);
+            Quotation.OnDeal(contract, price, qtt, S(order, "7") == Open.ToString());
+            foreach (Session o in Session.Where(x => x.Role == "trade" && x.User != null && ClientId(x.User) == client))
+                o.Send(Push("953", deal));
+        }
+
+        /// <summary>Called by the quotation ticker: resting orders that the new price reaches are filled at their price.</summary>
+        public static void OnPrice(string contract, long last)
+        {
+            foreach (var o in Store.Get("orders").Where(x => S(x, "3") == contract && Crosses(x, last)).ToList())
+                Fill(o, L(o, "12"));
+        }
+
+        /// <summary>81: rows 50 client, 44 order id; an order that is still open is cancelled.</summary>
+        static Message Cancel(Session s, Message m)
+        {
+            Message r = Packet.CreateResponseMessage(m, 0);
+            foreach (DataRow row in m)
+            {
+                string id = row.GetString("44");
+                var o = Store.Get("orders").FirstOrDefault(x => S(x, "1") == id && S(x, "4") == ClientId(s.User));
+                bool ok = o != null && S(o, "25") == NotDeal.ToString();
+                string cancelId = ok ? (++orderSeq).ToString() : null;
+                if (ok)
+                {
+                    o["25"] = Canceled.ToString(); o["26"] = cancelId; o["27"] = s.User.OperatorId;
+                    o["28"] = Store.JavaMs(DateTime.Now).ToString(); o["29"] = "127.0.0.1";
+                }
+                r.NewRow().SetString("11", id).SetString("12", cancelId).SetInt("93", ok ? 0 : OrderRefused)
+                    .SetLong("15", o == null ? 0 : L(o, "15")).SetBool("16", true).SetInt("17", 1)
+                    .SetLong("18", o == null ? 0 : L(o, "18")).SetBool("19", true).SetString("20", "127.0.0.1")
+                    .SetLong("28", Store.JavaMs(DateTime.Now)).SetString("29", "127.0.0.1");
+            }
+            return r;
+        }
+
+        /// <summary>Console "state &lt;contract&gt; &lt;state&gt;": push 861 (1 contract, 2 exchange, 3 state, 4 previous state).</summary>
+        public static void MarketState(string args)
+        {
+            string[] f = args.Split(' ');
+            if (f.Length < 2) { Console.WriteLine("state <contract> <state>"); return; }
+            Dictionary<string, object> row;
+            lock (Store.Lock)
+            {
+                row = Store.Get("trade66").FirstOrDefault(x => S(x, "1") == f[0]);
+                if (row == null) Store.Get("trade66").Add(row = new Dictionary<string, object> { { "1", f[0] }, { "2", Exchange() }, { "3", "" } });
+                row["4"] = S(row, "3");
+                row["3"] = f[1];
+            }
+            foreach (Session s in Session.Where(x => x.Role == "trade" && x.User != null))
+                s.Send(Push("861", row));
+        }
     }
 }
