@@ -41,6 +41,7 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
             }
             else
             {
+                File.Create(file).Close();
                 props[RISKPOINT] = RiskPoint.ToString();
                 props.Write(file);
             }
@@ -97,6 +98,10 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         {
             Properities props = new Properities();
             props[AUTO_SAVE] = AutoSave.ToString();
+            if (!File.Exists(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, ""))))
+            {
+                File.Create(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, ""))).Close();
+            }
             props.Write(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "")));
         }
     }
@@ -163,6 +168,13 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         public bool CanCheckFundOut { get; internal set; }
 
         public string CheckFundOutMenuIDs { get; internal set; }
+
+        /// <summary>
+        /// 会员开户消息同样通过菜单控制
+        /// </summary>
+        public bool CanCheckMemberEdit { get; internal set; }
+
+        public string CheckMemberEditMenuIDs { get; internal set; }
     }
 
     static class ConfigurationLoader
@@ -184,6 +196,8 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
 
         private const string MENUIDS_CHECKFUNDOUT = "MENUIDS_CHECKFUNDOUT";
 
+        private const string MENUIDS_CHECKMEMBEREDIT = "MENUIDS_CHECKMEMBEREDIT";
+
         public static Configuration Configuration{ get; private set;}
 
         //隐式调用
@@ -203,6 +217,8 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
             config.ClientType = prop[CLIENTTYPE];
             config.CanCheckFundOut = false;
             config.CheckFundOutMenuIDs = prop[MENUIDS_CHECKFUNDOUT];
+            config.CanCheckMemberEdit = false;
+            config.CheckMemberEditMenuIDs = prop[MENUIDS_CHECKMEMBEREDIT];
             Configuration = config;
         }
     }

@@ -29,7 +29,7 @@ namespace JALRITIA.DORVITEC.Manage
         private TabControl mainTabControl;
         private System.Windows.Forms.PictureBox miniSplit;
         private System.Windows.Forms.SplitContainer splitContainer;
-        private JALRITIA.DORVITEC.Controls.StatusBar statusBar;
+        private JALRITIA.DORVITEC.Controls.StatusBarExtend statusBar;
         private JALRITIA.DORVITEC.Controls.Favorites favorites;
         private System.Windows.Forms.ToolStripComboBox languageToolStripComboBox;
         private System.Windows.Forms.ToolStripMenuItem autoSaveAttributes;
@@ -76,6 +76,15 @@ namespace JALRITIA.DORVITEC.Manage
 
             pages = new Dictionary<long, TabPage>();
             InitializeComponent();
+            // The options, logout, exit, help and about items belong to the title bar's system
+            // menu, which opens from the window icon.
+            foreach (Control control in Controls)
+            {
+                if (control is WindowTopBar)
+                {
+                    (control as WindowTopBar).SystemMenu.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripSeparator2, toolStripMenuItem2, toolStripMenuItem3, toolStripSeparator3, toolStripMenuItem4, toolStripMenuItem5 });
+                }
+            }
             Enabled = false;
             statusBar.DateTimeChanged += (s, e) =>
                                              {
@@ -211,7 +220,7 @@ namespace JALRITIA.DORVITEC.Manage
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.menuTreeView = new System.Windows.Forms.TreeView();
             this.mainTabControl = new TabControl();
-            this.statusBar = new JALRITIA.DORVITEC.Controls.StatusBar();
+            this.statusBar = new JALRITIA.DORVITEC.Controls.StatusBarExtend();
             this.favorites = new JALRITIA.DORVITEC.Controls.Favorites();
             this.miniSplit = new System.Windows.Forms.PictureBox();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -1206,7 +1215,7 @@ namespace JALRITIA.DORVITEC.Manage
                 {
                     if (this.firstPageControl.Bulletins != null && this.firstPageControl.Bulletins.Count > 0)
                     {
-                        string bulletinPath = RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "Bulletin") + "Bulletin";
+                        string bulletinPath = RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "Bulletin") + "Bulletin_" + DateTime.Now.ToString("yyyyMMdd");
                         if (!System.IO.File.Exists(bulletinPath))
                         {
                             System.IO.File.Create(bulletinPath).Close();
@@ -1790,7 +1799,7 @@ namespace JALRITIA.DORVITEC.Manage
                     {
                         try
                         {
-                            DORVITECControl.FireActive(e.TabPage, this, sender.GetSender(menu.ServiceId), datas);
+                            DORVITECControl.FireActive(e.TabPage, this, this.sender.GetSender(menu.ServiceId), datas);
                         }
                         catch (Exception er)
                         {

@@ -1,4 +1,4 @@
-using JALRITIA.DORVITEC.Controls.StatusBar;
+using static JALRITIA.DORVITEC.Controls.StatusBarExtend;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
@@ -70,6 +70,8 @@ namespace JALRITIA.DORVITEC.Manage
 			// Reconnecting is off, so a dropped link stays down until Connect is called again.
 			client.AutoConnect = false;
 			client.SetKeeyAlive(true, 5000, 5000);
+			client.ConnectId = RuntimeValues.Configuration.ConnectionId;
+			client.ConnectKey = RuntimeValues.Configuration.ConnectionKey;
 			client.Connecting += Client_Connecting;
 			client.Connected += Client_Connected;
 			client.ConnectFailed += Client_ConnectFailed;
@@ -477,6 +479,12 @@ namespace JALRITIA.DORVITEC.Manage
 			{
 				return sender.Send(message, callback, @object);
 			}
+			return 0;
+		}
+		public Int64 Send(Message message, AsyncCallback callback, object @object)
+		{
+			// No service is named, so there is no session to send on; like an unknown service in
+			// Send(ServiceMode, ...), nothing is sent.
 			return 0;
 		}
 		/// <summary>

@@ -115,13 +115,13 @@ namespace JALRITIA.DORVITEC.Manage
             // directions.
             if (top)
             {
-                WindowAnimateShowType = AW_SLIDE | AW_HOR_NEGATIVE;
-                WindowAnimateCloseType = AW_SLIDE | AW_HIDE | AW_HOR_POSITIVE;
+                WindowAnimateShowType = (AnimateWindowFlags)(AW_SLIDE | AW_HOR_NEGATIVE);
+                WindowAnimateCloseType = (AnimateWindowFlags)(AW_SLIDE | AW_HIDE | AW_HOR_POSITIVE);
             }
             else
             {
-                WindowAnimateShowType = AW_SLIDE | AW_HOR_POSITIVE;
-                WindowAnimateCloseType = AW_SLIDE | AW_HIDE | AW_HOR_NEGATIVE;
+                WindowAnimateShowType = (AnimateWindowFlags)(AW_SLIDE | AW_HOR_POSITIVE);
+                WindowAnimateCloseType = (AnimateWindowFlags)(AW_SLIDE | AW_HIDE | AW_HOR_NEGATIVE);
             }
         }
 
