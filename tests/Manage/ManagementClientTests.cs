@@ -1,0 +1,191 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using JALRITIA.DORVITEC.Manage;
+using JALRITIA.Net;
+using JALRITIA.Utils;
+using Xunit;
+using Message = JALRITIA.Net.Message;
+
+namespace JALRITIA.Tests.Manage
+{
+    /// <summary>
+    /// M1, M3: the management client started by its Main with Login's hand-off, against the stand-in
+    /// exchange server. Each run gets its own application domain, as each start is its own process.
+    /// </summary>
+    public class ManagementClientTests
+    {
+        [Fact]
+        public void StartConnectsLogsInLoadsAndEnablesTheWindow()
+        {
+            Run("start");
+        }
+
+        [Fact]
+        public void PushedBulletinReachesTheHomePage()
+        {
+            Run("bulletin");
+        }
+
+        [Fact]
+        public void KickedOutBlocksTheWindowAndClosingTheProgressEndsTheProgram()
+        {
+            Run("kick");
+        }
+
+        static void Run(string job)
+        {
+            AppDomain domain = AppDomain.CreateDomain("manage-" + job, null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("job", job);
+                domain.DoCallBack(RunInDomain);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        static void RunInDomain()
+        {
+            string job = (string)AppDomain.CurrentDomain.GetData("job");
+            using (Server server = new Server())
+            {
+                string ticket = server.Login("admin", "123456");
+                string handOff = Coder64.Encode(string.Join("\0", ticket, "1", "admin", "127.0.0.1", "17200", "127.0.0.1", "17300", "zh-CN",
+                    "123456", "127.0.0.1", "17001", "", "1000", "", "", "0"));
+                Thread main = new Thread(() => typeof(ManagementClient).Assembly.EntryPoint.Invoke(null, new object[] { new[] { handOff } }));
+                main.SetApartmentState(ApartmentState.STA);
+                main.Start();
+                ManagementClient form = null;
+                Until(() => (form = Application.OpenForms.OfType<ManagementClient>().FirstOrDefault()) != null && form.IsHandleCreated);
+                Until(() => (bool)form.Invoke(new Func<bool>(() => form.Enabled)));
+                switch (job)
+                {
+                    case "start":
+                        Assert.Contains("v1.0.0", (string)form.Invoke(new Func<string>(() => form.Text)));
+                        break;
+                    case "bulletin":
+                        server.Command("bulletin 今日交割结算提前");
+                        FirstPageControl home = (FirstPageControl)form.Invoke(new Func<FirstPageControl>(() => Find<FirstPageControl>(form)));
+                        Until(() => (bool)form.Invoke(new Func<bool>(() => home.Bulletins.Any(b => b.Content == "今日交割结算提前"))));
+                        break;
+                    case "kick":
+                        server.Command("kick admin");
+                        Until(() => (bool)form.Invoke(new Func<bool>(() => !form.Enabled)));
+                        Form progress = (Form)form.Invoke(new Func<Form>(() => form.OwnedForms.First(f => f.Visible)));
+                        Assert.Contains("当前登入账号被踢出", (string)form.Invoke(new Func<string>(() => AllText(progress))));
+                        form.Invoke(new Action(progress.Close));
+                        Assert.True(main.Join(20000), "the program did not end");
+                        return;
+                }
+                form.BeginInvoke(new Action(form.Close));
+                Assert.True(main.Join(20000), "the program did not end");
+            }
+        }
+
+        static T Find<T>(Control control) where T : Control
+        {
+            foreach (Control child in control.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        static string AllText(Control control)
+        {
+            return control.Text + string.Concat(control.Controls.Cast<Control>().Select(AllText));
+        }
+
+        static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>The stand-in exchange server, started from its build output.</summary>
+        class Server : IDisposable
+        {
+            readonly Process process;
+            string captcha;
+
+            public Server()
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                {
+                    dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+                }
+                ProcessStartInfo info = new ProcessStartInfo("mono", "ExchangeServer.exe")
+                {
+                    WorkingDirectory = Path.Combine(dir, "stubs", "ExchangeServer", "bin", "Debug"),
+                    UseShellExecute = false,
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true
+                };
+                info.EnvironmentVariables["MONO_IOMAP"] = "all";
+                process = Process.Start(info);
+                process.OutputDataReceived += (s, e) =>
+                {
+                    Match m = Regex.Match(e.Data ?? "", "^captcha (\\w+)");
+                    if (m.Success) captcha = m.Groups[1].Value;
+                };
+                process.BeginOutputReadLine();
+                Until(() =>
+                {
+                    try { new TcpClient("127.0.0.1", 17001).Close(); return true; }
+                    catch (SocketException) { return false; }
+                });
+            }
+
+            public void Command(string line)
+            {
+                process.StandardInput.WriteLine(line);
+            }
+
+            /// <summary>Captcha (3) then login (2) at the login server, as Login.exe does; returns the ticket.</summary>
+            public string Login(string user, string password)
+            {
+                Client client = new Client();
+                string session = null;
+                Message reply = null;
+                client.ConnectInited += (s, e) => session = e.Data1;
+                client.DataReceived += (s, e) => { e.Data2.ParseBody(); reply = e.Data2; };
+                client.Connect(IPAddress.Loopback, 17001);
+                Until(() => session != null);
+                client[session].Send(Packet.CreateRequestMessage("3"), null, null);
+                Until(() => reply != null && captcha != null);
+                reply = null;
+                Message login = Packet.CreateRequestMessage("2");
+                login.NewRow().SetString("1", user).SetString("2", password).SetString("3", captcha);
+                client[session].Send(login, null, null);
+                Until(() => reply != null);
+                client.Close();
+                return reply[0].GetString("1");
+            }
+
+            public void Dispose()
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+        }
+    }
+}
