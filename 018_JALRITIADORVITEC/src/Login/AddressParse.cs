@@ -31,8 +31,7 @@ namespace JALRITIA.DORVITEC.Login
         /// </summary>
         public static AddressParse[] LoadParse()
         {
-            FileInfo info = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-            string filePath = info.Directory.FullName + "\\";
+            string filePath = AppDomain.CurrentDomain.BaseDirectory;
             List<AddressParse> list = new List<AddressParse>();
             if(!System.IO.File.Exists(String.Format(ParseFilePath,filePath)))
             {

@@ -64,8 +64,7 @@ namespace JALRITIA.DORVITEC.Login
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                FileInfo fi = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-                String currDir = fi.Directory.FullName + "\\";
+                String currDir = AppDomain.CurrentDomain.BaseDirectory;
 
                 Properities Setting = new Properities();
                 Setting.ReLoad(currDir + "Login");
@@ -84,7 +83,7 @@ namespace JALRITIA.DORVITEC.Login
                     {
                         new Process()
                         {
-                            StartInfo = new ProcessStartInfo("\"" + successRun + "\"",
+                            StartInfo = new ProcessStartInfo(successRun,
                                 Coder64.Encode(form.Ticket + "\0" + form.OperatorId + "\0"
                                                + form.LoginUserId + "\0"
                                                + form.GatewayIp + "\0" + form.GatewayPort + "\0"

@@ -24,8 +24,7 @@ namespace JALRITIA.DORVITEC.Login
 
         public static QuotationAddress[] Load()
         {
-            FileInfo info = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-            string filePath = info.Directory.FullName + "\\";
+            string filePath = AppDomain.CurrentDomain.BaseDirectory;
             List<QuotationAddress> list = new List<QuotationAddress>();
             using (ConfigLineReader reader = new ConfigLineReader(filePath + FILE_NAME))
             {

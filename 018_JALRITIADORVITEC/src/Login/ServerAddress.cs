@@ -30,8 +30,7 @@ namespace JALRITIA.DORVITEC.Login
         /// </summary>
         public static ServerAddress[] Load(string language)
         {
-            FileInfo info = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-            string filePath = info.Directory.FullName + "\\";
+            string filePath = AppDomain.CurrentDomain.BaseDirectory;
             List<ServerAddress> list = new List<ServerAddress>();
             using (ConfigLineReader reader = new ConfigLineReader(String.Format(FilePath, filePath,language)))
             {
