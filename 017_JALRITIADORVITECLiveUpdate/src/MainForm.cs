@@ -229,14 +229,14 @@ namespace JALRITIA.DORVITEC.LiveUpdate
         {
             PrintLog("开始安装...");
 
-            mhome = new FileInfo(Process.GetCurrentProcess().MainModule.FileName).Directory.FullName;
-            DirectoryInfo backDir = new DirectoryInfo(config.ProjectHome + ".back_" + version + "\\");
+            mhome = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).FullName.TrimEnd(Path.DirectorySeparatorChar);
+            DirectoryInfo backDir = new DirectoryInfo(config.ProjectHome + ".back_" + version + Path.DirectorySeparatorChar);
             if (!backDir.Exists)
             {
                 backDir.Create();
             }
 
-            FileInfo mvlstFile = new FileInfo(tmpDir.FullName + "\\.liveupdatemovelist");
+            FileInfo mvlstFile = new FileInfo(Path.Combine(tmpDir.FullName, ".liveupdatemovelist"));
             if (mvlstFile.Exists)
             {
                 mvlstFile.Delete();
@@ -314,7 +314,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
 
             if (doubleBufferedDataGridView.Rows.Count > 0)
             {
-                DirectoryInfo tmpDir = new DirectoryInfo(config.ProjectHome + "tmp_" + version + "\\");
+                DirectoryInfo tmpDir = new DirectoryInfo(config.ProjectHome + "tmp_" + version + Path.DirectorySeparatorChar);
                 if (!tmpDir.Exists)
                 {
                     tmpDir.Create();
@@ -339,8 +339,8 @@ namespace JALRITIA.DORVITEC.LiveUpdate
             else
             {
                 Process.Start(
-                    mhome + "\\Move.exe ",
-                    Coder64.Encode(mfile) + " " + Coder64.Encode(new FileInfo(Process.GetCurrentProcess().MainModule.FileName).Directory.FullName + "\\LiveUpdate.exe")
+                    Path.Combine(mhome, "Move.exe"),
+                    Coder64.Encode(mfile) + " " + Coder64.Encode(Path.Combine(mhome, "LiveUpdate.exe"))
                 );
             }
         }
