@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.LiveUpdate
@@ -22,7 +23,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
         public static UpdateAddress[] Load()
         {
             List<UpdateAddress> list = new List<UpdateAddress>();
-            using (ConfigLineReader reader = new ConfigLineReader(AppDomain.CurrentDomain.BaseDirectory + FILE_NAME))
+            using (ConfigLineReader reader = new ConfigLineReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FILE_NAME)))
             {
                 string line;
                 while ((line = reader.ReadLine()) != null)

@@ -25,7 +25,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
         public void Load()
         {
             Properities setting = new Properities();
-            setting.ReLoad(AppDomain.CurrentDomain.BaseDirectory + FILE_NAME);
+            setting.ReLoad(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FILE_NAME));
             Project = setting["PROJECT"];
             string home = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, setting["PROJECT_HOME"] ?? ""));
             ProjectHome = home.EndsWith(Path.DirectorySeparatorChar.ToString()) ? home : home + Path.DirectorySeparatorChar;

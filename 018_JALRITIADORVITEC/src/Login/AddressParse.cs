@@ -31,7 +31,7 @@ namespace JALRITIA.DORVITEC.Login
         /// </summary>
         public static AddressParse[] LoadParse()
         {
-            string filePath = AppDomain.CurrentDomain.BaseDirectory;
+            string filePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<AddressParse> list = new List<AddressParse>();
             if(!System.IO.File.Exists(String.Format(ParseFilePath,filePath)))
             {

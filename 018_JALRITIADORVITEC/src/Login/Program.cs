@@ -64,7 +64,7 @@ namespace JALRITIA.DORVITEC.Login
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                String currDir = AppDomain.CurrentDomain.BaseDirectory;
+                String currDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
                 Properities Setting = new Properities();
                 Setting.ReLoad(currDir + "Login");

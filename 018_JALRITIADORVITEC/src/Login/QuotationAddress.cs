@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Login
 
         public static QuotationAddress[] Load()
         {
-            string filePath = AppDomain.CurrentDomain.BaseDirectory;
+            string filePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<QuotationAddress> list = new List<QuotationAddress>();
             using (ConfigLineReader reader = new ConfigLineReader(filePath + FILE_NAME))
             {

@@ -30,7 +30,7 @@ namespace JALRITIA.DORVITEC.Login
         /// </summary>
         public static ServerAddress[] Load(string language)
         {
-            string filePath = AppDomain.CurrentDomain.BaseDirectory;
+            string filePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<ServerAddress> list = new List<ServerAddress>();
             using (ConfigLineReader reader = new ConfigLineReader(String.Format(FilePath, filePath,language)))
             {
