@@ -419,7 +419,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
             {
                 try
                 {
-                    this.doubleBufferedDataGridView.BeginInvoke(new Action<List<DataEventArgs<string, string, long>>>(MainForm_FielLoad), obj);
+                    this.doubleBufferedDataGridView.Invoke(new Action<List<DataEventArgs<string, string, long>>>(MainForm_FielLoad), obj);
                 }
                 catch { }
             }
