@@ -1,7 +1,5 @@
 using JALRITIA;
 using JALRITIA.Net;
-using AgileObjects.AgileMapper;
-using AgileObjects.AgileMapper.Extensions;
 using System;
 
 namespace BankData

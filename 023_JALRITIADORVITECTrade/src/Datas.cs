@@ -2,33 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using JALRITIA.DORVITEC.Trade.Protocol.TicketChecking_4;
 using JALRITIA.DORVITEC.Trade.Protocol;
 using JALRITIA.DORVITEC.Trade.Data;
 using System.Reflection;
 using JALRITIA.Utils;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Trade.Protocol.ClearingMemberInReview_540;
-using JALRITIA.DORVITEC.Trade.Protocol.ClearingMemberOutsReview_542;
-using JALRITIA.DORVITEC.Trade.Protocol.MemberInsReview_544;
-using JALRITIA.DORVITEC.Trade.Protocol.MemberOutsReview_546;
-using JALRITIA.DORVITEC.Trade.Protocol.FundTransfer_548;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingAdd_640;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingBack_642;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingAdd_1265;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingBack_1266;
-using JALRITIA.DORVITEC.Trade.Protocol.FundFrzOrUn_880;
-using JALRITIA.DORVITEC.Trade.Protocol.PositionFrzOrUn_881;
-using JALRITIA.DORVITEC.Trade.Protocol.ReceiptFrzOrUn_882;
-using JALRITIA.DORVITEC.Trade.Protocol.PositionStyleExchange_862;
-using JALRITIA.DORVITEC.Trade.Protocol.PositionStyleExchangeBack_864;
-using TradeData.Datas;
-using JALRITIA.DORVITEC.Trade.Protocol.AdjustAllotQuery_126;
-using JALRITIA.DORVITEC.Trade.Protocol.AdjustAllot_127;
-using JALRITIA.DORVITEC.Trade.Protocol.AllotPlanSave_128;
-using JALRITIA.DORVITEC.Trade.Protocol.AllotPlanDelete_129;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingAllotQuery_161;
-using JALRITIA.DORVITEC.Trade.Protocol.FinancingAllot_162;
 
 namespace JALRITIA.DORVITEC.Trade
 {
@@ -145,7 +123,7 @@ namespace JALRITIA.DORVITEC.Trade
                 { MessageType.ExchangeInfo,new Protocol.ExchangeInfo_52.Response(OnExchangeInfo)},
                 { MessageType.FeeRate,new Protocol.FeeRate_64.Response(OnFeeRate)},
                 { MessageType.GroupTactics,new Protocol.GroupTactics_61.Response(OnGroupTactics)},
-                { MessageType.MarketState,new Protocol.MarketState_66.Response(OnMarketState)},
+                { MessageType.MarketState,new Protocol.MarketStateChanged_861.Request(OnMarketState)},
                 { MessageType.MarketStateChanged,new Protocol.MarketStateChanged_861.Request(OnMarketState)},
                 { MessageType.MemberInfo ,new Protocol.MemberInfo_53.Response(OnMemberInfo)},
                 { MessageType.OrderList,new Protocol.OrderList_59.Response(OnOrderList)},
@@ -182,17 +160,18 @@ namespace JALRITIA.DORVITEC.Trade
                 { MessageType.DeliveryOver , new Protocol.DeliveryStateChanged_874.Request(OnDeliveryOver)},
                 { MessageType.DeliveryIllegal , new Protocol.DeliveryStateChanged_874.Request(OnDeliveryIllegal)},
                 { MessageType.DeliveryAhead , new Protocol.DeliveryAhead_888.Request(OnDeliveryAhead)},
-                { MessageType.PositionStyleExchange , new Protocol.PositionStyleExchange_862.Request (OnPositionStyleExchange)},
+                { MessageType.PositionStyleExchange , new Protocol.PositionStyleExchangeBack_864.Request (OnPositionStyleExchange)},
                 { MessageType.PositionStyleExchangeBack , new Protocol.PositionStyleExchangeBack_864.Request (OnPositionStyleExchange)},
                 { MessageType.OtherOrder ,new Protocol.OrderList_59.Response(OnOtherOrder)},
                 { MessageType.AdjustAllotQuery , new Protocol.AdjustAllotQuery_126.Response(OnAdjustAllotQueryResponse)},
                 { MessageType.AdjustAllot , new Protocol.AdjustAllot_127.Response (OnAdjustAllotResponse)},
                 { MessageType.AllotPlanSave , new Protocol.AllotPlanSave_128.Response (OnAllotPlanSaveResponse)},
                 { MessageType.AllotPlanDelete , new Protocol.AllotPlanDelete_129.Response (OnAllotPlanDeleteResponse)},
-                { MessageType.FinancingAdd_1265 , new Protocol.FinancingAdd_1265.Request(OnFinancingAdd_1265)},
+                { MessageType.FinancingAdd_1265 , new Protocol.FinancingAdd_1218.Request(OnFinancingAdd_1265)},
                 { MessageType.FinancingBack_1266 , new Protocol.FinancingBack_1266.Request (OnFinancingBack_1266)},
                 { MessageType.FinancingAllotQuery , new Protocol.FinancingAllotQuery_161.Response(OnFinancingAllotQueryResponse)},
-                { MessageType.FinancingAllot , new Protocol.FinancingAllot_162.Response(OnFinancingAllotResponse)},                
+                { MessageType.FinancingAllot , new Protocol.FinancingAllot_162.Response(OnFinancingAllotResponse)},
+                { MessageType.BulletinQuery , new Protocol.BulletinQuery_416.Response(OnBulletinQueryResponse)},                
             };
         }
         #endregion
@@ -298,7 +277,7 @@ namespace JALRITIA.DORVITEC.Trade
         /// The countdown starts before the session check, so a reconnect is scheduled whichever
         /// session dropped. The delays are set back to -1, which means "not measured".
         /// </summary>
-        private void OnDisConnected(object sender, DataEventArgs<string> e)
+        private void OnDisConnected(object sender, JALRITIA.DataEventArgs<string> e)
         {
             InitConnectTimer();
 
@@ -314,7 +293,7 @@ namespace JALRITIA.DORVITEC.Trade
                 OnExceptioned(this, new DataEventArgs<string, Exception>(e.Data, new Exception()));
         }
 
-        private void OnConnectFailed(object sender, DataEventArgs<string> e)
+        private void OnConnectFailed(object sender, JALRITIA.DataEventArgs<string> e)
         {
             InitConnectTimer();
 
@@ -344,7 +323,7 @@ namespace JALRITIA.DORVITEC.Trade
                 OnExceptioned(this, new DataEventArgs<string, Exception>(e.Data1, new Exception()));
         }
 
-        private void OnConnectIniting(object sender, DataEventArgs<string> e)
+        private void OnConnectIniting(object sender, JALRITIA.DataEventArgs<string> e)
         {
             if (e.Data.Equals(SessionId))
             {
@@ -354,7 +333,7 @@ namespace JALRITIA.DORVITEC.Trade
                 OnExceptioned(this, new DataEventArgs<string, Exception>(e.Data, new Exception()));
         }
 
-        private void OnConnected(object sender, DataEventArgs<string> e)
+        private void OnConnected(object sender, JALRITIA.DataEventArgs<string> e)
         {
             if (e.Data.Equals(SessionId))
             {
@@ -364,7 +343,7 @@ namespace JALRITIA.DORVITEC.Trade
                 OnExceptioned(this, new DataEventArgs<string, Exception>(e.Data, new Exception()));
         }
 
-        private void OnConnecting(object sender, DataEventArgs<string> e)
+        private void OnConnecting(object sender, JALRITIA.DataEventArgs<string> e)
         {
             if (e.Data.Equals(SessionId))
             {
@@ -460,12 +439,12 @@ namespace JALRITIA.DORVITEC.Trade
                 {
                     // Every handler added in InitClient must be removed here as well. Otherwise
                     // events from the closed socket would still reach this instance.
-                    this.client.Connecting -= new EventHandler<DataEventArgs<string>>(OnConnecting);
-                    this.client.Connected -= new EventHandler<DataEventArgs<string>>(OnConnected);
-                    this.client.ConnectFailed -= new EventHandler<DataEventArgs<string>>(OnConnectFailed);
-                    this.client.ConnectIniting -= new EventHandler<DataEventArgs<string>>(OnConnectIniting);
+                    this.client.Connecting -= new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnecting);
+                    this.client.Connected -= new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnected);
+                    this.client.ConnectFailed -= new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnectFailed);
+                    this.client.ConnectIniting -= new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnectIniting);
                     this.client.ConnectInited -= new EventHandler<DataEventArgs<string, byte[]>>(OnConnectInited);
-                    this.client.DisConnected -= new EventHandler<DataEventArgs<string>>(OnDisConnected);
+                    this.client.DisConnected -= new EventHandler<JALRITIA.DataEventArgs<string>>(OnDisConnected);
                     this.client.Exceptioned -= new EventHandler<DataEventArgs<string, Exception>>(NetExceptioned);
                     this.client.DataReceived -= new EventHandler<DataEventArgs<string, Message>>(OnDataReceived);
                     this.client.PacketParsing -= new EventHandler<DataEventArgs<string, int, int>>(OnPacketParsing);
@@ -484,12 +463,12 @@ namespace JALRITIA.DORVITEC.Trade
             // Turns on TCP keep-alive with both intervals at 120000, as in InitClient's call.
             this.client.SetKeeyAlive(true, 120000, 120000);
 
-            this.client.Connecting += new EventHandler<DataEventArgs<string>>(OnConnecting);
-            this.client.Connected += new EventHandler<DataEventArgs<string>>(OnConnected);
-            this.client.ConnectFailed += new EventHandler<DataEventArgs<string>>(OnConnectFailed);
-            this.client.ConnectIniting += new EventHandler<DataEventArgs<string>>(OnConnectIniting);
+            this.client.Connecting += new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnecting);
+            this.client.Connected += new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnected);
+            this.client.ConnectFailed += new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnectFailed);
+            this.client.ConnectIniting += new EventHandler<JALRITIA.DataEventArgs<string>>(OnConnectIniting);
             this.client.ConnectInited += new EventHandler<DataEventArgs<string, byte[]>>(OnConnectInited);
-            this.client.DisConnected += new EventHandler<DataEventArgs<string>>(OnDisConnected);
+            this.client.DisConnected += new EventHandler<JALRITIA.DataEventArgs<string>>(OnDisConnected);
             this.client.Exceptioned += new EventHandler<DataEventArgs<string, Exception>>(NetExceptioned);
             this.client.DataReceived += new EventHandler<DataEventArgs<string, Message>>(OnDataReceived);
             this.client.PacketParsing += new EventHandler<DataEventArgs<string, int, int>>(OnPacketParsing);
@@ -695,52 +674,52 @@ namespace JALRITIA.DORVITEC.Trade
 
         private void OnMemberInfo(string sessionid, IPacketResult result, NetDelay delay)
         {
-            this.InitMemberInfo(result.Result as Data.MemberInfo);
+            this.InitMemberInfo(result.Result as MemberInfo);
         }
 
         private void OnCurrencyInfo(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.InitCurrencyInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.CurrencyInfo[]);
+            this.InitCurrencyInfo(result.Result as CurrencyInfo[]);
         }
 
         private void OnExchangeInfo(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.InitExchangeInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.ExchangeInfo[]);
+            this.InitExchangeInfo(result.Result as ExchangeInfo[]);
         }
 
         private void OnConntractInfo(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.InitContractInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.ContractInfo[]);
+            this.InitContractInfo(result.Result as ContractInfo[]);
         }
 
         private void OnAccountInfo(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.InitAccountInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.AccountInfo[]);
+            this.InitAccountInfo(result.Result as AccountInfo[]);
         }
 
         private void OnGroupTactics(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddGroupTactics(result.Result as JALRITIA.DORVITEC.Trade.Data.GroupTactics[]);
+            this.AddGroupTactics(result.Result as GroupTactics[]);
         }
 
         private void OnPrivilegePolicies(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddPrivilegePolicy(result.Result as JALRITIA.DORVITEC.Trade.Data.PrivilegePolicy[]);
+            this.AddPrivilegePolicy(result.Result as PrivilegePolicy[]);
         }
 
         private void OnDepositRate(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddDepositRate(result.Result as Dictionary<long, Dictionary<int, JALRITIA.DORVITEC.Trade.Data.DepositRate>>);
+            this.AddDepositRate(result.Result as Dictionary<long, Dictionary<int, DepositRate>>);
         }
 
         private void OnFeeRate(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddFeeRates(result.Result as Dictionary<long, Dictionary<JALRITIA.DORVITEC.Trade.Data.ItemId, JALRITIA.DORVITEC.Trade.Data.FeeRate>>);
+            this.AddFeeRates(result.Result as Dictionary<long, Dictionary<ItemId, FeeRate>>);
         }
 
         private void OnMarketState(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddMarketState(result.Result as JALRITIA.DORVITEC.Trade.Data.MarketState[]);
+            this.AddMarketState(result.Result as MarketState[]);
         }
 
         private void OnSysConfig(string sessionId, IPacketResult result, NetDelay delay)
@@ -750,34 +729,34 @@ namespace JALRITIA.DORVITEC.Trade
 
         private void OnDepositChangeSeq(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddDepositChangeSeq(result.Result as Data.DepositChangeSeq[]);
+            this.AddDepositChangeSeq(result.Result as DepositChangeSeq[]);
         }
 
         private void OnReceiptInfo(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.AddReceiptInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.ReceiptInfo[]);
+            this.AddReceiptInfo(result.Result as ReceiptInfo[]);
         }
 
         private void OnPositionSum(string sessionId, IPacketResult result, NetDelay delay)
         {
-            var ps = result.Result as JALRITIA.DORVITEC.Trade.Data.PositionSum[];
+            var ps = result.Result as PositionSum[];
 
             this.InitPosition(ps);
         }
 
         private void OnPositionDetail(string sessionId, IPacketResult result, NetDelay delay)
         {
-            this.InitPositionDetail(result.Result as JALRITIA.DORVITEC.Trade.Data.PositionDetail[]);
+            this.InitPositionDetail(result.Result as PositionDetail[]);
         }
 
         private void OnOrderList(string sessionid, IPacketResult result, NetDelay delay)
         {
-            this.InitOrderInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.OrderInfo[]);
+            this.InitOrderInfo(result.Result as OrderInfo[]);
         }
 
         private void OnDealList(string sessionid, IPacketResult result, NetDelay delay)
         {
-            this.InitDealInfo(result.Result as JALRITIA.DORVITEC.Trade.Data.DealInfo[]);
+            this.InitDealInfo(result.Result as DealInfo[]);
         }
 
         public event EventHandler<DataEventArgs<DateTime>> ServerTimeSync;
@@ -958,13 +937,13 @@ namespace JALRITIA.DORVITEC.Trade
 
         private void OnCancelBulletin(string sessionId, IPacketResult result, NetDelay delay)
         {
-            var cb = result.Result as JALRITIA.DORVITEC.Trade.Data.CancelBulletin[];
+            var cb = result.Result as CancelBulletin[];
             OnCancelBulletin(false, cb);
         }
 
         private void OnForceCancelBulletin(string sessionId, IPacketResult result, NetDelay delay)
         {
-            var cb = result.Result as JALRITIA.DORVITEC.Trade.Data.CancelBulletin[];
+            var cb = result.Result as CancelBulletin[];
             OnCancelBulletin(true, cb);
         }
 
@@ -1448,7 +1427,7 @@ namespace JALRITIA.DORVITEC.Trade
             // skips it.
             if (dss.Length > 0)
             {
-                QuotaionItems_BalancePriceChanged(this, new DataEventArgs<JALRITIA.DORVITEC.Trade.Data.QuotationInfo>(QuotaionItems[dss[0].ExchangeId, dss[0].ContractId]));
+                QuotaionItems_BalancePriceChanged(this, new DataEventArgs<QuotationInfo>(QuotaionItems[dss[0].ExchangeId, dss[0].ContractId]));
             }
         }
 
@@ -1567,7 +1546,7 @@ namespace JALRITIA.DORVITEC.Trade
         /// </summary>
         private void OnOtherOrder(string sessionId, IPacketResult result, NetDelay delay)
         {
-            var ois = result.Result as JALRITIA.DORVITEC.Trade.Data.OrderInfo[];
+            var ois = result.Result as OrderInfo[];
             foreach (var oi in ois)
             {
                 if (oi.CancelOrderId != null)
@@ -1680,6 +1659,33 @@ namespace JALRITIA.DORVITEC.Trade
             {
                 this.EventFinancingAllotResponse(this, new DataEventArgs<int>(result.ResponseCode));
             }
+        }
+
+        public event EventHandler<DataEventArgs<int, PageResult<BulletinInfo>>> OnBulletinQueryRes;
+
+        /// <summary>
+        /// 公告查询: status "1" for the history, "0" for the bulletins in force; start and limit
+        /// page the result.
+        /// </summary>
+        public bool BulletinQuery(string status, string keyWord, int start, int limit, AsyncCallback callback, object state)
+        {
+            return this.Send(Protocol.BulletinQuery_416.Request.Create(UserId, status, keyWord, start, limit, OperatorId), null, callback, state);
+        }
+
+        private void OnBulletinQueryResponse(string sessionId, IPacketResult result, NetDelay delay)
+        {
+            if (this.OnBulletinQueryRes != null)
+            {
+                this.OnBulletinQueryRes(this, new DataEventArgs<int, PageResult<BulletinInfo>>(result.ResponseCode, result.Result as PageResult<BulletinInfo>));
+            }
+        }
+
+        /// <summary>
+        /// 公告不再弹出: tells the server not to pop the bulletin up for this user again.
+        /// </summary>
+        public bool BulletinUnPop(long bulletinId, AsyncCallback callback, object state)
+        {
+            return this.Send(Protocol.BulletinQuery_416.Request.CreateUnPop(UserId, bulletinId, OperatorId), null, callback, state);
         }
 
         public event EventHandler<DataEventArgs<string, Message>> DataReceived;

@@ -17,5 +17,6 @@ namespace JALRITIA.DORVITEC.Trade
         int TimerWaiting { get; }
         event EventHandler<DataEventArgs<int>> TimeToReConnect;
         event EventHandler<DataEventArgs<ExchangeBulletin>> ExchangeBulletined;
+        event EventHandler<DataEventArgs<DateTime>> ServerTimeSync;
     }
 }

@@ -222,5 +222,16 @@ namespace JALRITIA.DORVITEC.Trade
         /// </summary>
         FinancingBack_1266 = 0x4F2,
         #endregion
+
+        #region 公告
+        /// <summary>
+        /// 公告查询（同管理端 416）
+        /// </summary>
+        BulletinQuery = 0x1A0,
+        /// <summary>
+        /// 公告不再弹出
+        /// </summary>
+        BulletinUnPop = 0x1A1,
+        #endregion
     }
 }

@@ -243,7 +243,7 @@ namespace JALRITIA.DORVITEC.Trade
             this.CancelIp = null;
             this.CancelTime = null;
             if (this.State == OrderState.WaitCancel)
-                this.State = (this.LeftQtt == this.OrderQtt) ? OrderState.NotDeal : ((this.LeftQtt == 0) ? OrderState.Dealed : OrderState.Dealing);
+                this.State = (this.LeftQtt == this.OrderQtt) ? OrderState.NotDeal : ((this.LeftQtt == 0) ? OrderState.Dealed : OrderState.PartDeal);
             // The cancel operator is kept only while a cancel is still in progress or done.
             if(this.State != OrderState.Canceling && this.State != OrderState.Canceled && this.State != OrderState.WaitCancel)
                 this.CancelOperator = null;
@@ -266,7 +266,7 @@ namespace JALRITIA.DORVITEC.Trade
         {
             this.CancelOperator = null;
             this.LeftQtt -= info.DealQtt;
-            this.State = this.LeftQtt == 0 ? OrderState.Dealed : OrderState.Dealing;
+            this.State = this.LeftQtt == 0 ? OrderState.Dealed : OrderState.PartDeal;
         }
     }
 }

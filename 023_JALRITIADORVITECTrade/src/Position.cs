@@ -1,6 +1,5 @@
 using System;
 using JALRITIA.DORVITEC.Trade.Data;
-using JALRITIA.DORVITEC.Data;
 
 namespace JALRITIA.DORVITEC.Trade {
     /**

@@ -259,7 +259,7 @@ namespace JALRITIA.DORVITEC.Trade.Data
             {
                 foreach (var rspInfo in infos)
                 {
-                    if (rspInfo.ResultCode == OrderResult.Success)
+                    if (rspInfo.ResultCode == ResultCodeDefine.SUCCESS)
                     {
                         // Success replies re-key the node from the client sequence to the server
                         // OrderId; the node is reused, so the client list position does not
@@ -309,7 +309,7 @@ namespace JALRITIA.DORVITEC.Trade.Data
                 foreach (var info in infos)
                 {
                     var orderInfo = this[info.CancleOrderId];
-                    if (info.ResultCode == CancelOrderRusult.Succeed)
+                    if (info.ResultCode == ResultCodeDefine.SUCCESS)
                     {
                         orderInfo.OnCanceled(info);
                         this.FireCanceled(orderInfo);

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 using JALRITIA;
 using JALRITIA.Utils;
-using JALRITIA.DORVITEC.Trade.Ors;
-using JALRITIA.DORVITEC.Bank.Data;
 
 namespace JALRITIA.DORVITEC.Trade.Data
 {

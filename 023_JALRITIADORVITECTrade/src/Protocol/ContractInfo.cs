@@ -2,7 +2,7 @@ using System.Text;
 
 namespace JALRITIA.DORVITEC.Trade.Protocol
 {
-    internal class PacketUtils
+    internal static class PacketUtils
     {
         public const int Success = 0;
 
@@ -10,7 +10,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// 获得响应码
         /// </summary>
         /// <param name="message"></param>
-        public static int ResponseCode(JALRITIA.Net.Message message)
+        public static int ResponseCode(this JALRITIA.Net.Message message)
         {
             // Header field 749 holds the response code; Success (0) is the value treated as
             // success.
@@ -20,7 +20,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// <summary>
         /// 获得消息类型
         /// </summary>
-        public static MessageType MessageType(JALRITIA.Net.Message message)
+        public static MessageType MessageType(this JALRITIA.Net.Message message)
         {
             // Header field 35 is cast straight to MessageType with no range check, so a value
             // outside the enum passes through unchanged.
@@ -30,7 +30,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// <summary>
         /// 获得交易所ID
         /// </summary>
-        public static string ExchangeId(JALRITIA.Net.Message message)
+        public static string ExchangeId(this JALRITIA.Net.Message message)
         {
             return message.Header.GetString("207");
         }
@@ -38,7 +38,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// <summary>
         /// 获得合约ID
         /// </summary>
-        public static string ContractId(JALRITIA.Net.Message message)
+        public static string ContractId(this JALRITIA.Net.Message message)
         {
             return message.Header.GetString("55");
         }
@@ -46,7 +46,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// <summary>
         /// 获得会员ID
         /// </summary>
-        public static string MemberId(JALRITIA.Net.Message message)
+        public static string MemberId(this JALRITIA.Net.Message message)
         {
             return message.Header.GetString("49");
         }
@@ -54,12 +54,12 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         /// <summary>
         /// 是否是请求上送消息
         /// </summary>
-        public static bool IsRequest(JALRITIA.Net.Message message)
+        public static bool IsRequest(this JALRITIA.Net.Message message)
         {
             return JALRITIA.Net.Packet.IsRequest(message);
         }
 
-        public static long Sequence(JALRITIA.Net.Message message)
+        public static long Sequence(this JALRITIA.Net.Message message)
         {
             // Header field 34 holds the message sequence number as a 64-bit value.
             return message.Header.GetLong("34"); // 获取序列号 34

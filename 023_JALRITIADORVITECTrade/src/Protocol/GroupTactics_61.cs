@@ -56,7 +56,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
                         exchangeId: row.GetString(EXCHANGE_ID),
                         type: (GroupPrivilegeType)row.GetInt(TYPE),
                         refId: row.GetString(REF_ID),
-                        privilege: row.GetLong(PROVILEGE_ID)
+                        privilegeId: row.GetLong(PROVILEGE_ID)
                     );
                     // Rows keep their server order in the result.
                     rs.Result[i] = ft;

@@ -36,7 +36,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
             /// </summary>
             public static Message Create(params OrderInfo[] infos)
             {
-                Message ret = Packet.CreateRequestMessage("80", infos[0].ExchangeId, operatorId: infos[0].Operator.ToString());
+                Message ret = Packet.CreateRequestMessage("80", infos[0].ExchangeId, null, null, infos[0].Operator.ToString(), null);
 
                 foreach (OrderInfo info in infos)
                 {
