@@ -184,7 +184,7 @@ namespace JALRITIA.Logs
                     // directory is created if needed.
                     if (!file.Exists)
                     {
-                        file = new FileInfo(LoggerManager.HOME + @"logs\" + value);
+                        file = new FileInfo(Path.Combine(LoggerManager.HOME, "logs", value));
                         DirectoryInfo dir = file.Directory;
                         if (!dir.Exists)
                             dir.Create();
