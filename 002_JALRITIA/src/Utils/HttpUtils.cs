@@ -46,7 +46,8 @@ namespace JALRITIA.Utils
         }
 
         /// <summary>
-        /// 下载到文件，文件已有内容时从其末尾续传（Range），每写入一块回调该块的字节数
+        /// 下载到文件，文件已有内容时从其末尾续传（Range），每写入一块回调该块的字节数；
+        /// 服务器不支持 Range（不回 206）时重新下载整个文件
         /// </summary>
         public static void ResponseToFile(string url, FileInfo file, Action<long> chunk)
         {
@@ -59,7 +60,8 @@ namespace JALRITIA.Utils
                 file.Directory.Create();
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             using (Stream stream = response.GetResponseStream())
-            using (FileStream fs = new FileStream(file.FullName, FileMode.Append, FileAccess.Write, FileShare.Read))
+            // 服务器不支持 Range 时返回整个文件，从头写
+            using (FileStream fs = new FileStream(file.FullName, response.StatusCode == HttpStatusCode.PartialContent ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.Read))
             {
                 byte[] buf = new byte[8192];
                 int n;
