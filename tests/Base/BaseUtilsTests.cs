@@ -75,6 +75,17 @@ namespace JALRITIA.Tests.Base
         }
 
         [Fact]
+        public void ResultCodesAndImagesComeFromTheEmbeddedResources()
+        {
+            // 010's own table (texts from its designer's comments), then 006's base table (keys, no texts).
+            Assert.Equal("找不到与[{0}]相关联的应用程序[10001]", JALRITIA.DORVITEC.Resources.GetResultCode(10001));
+            Assert.Equal("[-634]", JALRITIA.DORVITEC.Resources.GetResultCode(-634));
+            Assert.Equal("123456", JALRITIA.DORVITEC.Resources.GetResultCode(123456));
+            Assert.NotNull(JALRITIA.DORVITEC.Properties.Resources.Skin_TopWindowBar);
+            Assert.NotNull(JALRITIA.DORVITEC.Properties.Resources.Logo);
+        }
+
+        [Fact]
         public void Coder64CarriesLoginHandOff()
         {
             // Not standard Base64: the alphabet starts with the digits.
