@@ -14,7 +14,7 @@ using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractCheckDetailControl : HFPControl
+    public partial class ContractCheckDetailControl : DORVITECControl
     {
         /// <summary>
         /// Fills the form from one contract record; null is ignored. Only fields with a value are

@@ -12,7 +12,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
     /// <remarks>
     /// 合约编辑窗口
     /// </remarks>
-    public partial class ContractControl : HFPControl
+    public partial class ContractControl : DORVITECControl
     {
         #region 属性
 

@@ -15,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
     /// <summary>
     /// 合约增删改查界面
     /// </summary>
-    public partial class ContractControl : HFPControl
+    public partial class ContractControl : DORVITECControl
     {
         #region 变量
         /// <summary>

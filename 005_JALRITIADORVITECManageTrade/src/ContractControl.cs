@@ -11,7 +11,7 @@ using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControl : HFPControl
+    public partial class ContractControl : DORVITECControl
     {
         #region 控件
         /// <summary>

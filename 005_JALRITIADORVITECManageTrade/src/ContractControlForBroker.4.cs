@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade {
     /// <summary>
     /// 合约管理（券商）
     /// </summary>
-    public partial class ContractControlForBroker : HFPControl
+    public partial class ContractControlForBroker : DORVITECControl
     {
         /// <summary>
         /// 展示合约内容

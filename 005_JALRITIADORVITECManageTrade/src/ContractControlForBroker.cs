@@ -14,7 +14,7 @@ using JALRITIA.DORVITEC.Manage.Data.Trade.Margins;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControlForBroker : HFPControl
+    public partial class ContractControlForBroker : DORVITECControl
     {
         #region ***变量***
         

@@ -195,6 +195,15 @@ namespace JALRITIA.DORVITEC.Controls
         }
 
         /// <summary>
+        /// 记录一个没有值的 key（如请求的序号）。
+        /// </summary>
+        /// <param name="key"></param>
+        public void AddSequence(object key)
+        {
+            AddSequence(key, null);
+        }
+
+        /// <summary>
         /// 值集合。
         /// </summary>
         /// <param name="key1"></param>

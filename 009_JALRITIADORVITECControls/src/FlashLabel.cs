@@ -80,9 +80,29 @@ namespace JALRITIA.DORVITEC.Controls
                 // Elapsed runs on a pool thread, so the clear is marshalled to the UI thread;
                 // base.Text skips the override and does not restart the timer. Errors are
                 // swallowed.
-                this.BeginInvoke((EventHandler)((s, ea) => { base.Text = string.Empty; }));
+                this.BeginInvoke((EventHandler)((s, ea) => { base.Text = string.Empty; if (ShowStoped != null) ShowStoped(this, EventArgs.Empty); }));
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Raised on the UI thread when the shown text has been cleared after ShowTime.
+        /// </summary>
+        public event EventHandler ShowStoped;
+
+        /// <summary>
+        /// Stops the countdown and clears the text without raising ShowStoped.
+        /// </summary>
+        public void Stop()
+        {
+            lock (timerLocker)
+            {
+                if (timer != null)
+                {
+                    timer.Stop();
+                }
+            }
+            base.Text = string.Empty;
         }
 
         public override string Text

@@ -159,7 +159,7 @@ namespace JALRITIA.DORVITEC.Controls
                 // open.
                 if (listBox.Items.Count > 0 && base.Focused)
                 {
-                    Form f = FindForm();
+                    var f = FindForm();
                     // The list is added to the form once and reused afterwards.
                     if (f != null)
                         if (!f.Contains(listBox))

@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Controls {
             // The list only appears while the box has focus, so setting text from code does not
             // open it.
             if (listBox.Items.Count > 0 && Focused) {
-                Form f = FindForm();
+                var f = FindForm();
                 // The list box is added to the form the first time it is needed, and only once.
                 if (f != null && !f.Contains(listBox))
                     f.Controls.Add(listBox);

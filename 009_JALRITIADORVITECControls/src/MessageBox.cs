@@ -329,12 +329,12 @@ namespace JALRITIA.DORVITEC.Controls
             return Show(window, null, text, title, MessageBoxIcon.None, buttons, defaultButtonIndex, false);
         }
 
-        public static int Show(IWin32Window window, string text, string title, string[] buttons)
+        public static int Show(IWin32Window window, string text, string title, params string[] buttons)
         {
             return Show(window, null, text, title, MessageBoxIcon.None, buttons, 0, false);
         }
 
-        public static int Show(IWin32Window window, string text, string title, MessageBoxIcon icon, string[] buttons)
+        public static int Show(IWin32Window window, string text, string title, MessageBoxIcon icon, params string[] buttons)
         {
             return Show(window, null, text, title, icon, buttons, 0, false);
         }
@@ -349,7 +349,7 @@ namespace JALRITIA.DORVITEC.Controls
             return Show(window, null, text, title, MessageBoxIcon.None, buttons, defaultButtonIndex, canClose);
         }
 
-        public static int Show(string text, string title, MessageBoxIcon icon, string[] buttons)
+        public static int Show(string text, string title, MessageBoxIcon icon, params string[] buttons)
         {
             return Show((IWin32Window)null, (Icon)null, text, title, icon, buttons, 0, false);
         }
@@ -364,7 +364,7 @@ namespace JALRITIA.DORVITEC.Controls
             return Show((IWin32Window)null, icon, text, title, type, buttons, defaultButtonIndex, false);
         }
 
-        public static int Show(string text, string title, Icon icon, MessageBoxIcon type, string[] buttons)
+        public static int Show(string text, string title, Icon icon, MessageBoxIcon type, params string[] buttons)
         {
             return Show((IWin32Window)null, icon, text, title, type, buttons, 0, false);
         }
@@ -379,7 +379,7 @@ namespace JALRITIA.DORVITEC.Controls
             return Show((IWin32Window)null, (Icon)null, text, title, MessageBoxIcon.None, buttons, defaultButtonIndex, false);
         }
 
-        public static int Show(string text, string title, string[] buttons)
+        public static int Show(string text, string title, params string[] buttons)
         {
             return Show((IWin32Window)null, (Icon)null, text, title, MessageBoxIcon.None, buttons, 0, false);
         }

@@ -7,6 +7,12 @@ using System.Data;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
+using Cell = NPOI.SS.UserModel.ICell;
+using CellStyle = NPOI.SS.UserModel.ICellStyle;
+using Row = NPOI.SS.UserModel.IRow;
+using Sheet = NPOI.SS.UserModel.ISheet;
+using Workbook = NPOI.SS.UserModel.IWorkbook;
+using DataFormat = NPOI.SS.UserModel.IDataFormat;
 
 namespace JALRITIA.DORVITEC.Controls
 {
@@ -37,71 +43,71 @@ namespace JALRITIA.DORVITEC.Controls
             CellStyle style = workbook.CreateCellStyle();
             if (type == ExportExcel1.StyleType.Head)
             {
-                style.FillForegroundColor = HSSFColor.GREY_25_PERCENT.index;
-                style.FillBackgroundColor = HSSFColor.GREY_25_PERCENT.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.FillForegroundColor = HSSFColor.Grey25Percent.Index;
+                style.FillBackgroundColor = HSSFColor.Grey25Percent.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
             }
             else if (type == ExportExcel1.StyleType.String)
             {
-                style.FillForegroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.FillBackgroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.FillForegroundColor = HSSFColor.LightGreen.Index;
+                style.FillBackgroundColor = HSSFColor.LightGreen.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
             }
             else if (type == ExportExcel1.StyleType.Number)
             {
-                style.FillForegroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.FillBackgroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.FillForegroundColor = HSSFColor.LightGreen.Index;
+                style.FillBackgroundColor = HSSFColor.LightGreen.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
             }
             else if (type == ExportExcel1.StyleType.Account)
             {
-                style.FillForegroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.FillBackgroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.FillForegroundColor = HSSFColor.LightGreen.Index;
+                style.FillBackgroundColor = HSSFColor.LightGreen.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
                 // The positive section ends with a space, so positive amounts carry one trailing
                 // space and line up with the negative section.
                 style.DataFormat = workbook.CreateDataFormat().GetFormat("#,##0.00 ;-#,##0.00");
             }
             else if (type == ExportExcel1.StyleType.Rate)
             {
-                style.FillForegroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.FillBackgroundColor = HSSFColor.LIGHT_GREEN.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.FillForegroundColor = HSSFColor.LightGreen.Index;
+                style.FillBackgroundColor = HSSFColor.LightGreen.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
                 style.DataFormat = workbook.CreateDataFormat().GetFormat("#,##0.0000;-#,##0.0000");
             }
             else
             {
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.FillPattern = FillPatternType.SQUARES;
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.Alignment = HorizontalAlignment.Center;
+                style.FillPattern = FillPattern.Squares;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
             }
             return style;
         }
@@ -208,7 +214,7 @@ namespace JALRITIA.DORVITEC.Controls
                         Row headRow = sheet.CreateRow(0);
                         // Column 0 is reserved for the running serial number. Header text and data
                         // therefore start at column 1, and HeadText[j] lands in column j + 1.
-                        Cell cell = headRow.CreateCell(0, CellType.STRING);
+                        Cell cell = headRow.CreateCell(0, CellType.String);
                         cell.SetCellValue("序号");
                         cell.CellStyle = headStyle;
                         // Width is in 1/256 of a character. Encoding.Default byte counts make
@@ -599,7 +605,7 @@ namespace JALRITIA.DORVITEC.Controls
                     {
                         Sheet sheet = workbook.CreateSheet("第" + (i + 1).ToString() + "页");
                         Row headRow = sheet.CreateRow(0);
-                        Cell cell = headRow.CreateCell(0, CellType.STRING);
+                        Cell cell = headRow.CreateCell(0, CellType.String);
                         cell.SetCellValue("序号");
                         cell.CellStyle = headStyle;
                         sheet.SetColumnWidth(0, 256 * (Encoding.Default.GetBytes("序号").Length + 1));
@@ -778,7 +784,7 @@ namespace JALRITIA.DORVITEC.Controls
                     {
                         Sheet sheet = workbook.CreateSheet("第" + (i + 1).ToString() + "页");
                         Row headRow = sheet.CreateRow(0);
-                        Cell cell = headRow.CreateCell(0, CellType.STRING);
+                        Cell cell = headRow.CreateCell(0, CellType.String);
                         cell.SetCellValue("序号");
                         cell.CellStyle = headStyle;
                         sheet.SetColumnWidth(0, 256 * (Encoding.Default.GetBytes("序号").Length + 1));
@@ -944,7 +950,6 @@ namespace JALRITIA.DORVITEC.Controls
                         {
                             //获得sheet对象
                             Sheet sheet = workbook.GetSheetAt(j);
-                            using (sheet)
                             {
                                 if (sheet == null)
                                 {
@@ -1029,7 +1034,6 @@ namespace JALRITIA.DORVITEC.Controls
                         {
                             //获得sheet对象
                             Sheet sheet = workbook.GetSheetAt(j);
-                            using (sheet)
                             {
                                 if (sheet == null)
                                 {
@@ -1118,7 +1122,6 @@ namespace JALRITIA.DORVITEC.Controls
                         {
                             //获得sheet对象
                             Sheet sheet = workbook.GetSheetAt(j);
-                            using (sheet)
                             {
                                 if (sheet == null)
                                 {
@@ -1161,11 +1164,11 @@ namespace JALRITIA.DORVITEC.Controls
                                                 // stored as numbers therefore arrive as serial
                                                 // numbers. Strings are stored as they are, and other
                                                 // cell types as display text.
-                                                if (tempCell.CellType == CellType.NUMERIC)
+                                                if (tempCell.CellType == CellType.Numeric)
                                                 {
                                                     dataRow[j1] = row.GetCell(j1).NumericCellValue;
                                                 }
-                                                else if (tempCell.CellType == CellType.STRING)
+                                                else if (tempCell.CellType == CellType.String)
                                                 {
                                                     dataRow[j1] = row.GetCell(j1).StringCellValue;
                                                 }
@@ -1220,7 +1223,6 @@ namespace JALRITIA.DORVITEC.Controls
                         {
                             //获得sheet对象
                             Sheet sheet = workbook.GetSheetAt(j);
-                            using (sheet)
                             {
                                 if (sheet == null)
                                 {
@@ -1309,7 +1311,6 @@ namespace JALRITIA.DORVITEC.Controls
                         {
                             //获得sheet对象
                             Sheet sheet = workbook.GetSheetAt(j);
-                            using (sheet)
                             {
                                 if (sheet == null)
                                 {
@@ -1347,7 +1348,7 @@ namespace JALRITIA.DORVITEC.Controls
                                                 // This applies only to numeric cells under 1 in
                                                 // absolute value. Larger numbers and all non-numeric
                                                 // cells keep the cell's own display text.
-                                                if (cdecimal && tempCell.CellType == CellType.NUMERIC && Math.Abs(double.Parse(tempCell.ToString())) < 1)
+                                                if (cdecimal && tempCell.CellType == CellType.Numeric && Math.Abs(double.Parse(tempCell.ToString())) < 1)
                                                 {
                                                     dataRow[j1] = double.Parse(tempCell.ToString()).ToString();
                                                 }

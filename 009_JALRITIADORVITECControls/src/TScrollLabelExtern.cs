@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Controls
     public class TScrollLabelExtern : UserControl
     {
         #region 变量
-        private TScrollLabel bulletin;
+        private TScrollLabelCount bulletin;
         private System.Windows.Forms.Panel btnClose;
         #endregion
 
@@ -50,7 +50,7 @@ namespace JALRITIA.DORVITEC.Controls
         private void InitializeComponent()
         {
             this.btnClose = new System.Windows.Forms.Panel();
-            this.bulletin = new JALRITIA.DORVITEC.Controls.TScrollLabel();
+            this.bulletin = new JALRITIA.DORVITEC.Controls.TScrollLabelCount();
             this.SuspendLayout();
             // 
             // btnClose

@@ -4,7 +4,7 @@ using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
 
 namespace JALRITIA.DORVITEC.Manage.Member {
-    public partial class ClientControl: HFPControl 
+    public partial class ClientControl: DORVITECControl 
     {
 
         /// <summary>

@@ -10,7 +10,7 @@ using JALRITIA.DORVITEC.Manage.Data.Member;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class ClientControl : HFPControl
+    public partial class ClientControl : DORVITECControl
     {
         private void marketFborker_Leave(object sender, EventArgs e)
         {
@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             // With an empty list no typed text can match, so the entry is rejected at once.
             if (marketFborker.Items.Count <= 0)
             {
-                HFP.Controls.MessageBox.Show(this, "输入的市场人员名称不存在!", "提示", "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "输入的市场人员名称不存在!", "提示", "确定");
                 // The text is cleared and focus is put back, so the field ends up either empty or
                 // holding exact "Name[ID]" text.
                 marketFborker.Text = string.Empty;
@@ -48,7 +48,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
 
             if (!find)
             {
-                HFP.Controls.MessageBox.Show(this, "输入的市场人员名称不存在!", "提示", "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "输入的市场人员名称不存在!", "提示", "确定");
                 marketFborker.Text = string.Empty;
                 marketFborker.Focus();
             }
@@ -114,19 +114,19 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 case 1:             //个人
                     if (string.IsNullOrEmpty(mailAddress.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "会员类型为个人户时,基本信息邮寄地址为必填项!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员类型为个人户时,基本信息邮寄地址为必填项!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(contactor.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(this.contactorMobile.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
                         return false;
                     }
 
@@ -134,29 +134,29 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 case 2:             //企业
                     if (string.IsNullOrEmpty(mailAddress.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "会员类型为企业户时,基本信息邮寄地址为必填项!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员类型为企业户时,基本信息邮寄地址为必填项!", "提示", "确定");
                         return false;
                     }
                     if (string.IsNullOrEmpty(legalEmail.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "会员类型为企业户时,法人信息邮件为必填项!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员类型为企业户时,法人信息邮件为必填项!", "提示", "确定");
                         return false;
                     }
                     if (string.IsNullOrEmpty(companyCode.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "企业户的企业组织机构代码不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "企业户的企业组织机构代码不能为空!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(contactor.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(this.contactorMobile.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
                         return false;
                     }
 
@@ -164,25 +164,25 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 case 4:             //个体
                     if (string.IsNullOrEmpty(mailAddress.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "会员类型为个体经营户时,基本信息邮寄地址为必填项!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员类型为个体经营户时,基本信息邮寄地址为必填项!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(txtBusinessLicense.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "会员类型为个体经营户时,其他信息个体营业执照为必填项!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员类型为个体经营户时,其他信息个体营业执照为必填项!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(contactor.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人不能为空!", "提示", "确定");
                         return false;
                     }
 
                     if (string.IsNullOrEmpty(this.contactorMobile.Text.Trim()))
                     {
-                        HFP.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "联系人移动电话不能为空!", "提示", "确定");
                         return false;
                     }
 
@@ -240,7 +240,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 if (img != null)
                 {
                     MemberPicForm MemberPicForm = new MemberPicForm
-                    { Icon = (this.FindForm() as HFP.Controls.Form).Icon, BackgroundImage = this.FindForm().BackgroundImage, BackgroundImageLayout = this.FindForm().BackgroundImageLayout, TopWindowBackgroundImage = (this.FindForm() as HFP.Controls.Form).TopWindowBackgroundImage, TopWindowBackgroundImageLayout = (this.FindForm() as HFP.Controls.Form).TopWindowBackgroundImageLayout, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, Text = "预览-" + DataUtil.GetMemberSlaveTypeName(slave.Type), MemberPic = img };
+                    { Icon = (this.FindForm() as JALRITIA.DORVITEC.Controls.Form).Icon, BackgroundImage = this.FindForm().BackgroundImage, BackgroundImageLayout = this.FindForm().BackgroundImageLayout, TopWindowBackgroundImage = (this.FindForm() as JALRITIA.DORVITEC.Controls.Form).TopWindowBackgroundImage, TopWindowBackgroundImageLayout = (this.FindForm() as JALRITIA.DORVITEC.Controls.Form).TopWindowBackgroundImageLayout, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, Text = "预览-" + DataUtil.GetMemberSlaveTypeName(slave.Type), MemberPic = img };
                     Size max = new Size(800, 600);
                     // The title bar height is added so the image area stays 800 x 600. For
                     // example, a 30-pixel bar gives an 800 x 630 window.

@@ -19,7 +19,7 @@ using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class ClientControlForCH : HFPControl
+    public partial class ClientControlForCH : DORVITECControl
     {
         #region Variants
         /// <summary>

@@ -12,7 +12,7 @@ using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class GoodsMemberControl : HFPControl
+    public partial class GoodsMemberControl : DORVITECControl
     {
         /// <summary>
         /// Both set in OnActive; null before the first activation.

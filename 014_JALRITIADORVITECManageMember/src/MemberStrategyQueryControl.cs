@@ -13,7 +13,7 @@ using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class MemberStrategyQueryControl : HFPControl
+    public partial class MemberStrategyQueryControl : DORVITECControl
     {
         private Datas datas;
         private Sender sender;

@@ -15,7 +15,7 @@ using MemberInfo = JALRITIA.DORVITEC.Manage.Data.Risk.MemberInfoResponse.MemberI
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : HFPControl
+    public partial class MemberRiskControl : DORVITECControl
     {
         #region 私有方法
         /// <summary>

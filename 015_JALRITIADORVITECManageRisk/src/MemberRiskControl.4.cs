@@ -17,7 +17,7 @@ using JALRITIA.DORVITEC.Manage.Data;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : HFPControl
+    public partial class MemberRiskControl : DORVITECControl
     {
         #region 查询条件
 

@@ -15,16 +15,16 @@ using JALRITIA.DORVITEC.Manage.Data.AccountMaintain;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : HFPControl
+    public partial class MemberRiskControl : DORVITECControl
     {
         private Data.Sender sender;
         private Datas datas;
-        private Dictionary<string, HFP.Trade.Quotation.QuotationInfo> quotations = new Dictionary<string, HFP.Trade.Quotation.QuotationInfo>();
+        private Dictionary<string, JALRITIA.DORVITEC.Trade.Quotation.QuotationInfo> quotations = new Dictionary<string, JALRITIA.DORVITEC.Trade.Quotation.QuotationInfo>();
         private List<int> mergeColumns = new List<int>() { 1, 7 };
         private int mergeAccordColumn = 1;
         private List<string> quotationAllContractId;
         private QueryCondition query;
-        private HFP.Trade.Quotation.QuotationClient quotationClient;
+        private JALRITIA.DORVITEC.Trade.Quotation.QuotationClient quotationClient;
         private string QuotationActiveKey;
         private MemberInfoResponse.MemberInfo selectMemberFund;
         private bool valueChanging;
@@ -136,7 +136,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             InitializeComponent();
 
             //风控组
-            riskGroup.Items.Add(new HFP.Manage.Data.Risk.QueryGroupResponse.GroupInfo(0, null, null));
+            riskGroup.Items.Add(new JALRITIA.DORVITEC.Manage.Data.Risk.QueryGroupResponse.GroupInfo(0, null, null));
             riskGroup.SelectedIndex = 0;
 
             //风控公式
@@ -263,7 +263,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         /// </summary>
         private void QuotationClient_StateChanged(object sender, DataEventArgs<QuotationState> e)
         {
-            BeginInvoke(new Action<HFP.Trade.Quotation.QuotationState>((s) => {
+            BeginInvoke(new Action<JALRITIA.DORVITEC.Trade.Quotation.QuotationState>((s) => {
                 toolTip.Show(qstates[s], contractQuotation, tsp2.Location);
             }), e.Data);
         }
@@ -278,7 +278,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         {
             BeginInvoke(new Action<Exception>(ex =>
             {
-                HFP.Controls.MessageBox.Show(FindForm(), ex.Message, "行情异常", MessageBoxIcon.Warning, "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(FindForm(), ex.Message, "行情异常", MessageBoxIcon.Warning, "确定");
             }), e.Data);
         }
         /// <summary>
@@ -354,7 +354,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                         if (select == null && cs.Length > 0)
                         {
                             select = cs[0];
-                            this.QuotationActiveKey = QuotationKey(HFP.Manage.Runtime.RuntimeValues.ActiveMarketId, select);
+                            this.QuotationActiveKey = QuotationKey(JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId, select);
                         }
                         this.toolStripComboBox1.SelectedItem = select;
                     }), array);
@@ -366,7 +366,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         {
             // The key is built from the active market id. The dictionary lookup below throws if no
             // quote with that exact key has been stored.
-            QuotationActiveKey = QuotationKey(HFP.Manage.Runtime.RuntimeValues.ActiveMarketId, toolStripComboBox1.SelectedItem as string);
+            QuotationActiveKey = QuotationKey(JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId, toolStripComboBox1.SelectedItem as string);
             QuotationInfo quotationInfo;
             lock (quotations)
             {
@@ -449,7 +449,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {
                     BeginInvoke(new Action<object>((o) =>
                     {
-                        HFP.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }
@@ -523,7 +523,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {
                     BeginInvoke(new Action<object>((o) =>
                     {
-                        HFP.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }
@@ -588,7 +588,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {
                     BeginInvoke(new Action<object>((o) =>
                     {
-                        HFP.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }

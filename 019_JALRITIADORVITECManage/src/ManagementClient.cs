@@ -29,7 +29,7 @@ namespace JALRITIA.DORVITEC.Manage
         private TabControl mainTabControl;
         private System.Windows.Forms.PictureBox miniSplit;
         private System.Windows.Forms.SplitContainer splitContainer;
-        private JALRITIA.DORVITEC.Controls.StatusBar statusBar;
+        private JALRITIA.DORVITEC.Controls.StatusBarExtend statusBar;
         private JALRITIA.DORVITEC.Controls.Favorites favorites;
         private System.Windows.Forms.ToolStripComboBox languageToolStripComboBox;
         private System.Windows.Forms.ToolStripMenuItem autoSaveAttributes;
@@ -211,7 +211,7 @@ namespace JALRITIA.DORVITEC.Manage
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.menuTreeView = new System.Windows.Forms.TreeView();
             this.mainTabControl = new TabControl();
-            this.statusBar = new JALRITIA.DORVITEC.Controls.StatusBar();
+            this.statusBar = new JALRITIA.DORVITEC.Controls.StatusBarExtend();
             this.favorites = new JALRITIA.DORVITEC.Controls.Favorites();
             this.miniSplit = new System.Windows.Forms.PictureBox();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();

@@ -1,4 +1,4 @@
-using JALRITIA.DORVITEC.Controls.StatusBar;
+using static JALRITIA.DORVITEC.Controls.StatusBarExtend;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;

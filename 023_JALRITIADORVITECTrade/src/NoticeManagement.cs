@@ -26,7 +26,7 @@ namespace JALRITIA.DORVITEC.Trade
         {
             // Only the date part of the value is used, so every time on the same day maps to one
             // file.
-            string fileName = HFP.Trade.Data.UserConfig.HOME + string.Format(NOTICE_FILE, userid, date.Date.ToString("yyyyMM"), date.Date.ToString("dd"));
+            string fileName = JALRITIA.DORVITEC.Trade.Data.UserConfig.HOME + string.Format(NOTICE_FILE, userid, date.Date.ToString("yyyyMM"), date.Date.ToString("dd"));
             FileInfo f = new FileInfo(fileName);
             if (!f.Directory.Exists)
             {

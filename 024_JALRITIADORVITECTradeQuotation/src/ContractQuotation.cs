@@ -10,7 +10,7 @@ using JALRITIA.JalritiaNet;
 
 namespace JALRITIA.DORVITEC.Trade.Quotation
 {
-	public partial class ContractQuotation : JALRITIA.DORVITEC.Controls.HFPControl
+	public partial class ContractQuotation : JALRITIA.DORVITEC.Controls.DORVITECControl
 	{
 		private Label newLabel;
 

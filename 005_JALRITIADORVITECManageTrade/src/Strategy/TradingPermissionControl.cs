@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade.Strategy
     /// <summary>
     /// 交易权限控制
     /// </summary>
-    public class TradingPermissionControl : HFPControl
+    public class TradingPermissionControl : DORVITECControl
     {
         /// <summary>
         /// 数据池对象

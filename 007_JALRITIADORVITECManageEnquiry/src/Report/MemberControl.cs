@@ -15,7 +15,7 @@ using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Enquiry.Report
 {
-    public partial class MemberControl : HFPControl
+    public partial class MemberControl : DORVITECControl
     {
         #region 参数隇国
 

@@ -147,7 +147,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// hfp控件
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -155,7 +155,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造方法
             /// </summary>
             /// <param name="control">hfp控件</param>
-            public AddResponse(Controls.HFPControl control) {
+            public AddResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -342,7 +342,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// HFPControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -350,7 +350,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造实例
             /// </summary>
             /// <param name="control">HFPControl</param>
-            public GatherQueryResponse(Controls.HFPControl control) {
+            public GatherQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -705,7 +705,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// HFPControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -713,7 +713,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造实例
             /// </summary>
             /// <param name="control">HFPControl</param>
-            public DetailQueryResponse(Controls.HFPControl control) {
+            public DetailQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -983,7 +983,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// HFPControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -991,7 +991,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造实例
             /// </summary>
             /// <param name="control">HFPControl</param>
-            public GatherReportQueryResponse(Controls.HFPControl control) {
+            public GatherReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -1251,7 +1251,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// HFPControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -1259,7 +1259,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造实例
             /// </summary>
             /// <param name="control">HFPControl</param>
-            public DetailReportQueryResponse(Controls.HFPControl control) {
+            public DetailReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 

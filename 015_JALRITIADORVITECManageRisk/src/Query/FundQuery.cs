@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
     /// <summary>
     /// 会员资金查询
     /// </summary>
-    public class FundQuery : HFPControl
+    public class FundQuery : DORVITECControl
     {
         /// <summary>
         /// 查询条件

@@ -6,7 +6,7 @@ using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.Logs;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using HFP.Controls;
+using JALRITIA.DORVITEC.Controls;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using JALRITIA.Utils;
 
-namespace BankFund
+namespace JALRITIA.DORVITEC.Controls
 {
     /// <summary>
     /// 货币文本框
