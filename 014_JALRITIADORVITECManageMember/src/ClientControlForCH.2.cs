@@ -613,7 +613,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 new System.Drawing.SolidBrush(
                 System.Drawing.Color.Black);
             g.DrawString(
-                ((TabControl)sender).TabPages[e.Index].Text,
+                ((System.Windows.Forms.TabControl)sender).TabPages[e.Index].Text,
                 f, sb, recttab, sf);
         }
 

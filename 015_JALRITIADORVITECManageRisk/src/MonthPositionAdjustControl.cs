@@ -77,14 +77,14 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {
                     BeginInvoke(new Action<object>(o =>
                                     {
-                                        Controls.MessageBox.Show(this, "调整成功!", "信息", MessageBoxIcon.Information, "确定");
+                                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "调整成功!", "信息", MessageBoxIcon.Information, "确定");
                                     }), this);
                 }
                 else
                 {
                     BeginInvoke(new Action<object>(o =>
                     {
-                        Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }
@@ -99,7 +99,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {
                     BeginInvoke(new Action<object>(o =>
                                                 {
-                                                    Controls.MessageBox.Show(this, "调整成功!", "信息", MessageBoxIcon.Information, "确定");
+                                                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "调整成功!", "信息", MessageBoxIcon.Information, "确定");
                                                     // This re-runs the query so the grid shows the
                                                     // positions after the adjustment.
                                                     btn1.PerformClick();
@@ -107,7 +107,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 }
                 else
                 {
-                    BeginInvoke(new Action<object>(o => { Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定"); }), this);
+                    BeginInvoke(new Action<object>(o => { JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定"); }), this);
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 BeginInvoke(new Action<object>(o =>
                                             {
                                                 btn1.Enabled = true;
-                                                Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                                                JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                                             }), this);
             }
         }
@@ -250,15 +250,15 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     btnExport.Enabled = true;                    
                     if (dts != null && dts.Length > 0 && Heads.Count > 0)
                     {
-                        bool result = Controls.ExportExcel.Export("会员持仓信息", Heads, dts);
+                        bool result = JALRITIA.DORVITEC.Controls.ExportExcel.Export("会员持仓信息", Heads, dts);
                         if (!result)
                         {                            
-                            Controls.MessageBox.Show(this, "导出失败", "错误", "确定");
+                            JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "导出失败", "错误", "确定");
                         }
                     }
                     else
                     {
-                        Controls.MessageBox.Show(this, "没有有效数据", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "没有有效数据", "提示", "确定");
                     }
                 }));
             }
@@ -268,7 +268,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 {                    
                     btn1.Enabled = true;
                     btnExport.Enabled = true;                        
-                    Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", "确定");                        
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", "确定");                        
                 }));
             }
         }
@@ -369,7 +369,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         {
             this.BeginInvoke(new Action<Exception>(ex =>
             {
-                Controls.MessageBox.Show(this.FindForm(), ex.Message, "行情异常", MessageBoxIcon.Warning, "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), ex.Message, "行情异常", MessageBoxIcon.Warning, "确定");
             }), e.Data);
         }
 
@@ -528,12 +528,12 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             if (contractId.Text.Length == 0)
             {
                 contractId.Focus();
-                Controls.MessageBox.Show(this.FindForm(), "请填写合同编码", "提示", MessageBoxIcon.Warning, "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "请填写合同编码", "提示", MessageBoxIcon.Warning, "确定");
                 return;
             }
             if (adjustMu.Text.Length == 0)
             {
-                Controls.MessageBox.Show(this.FindForm(), "请填写要调整的倍数", "提示", MessageBoxIcon.Warning, "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "请填写要调整的倍数", "提示", MessageBoxIcon.Warning, "确定");
                 adjustMu.Focus();
                 return;
             }            
@@ -574,7 +574,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             {
                 // The prompt appears only when RiskPoint is set. A return of 1, the index of 取消 in
                 // the button list, cancels the whole send.
-                if (Controls.MessageBox.Show(this, "确认执行？", "提示", new String[] { "确定", "取消" }, 1) == 1)
+                if (JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "确认执行？", "提示", new String[] { "确定", "取消" }, 1) == 1)
                 {
                     return;
                 }
@@ -591,7 +591,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     if (!double.TryParse(r.Cells[10].Value as string, out price))
                     {
                         r.Cells[0].Value = false;
-                        Controls.MessageBox.Show(this.FindForm(), "未输入价格被略过", "提示", MessageBoxIcon.Warning, "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "未输入价格被略过", "提示", MessageBoxIcon.Warning, "确定");
                     }
                     else if(long.TryParse(r.Cells[9].Value as string, out am))
                     {                                                
@@ -685,7 +685,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     // 30 and ReceiptAvlb 20 the most allowed is 50, and 51 clears the cell.
                     if (cv == null || !long.TryParse(cv.ToString(), out am) || am > info.DepositAvlb + info.ReceiptAvlb)
                     {
-                        Controls.MessageBox.Show(this.FindForm(), "数量错误", "提示", MessageBoxIcon.Warning, "确定");                                                
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "数量错误", "提示", MessageBoxIcon.Warning, "确定");                                                
                         r.Cells[e.ColumnIndex].Value = string.Empty;                        
                         return;
                     }                  
@@ -703,18 +703,18 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             // TotalSize comes from the last query, so an export needs a query with results first.
             if (turnPageControl.TotalSize <= 0)
             {
-                Controls.MessageBox.Show("没有导出数据", "提示", "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show("没有导出数据", "提示", "确定");
                 return;
             }
             if (contractId.Text.Trim().Length == 0)
             {
                 contractId.Focus();
-                Controls.MessageBox.Show(this.FindForm(), "请填写合同编码", "提示", MessageBoxIcon.Warning, "确定");                
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "请填写合同编码", "提示", MessageBoxIcon.Warning, "确定");                
                 return;
             }
             if (adjustMu.Text.Trim().Length == 0)
             {
-                Controls.MessageBox.Show(this.FindForm(), "请填写要调整的倍数", "提示", MessageBoxIcon.Warning, "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "请填写要调整的倍数", "提示", MessageBoxIcon.Warning, "确定");
                 adjustMu.Focus();
                 return;
             }

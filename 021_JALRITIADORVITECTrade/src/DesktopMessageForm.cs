@@ -11,7 +11,7 @@ using JALRITIA.DORVITEC.Trade.Properties;
 
 namespace JALRITIA.DORVITEC.Trade
 {
-	public partial class DesktopMessageForm : Controls.Form
+	public partial class DesktopMessageForm : JALRITIA.DORVITEC.Controls.Form
 	{
 		public DesktopMessageForm()
 		{

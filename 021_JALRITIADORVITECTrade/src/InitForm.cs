@@ -9,7 +9,7 @@ using JALRITIA.DORVITEC.Controls;
 
 namespace JALRITIA.DORVITEC.Trade
 {
-	public partial class InitForm : Controls.Form
+	public partial class InitForm : JALRITIA.DORVITEC.Controls.Form
 	{
 		#region Event
 

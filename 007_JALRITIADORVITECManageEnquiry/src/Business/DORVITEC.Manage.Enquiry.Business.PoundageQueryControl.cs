@@ -702,7 +702,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.tabControl1 = new TabControl();
+			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tabPage1 = new TabPage();
 			this.dgvDetail = new DataGridView();
 			this.Column6 = new DataGridViewTextBoxColumn();
@@ -1455,7 +1455,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		private CheckBox cbSumGather;
 
-		private TabControl tabControl1;
+		private System.Windows.Forms.TabControl tabControl1;
 
 		/// <summary>
 		/// Conditions of the last detail query. An empty BankId means all banks, and the times are

@@ -409,19 +409,19 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
             {
                 if (string.IsNullOrEmpty(this.txtMemberId.Text.Trim()))
                 {
-                    Controls.MessageBox.Show(this, "会员编码不能为空!", "提示", "确定");
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员编码不能为空!", "提示", "确定");
                     return;
                 }
 
                 if (string.IsNullOrEmpty(this.txtBackRate.Text.Trim()))
                 {
-                    Controls.MessageBox.Show(this, "返佣比率不能为空!", "提示", "确定");
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "返佣比率不能为空!", "提示", "确定");
                     return;
                 }
                 double backRate;
                 if (!double.TryParse(this.txtBackRate.Text, out backRate))
                 {
-                    Controls.MessageBox.Show(this, "返佣比率不合法!", "提示", "确定");
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "返佣比率不合法!", "提示", "确定");
                     return;
                 }
 
@@ -450,18 +450,18 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
                     if (memberId == null || string.IsNullOrEmpty(memberId.ToString().Trim()))
                     {
-                        Controls.MessageBox.Show(this, "会员编码不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "会员编码不能为空!", "提示", "确定");
                         return;
                     }
                     if (backRate == null || string.IsNullOrEmpty(backRate.ToString().Trim()))
                     {
-                        Controls.MessageBox.Show(this, "返佣比率不能为空!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "返佣比率不能为空!", "提示", "确定");
                         return;
                     }
                     double tempRate;
                     if (!double.TryParse(backRate.ToString().Trim(), out tempRate))
                     {
-                        Controls.MessageBox.Show(this, "返佣比率不合法!", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "返佣比率不合法!", "提示", "确定");
                         return;
                     }
 
@@ -479,12 +479,12 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
         private void btnImport_Click(object sender, EventArgs e)
         {
-            System.Data.DataSet ds = Controls.ImportExcel.Import();
+            System.Data.DataSet ds = JALRITIA.DORVITEC.Controls.ImportExcel.Import();
             // A workbook with no tables passes both checks and leaves the grid unchanged without
             // any message.
             if (ds == null || ds.Tables == null)
             {
-                Controls.MessageBox.Show(this, "获取Excel导入数据失败!", "提示", "确定");
+                JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "获取Excel导入数据失败!", "提示", "确定");
                 return;
             }
             else if (ds.Tables.Count > 0)
@@ -615,7 +615,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
                     this.BeginInvoke((EventHandler)delegate(object st, EventArgs et)
                     {
                         dataGridView.Rows.Clear();
-                        Controls.MessageBox.Show(this, "查询失败:" + Resources.GetResultCode(code), "错误", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "查询失败:" + Resources.GetResultCode(code), "错误", "确定");
                     });
                 }
             }
@@ -631,7 +631,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
                 {
                     this.BeginInvoke((EventHandler)delegate(object st, EventArgs et)
                     {
-                        Controls.MessageBox.Show(this, "保存成功", "提示", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "保存成功", "提示", "确定");
                         // Reset must run first: it re-enables btnQuery, and PerformClick does
                         // nothing on a disabled button. Reset also clears the member id, so the
                         // refresh queries from the first page with an empty filter.
@@ -643,7 +643,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
                 {
                     this.BeginInvoke((EventHandler)delegate(object st, EventArgs et)
                     {
-                        Controls.MessageBox.Show(this, "保存失败:" + Resources.GetResultCode(code), "错误", "确定");
+                        JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "保存失败:" + Resources.GetResultCode(code), "错误", "确定");
                     });
                 }
             }
