@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Controls
         {
             // ExcelFiles beside the running executable; the folder is not created here.
             FileInfo theFile = new FileInfo(
-            System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName));
             FilePath = theFile.Directory.FullName + "\\ExcelFiles";
             DefaultSuffix = "xls";
         }

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using JALRITIA.DORVITEC.Controls;
+using Xunit;
+
+namespace JALRITIA.Tests.Controls
+{
+    public class ControlsTests
+    {
+        [Fact]
+        public void PagingBarMovesAndRaisesPaged()
+        {
+            var bar = new TurnPageControl { Limit = 20, TotalSize = 95, Start = 40 };
+            var pages = new List<DataEventArgs<int, int, TurnPageType>>();
+            bar.Paged += (s, e) => pages.Add(e);
+
+            bar.Items["nextButton"].PerformClick();
+            bar.Items["previousButton"].PerformClick();
+            bar.Items["lastButton"].PerformClick();
+            bar.Items["pageTextBox"].Text = "9";
+            bar.Items["gotoButton"].PerformClick();
+
+            Assert.Equal(new[] { 60, 20, 80, 80 }, pages.Select(p => p.Data1));
+            Assert.All(pages, p => Assert.Equal(20, p.Data2));
+            Assert.Equal(TurnPageType.Goto, pages[3].Data3);
+
+            // On the last page the bar cannot move further on.
+            bar.Start = 80;
+            Assert.False(bar.Items["nextButton"].Enabled);
+            Assert.True(bar.Items["firstButton"].Enabled);
+        }
+
+        [Fact]
+        public void ComboTreeBoxShowsSelectedNode()
+        {
+            var goods = new ComboTreeNode("金属") { Name = "M" };
+            var copper = new ComboTreeNode("铜") { Name = "CU", Tag = 7 };
+            goods.Nodes.Add(copper);
+            using (var box = new ComboTreeBox())
+            {
+                box.Nodes.AddRange(new[] { goods });
+                box.SelectedNode = box.Nodes[0].Nodes[0];
+                Assert.Equal("铜", box.Text);
+                Assert.Equal("CU", box.SelectedNode.Name);
+
+                box.SelectedNode = null;
+                Assert.Null(box.SelectedNode);
+                Assert.Equal("", box.Text);
+            }
+        }
+
+        private class MoneyBox : MoneyTextBox
+        {
+            public void Type(string text)
+            {
+                ((TextBox)this).Text = text;
+                OnLostFocus(EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void MoneyTextBoxFormatsValueAndParsesTypedText()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (var box = new MoneyBox())
+                {
+                    box.Value = 1234.5;
+                    Assert.Equal("$1,234.50", box.Text);
+
+                    box.Type("-12.25");
+                    Assert.Equal(-12.25, box.Value);
+                    Assert.Equal("($12.25)", box.Text);
+
+                    box.Type("abc");
+                    Assert.Equal(0, box.Value);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ExcelExportAndImportRoundTrip()
+        {
+            var npoi = typeof(Npoi);
+            var export = npoi.GetMethod("ExportToExcel_NPOI", BindingFlags.NonPublic | BindingFlags.Static, null,
+                new[] { typeof(string), typeof(List<string>), typeof(DataTable[]) }, null);
+            var import = npoi.GetMethod("Import_NPOI", BindingFlags.NonPublic | BindingFlags.Static, null,
+                new[] { typeof(string) }, null);
+            var table = new DataTable();
+            table.Columns.Add("id");
+            table.Columns.Add("name");
+            table.Rows.Add("M001", "会员一");
+            table.Rows.Add("M002", "会员二");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                Assert.True((bool)export.Invoke(null, new object[] { file, new List<string> { "会员编码", "会员名称" }, new[] { table } }));
+                // An existing file is never overwritten.
+                Assert.False((bool)export.Invoke(null, new object[] { file, new List<string> { "会员编码" }, new[] { table } }));
+
+                var data = (DataSet)import.Invoke(null, new object[] { file });
+                var sheet = data.Tables[0];
+                Assert.Equal(new[] { "序号", "会员编码", "会员名称" }, sheet.Columns.Cast<DataColumn>().Take(3).Select(c => c.ColumnName));
+                Assert.Equal(2, sheet.Rows.Count);
+                Assert.Equal("2", sheet.Rows[1][0]);
+                Assert.Equal("M002", sheet.Rows[1][1]);
+                Assert.Equal("会员二", sheet.Rows[1][2]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MessageBoxTakesOneButtonString()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            string shownText = null;
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                // A dialog without the button is closed after 5 s, so the test fails instead of hanging.
+                if (++ticks > 50 && Application.OpenForms.Count > 0) Application.OpenForms[0].Close();
+                foreach (System.Windows.Forms.Form form in Application.OpenForms)
+                {
+                    var button = FindButton(form, "确定");
+                    if (button != null)
+                    {
+                        timer.Stop();
+                        shownText = form.Text;
+                        button.PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+
+            int index = JALRITIA.DORVITEC.Controls.MessageBox.Show("保存成功", "提示", "确定");
+
+            timer.Dispose();
+            Assert.Equal(0, index);
+            Assert.Equal("提示", shownText);
+        }
+
+        private static Button FindButton(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && c.Text == text) return (Button)c;
+                var found = FindButton(c, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void FavoritesFileRoundTrip()
+        {
+            var menus = new Dictionary<string, Favorites.DragDropData>
+            {
+                { "11", new Favorites.DragDropData { Name = "11", Text = "会员查询" } },
+                { "12", new Favorites.DragDropData { Name = "12", Text = "资金查询" } },
+            };
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "favorites");
+            try
+            {
+                var saved = new Favorites();
+                saved.Create(menus["11"], saved.Items, null);
+                var folder = (ToolStripDropDownButton)saved.Create(new Favorites.DragDropData { Name = "F1", Text = "常用", IsCustom = true }, saved.Items, null);
+                saved.Create(menus["12"], folder.DropDownItems, folder);
+                saved.SaveTo(file);
+
+                var loaded = new Favorites();
+                loaded.LoadAndCheck(file, menus);
+
+                Assert.Equal(new[] { "favorites", "11", "F1" }, loaded.Items.Cast<ToolStripItem>().Select(i => i.Name));
+                var loadedFolder = (ToolStripDropDownButton)loaded.Items["F1"];
+                Assert.Equal("常用", loadedFolder.Text);
+                Assert.Equal("12", loadedFolder.DropDownItems[0].Name);
+                Assert.Same(menus["12"], loadedFolder.DropDownItems[0].Tag);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
+    }
+}
