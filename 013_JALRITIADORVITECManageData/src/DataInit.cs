@@ -3,8 +3,7 @@ using System.Linq;
 using System;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
-using JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation;
-using JALRITIA.DORVITEC.Manage.Data.Trade.Bulletin;
+using static JALRITIA.DORVITEC.Manage.Data.Trade.Bulletin;
 
 namespace JALRITIA.DORVITEC.Manage.Data
 {
@@ -604,6 +603,20 @@ namespace JALRITIA.DORVITEC.Manage.Data
         {
             return contractIdDic;
         }
+        /// <summary>
+        /// The loaded contracts, as a new list on every read.
+        /// </summary>
+        public static List<Contract> ContractList
+        {
+            get
+            {
+                lock (contractInfosDic)
+                {
+                    return contractInfosDic.Values.ToList();
+                }
+            }
+        }
+
         public static string[] ContractIds()
         {
             List<string> list = new List<string>();

@@ -392,6 +392,30 @@ namespace JALRITIA.DORVITEC.Manage.Data
             return strType;
         }
 
+        /// <summary>
+        /// Member attachment (slave) types: the papers of the PaperWorkType table.
+        /// </summary>
+        public static string GetMemberSlaveTypeName(string typeID)
+        {
+            return GetPaperWorkTypeStr(typeID);
+        }
+
+        /// <summary>
+        /// 会员附属信息类型, one entry per PaperWorkType, as a new list on every read
+        /// </summary>
+        public static List<ComboBoxData> MemberSlaveTypeList
+        {
+            get
+            {
+                List<ComboBoxData> dataList = new List<ComboBoxData>();
+                foreach (KeyValuePair<string, string> type in PaperWorkType)
+                {
+                    dataList.Add(new ComboBoxData { DataValue = type.Key, DataName = type.Value });
+                }
+                return dataList;
+            }
+        }
+
         public static string GetMemberStatusStr(string typeID)
         {
             string strType;

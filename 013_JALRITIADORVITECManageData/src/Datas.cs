@@ -10,27 +10,27 @@ using JALRITIA.DORVITEC.Manage.Data.Risk;
 using JALRITIA.DORVITEC.Manage.Data.Enquiry;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.YZFManagement.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.YZFManagement.Response;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew.VoucherPrice.Response;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew.FinancingFirst.Response;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryBrand;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryGoods;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryHours;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryWareHouse;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryContract;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew.VoucherPrice.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew.FinancingFirst.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryBrand;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryGoods;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryHours;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryWareHouse;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryContract;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryRegion;
-using JALRITIA.DORVITEC.Manage.Data.Member.GoodsMember;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundAdjustAllotQuery;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundAdjustAllotHistory;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.CITICSign.Response;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.LargeCustomer.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement.DeliveryRegion;
+using static JALRITIA.DORVITEC.Manage.Data.Member.GoodsMember;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundAdjustAllotQuery;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundAdjustAllotHistory;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.CITICSign.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.LargeCustomer.Response;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt;
 using System.Web;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.PFFundInOut.Response;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.PFFundInOut.Response;
 
 namespace JALRITIA.DORVITEC.Manage.Data
 {
@@ -279,6 +279,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
             datas.AddMessageType("1402", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Member.MemberLimitEditConvert()));
 
             datas.AddMessageType("1406", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Member.QueryDicMemberConvert()));
+            datas.AddMessageType("1308", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Member.MemberMessage.QueryConvert()));       //会员消息查询
             
 
             datas.AddMessageType("258", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation.MemberLevelRequest.Response()));   //会员级别信息查询
@@ -331,6 +332,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
             // this one.
             datas.AddMessageType("511", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Clearing.Bank.QueryBank.Response()));     //账户信息查询
             datas.AddMessageType("533", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundAdjustQuery.Response()));     //资金调整查询
+            datas.AddMessageType("478", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Clearing.Fund.FundMessage.QueryConvert()));     //资金消息查询
             datas.AddMessageType("532", new DataAttribute(0, new DefaultMessageConverter()));                                   //资金调整编辑
             // 交易时间设置
             datas.AddMessageType("351", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Trade.TradingDaysAddResponse()));         //交易日设置 - 新增
@@ -340,6 +342,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
 
             datas.AddMessageType("417", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Trade.ExchangeRateAddResponse()));       //汇率设置 - 新增
             datas.AddMessageType("418", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Trade.ExchangeRateQueryResponse()));      //汇率设置 - 查询
+            datas.AddMessageType("401", new DataAttribute(0, new DefaultMessageConverter()));                                         //合约审核 - 编辑
 
             datas.AddMessageType("355", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Trade.TradingHoursAddResponse()));        //交易时间设置 - 新增
             datas.AddMessageType("356", new DataAttribute(0, new JALRITIA.DORVITEC.Manage.Data.Trade.TradingHoursQueryAllResponse()));   //交易时间设置 - 查询（交易时间设置中查询时间）

@@ -1,8 +1,5 @@
 using System;
 using JALRITIA.Logs;
-using JALRITIA.DORVITEC.Manage.Data.BaseInfo.Market;
-using JALRITIA.DORVITEC.Manage.Data.BaseInfo.Item;
-using JALRITIA.DORVITEC.Manage.Data.BaseInfo.Seat;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;

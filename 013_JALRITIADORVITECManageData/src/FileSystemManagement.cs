@@ -1,6 +1,6 @@
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
-using JALRITIA.Utils.Security;
+using JALRITIA.Utils;
 using System;
 using System.IO;
 using System.Net;

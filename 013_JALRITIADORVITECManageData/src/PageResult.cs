@@ -28,6 +28,14 @@ namespace JALRITIA.DORVITEC.Manage.Data
         }
 
         /// <summary>
+        /// Takes a List as given; any other IList is copied into a new List.
+        /// </summary>
+        public PageResult(int start, int limit, int totalSize, IList<T> results)
+            : this(start, limit, totalSize, results == null ? null : results as List<T> ?? new List<T>(results))
+        {
+        }
+
+        /// <summary>
         /// Enumerating throws if Results was passed in as null.
         /// </summary>
         public IEnumerator<T> GetEnumerator()

@@ -22,7 +22,21 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// </summary>
         TradeManagerServer = 0x0046,
         BaseServer = 7,
-        ClearingServer = 9
+        ClearingServer = 9,
+
+        /// <summary>
+        /// Other names of the services above, as the screens name them.
+        /// </summary>
+        Base = BaseServer,
+        UserStore = BaseServer,
+        QueryOneMemberChange = BaseServer,
+        HFP = TradeManagerServer,
+        QueryGoods = TradeManagerServer,
+        QueryContractorGoods = MemberServer,
+        Member = MemberServer,
+        Fund = ClearingServer,
+        ClearRuntime = Risk,
+        Reports = EquiryServer
 
     }
 
@@ -32,9 +46,9 @@ namespace JALRITIA.DORVITEC.Manage.Data
     /// </summary>
     public interface Sender
     {
-        long Send(ServiceMode service, Message message, AsyncCallback callback, object obj);
+        long Send(ServiceMode service, Message message, AsyncCallback callback = null, object obj = null);
 
-        long Send(Message message, AsyncCallback callback, object obj);
+        long Send(Message message, AsyncCallback callback = null, object obj = null);
 
     }
 

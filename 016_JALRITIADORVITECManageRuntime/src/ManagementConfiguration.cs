@@ -1,5 +1,6 @@
 namespace JALRITIA.DORVITEC.Manage.Runtime
 {
+    using JALRITIA.Utils;
     class ManagementConfiguraion
     {
         public string ProductName { get; internal set; }

@@ -1,5 +1,6 @@
 namespace JALRITIA.DORVITEC.Manage.Runtime
 {
+    using JALRITIA.Utils;
     using System;
     using System.Collections.Generic;
 

@@ -83,12 +83,13 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         /// it at run time.
         /// </summary>
         public static int QueryMaxNumble = 10000;
+
+        public const string DATE_FORMAT_YYYYMMDD = "yyyyMMdd";
         static RuntimeValues()
         {
-            // Home is the folder holding the running executable, always ending in a backslash, and
+            // Home is the folder holding the running executable, always ending in a separator, and
             // every configuration path below is built from it.
-            FileInfo info = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-            Home = info.Directory.FullName + "\\";
+            Home = AppDomain.CurrentDomain.BaseDirectory;
             // The first assignment runs the setter, so the static constructor already loads menus,
             // management settings and connection lists before any login; UserId is still null at
             // that point.

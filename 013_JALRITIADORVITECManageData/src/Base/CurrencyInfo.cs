@@ -79,7 +79,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             /// <summary>
             /// 创建查询货币信息请求包
             /// </summary>
-            public static Message Create(string curId, string curName)
+            public static Message Create(string curId = null, string curName = null)
             {
                 Message msg = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
 

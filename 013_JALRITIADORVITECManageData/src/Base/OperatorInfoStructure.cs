@@ -161,7 +161,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
     /// <summary>
     /// 操作员新增信息响应类
     /// </summary>
-    public class AddOperatorInfoResponse:MessageConverter,IMessageConverter
+    public class AddOperatorInfoResponse:MessageConverter
     {
         private static Logger logger = LoggerManager.GetLogger(typeof(AddOperatorInfoResponse));
         /// <summary>
@@ -185,7 +185,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
     /// <summary>
     /// 操作员删除信息响应类
     /// </summary>
-    public class DeleteoOperatorInfoResponse : MessageConverter, IMessageConverter
+    public class DeleteoOperatorInfoResponse : MessageConverter
     {
         private static Logger logger = LoggerManager.GetLogger(typeof(DeleteoOperatorInfoResponse));
         /// <summary>
@@ -212,7 +212,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
     /// <summary>
     /// 操作员修改信息响应类
     /// </summary>
-    public class EditOperatorInfoResponse:MessageConverter,IMessageConverter
+    public class EditOperatorInfoResponse:MessageConverter
     {
         private static Logger logger = LoggerManager.GetLogger(typeof(EditOperatorInfoResponse));
         /// <summary>
@@ -228,7 +228,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
     /// <summary>
     /// 操作员查询信息响应类
     /// </summary>
-    public class QueryOperatorInfoResponse : MessageConverter, IMessageConverter
+    public class QueryOperatorInfoResponse : MessageConverter
     {
         private static Logger logger = LoggerManager.GetLogger(typeof(QueryOperatorInfoResponse));
         /// <summary>
@@ -274,7 +274,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
     /// <summary>
     /// 查询所有操作员响应类
     /// </summary>
-    public class QueryOperatorInfoAllResponse : MessageConverter, IMessageConverter
+    public class QueryOperatorInfoAllResponse : MessageConverter
     {
         private static Logger logger = LoggerManager.GetLogger(typeof(QueryOperatorInfoAllResponse));
 

@@ -36,8 +36,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
                 /// decided by IsEmpty below.
                 /// </summary>
                 public static Message Create(
-                    string regionId, string regionName,
-                    string postCode, string areaCode)
+                    string regionId = null, string regionName = null,
+                    string postCode = null, string areaCode = null)
                 {
                     Message request = Packet.CreateRequestMessage(
                         MESSAGE_TYPE, RuntimeValues.ActiveMarketId);

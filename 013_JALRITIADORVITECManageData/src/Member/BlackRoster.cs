@@ -135,7 +135,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         /// </summary>
         public class QueryResponse
         {
-            HFPControl Control { get; set; }
+            DORVITECControl Control { get; set; }
 
             /// <summary>
             /// Each instance has its own lock, so it only orders re-enables made through the same
@@ -143,7 +143,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             /// </summary>
             object initLoack = new object();
 
-            public QueryResponse(HFPControl control)
+            public QueryResponse(DORVITECControl control)
             {
                 Control = control;
             }
@@ -278,11 +278,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
         public class SaveResponse
         {
-            HFPControl Control { get; set; }
+            DORVITECControl Control { get; set; }
 
             object initLock = new object();
 
-            public SaveResponse(HFPControl control)
+            public SaveResponse(DORVITECControl control)
             {
                 Control = control;
             }
@@ -390,11 +390,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
         public class DeleteResponse
         {
-            HFPControl Control { get; set; }
+            DORVITECControl Control { get; set; }
 
             object initLock = new object();
 
-            public DeleteResponse(HFPControl control)
+            public DeleteResponse(DORVITECControl control)
             {
                 Control = control;
             }

@@ -400,13 +400,13 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             /// <summary>
             /// 所在窗体
             /// </summary>
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             /// <summary>
             /// 构造函数
             /// </summary>
             /// <param name="control"></param>
-            public InterceptQueryResponse(HFPControl control)
+            public InterceptQueryResponse(DORVITECControl control)
             {
                 this.Control = control;
             }
@@ -686,13 +686,13 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             /// <summary>
             /// 所在窗体
             /// </summary>
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             /// <summary>
             /// 构造函数
             /// </summary>
             /// <param name="control"></param>
-            public InterceptMemberResponse(HFPControl control)
+            public InterceptMemberResponse(DORVITECControl control)
             {
                 this.Control = control;
             }

@@ -115,7 +115,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             /// Only this constructor sets Control, and Response needs it; without it Response
             /// throws, and Success and Fail stay unset.
             /// </summary>
-            public QueryResponse(HFPControl control)
+            public QueryResponse(DORVITECControl control)
             {
                 Control = control;
             }
@@ -132,7 +132,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
             public Action<List<BlackRosterConfigEnt>> Success { get; set; }
             public Action<int> Fail { get; set; }
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             private object initLocker = new object();
 
@@ -259,12 +259,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             /// <summary>
             /// Success and Fail stay unset, so a reply only re-enables the control.
             /// </summary>
-            public SaveResponse(HFPControl control)
+            public SaveResponse(DORVITECControl control)
             {
                 Control = control;
             }
 
-            public SaveResponse(HFPControl control, Action<object> success, Action<int> fail)
+            public SaveResponse(DORVITECControl control, Action<object> success, Action<int> fail)
             {
                 this.Control = control;
                 Success = success;
@@ -273,7 +273,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
             public Action<object> Success { get; set; }
             public Action<int> Fail { get; set; }
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             private object initLocker = new object();
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Utils;
 using JALRITIA.DORVITEC.Manage.Runtime;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Member

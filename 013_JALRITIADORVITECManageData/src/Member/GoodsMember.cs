@@ -146,7 +146,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         //1. 查询响应
         public class GoodsMemberQueryResponse : MessageConverter
         {
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
                 List<GoodsMemberInfo> resultList = null;
@@ -229,7 +229,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         //2. 新增响应
         public class GoodsMemberAddResponse : MessageConverter
         {
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
                 // The raw code is returned, and callers treat 0 as success.
@@ -248,7 +248,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         //3. 编辑响应
         public class GoodsMemberEditResponse : MessageConverter
         {
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
                 int resultCode = message.Header.GetInt("749");
@@ -265,7 +265,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         //4. 删除响应
         public class GoodsMemberDeleteResponse : MessageConverter
         {
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
                 int resultCode = message.Header.GetInt("749");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using JALRITIA.Net;
-using JALRITIA.Utils.Convert;
 using JALRITIA.Logs;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Member

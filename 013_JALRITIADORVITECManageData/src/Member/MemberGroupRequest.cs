@@ -37,7 +37,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         /// 查询会员/客户组请求包
         /// </summary>
         /// <returns></returns>
-        public static Message QueryGroup(string id,string name,string remark)
+        public static Message QueryGroup(string id = null,string name = null,string remark = null)
         {
             Message msg = Packet.CreateRequestMessage("262", RuntimeValues.ActiveMarketId);
             DataGroup dataGroup = (DataGroup)msg;

@@ -1,5 +1,4 @@
 using System;
-using System.Web.Script.Serialization;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Member
 {

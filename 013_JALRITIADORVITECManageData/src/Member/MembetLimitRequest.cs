@@ -1,5 +1,4 @@
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Utils;
 using JALRITIA.DORVITEC.Manage.Runtime;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Member

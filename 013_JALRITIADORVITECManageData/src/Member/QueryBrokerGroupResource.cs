@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using JALRITIA.DORVITEC.Manage.Data.Dao;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Data.Session;
 using JALRITIA.Logs;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Member

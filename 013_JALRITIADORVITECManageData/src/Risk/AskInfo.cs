@@ -150,7 +150,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 催金信息查询响应
         /// </summary>
-        public class AskQueryConvert : HFP.Manage.Data.MessageConverter
+        public class AskQueryConvert : MessageConverter
         {
             // 响应参数
 
@@ -387,7 +387,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             /// This control holds the pending request sequences and is the one re-enabled once a
             /// reply succeeds.
             /// </summary>
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             /// <summary>
             /// 查询进度事件
@@ -407,7 +407,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             /// <summary>
             /// 发送成功后的响应响应
             /// </summary>
-            public AskQueryResponse(HFPControl control)
+            public AskQueryResponse(DORVITECControl control)
             {
                 Control = control;
             }
@@ -573,7 +573,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 备注信息查询响应
         /// </summary>
-        public class RemarkQueryConvert : HFP.Manage.Data.MessageConverter
+        public class RemarkQueryConvert : MessageConverter
         {
             // 响应参数
 
@@ -672,7 +672,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// </summary>
         public class RemarkQueryResponse
         {
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             /// <summary>
             /// 查询成功响应事件
@@ -686,7 +686,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             /// <summary>
             /// 发送成功后的响应响应
             /// </summary>
-            public RemarkQueryResponse(HFPControl control)
+            public RemarkQueryResponse(DORVITECControl control)
             {
                 Control = control;
             }
@@ -794,7 +794,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 备注信息添加响应
         /// </summary>
-        public class RemarkAddConvert : HFP.Manage.Data.MessageConverter
+        public class RemarkAddConvert : MessageConverter
         {
 
             #region MessageConverter 成员
@@ -831,7 +831,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// </summary>
         public class RemarkAddResponse
         {
-            private HFPControl Control { get; set; }
+            private DORVITECControl Control { get; set; }
 
             /// <summary>
             /// 添加成功响应事件
@@ -845,7 +845,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             /// <summary>
             /// 发送成功后的响应响应
             /// </summary>
-            public RemarkAddResponse(HFPControl control)
+            public RemarkAddResponse(DORVITECControl control)
             {
                 Control = control;
             }

@@ -27,7 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             /// depositWay and buyDirection are nullable. When one is null its key is left out, so
             /// the server gets no value for it; contractId, price and qtt are always written.
             /// </summary>
-            public static Message Create(String contractId, long price,long qtt,bool? depositWay,bool? buyDirection)
+            public static Message Create(String contractId, long price,long qtt,bool? depositWay = null,bool? buyDirection = null)
             {
                 Message request = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId, null, null, null, null);
                 DataRow data = request.NewRow();

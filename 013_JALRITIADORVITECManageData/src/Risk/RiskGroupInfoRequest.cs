@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// </summary>
         /// <param name="name">风控组名称，如果为空，则不按组名称查询</param>
         /// <returns>包括用于查询的信息</returns>
-        public static Message GroupQuery(string name)
+        public static Message GroupQuery(string name = null)
         {
             Message msg = Packet.CreateRequestMessage("651", RuntimeValues.ActiveMarketId);
             

@@ -118,6 +118,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         public long? MinDeliveryQtt { get; set; }
         // 交割类型
         public string DeliveryType { get; set; }
+        // 交割地址
+        public string Address { get; set; }
         #endregion
 
 

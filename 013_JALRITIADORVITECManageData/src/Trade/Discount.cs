@@ -147,7 +147,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// hfp控件
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
@@ -155,7 +155,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// 构造方法
             /// </summary>
             /// <param name="control">hfp控件</param>
-            public AddResponse(Controls.HFPControl control) {
+            public AddResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -340,17 +340,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class GatherQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
-            public GatherQueryResponse(Controls.HFPControl control) {
+            /// <param name="control">DORVITECControl</param>
+            public GatherQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -703,17 +703,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class DetailQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
-            public DetailQueryResponse(Controls.HFPControl control) {
+            /// <param name="control">DORVITECControl</param>
+            public DetailQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -981,17 +981,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class GatherReportQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
-            public GatherReportQueryResponse(Controls.HFPControl control) {
+            /// <param name="control">DORVITECControl</param>
+            public GatherReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 
@@ -1249,17 +1249,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class DetailReportQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
-            private Controls.HFPControl Control {
+            private Controls.DORVITECControl Control {
                 get;
                 set;
             }
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
-            public DetailReportQueryResponse(Controls.HFPControl control) {
+            /// <param name="control">DORVITECControl</param>
+            public DetailReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
 

@@ -22,6 +22,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// 折合系数
         /// </summary>
         public double? PriceToEach { set; get; }
+
+        /// <summary>
+        /// 交割日期
+        /// </summary>
+        public DateTime? DeliveryDate { set; get; }
         
     }
 }

@@ -1,6 +1,5 @@
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Data.Setting;
 using JALRITIA.DORVITEC.Manage.Runtime;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using JALRITIA.Threading;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.Logs;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using HFP.Controls;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
 {
@@ -78,7 +76,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             string contractId, long matchNum, double realNum, long price, string priceType,
             long agio, string buyId, string buyRate, bool buyRatio,
             string sellId, string sellRate, bool sellRatio, string remark,
-            List<DeliveryMatchRequest.GoodMatchInfo> goodsInfo, string matchId
+            List<Clearing.Delivery.DeliveryMatchRequest.GoodMatchInfo> goodsInfo, string matchId
             )
         {
             Message requestMessage = Packet.CreateRequestMessage("1122", RuntimeValues.ActiveMarketId);

@@ -1,8 +1,5 @@
-using JALRITIA.Common;
-using JALRITIA.DORVITEC.Manage.Runtime.Bill;
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.Utils.Converter;
 using System;
 using System.Collections.Generic;
 using System.Text;

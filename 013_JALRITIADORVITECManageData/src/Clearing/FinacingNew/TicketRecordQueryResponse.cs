@@ -1,9 +1,7 @@
 using JALRITIA.DORVITEC.Manage.Data.Base;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Runtime.Bill;
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.Utils.Converter;
 using System;
 using System.Collections.Generic;
 using System.Text;

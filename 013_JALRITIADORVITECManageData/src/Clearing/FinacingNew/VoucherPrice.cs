@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using JALRITIA.Net;
-using JALRITIA.Net.Sockets;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 

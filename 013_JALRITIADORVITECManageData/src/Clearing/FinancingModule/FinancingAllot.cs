@@ -1,4 +1,4 @@
-using JALRITIA.DORVITEC.Manage.Data.Clearing.EntityClass;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.EntityClass;
 using System;
 using System.Collections.Generic;
 using System.Text;

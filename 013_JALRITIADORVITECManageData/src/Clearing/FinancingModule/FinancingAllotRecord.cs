@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.EntityClass;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.EntityClass;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 using JALRITIA.Net;

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using JALRITIA.Net;
-using JALRITIA.Net.Sockets;
 using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.EntityClass;
+using static JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.EntityClass;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
 {

@@ -1,6 +1,5 @@
 using System;
 using JALRITIA.Net;
-using JALRITIA.Net.Sockets;
 using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Manage.Runtime;
 

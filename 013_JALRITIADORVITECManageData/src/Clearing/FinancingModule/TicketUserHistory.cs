@@ -4,7 +4,6 @@ using System.Text;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
 
-using EntityClass = JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule.TicketEntity;
 using JALRITIA.Logs;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule

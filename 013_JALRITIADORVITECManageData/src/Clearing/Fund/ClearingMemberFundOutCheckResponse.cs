@@ -1,7 +1,6 @@
 using JALRITIA.Net;
 using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Data.Market;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Info;
 

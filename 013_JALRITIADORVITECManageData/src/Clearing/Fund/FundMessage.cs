@@ -164,8 +164,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
         {
             object initLoack = new object();
 
-            HFPControl Control { set; get; }
-            public QueryResponse(HFPControl control)
+            DORVITECControl Control { set; get; }
+            public QueryResponse(DORVITECControl control)
             {
                 this.Control = control;
             }

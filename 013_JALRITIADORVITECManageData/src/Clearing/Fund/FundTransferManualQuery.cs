@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using JALRITIA.DataUtils;
-using JALRITIA.DataUtils.Converter;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
@@ -151,7 +149,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
             /// Reads message[0] without checking Count, so an empty reply fails here; the other
             /// converters in this file return null in that case instead.
             /// </summary>
-            public override Object Convert(Message message)
+            public Object Convert(Message message)
             {
                 DataRow headRow = message[0];
 

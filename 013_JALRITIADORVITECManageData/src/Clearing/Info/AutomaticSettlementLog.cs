@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using JALRITIA.Net;
-using JALRITIA.DataUtils;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 
@@ -114,7 +113,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             /// Reads every top-level row of the reply as one log entry. There is no nested list and
             /// no paging fields for this message type.
             /// </summary>
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug("自动结算日志响应包:" + message.ToString());
                 // An empty reply gives null, not an empty page, so callers must check for null
@@ -252,7 +251,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             /// Unlike the 1560 reply, this reply carries the paging values and a nested group "103"
             /// inside its first row. Any other top-level rows are ignored.
             /// </summary>
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug("自动结算错误日志详情响应包:" + message.ToString());
                 if (message.Count > 0)
@@ -352,7 +351,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             /// and it gives an empty string when the reply has no rows. Callers must type-check the
             /// result.
             /// </summary>
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug("自动结算继续结算响应包:" + message.ToString());
                 if (message.Count > 0)
@@ -417,7 +416,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             /// Like SettleConvert, this returns an int from header "749" when there are rows, and
             /// an empty string when there are none.
             /// </summary>
-            public override object Convert(Message message)
+            public object Convert(Message message)
             {
                 logger.Debug("停止发送短信报警响应包:" + message.ToString());
                 if (message.Count > 0)

@@ -4,7 +4,6 @@ using System.Text;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
-using JALRITIA.DORVITEC.Manage.Data.Market;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Info;
 

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Data.Dao;
 using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Data.Session;
 using System.Globalization;
+using JALRITIA.DORVITEC.Manage.Data.Trade;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
 {

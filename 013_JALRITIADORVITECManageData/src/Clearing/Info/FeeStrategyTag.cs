@@ -23,5 +23,14 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// </summary>
         public const string FEE_RATE_VALUE = "8";
         public const string FEE_RATE_UNIT = "9";
+        public const string ID = FEE_STRATEGY_ID;
+        public const string NAME = FEE_STRATEGY_NAME;
+        public const string TYPE = FEE_RATE_TYPE;
+        public const string BUY = FEE_RATE_BUY;
+        public const string BUY_RATE = FEE_RATE_BUY_RATE;
+        public const string SELL = FEE_RATE_SELL;
+        public const string SELL_RATE = FEE_RATE_SELL_RATE;
+        public const string VALUE = FEE_RATE_VALUE;
+        public const string UNIT = FEE_RATE_UNIT;
     }
 }

@@ -1,7 +1,5 @@
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Data.Clearing.Management;
-using JALRITIA.DORVITEC.Manage.Data.Setting;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using System;
 using System.Collections.Generic;

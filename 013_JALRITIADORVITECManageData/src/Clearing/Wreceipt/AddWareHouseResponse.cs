@@ -1,10 +1,7 @@
 using System;
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.Server.Messages;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Trade.Enum;
-using NetConvert;
 
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using JALRITIA.Logs;
 using JALRITIA.Net;
-using JALRITIA.Server.Messages;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Trade.Enum;
-using NetConvert;
 
 
 namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt

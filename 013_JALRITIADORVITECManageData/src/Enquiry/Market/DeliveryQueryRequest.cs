@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using JALRITIA.DORVITEC.Manage.Data.Dao;
-using JALRITIA.DORVITEC.Manage.Data.Session;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 using JALRITIA.Net;

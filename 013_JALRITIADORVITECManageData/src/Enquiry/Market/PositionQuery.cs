@@ -41,6 +41,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         /// </summary>
         public const string BROKER_ID = "111";
         public const string IS_SINGLE = "23";
+        public const string START = "100";
+        public const string END = "101";
     }
 
     /// <summary>
@@ -57,6 +59,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         /// </summary>
         public const string IS_INCLUDE_SUB = "14";
         public const string BROKER_ID = "111";
+        public const string START = "100";
+        public const string LIMIT = "101";
     }
 
     /// <summary>
@@ -69,6 +73,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public const string OPEN_DAY = "8";
         public const string IS_INCLUDE_SUB = "15";
         public const string BROKER_ID = "111";
+        public const string START = "100";
+        public const string LIMIT = "101";
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Windows.Forms;
 using JALRITIA.Net;
 
 using JALRITIA.DORVITEC.Manage.Runtime;

@@ -1,6 +1,5 @@
 using System;
 using JALRITIA.Net;
-using JALRITIA.Net.Sockets;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 

@@ -1,7 +1,6 @@
 using System;
 
 using JALRITIA.Net;
-using JALRITIA.Net.Sockets;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Logs;
 

@@ -4,7 +4,6 @@ using System.Text;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
 using JALRITIA.Logs;
-using JALRITIA.DORVITEC.Manage.Util;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
 {

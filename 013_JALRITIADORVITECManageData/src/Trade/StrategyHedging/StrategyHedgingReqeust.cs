@@ -229,7 +229,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
                 {
                     foreach (DataRow drow in rtn)
                     {
-                        statusInfo.Add(new Trade.StrategyHedgingInfo()
+                        statusInfo.Add(new StrategyHedgingInfo()
                         {
                             ID = drow.GetLong("1"),
                             Name = drow.GetString("2"),
@@ -408,7 +408,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
                 {
                     foreach (DataRow drow in rtn)
                     {
-                        statusInfo.Add(new Trade.StrategyHedgingInfo()
+                        statusInfo.Add(new StrategyHedgingInfo()
                         {
                             Name = drow.GetString("2"),
                             Rate = drow.GetLong("3"),
