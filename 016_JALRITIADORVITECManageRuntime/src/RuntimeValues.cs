@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         {
             // Home is the folder holding the running executable, always ending in a separator, and
             // every configuration path below is built from it.
-            Home = AppDomain.CurrentDomain.BaseDirectory;
+            Home = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             // The first assignment runs the setter, so the static constructor already loads menus,
             // management settings and connection lists before any login; UserId is still null at
             // that point.

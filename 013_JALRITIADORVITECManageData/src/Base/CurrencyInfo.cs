@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
                     SetString(CUR_NAME, string.IsNullOrEmpty(curName) ? null : curName);
                 // When both filters are absent the empty row is removed, sending a request with no
                 // rows.
-                if (msg.IsEmpty)
+                if (row.IsEmpty)
                     msg.RemoveAt(0);
 
                 logger.Debug("查询货币信息请求包:" + msg.ToString());
