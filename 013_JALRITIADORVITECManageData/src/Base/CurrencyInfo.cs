@@ -79,7 +79,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             /// <summary>
             /// 创建查询货币信息请求包
             /// </summary>
-            public static Message Create(string curId, string curName)
+            public static Message Create(string curId = null, string curName = null)
             {
                 Message msg = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
 
@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
                     SetString(CUR_NAME, string.IsNullOrEmpty(curName) ? null : curName);
                 // When both filters are absent the empty row is removed, sending a request with no
                 // rows.
-                if (msg.IsEmpty)
+                if (row.IsEmpty)
                     msg.RemoveAt(0);
 
                 logger.Debug("查询货币信息请求包:" + msg.ToString());
