@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
-using JALRITIA.DORVITEC.Comm;
-using JALRITIA.JalritiaNet;
 
 namespace JALRITIA.DORVITEC.Trade.Quotation
 {
-	public partial class ContractQuotation : JALRITIA.DORVITEC.Controls.HFPControl
+	public partial class ContractQuotation : JALRITIA.DORVITEC.Controls.DORVITECControl
 	{
 		private Label newLabel;
 

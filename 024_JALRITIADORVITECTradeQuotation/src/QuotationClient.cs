@@ -152,7 +152,7 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
                 Init();
                 // Set before connecting so that the first batch of quotes raises ConnectInited.
                 Initing = true;
-                client.Connect(IP, Port, null, "1000", null, (s, e) => { SessionId = e.Data1; });
+                client.Connect(IP, Port, null, "1000", null, (s, e) => { SessionId = e.Data1; }, null);
             }
         }
 
@@ -245,7 +245,7 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
         private void OnConnectInited(object sender, DataEventArgs<String, byte[]> e)
         {
             DisposeTimer();
-            client[SessionId].Send(QuotationLogin_1001.Request.Create(Level, UserId));
+            client[SessionId].Send(QuotationLogin_1001.Request.Create(Level, UserId), null, null);
         }
 
         private void OnDisConnected(object sender, JALRITIA.DataEventArgs<String> e)

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace JALRITIA.DORVITEC.Trade.Quotation
 {
-    public partial class QuotationControl : HFPControl
+    public partial class QuotationControl : DORVITECControl
     {
         #region 事件处理
         public event EventHandler<DataEventArgs<QuotationInfo>> ListSelectedItemChanged;

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace EvvoVo.Trading.Strategy
+namespace JALRITIA.DORVITEC.Trade.Quotation
 {
     public class DrawingLabel : Label
     {
