@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Trade.Data;
-using JALRITIA.DORVITEC.Utils;
 using BankData;
 
 namespace JALRITIA.DORVITEC.Trade.Controls

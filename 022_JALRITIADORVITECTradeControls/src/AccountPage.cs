@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 
-using JALRITIA.Tradex;
 
 namespace JALRITIA.DORVITEC.Trade.Controls
 {

@@ -8,7 +8,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using JALRITIA.Utils;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Controls.Themes;
 using System.Xml.Serialization;
 using JALRITIA.DORVITEC.Trade.Data;
 using System.Drawing;

@@ -493,7 +493,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             // Selecting the first entry runs exchangeId_SelectedIndexChanged, which starts the
             // first load of the notice list.
             exchangeId.SelectedIndex = 0;
-            this.datas.OnBulletinQueryRes += new EventHandler<DataEventArgs<int, PageResult<BulletinInfo>>>(datas_OnBulletinQueryRes);
+            this.datas.OnBulletinQueryRes += new EventHandler<DataEventArgs<int, PageResult<Data.BulletinInfo>>>(datas_OnBulletinQueryRes);
             this.datas.BulletinQuery(rbHis.Checked ? "1" : "0", txtKeyWord.Text.Trim(), 0, tpcBulletin.Limit, null, null);  
         }
 
@@ -504,7 +504,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             bulletins.ClearItems();
             // Removal matches on target and method, so this new delegate removes the one added in
             // OnActive.
-            datas.OnBulletinQueryRes -= new EventHandler<DataEventArgs<int, PageResult<BulletinInfo>>>(datas_OnBulletinQueryRes);
+            datas.OnBulletinQueryRes -= new EventHandler<DataEventArgs<int, PageResult<Data.BulletinInfo>>>(datas_OnBulletinQueryRes);
         }
 
         private void Init()
@@ -664,11 +664,11 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             Init();
         }
 
-        private DataGridViewRow[] GetGridViewRows(List<BulletinInfo> results)
+        private DataGridViewRow[] GetGridViewRows(List<Data.BulletinInfo> results)
         {
             DataGridViewRow[] rowArray = new DataGridViewRow[results.Count];
             int i = 0;
-            foreach (BulletinInfo it in results)
+            foreach (Data.BulletinInfo it in results)
             {
                 DataGridViewRow row = new DataGridViewRow();
                 row.CreateCells(dgvBulletin);
@@ -681,14 +681,14 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             return rowArray;
         }
 
-        void datas_OnBulletinQueryRes(object sender, DataEventArgs<int, PageResult<BulletinInfo>> e)
+        void datas_OnBulletinQueryRes(object sender, DataEventArgs<int, PageResult<Data.BulletinInfo>> e)
         {
             // Data1 is a result code, and 0 means success. Any other code is shown to the user and
             // the grid is left as it was.
             if (e.Data1 == 0)
             {
                 if (e.Data2 != null)
-                    dgvBulletin.BeginInvoke(new Action<PageResult<BulletinInfo>>((results) =>
+                    dgvBulletin.BeginInvoke(new Action<PageResult<Data.BulletinInfo>>((results) =>
                     {
                         tpcBulletin.Start = results.Start;
                         tpcBulletin.Limit = results.Limit;
@@ -751,12 +751,12 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             // selects a row in the focused grid. Clear and AddRange do not show a bulletin.
             if (!dgvBulletin.Focused)
                 return;
-            BulletinInfo bulletinInfo = null;
+            Data.BulletinInfo bulletinInfo = null;
             string strContent = string.Empty;
 
             if (dgvBulletin.SelectedRows != null && dgvBulletin.SelectedRows.Count > 0)
             {
-                if ((bulletinInfo = (dgvBulletin.SelectedRows[0].Tag as BulletinInfo)) != null)
+                if ((bulletinInfo = (dgvBulletin.SelectedRows[0].Tag as Data.BulletinInfo)) != null)
                 {
                     strContent = bulletinInfo.Context;
 

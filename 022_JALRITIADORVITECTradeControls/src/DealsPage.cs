@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CTP;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Trade.Data;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 {
     using JALRITIA.DORVITEC.Controls;
     using JALRITIA.DORVITEC.Trade.Data;
-    using JALRITIA.DORVITEC.Trade.Datas;
+    using static JALRITIA.DORVITEC.Trade.Datas;
     using JALRITIA.Utils;
     using System;
     using System.Collections;

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.ComponentModel;
 
-using DORVITEC.Resources;
-using DORVITEC.Resources.Trade;
-using JALRITIA.DORVITEC.Trade.Business;
 using JALRITIA.DORVITEC.Trade.Data;
 using JALRITIA.Utils;
 

@@ -2,8 +2,6 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 {
 	using System.Windows.Forms;
 
-	using JALRITIA.DORVITEC.Resources;
-	using JALRITIA.DORVITEC.TradeData;
 	using JALRITIA.DORVITEC.Controls;
 
 	public class TradeControl : HFPControl

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using JALRITIA.DORVITEC.Trade.Win32;
 using JALRITIA.DORVITEC.Trade.Data;
-using JALRITIA.DORVITEC.Utils;
 using JALRITIA.DORVITEC.Controls;
 
 namespace JALRITIA.DORVITEC.Trade.Controls

@@ -9,6 +9,8 @@ namespace JALRITIA.DORVITEC.Trade
     {
         ByHand = 0x01,
         ByVolume = 0x02,
+        // Other name of the same value, used by 022.
+        Bulk = ByVolume,
     }
 }
 

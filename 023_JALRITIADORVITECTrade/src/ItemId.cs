@@ -195,5 +195,8 @@ namespace JALRITIA.DORVITEC.Trade
         /// </summary>
         GotPayment = 40,
         SellPaymentBack = 41
+        ,
+        // Other names of the same values, used by 022.
+        OpenPosition = OpenPoundage, ClosePosition = ClosePoundage, CloseTodayPosition = CloseTodayPoundage
     }
 }

@@ -8,5 +8,10 @@ namespace JALRITIA.DORVITEC.Trade
         Open = 0x01,
         Close = 0x02,
         ForceClose = 0x03
+        ,
+        // Other names of the same values, used by 022.
+        OPEN = Open, O = Open,
+        CLOSE = Close, C = Close, CloseOrLocal = Close, CloseTodayOrLocal = Close, CloseToday = Close,
+        FORCE = ForceClose
     }
 }

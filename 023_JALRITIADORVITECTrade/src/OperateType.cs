@@ -13,5 +13,8 @@ namespace JALRITIA.DORVITEC.Trade
         PactExchange = 0x03,
         ForceCat = 0x04,
         Cash = 0x05
+        ,
+        // Other names of the same values, used by 022.
+        NEW = PactOpen, EQUAL = PactClose, TRANSFER = PactExchange, COMPULSION = ForceCat, DELIVERY = Cash
     }
 }

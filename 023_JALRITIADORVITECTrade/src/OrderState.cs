@@ -33,5 +33,12 @@ namespace JALRITIA.DORVITEC.Trade
         /// 已经撤单
         /// </summary>
         Canceled = 6
+        ,
+        // Other names of the same values, used by 022.
+        REPORTED_UNPROCESSED = WaitDeal, UNDONE = NotDeal, PARTIALLY = PartDeal, DONE = Dealed,
+        WITHDRAWED_UNPROCESSED = WaitCancel, WITHDRAWING = Canceling, WITHDRAWED = Canceled,
+        Unknown = WaitDeal, NoTrade = NotDeal, PartTrade = PartDeal, AllTraded = Dealed,
+        CancelPrepared = WaitCancel, CancelSubmitted = Canceling,
+        Calling = NotDeal, Called = PartDeal, Removed = Dealed
     }
 }

@@ -11,5 +11,9 @@ namespace JALRITIA.DORVITEC.Trade
         Default = 0,
         CloseToday = 1,
         CloseHist = 2
+        ,
+        // Other names of the same values, used by 022.
+        NORMAL = Default, FlatPosition = Default, COVERED = Default,
+        CLOSE_TODAY = CloseToday, TODAY = CloseToday, UNCOVERED = CloseToday
     }
 }
