@@ -678,7 +678,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                         {
                             if (UserSetData.GetUserSet (Datas.UserId).IsCheckOnCancel )
                             {
-                                Form form = FindForm();
+                                System.Windows.Forms.Form form = FindForm();
                                 string message = string.Format("是否撤销 合同{0},以{1}{2}{3}{4}剩余{5}手？", item.SubItems["ContractId"].Text, item.SubItems["OrderPrice"].Text, Datas.ContractItems[order.ExchangeId, order.ContractId].PriceUnit,
                                     order.BuyDirection ? "买入" : "卖出", new OrderTypes(order.OffsetFlag, order.OrderType).Text, item.SubItems["LeftQtt"].Text);
                                 // Button index 1 is "否(&N)", so choosing it cancels nothing.

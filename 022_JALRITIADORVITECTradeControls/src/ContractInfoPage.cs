@@ -601,7 +601,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 }
                 catch (Exception ex)
                 {
-                    JALRITIA.DORVITEC.Controls.MessageBox.Show(ex.Message, "错误", MessageBoxIcon.Error, "确定");
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(ex.Message, "错误", MessageBoxIcon.Error, new[] { "确定" });
                 }
             }
         }

@@ -431,13 +431,13 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 			this.details.SetColumnComparer(this.details.NumberComparer, 2, 3, 5, 9, 10, 11);
 
 			this.buyorsell.Items.Add("全部");
-			this.buyorsell.Items.AddRange(new ComboBoxValue<bool>(true, "买"), new ComboBoxValue<bool>(false, "卖"));
+			this.buyorsell.Items.AddRange(new object[] { new ComboBoxValue<bool>(true, "买"), new ComboBoxValue<bool>(false, "卖") });
 			// Setting the index raises SelectedIndexChanged, but Init returns early until inited
 			// is set. Item 0 is a plain string, so the handler's cast yields null, meaning no
 			// filter.
 			this.buyorsell.SelectedIndex = 0;
 			this.newOrOld.Items.Add("全部");
-			this.newOrOld.Items.AddRange(new ComboBoxValue<bool>(true, "今仓"), new ComboBoxValue<bool>(false, "昨仓"));
+			this.newOrOld.Items.AddRange(new object[] { new ComboBoxValue<bool>(true, "今仓"), new ComboBoxValue<bool>(false, "昨仓") });
 			this.newOrOld.SelectedIndex = 0;
 
 			this.details.IsAbsoluteUI = true;
