@@ -4,7 +4,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 
 	using JALRITIA.DORVITEC.Controls;
 
-	public class TradeControl : HFPControl
+	public class TradeControl : DORVITECControl
 	{
 		protected ISender Sender { get; private set; }
 		protected IDatas Datas { get; private set; }
@@ -22,8 +22,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 			// controls are walked so nested trade panels still activate.
 			if (control is TradeControl)
 				(control as TradeControl).OnActive(sender, messageSender, datas, events);
-			else if (control is HFPControl)
-				HFPControl.FireActive(control, sender, messageSender, datas);
+			else if (control is DORVITECControl)
+				DORVITECControl.FireActive(control, sender, messageSender, datas);
 			else
 				foreach (System.Windows.Forms.Control c in control.Controls)
 					TradeControl.FireActive(c, sender, messageSender, datas, events);

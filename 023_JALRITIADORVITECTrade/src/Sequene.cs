@@ -5,7 +5,7 @@ namespace JALRITIA.DORVITEC.Trade {
     /// <summary>
     /// This issues strictly increasing numbers based on DateTime.Now ticks.
     /// </summary>
-    class Sequene : ISequence {
+    public class Sequene : ISequence {
         private object locker = new object();
         public long Next {
             get {
