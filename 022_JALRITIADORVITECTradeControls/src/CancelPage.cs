@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using JALRITIA.DORVITEC.MessageReceiver;
-using JALRITIA.ServiceModel;
 using JALRITIA.DORVITEC.Controls;
 
 namespace JALRITIA.DORVITEC.Trade.Controls
