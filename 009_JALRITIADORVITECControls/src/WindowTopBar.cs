@@ -53,7 +53,7 @@ namespace JALRITIA.DORVITEC.Controls
         public override string Text
         {
             // The text goes to the systemText label, not to the ToolStrip's own Text.
-            get { return systemText.Text; }
+            get { return systemText.Text ?? ""; }
             set { systemText.Text = value; }
         }
 
