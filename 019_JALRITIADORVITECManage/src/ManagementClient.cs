@@ -712,6 +712,8 @@ namespace JALRITIA.DORVITEC.Manage
                         {
                             Action<object> action = (o) =>
                             {
+                                // Mono does not close a disabled window.
+                                Enabled = true;
                                 Close();
                             };
                             BeginInvoke(action, this);
