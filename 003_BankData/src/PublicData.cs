@@ -154,27 +154,27 @@ namespace BankData
                     /// <summary>
                     /// 主键
                     /// </summary>
-                    internal long ID { get; set; }
+                    public long ID { get; set; }
                     /// <summary>
                     /// 出入金时间
                     /// </summary>
-                    internal DateTime TransferTime { get; set; }
+                    public DateTime TransferTime { get; set; }
                     /// <summary>
                     /// 币种
                     /// </summary>
-                    internal string Currency { get; set; }
+                    public string Currency { get; set; }
                     /// <summary>
                     /// 出入金金额
                     /// </summary>
-                    internal long Fund { get; set; }
+                    public long Fund { get; set; }
                     /// <summary>
                     /// 出入金类型
                     /// </summary>
-                    internal string Type { get; set; }
+                    public string Type { get; set; }
                     /// <summary>
                     /// 出入金状态
                     /// </summary>
-                    internal string StateName { get; set; }
+                    public string StateName { get; set; }
                 }
                 /// <summary>
                 /// 主键
