@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
     /// <summary>
     /// 合约审批详细信息控件
     /// </summary>
-    public partial class ContractCheckDetailControl : DORVITECControl
+    public partial class ContractCheckDetailControl
     {
         #region 确认录入
 

@@ -11,7 +11,7 @@ using HFPMessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractCheckDetailControl : DORVITECControl
+    public partial class ContractCheckDetailControl
     {
         private void TradingStrategyContentResponse(object sender, EventArgs e)
         {

@@ -1,20 +1,17 @@
 using System;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Controls.Properties;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.User;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
 using JALRITIA.DORVITEC.Manage.Data.Trade.ContractCheck;
-using JALRITIA.DORVITEC.Manage.Data.Trade.MarketReviewApp;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractCheckDetailControl : DORVITECControl
+    public partial class ContractCheckDetailControl
     {
         /// <summary>
         /// Fills the form from one contract record; null is ignored. Only fields with a value are

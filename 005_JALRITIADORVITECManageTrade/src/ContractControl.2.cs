@@ -16,7 +16,6 @@ namespace JALRITIA.DORVITEC.Manage.Trade
     {
         #region 属性
 
-        private System.Windows.Forms.ComboBox cbbPriceUnit;
         /// <summary>
         /// 当前交易日
         /// </summary>

@@ -5,7 +5,6 @@ using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Resource;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
@@ -15,21 +14,8 @@ namespace JALRITIA.DORVITEC.Manage.Trade
     /// <summary>
     /// 合约增删改查界面
     /// </summary>
-    public partial class ContractControl : DORVITECControl
+    public partial class ContractControl
     {
-        #region 变量
-        /// <summary>
-        /// 合约信息字典
-        /// </summary>
-        Dictionary<long, Contract> contractDict = new Dictionary<long, Contract>();
-
-        /// <summary>
-        /// 当前合约信息
-        /// </summary>
-        Contract contractNow = null;
-
-        #endregion
-
         #region 函数
 
         #region     合约信息验证

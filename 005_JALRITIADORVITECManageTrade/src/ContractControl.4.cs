@@ -12,7 +12,7 @@ using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControl : DORVITECControl
+    public partial class ContractControl
     {
         private void btnEdit_Click(object sender, EventArgs e)
         {

@@ -5,14 +5,14 @@ namespace JALRITIA.DORVITEC.Manage.Trade
 	using JALRITIA.DORVITEC.Manage.Data;
 	using JALRITIA.DORVITEC.Manage.Data.Trade;
 	using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
-	using JALRITIA.DORVITEC.Resources;
+	using static JALRITIA.DORVITEC.Resources;
 	using System;
 	using System.CodeDom.Compiler;
 	using System.Resources;
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 
-	public partial class ContractControl : DORVITECControl
+	public partial class ContractControl
 	{
 		/// <summary>
 		/// Builds a Contract from the form. A field left empty leaves its property at the Contract

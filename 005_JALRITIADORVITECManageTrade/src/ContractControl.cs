@@ -2,16 +2,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Core;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
-using JALRITIA.DORVITEC.Manage.Data.SystemParam;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControl : DORVITECControl
+    public partial class ContractControl
     {
         #region 控件
         /// <summary>
@@ -114,12 +112,12 @@ namespace JALRITIA.DORVITEC.Manage.Trade
         /// <summary>
         /// 全局变量，deals区域
         /// </summary>
-        private Datas data = Datas.GetInstance();
+        private Datas data;
 
         /// <summary>
         /// 全局变量，message区域
         /// </summary>
-        private Sender sender = Sender.GetInstance();
+        private Sender sender;
 
         /// <summary>
         /// 赋值类型列表

@@ -5,18 +5,16 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
-using JALRITIA.DORVITEC.Manage.Data.Trade.Goods;
-using JALRITIA.DORVITEC.Manage.Data.Message;
+using static JALRITIA.DORVITEC.Manage.Data.Trade.Goods;
 using JALRITIA.Net;
-using JALRITIA.DORVITEC.Manage.Data.Account;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControlForBroker : DORVITECControl
+    public partial class ContractControlForBroker
     {
         #region Validate
 

@@ -10,7 +10,7 @@ using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {
-    public partial class ContractControlForBroker : DORVITECControl
+    public partial class ContractControlForBroker
     {
         private void TradingStrategyQueryResponse(object sender, EventArgs e)
         {
@@ -36,7 +36,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
                     // calling thread.
                     this.BeginInvoke((Action<List<TradingStrategy>>)((stratgies) =>
                     {
-                        startegys.BindComboBoxData<TradingStrategy>(this.cbbTradingStrategy, "Name", "ID");
+                        DataUtil.BindComboBoxData<TradingStrategy>(startegys, this.cbbTradingStrategy, "Name", "ID");
                         this.cbbTradingStrategy.Sorted = true;
                         List<string> _AutoCompleteCustomSource = new List<string>();
                         // Names are de-duplicated so that each one is suggested only once by
@@ -135,9 +135,9 @@ namespace JALRITIA.DORVITEC.Manage.Trade
                     // price pickers.
                     this.BeginInvoke((Action<List<ClearingPriceType>>)((types) =>
                     {
-                        types.BindComboBoxData<ClearingPriceType>(cbbClearingPrice, "Description", "ID");
-                        types.BindComboBoxData<ClearingPriceType>(cbbBalancePrice, "Description", "ID");
-                        types.BindComboBoxData<ClearingPriceType>(cbbDeliveryPrice, "Description", "ID");
+                        DataUtil.BindComboBoxData<ClearingPriceType>(types, cbbClearingPrice, "Description", "ID");
+                        DataUtil.BindComboBoxData<ClearingPriceType>(types, cbbBalancePrice, "Description", "ID");
+                        DataUtil.BindComboBoxData<ClearingPriceType>(types, cbbDeliveryPrice, "Description", "ID");
                     }),
                        state);
                 }

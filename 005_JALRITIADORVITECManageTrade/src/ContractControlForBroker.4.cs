@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.Network;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Utils;
 
@@ -16,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade {
     /// <summary>
     /// 合约管理（券商）
     /// </summary>
-    public partial class ContractControlForBroker : DORVITECControl
+    public partial class ContractControlForBroker
     {
         /// <summary>
         /// 展示合约内容

@@ -9,8 +9,6 @@ using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
-using JALRITIA.DORVITEC.Manage.Data.User;
-using JALRITIA.DORVITEC.Manage.Data.Trade.Margins;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Trade
