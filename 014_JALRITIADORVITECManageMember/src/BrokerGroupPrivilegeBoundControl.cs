@@ -9,9 +9,9 @@ using JALRITIA;
 using JALRITIA.Net;
 using JALRITIA.Utils;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Runtime.Extension;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Member;
+using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {

@@ -9,10 +9,11 @@ using JALRITIA.DORVITEC.Manage.Data.Base;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using DateTimePicker = JALRITIA.DORVITEC.Controls.DateTimePicker;
+using RegionInfo = JALRITIA.DORVITEC.Manage.Data.RegionInfo;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class ClientControlForCH : DORVITECControl
+    public partial class ClientControlForCH
     { 
         /// <summary>
         /// 处理查询结果应答

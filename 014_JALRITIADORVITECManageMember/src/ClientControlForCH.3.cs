@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Resources;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Member.BrokerInformation;
+using static JALRITIA.DORVITEC.Manage.Data.Member.BrokerInformation;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class ClientControlForCH : DORVITECControl
+    public partial class ClientControlForCH
     {
         //加载会员经纪人节点
         private void QueryBrokerResponse(object sender, EventArgs ea)
@@ -74,7 +73,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             {
                 Action<object> bb = delegate(object o)
                 {
-                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.ResourceUtil.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
                 };
                 BeginInvoke(bb, new object[] { this });
             }
@@ -160,7 +159,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             {
                 EventHandler bb = delegate(object st, EventArgs et)
                 {
-                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + ResourceUtil.GetResultCode(e.Data3), "错误", new string[] { "确定" });
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", new string[] { "确定" });
                 };
                 BeginInvoke(bb);
             }
@@ -334,7 +333,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             {
                 Action<object> bb = delegate(object o)
                 {
-                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.ResourceUtil.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
                 };
                 BeginInvoke(bb, new object[] { this });
             }
@@ -363,7 +362,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             {
                 Action<object> bb = delegate(object o)
                 {
-                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "添加失败:" + Resources.ResourceUtil.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "添加失败:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, new string[] { "确定" });
                 };
                 BeginInvoke(bb, new object[] { this });
             }

@@ -8,13 +8,12 @@ using JALRITIA.DORVITEC.Manage.Base;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Base;
 using JALRITIA.DORVITEC.Manage.Data.Member;
-using JALRITIA.DORVITEC.Manage.Data.Member.BrokerInformation;
-using JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation;
-using JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation.MemberInfoQueryArea;
-using JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation.MemberLevelRequest;
-using JALRITIA.DORVITEC.Manage.Data.Member.MemberTagInfo.QueryMemberByMemberIdResponse;
+using static JALRITIA.DORVITEC.Manage.Data.Member.BrokerInformation;
+using static JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation;
+using static JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation.MemberInfoQueryArea;
+using static JALRITIA.DORVITEC.Manage.Data.Member.MemberInformation.MemberLevelRequest;
+using QueryMemberByMemberIdResponse = JALRITIA.DORVITEC.Manage.Data.Member.MemberTagInfo.QueryMemberByMemberIdResponse;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Resources;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Member
@@ -264,7 +263,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 {
                     this.BeginInvoke(new Action<object>(o =>
                     {
-                        MessageBox.Show(this, "错误:" + Resources.Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }
@@ -328,7 +327,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 {
                     this.BeginInvoke(new Action<object>(o =>
                     {
-                        MessageBox.Show(this, "错误:" + Resources.Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
                 }
             }
@@ -353,7 +352,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 {
                     this.BeginInvoke(new Action<object>(o =>
                     {
-                        MessageBox.Show(this, "错误:" + Resources.Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                        MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                     }), this);
 
                     return;
@@ -470,7 +469,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 }
                 this.BeginInvoke(new Action<object>(o =>
                 {
-                    MessageBox.Show(this, "错误:" + Resources.Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
+                    MessageBox.Show(this, "错误:" + Resources.GetResultCode(e.Data3), "错误", MessageBoxIcon.Error, "确定");
                 }), this);
             }
         }

@@ -6,7 +6,7 @@ using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Data.Base;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Member.GoodsMember;
+using static JALRITIA.DORVITEC.Manage.Data.Member.GoodsMember;
 using Message = JALRITIA.Net.Message;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 

@@ -8,6 +8,7 @@ using JALRITIA.DORVITEC.Controls;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Member {
     public partial class MemberQueryControl : DORVITECControl {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.Net;
 using JALRITIA.DORVITEC.Manage.Data.Member;
-using JALRITIA.DORVITEC.Manage.Data.Account;
 using JALRITIA.DORVITEC.Manage.Data.Trade.Strategy;
 using JALRITIA.DORVITEC.Controls;
 using Message = JALRITIA.Net.Message;
