@@ -485,7 +485,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
         {
             if (e.ColumnIndex == 0)
             {
-                var r = operators[e.ColumnIndex, e.RowIndex];
+                var r = extras[e.ColumnIndex, e.RowIndex];
             }
         }
 

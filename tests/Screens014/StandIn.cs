@@ -70,6 +70,15 @@ namespace JALRITIA.Tests.Screens014
 
         public long Send(Message message, AsyncCallback callback = null, object obj = null) => Send(0, message, callback, obj);
 
+        /// <summary>The start-up loads of the management client (regions, banks, markets, ...) from the stand-in.</summary>
+        public void InitData()
+        {
+            DataInit.Sender = this;
+            DataInit.Datas = Datas;
+            DataInit.Init();
+            Ui.Wait(() => !DataInit.Initing);
+        }
+
         /// <summary>Opens a screen the way the menu does: type from the DLL, parameterless constructor, FireActive.</summary>
         public DORVITECControl Open(Form host, string typeName)
         {
