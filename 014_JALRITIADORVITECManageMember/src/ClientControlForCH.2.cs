@@ -9,10 +9,11 @@ using JALRITIA.DORVITEC.Manage.Data.Base;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using DateTimePicker = JALRITIA.DORVITEC.Controls.DateTimePicker;
+using RegionInfo = JALRITIA.DORVITEC.Manage.Data.RegionInfo;
 
 namespace JALRITIA.DORVITEC.Manage.Member
 {
-    public partial class ClientControlForCH : DORVITECControl
+    public partial class ClientControlForCH
     { 
         /// <summary>
         /// 处理查询结果应答
@@ -484,7 +485,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
         {
             if (e.ColumnIndex == 0)
             {
-                var r = operators[e.ColumnIndex, e.RowIndex];
+                var r = extras[e.ColumnIndex, e.RowIndex];
             }
         }
 
