@@ -104,7 +104,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// </summary>
         /// <param name="storage"></param>
         /// <returns>显示格式</returns>
-        public static String StorageToAccountDisplay(long storage)
+        public static String StorageToAccountDisplay(this long storage)
         {
             // The value is rounded to two places and then grouped, so 200323004 becomes 2003230.04
             // and then "2,003,230.04".
@@ -262,7 +262,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// </summary>
         /// <param name="storage"></param>
         /// <returns>显示格式</returns>
-        public static String StorageToAccountDisplay(long storage, long multiple, int decimalNum)
+        public static String StorageToAccountDisplay(this long storage, long multiple, int decimalNum)
         {
             //如果multiple不为10的倍数，处理过程中使用100表示
             if (multiple % 10 != 0)

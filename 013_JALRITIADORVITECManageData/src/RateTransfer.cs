@@ -141,7 +141,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// </summary>
         /// <param name="storage"></param>
         /// <returns></returns>
-        public static String RateToDisplayAsString(long storage, long multiple, int decimalNum)
+        public static String RateToDisplayAsString(this long storage, long multiple, int decimalNum)
         {
             // Builds a "0.000…" pattern with decimalNum zeros, so 4 gives "0.0000". For example,
             // 15 with multiple 10000 then prints "0.0015%".

@@ -8,13 +8,14 @@ using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Risk;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.DORVITEC.Trade.Quotation;
+using MoneyTransfer = JALRITIA.DORVITEC.Manage.Data.MoneyTransfer;
 using JALRITIA.Net;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : DORVITECControl
+    public partial class MemberRiskControl
     {
         #region events handler
 

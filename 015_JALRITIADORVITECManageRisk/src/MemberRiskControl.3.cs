@@ -4,18 +4,17 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Manage.Data.Risk;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Manage.Data.Data;
 using JALRITIA.DORVITEC.Manage.Data;
 using DataGridViewColumn = System.Windows.Forms.DataGridViewColumn;
 using JALRITIA.DORVITEC.Trade.Quotation;
-using JALRITIA.DORVITEC.Manage.Utils;
+using MoneyTransfer = JALRITIA.DORVITEC.Manage.Data.MoneyTransfer;
 using MemberInfo = JALRITIA.DORVITEC.Manage.Data.Risk.MemberInfoResponse.MemberInfo;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : DORVITECControl
+    public partial class MemberRiskControl
     {
         #region 私有方法
         /// <summary>

@@ -1,23 +1,18 @@
 using JALRITIA.DORVITEC.Trade.Quotation;
-using JALRITIA.DORVITEC.Trade.Live;
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Trade.DAL;
 using JALRITIA.DORVITEC.Manage.Base;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using JALRITIA.DORVITEC.Manage.Risk.Properties;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
-using JALRITIA.DORVITEC.Manage.Data.System;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Resources;
-using JALRITIA.ExtendControls;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.Utils;
 using JALRITIA.DORVITEC.Manage.Data;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
-    public partial class MemberRiskControl : DORVITECControl
+    public partial class MemberRiskControl
     {
         #region 查询条件
 
@@ -139,12 +134,12 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         /// Logined and LoginCompeleted both show as connected.
         /// </summary>
         private static Dictionary<QuotationState, string> qstates = new Dictionary<QuotationState, string> {
-            {QuotationState.Free,"连接中..."},
-            {QuotationState.Logined,"已连接."},
-            {QuotationState.Loging,"连接初始化..."},
-            {QuotationState.LoginCompeleted,"已连接."},
-            {QuotationState.LoginFailed,"连接失败."},
-            {QuotationState.Closed,"连接已断开."}
+            {QuotationState.Connecting,"连接中..."},
+            {QuotationState.Connected,"已连接."},
+            {QuotationState.ConnectIniting,"连接初始化..."},
+            {QuotationState.ConnectInited,"已连接."},
+            {QuotationState.ConnectFailed,"连接失败."},
+            {QuotationState.DisConnected,"连接已断开."}
         };
 
         #region 持仓列表

@@ -4,12 +4,8 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Member;
-using JALRITIA.DORVITEC.Manage.Data.Contract;
 using JALRITIA.DORVITEC.Manage.Data.Risk;
-using JALRITIA.DORVITEC.Manage.Data.Quotation;
-using DORVITEC.Resource;
 
-using APILoader = JALRITIA.DORVITEC.Manage.Runtime.APILoader;
 using Cursors = System.Windows.Forms.Cursors;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
@@ -17,7 +13,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
     /// <summary>
     /// 会员风险
     /// </summary>
-    public partial class MemberRiskControl : DORVITECControl
+    public partial class MemberRiskControl
     {
         /// <summary>
         /// 首次强平逻辑

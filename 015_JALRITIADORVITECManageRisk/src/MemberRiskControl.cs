@@ -1,17 +1,15 @@
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Catagory;
 using JALRITIA.DORVITEC.Manage.Data.Risk;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.DORVITEC.Trade.Quotation;
+using MoneyTransfer = JALRITIA.DORVITEC.Manage.Data.MoneyTransfer;
 using JALRITIA.Utils;
-using JALRITIA.DORVITEC.Manage.Risk.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
 using System.Windows.Forms;
-using JALRITIA.DORVITEC.Manage.Data.AccountMaintain;
 
 namespace JALRITIA.DORVITEC.Manage.Risk
 {
@@ -261,20 +259,20 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         /// All quotation client callbacks are marshalled onto the UI thread with BeginInvoke before
         /// they touch any controls.
         /// </summary>
-        private void QuotationClient_StateChanged(object sender, DataEventArgs<QuotationState> e)
+        private void QuotationClient_StateChanged(object sender, Trade.Quotation.DataEventArgs<QuotationState> e)
         {
             BeginInvoke(new Action<JALRITIA.DORVITEC.Trade.Quotation.QuotationState>((s) => {
                 toolTip.Show(qstates[s], contractQuotation, tsp2.Location);
             }), e.Data);
         }
-        private void QuotationClient_TimeToReConnect(object sender, DataEventArgs<int> e)
+        private void QuotationClient_TimeToReConnect(object sender, Trade.Quotation.DataEventArgs<int> e)
         {
             BeginInvoke(new Action<int>(ex =>
             {
                 toolTip.Show(string.Format("行情连接异常, {0}秒后自动重连", ex), contractQuotation, tsp2.Location);
             }), e.Data);
         }
-        private void QuotationClient_Exception(object sender, DataEventArgs<Exception> e)
+        private void QuotationClient_Exception(object sender, Trade.Quotation.DataEventArgs<Exception> e)
         {
             BeginInvoke(new Action<Exception>(ex =>
             {
@@ -305,7 +303,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             return exchangeId + '\0' + contractId;
         }
 
-        void QuotationClient_QuotationChanged(object sender, DataEventArgs<QuotationInfo> e)
+        void QuotationClient_QuotationChanged(object sender, Trade.Quotation.DataEventArgs<QuotationInfo> e)
         {
             // Quote events arrive on the quotation client's thread while the combo box handler
             // reads the same dictionary on the UI thread, so every access to quotations is made

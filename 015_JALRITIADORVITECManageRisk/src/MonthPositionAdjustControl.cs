@@ -300,10 +300,10 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         {
             {Trade.Quotation.QuotationState.Connecting, ("连接中...")},
             {Trade.Quotation.QuotationState.Connected, ("已连接.")},
-            {Trade.Quotation.QuotationState.Initialize, ("连接初始化...")},
-            {Trade.Quotation.QuotationState.Success, ("已连接.")},
-            {Trade.Quotation.QuotationState.Error, ("连接失败.")},
-            {Trade.Quotation.QuotationState.Closed, ("连接已断开.")},
+            {Trade.Quotation.QuotationState.ConnectIniting, ("连接初始化...")},
+            {Trade.Quotation.QuotationState.ConnectInited, ("已连接.")},
+            {Trade.Quotation.QuotationState.ConnectFailed, ("连接失败.")},
+            {Trade.Quotation.QuotationState.DisConnected, ("连接已断开.")},
         };
 
         #region QuotationEvents

@@ -8,9 +8,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Resources = JALRITIA.DORVITEC.Resources.Resources;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using Message = JALRITIA.Net.Message;
+using DataRow = System.Data.DataRow;
 
 
 namespace JALRITIA.DORVITEC.Manage.Risk.Query

@@ -8,10 +8,11 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Risk.Freeze;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.Net;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Risk.Query
 {
