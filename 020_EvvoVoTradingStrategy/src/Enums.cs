@@ -27,6 +27,8 @@ namespace EvvoVo.Trading.Strategy
         OpenOnly = 0,
         CloseOnly = 1,
         Auto = 2,
+        PassiveClose = CloseOnly,
+        Passive = Auto,
     }
 
     public enum ServerTimeStates

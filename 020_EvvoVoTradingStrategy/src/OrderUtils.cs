@@ -39,10 +39,10 @@ namespace EvvoVo.Trading.Strategy
                     handicapQtt -= orderQtt;
                     if (buyDirection)
                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                            OffsetFlag.Open, OrderType.Default, order);
                     else
                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                            OffsetFlag.Open, OrderType.Default, order);
                 }
             }
             else
@@ -61,7 +61,7 @@ namespace EvvoVo.Trading.Strategy
                             {
                                 handicapQtt -= orderQtt;
                                 Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                    OffsetFlag.OPEN, OrderType.AUTO, order);
+                                    OffsetFlag.Open, OrderType.Default, order);
                             }
                         }
                         else
@@ -72,7 +72,7 @@ namespace EvvoVo.Trading.Strategy
                             {
                                 handicapQtt -= orderQtt;
                                 Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                OffsetFlag.CLOSE, OrderType.CLOSE_TODAY, order);
+                                OffsetFlag.Close, OrderType.CloseToday, order);
                             }
                             if (handicapQtt > 0)
                             {
@@ -82,7 +82,7 @@ namespace EvvoVo.Trading.Strategy
                                 {
                                     handicapQtt -= orderQtt;
                                     Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                    OffsetFlag.CLOSE, OrderType.AUTO, order);
+                                    OffsetFlag.Close, OrderType.Default, order);
                                 }
                                 if (handicapQtt > 0)
                                 {
@@ -91,7 +91,7 @@ namespace EvvoVo.Trading.Strategy
                                     {
                                         handicapQtt -= orderQtt;
                                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                                            OffsetFlag.Open, OrderType.Default, order);
                                     }
                                 }
                             }
@@ -106,7 +106,7 @@ namespace EvvoVo.Trading.Strategy
                             {
                                 handicapQtt -= orderQtt;
                                 Order(sender, clientId, contract, buyDirection, orderPrice,orderQtt,
-                                    OffsetFlag.OPEN, OrderType.AUTO, order);
+                                    OffsetFlag.Open, OrderType.Default, order);
                             }
                         }
                         else
@@ -117,7 +117,7 @@ namespace EvvoVo.Trading.Strategy
                             {
                                 handicapQtt -= orderQtt;
                                 Order(sender, clientId, contract, buyDirection, orderPrice,orderQtt,
-                                OffsetFlag.CLOSE, OrderType.CLOSE_TODAY, order);
+                                OffsetFlag.Close, OrderType.CloseToday, order);
                             }
                             if (handicapQtt > 0)
                             {
@@ -127,7 +127,7 @@ namespace EvvoVo.Trading.Strategy
                                 {
                                     handicapQtt -= orderQtt;
                                     Order(sender, clientId, contract, buyDirection, orderPrice,orderQtt,
-                                    OffsetFlag.CLOSE, OrderType.AUTO, order);
+                                    OffsetFlag.Close, OrderType.Default, order);
                                 }
                                 if (handicapQtt > 0)
                                 {
@@ -136,7 +136,7 @@ namespace EvvoVo.Trading.Strategy
                                     {
                                         handicapQtt -= orderQtt;
                                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                                            OffsetFlag.Open, OrderType.Default, order);
                                     }
                                 }
                             }
@@ -156,10 +156,10 @@ namespace EvvoVo.Trading.Strategy
                 {
                     if (buyDirection)
                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                            OffsetFlag.Open, OrderType.Default, order);
                     else
                         Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                            OffsetFlag.OPEN, OrderType.AUTO, order);
+                            OffsetFlag.Open, OrderType.Default, order);
                 }
             }
             else
@@ -176,7 +176,7 @@ namespace EvvoVo.Trading.Strategy
                             if (orderQtt > 0 && !closeOnly)
                             {
                                 Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                    OffsetFlag.OPEN, OrderType.AUTO, order);
+                                    OffsetFlag.Open, OrderType.Default, order);
                             }
                         }
                         else
@@ -186,7 +186,7 @@ namespace EvvoVo.Trading.Strategy
                             if (oQtt > 0)
                             {
                                 Order(sender, clientId, contract, buyDirection, orderPrice, oQtt,
-                                OffsetFlag.CLOSE, OrderType.CLOSE_TODAY, order);
+                                OffsetFlag.Close, OrderType.CloseToday, order);
                             }
                             orderQtt -= oQtt;
 
@@ -197,14 +197,14 @@ namespace EvvoVo.Trading.Strategy
                                 if (oQtt > 0)
                                 {
                                     Order(sender, clientId, contract, buyDirection, orderPrice, oQtt,
-                                    OffsetFlag.CLOSE, OrderType.AUTO, order);
+                                    OffsetFlag.Close, OrderType.Default, order);
                                 }
                                 orderQtt -= oQtt;
 
                                 if (orderQtt > 0 && !closeOnly)
                                 {
                                     Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                        OffsetFlag.OPEN, OrderType.AUTO, order);
+                                        OffsetFlag.Open, OrderType.Default, order);
                                 }
                             }
                         }
@@ -216,7 +216,7 @@ namespace EvvoVo.Trading.Strategy
                             if (orderQtt > 0 && !closeOnly)
                             {
                                 Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                    OffsetFlag.OPEN, OrderType.AUTO, order);
+                                    OffsetFlag.Open, OrderType.Default, order);
                             }
                         }
                         else
@@ -226,7 +226,7 @@ namespace EvvoVo.Trading.Strategy
                             if (oQtt > 0)
                             {
                                 Order(sender, clientId, contract, buyDirection, orderPrice, oQtt,
-                                OffsetFlag.CLOSE, OrderType.CLOSE_TODAY, order);
+                                OffsetFlag.Close, OrderType.CloseToday, order);
                             }
                             orderQtt -= oQtt;
 
@@ -237,14 +237,14 @@ namespace EvvoVo.Trading.Strategy
                                 if (oQtt > 0)
                                 {
                                     Order(sender, clientId, contract, buyDirection, orderPrice, oQtt,
-                                    OffsetFlag.CLOSE, OrderType.AUTO, order);
+                                    OffsetFlag.Close, OrderType.Default, order);
                                 }
                                 orderQtt -= oQtt;
 
                                 if (orderQtt > 0 && !closeOnly)
                                 {
                                     Order(sender, clientId, contract, buyDirection, orderPrice, orderQtt,
-                                        OffsetFlag.OPEN, OrderType.AUTO, order);
+                                        OffsetFlag.Open, OrderType.Default, order);
                                 }
                             }
                         }

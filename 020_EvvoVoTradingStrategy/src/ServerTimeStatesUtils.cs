@@ -39,7 +39,7 @@ namespace EvvoVo.Trading.Strategy
             return strs;
         }
 
-        public static ComboBoxValue<ServerTimeStates> GetState(ServerTimeStates state)
+        public static ComboBoxValue<ServerTimeStates> GetState(this ServerTimeStates state)
         {
             return states[state];
         }
@@ -51,7 +51,7 @@ namespace EvvoVo.Trading.Strategy
             return strs;
         }
 
-        public static ComboBoxValue<CloseTypes> GetCloseType(CloseTypes type)
+        public static ComboBoxValue<CloseTypes> GetCloseType(this CloseTypes type)
         {
             return closetypes[type];
         }
@@ -64,7 +64,7 @@ namespace EvvoVo.Trading.Strategy
             return valids;
         }
 
-        public static ComboBoxValue<Valids> GetValid(Valids valid)
+        public static ComboBoxValue<Valids> GetValid(this Valids valid)
         {
             return valids[valid];
         }

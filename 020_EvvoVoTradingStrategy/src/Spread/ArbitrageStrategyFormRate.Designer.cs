@@ -33,7 +33,7 @@ namespace EvvoVo.Trading.Strategy.Spread
             System.Windows.Forms.Panel panel1;
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
             System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ArbitrageStrategyForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ArbitrageStrategyFormRate));
             this.runLabel = new System.Windows.Forms.Label();
             this.needWaitCount = new System.Windows.Forms.Label();
             this.serverTimeLabel = new ServerTimeLabel();

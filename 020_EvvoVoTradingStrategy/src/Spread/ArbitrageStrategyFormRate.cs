@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using System.ComponentModel;
 
 using JALRITIA.DORVITEC.Controls;
-using JALRITIA.DORVITEC.Base.Controls;
 using JALRITIA.DORVITEC.Trade;
 using JALRITIA.DORVITEC.Trade.Data;
 using JALRITIA.DORVITEC.Trade.Controls;
@@ -290,7 +289,7 @@ namespace EvvoVo.Trading.Strategy.Spread
                         OrderUtils.Order(orderType, this.sender, this.datas, clientId, this.datas.ContractItems[info.ActiveExchangeId, info.ActiveContractId],
                             info.IsBuyDirection, info.IsBuyDirection ? activeSell1Price : activeBuy1Price, ref qtt,
                             info.CanDoQtt / passiveRateQty, info.ActiveMinDiffQty,
-                            (order) => { this.sinfos.OnActiveOrdering(info, order.Seqeunce, order.OrderQtt, order.OffsetFlag == OffsetFlag.OFFSET_FLAG_OPEN); WaitOrderIn(order.Seqeunce, order.OrderQtt); });
+                            (order) => { this.sinfos.OnActiveOrdering(info, order.Seqeunce, order.OrderQtt, order.OffsetFlag == OffsetFlag.Open); WaitOrderIn(order.Seqeunce, order.OrderQtt); });
                         // The quantity that comes back through qtt is scaled back up and written
                         // into the side's quantity, so the next strategy on the same side starts
                         // from this figure.
@@ -331,7 +330,7 @@ namespace EvvoVo.Trading.Strategy.Spread
             // supplied.
             this.PrintLog(string.Format("{0}以{1}元{2}{3} {4}手,手续费:{5}{6}{7}{8}{9}{10}.报单：{11} {12}{13}",
                 contractId, price.AsMoney(), StrategyUtils.GetIsBuy(isBuy), StrategyUtils.GetOrderType(flag, type), qtt, poundage.AsMoney(),
-                flag == OffsetFlag.OFFSET_FLAG_OPEN ? string.Empty : string.Format("盈亏:{0} ", cnybalance.AsMoney()),
+                flag == OffsetFlag.Open ? string.Empty : string.Format("盈亏:{0} ", cnybalance.AsMoney()),
                 spread.HasValue ? " " : string.Empty,
                 spread.HasValue ? StrategyUtils.GetIsBuySpread(!isBuy).Text : string.Empty,
                 spread.HasValue ? spread.Value.AsMoney() : string.Empty,
@@ -379,7 +378,7 @@ namespace EvvoVo.Trading.Strategy.Spread
             bool isPrint = false;
             bool isActive;
             // Only a cancel the strategies report as active clears its waiting entry.
-            if (isActive = this.sinfos.OnActiveCanceled(e.Data.OrderId, e.Data.OffsetFlag == OffsetFlag.OFFSET_FLAG_OPEN, ref isPrint))
+            if (isActive = this.sinfos.OnActiveCanceled(e.Data.OrderId, e.Data.OffsetFlag == OffsetFlag.Open, ref isPrint))
             {
                 this.WaitOrderCanceled(e.Data.OrderId);
             }
@@ -406,7 +405,7 @@ namespace EvvoVo.Trading.Strategy.Spread
             long balance = e.Data.Balance;
             DateTime secondTime = new DateTime(0);
             bool isPassive;
-            StrategyInfo info = this.sinfos.OnDealed(e.Data.OrderId, e.Data.DealPrice, e.Data.DealQtt, e.Data.Poundage, e.Data.Balance, e.Data.OffsetFlag == OffsetFlag.OFFSET_FLAG_OPEN, true, ref subQtt, ref logFlag, ref balance, ref secondTime, out isPassive);
+            StrategyInfo info = this.sinfos.OnDealed(e.Data.OrderId, e.Data.DealPrice, e.Data.DealQtt, e.Data.Poundage, e.Data.Balance, e.Data.OffsetFlag == OffsetFlag.Open, true, ref subQtt, ref logFlag, ref balance, ref secondTime, out isPassive);
             // A fill that comes back with isPassive set is hedged at once with an order in the
             // opposite direction on the passive contract.
             if (isPassive)
@@ -434,7 +433,7 @@ namespace EvvoVo.Trading.Strategy.Spread
             else { spread = subQtt; }
             if (logFlag)
             {
-                if ((realPrint && this.showActiveDeal) || (!realPrint && (this.showPassiveDeal || e.Data.OffsetFlag != OffsetFlag.OFFSET_FLAG_OPEN && this.showPassiveCloseDeal)))
+                if ((realPrint && this.showActiveDeal) || (!realPrint && (this.showPassiveDeal || e.Data.OffsetFlag != OffsetFlag.Open && this.showPassiveCloseDeal)))
                 {
                     // The interval is measured from the time returned by the strategies to this
                     // deal's time.

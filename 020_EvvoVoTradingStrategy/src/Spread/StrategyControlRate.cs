@@ -7,19 +7,6 @@ using JALRITIA.DORVITEC.Trade.Controls;
 using JALRITIA.DORVITEC.Trade;
 
 namespace EvvoVo.Trading.Strategy.Spread {
-    /// <summary>
-    /// Ratio values are the price ratio times 100, rounded. The "21" prices are gaps between the
-    /// first and second book levels, and the "21MinQtt" values are the smaller size of those two
-    /// levels.
-    /// </summary>
-    public delegate void SpreadRateChanged(int activeQty, int passiveQty
-        , long spreadValue, long spreadQtt, bool changed
-        , long spreadValue2, long spreadQtt2, bool changed2
-        , long activeBuy1Price, long activeBuy2Price, long activeSell1Price, long activeSell2Price
-        , long passiveBuy1Price,  long passiveSell1Price, long passiveBuy21Price, long passiveBuy21MinQtt, long passiveSell21Price, long passiveSell21MinQtt);
-
-    public delegate void StartRateButtonClicked(Boolean start);
-
     public partial class StrategyControlRate : UserControl{
 
         public StrategyControlRate() {
