@@ -64,12 +64,17 @@ namespace EvvoVo.Trading.Strategy
         public const int MF_REMOVE = 0x1000;
         public static void InitSystemMenu(Form form, SystemMenuCollections menus)
         {
+            try
+            {
             IntPtr hMenu = Win32.GetSystemMenu(form.Handle, false);
             int i = 5;
             foreach (SystemMenu item in menus)
             {
                 Win32.InsertMenu(hMenu, i++, item.Style, item.MenuId, item.MenuName);
             }
+            }
+            catch (DllNotFoundException) { }        // no user32 (Mono on Linux): no system menu items
+            catch (EntryPointNotFoundException) { }
         }
         public static void OnWndProc(SystemMenuCollections menus, ref Message msg)
         {
