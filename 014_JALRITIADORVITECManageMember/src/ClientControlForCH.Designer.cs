@@ -222,6 +222,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             tableInfo.Controls.Add(new System.Windows.Forms.Label() { Text = "*客户编码", Anchor = System.Windows.Forms.AnchorStyles.Right, AutoSize = true }, 0, 0);
             flowMemberId.AutoSize = true;
             flowMemberId.Margin = System.Windows.Forms.Padding.Empty;
+            flowMemberId.WrapContents = false;
             flowMemberId.Controls.Add(this.Clable);
             flowMemberId.Controls.Add(this.memberId);
             this.Clable.Name = "Clable";
