@@ -76,6 +76,15 @@ namespace JALRITIA.DORVITEC.Manage
 
             pages = new Dictionary<long, TabPage>();
             InitializeComponent();
+            // The options, logout, exit, help and about items belong to the title bar's system
+            // menu, which opens from the window icon.
+            foreach (Control control in Controls)
+            {
+                if (control is WindowTopBar)
+                {
+                    (control as WindowTopBar).SystemMenu.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripSeparator2, toolStripMenuItem2, toolStripMenuItem3, toolStripSeparator3, toolStripMenuItem4, toolStripMenuItem5 });
+                }
+            }
             Enabled = false;
             statusBar.DateTimeChanged += (s, e) =>
                                              {
@@ -703,6 +712,8 @@ namespace JALRITIA.DORVITEC.Manage
                         {
                             Action<object> action = (o) =>
                             {
+                                // Mono does not close a disabled window.
+                                Enabled = true;
                                 Close();
                             };
                             BeginInvoke(action, this);
@@ -1206,7 +1217,7 @@ namespace JALRITIA.DORVITEC.Manage
                 {
                     if (this.firstPageControl.Bulletins != null && this.firstPageControl.Bulletins.Count > 0)
                     {
-                        string bulletinPath = RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "Bulletin") + "Bulletin";
+                        string bulletinPath = RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "Bulletin") + "Bulletin_" + DateTime.Now.ToString("yyyyMMdd");
                         if (!System.IO.File.Exists(bulletinPath))
                         {
                             System.IO.File.Create(bulletinPath).Close();
@@ -1790,7 +1801,7 @@ namespace JALRITIA.DORVITEC.Manage
                     {
                         try
                         {
-                            DORVITECControl.FireActive(e.TabPage, this, sender.GetSender(menu.ServiceId), datas);
+                            DORVITECControl.FireActive(e.TabPage, this, this.sender.GetSender(menu.ServiceId), datas);
                         }
                         catch (Exception er)
                         {
