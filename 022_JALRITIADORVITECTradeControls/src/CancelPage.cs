@@ -295,7 +295,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 // The page is re-enabled only here, after this rebuild's rows and totals are in
                 // place.
                 this.Enabled = true;
-            }), items.ToArray());
+            }), new object[] { items.ToArray() });
 
             // Handlers are attached only after the list reset is queued, so their row updates
             // reach the UI thread after the new rows exist.

@@ -464,7 +464,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                         }
                     }
                 }
-            }), e.Data.Contracts);
+            }), new object[] { e.Data.Contracts });
         }
 
         // 用户选定合同变化
@@ -497,7 +497,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                         }
                     }
                 }
-            }), (this.Datas as IUserData).ContractItems[(this.Datas as IUserData).LocalExchange.ExchangeId]);
+            }), new object[] { (this.Datas as IUserData).ContractItems[(this.Datas as IUserData).LocalExchange.ExchangeId] });
         }
 
         // 合同选定，导致其他栏目改变

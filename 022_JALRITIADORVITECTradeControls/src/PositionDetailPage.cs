@@ -624,7 +624,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 				}
 
 				this.Enabled = true;
-			}), list.ToArray());
+			}), new object[] { list.ToArray() });
 
 			Datas.PositionDetailItems.Changed += PositionDetailItems_Changed;
 		}

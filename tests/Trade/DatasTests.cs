@@ -14,9 +14,9 @@ namespace JALRITIA.Tests.Trade
     /// </summary>
     public class DatasTests
     {
-        const string Ex = "001", Member = "M1", Client = "001M1", Cur = "086", Contract = "C1";
+        internal const string Ex = "001", Member = "M1", Client = "001M1", Cur = "086", Contract = "C1";
 
-        static Message Wire(string type, int? code, long seq, params Dictionary<string, string>[] rows)
+        internal static Message Wire(string type, int? code, long seq, params Dictionary<string, string>[] rows)
         {
             var m = Packet.CreateRequestMessage(type, Ex, Member, null, null, Contract);
             if (code != null) m.Header.SetInt("749", code.Value);
@@ -34,20 +34,20 @@ namespace JALRITIA.Tests.Trade
             return received;
         }
 
-        static Dictionary<string, string> Row(params string[] tagValues)
+        internal static Dictionary<string, string> Row(params string[] tagValues)
         {
             var d = new Dictionary<string, string>();
             for (int i = 0; i < tagValues.Length; i += 2) d[tagValues[i]] = tagValues[i + 1];
             return d;
         }
 
-        static void Feed(Datas datas, Message m)
+        internal static void Feed(Datas datas, Message m)
         {
             typeof(Datas).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(datas, new object[] { null, new JALRITIA.DataEventArgs<string, Message>("s", m) });
         }
 
-        static object Call(object target, string name, params object[] args)
+        internal static object Call(object target, string name, params object[] args)
         {
             for (var t = target.GetType(); t != null; t = t.BaseType)
             {
@@ -68,7 +68,7 @@ namespace JALRITIA.Tests.Trade
         public List<Exception> Errors = new List<Exception>();
 
         /// <summary>A Datas after the ticket check: the 19 init sets and one quotation loaded.</summary>
-        Datas Loaded(string fuseState = "A")
+        internal Datas Loaded(string fuseState = "A")
         {
             var datas = new Datas("T", "u1", "p", 7, IPAddress.Loopback, 1, Language.zh_CN, "1", IPAddress.Loopback, 1);
             datas.DataIniting += (s, e) => { };

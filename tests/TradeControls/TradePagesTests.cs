@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using JALRITIA.DORVITEC.Trade;
+using JALRITIA.DORVITEC.Trade.Controls;
+using JALRITIA.DORVITEC.Trade.Data;
+using JALRITIA.Tests.Trade;
+using Xunit;
+using static JALRITIA.Tests.Trade.DatasTests;
+
+namespace JALRITIA.Tests.TradeControls
+{
+    /// <summary>
+    /// 022 pages shown in a form and activated through TradeControl.FireActive with a 023 Datas loaded
+    /// by the replies and pushes of DatasTests; the test's Recorder stands as the ISender.
+    /// </summary>
+    public class TradePagesTests
+    {
+        class Recorder : ISender
+        {
+            public Datas Datas;
+            public List<OrderInfo> Orders = new List<OrderInfo>();
+            public List<string> Cancels = new List<string>();
+            public void SyncServerTime() { }
+            public OrderInfo CreateOrderRequest(ContractInfo contract, string clientId, bool buyDirection, OffsetFlag offsetFlag, OrderType orderType, bool depositWay, long orderPrice, long orderQtt)
+            {
+                return Datas.CreateOrderRequest(contract, clientId, buyDirection, offsetFlag, orderType, depositWay, orderPrice, orderQtt);
+            }
+            public int Order(OrderInfo info, AsyncCallback callback, object state) { Orders.Add(info); return 0; }
+            public bool CancelOrder(string clientId, AsyncCallback callback, object state, params string[] ids) { Cancels.Add(clientId + ":" + string.Join(",", ids)); return true; }
+            public void ChangePassword(string oldPassword, string newPassword, Action<BoxMessage> callback) { }
+        }
+
+        Datas datas;
+        Recorder sender;
+
+        T Show<T>(T page) where T : TradeControl
+        {
+            datas = new DatasTests().Loaded();
+            datas.LocalExchange = datas.ExchangeItems[Ex];
+            UserSetData.Save(datas.UserId, new UserSet() { IsCheckOnOrder = false, IsCheckOnCancel = false });
+            sender = new Recorder() { Datas = datas };
+            var form = new Form();
+            page.Dock = DockStyle.Fill;
+            form.Controls.Add(page);
+            form.Show();
+            TradeControl.FireActive(page, null, sender, datas, new ControlEvents());
+            Pump(() => page.Enabled);
+            return page;
+        }
+
+        static List<Exception> uiErrors = new List<Exception>();
+        static TradePagesTests() { Application.ThreadException += (s, e) => uiErrors.Add(e.Exception); }
+
+        static void Pump(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(5); !done() && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            Application.DoEvents();
+            Assert.Empty(uiErrors);
+            Assert.True(done());
+        }
+
+        static T Get<T>(Control page, string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        static string[] Cells(ListView list, int row)
+        {
+            return list.Items[row].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+        }
+
+        /// <summary>Buy 2 at 1000 (the reply gives order O1), then the deal push fills it.</summary>
+        void OrderAndDeal(bool deal = true)
+        {
+            var order = datas.CreateOrderRequest(datas.ContractItems[Ex, Contract], Client, true, OffsetFlag.Open, OrderType.Default, true, 1000, 2);
+            typeof(OrderInfo).GetProperty("Seqeunce").SetValue(order, "500");
+            Call(datas, "AddOrdering", false, order);
+            Feed(datas, Wire("80", 0, 50, Row("11", "O1", "93", "0", "15", "1000", "16", "1", "17", "0", "18", "10", "19", "1", "23", "0")));
+            if (deal)
+                Feed(datas, Wire("953", null, 0, Row("1", "D1", "2", Ex, "3", Contract, "4", Client, "5", Client, "6", "1", "7", "1", "8", "0", "9", "1",
+                    "10", "1000", "11", "2", "12", "200", "14", "2", "18", "S1", "19", "0", "20", "O1", "22", "1000", "23", "1", "24", "0", "25", "1", "36", "1", "37", "200")));
+        }
+
+        [Fact]
+        public void FastOrderRefusesAnEmptyQuantityThenSendsTheOrderOfItsFields()
+        {
+            var page = Show(new FastOrderControl());
+            var contractId = Get<ComboBox>(page, "contractId");
+            Pump(() => contractId.Items.Count > 1);
+            var price = Get<ComboBox>(page, "orderPrice");
+            price.SelectedIndex = -1;
+            price.Text = "12.5";
+            contractId.SelectedItem = datas.ContractItems[Ex, Contract];
+            var buy = Get<Button>(page, "buyButton");
+            Pump(() => buy.GetType().GetProperty("Value").GetValue(buy) != null);
+            buy.PerformClick();
+            Assert.Contains("申报数量超出范围", Get<Control>(page, "mark").Text);
+            Assert.Empty(sender.Orders);
+
+            Get<Control>(page, "orderQtt").Text = "3";
+            typeof(FastOrderControl).GetField("lastOrderTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, 0L);
+            buy.PerformClick();
+            var o = Assert.Single(sender.Orders);
+            Assert.Equal(Contract, o.ContractId);
+            Assert.True(o.BuyDirection);
+            Assert.Equal(OffsetFlag.Open, o.OffsetFlag);
+            Assert.Equal(StringUtils.DisplayToStorage(12.5), o.OrderPrice);
+            Assert.Equal(3, o.OrderQtt);
+        }
+
+        [Fact]
+        public void OrdersPageShowsThePushedDeal()
+        {
+            var page = Show(new OrdersPage());
+            OrderAndDeal();
+            var orders = Get<ListView>(page, "orders");
+            Pump(() => orders.Items.Count == 1 && Cells(orders, 0).Contains("完全成交"));
+            Assert.Contains("O1", Cells(orders, 0));
+        }
+
+        [Fact]
+        public void DealsPageShowsThePushedDeal()
+        {
+            var page = Show(new DealsPage());
+            OrderAndDeal();
+            var deals = Get<ListView>(page, "deals");
+            Pump(() => deals.Items.Count == 1);
+            Assert.Contains("D1", Cells(deals, 0));
+        }
+
+        [Fact]
+        public void CancelPageSendsTheCancelOfTheSelectedOrder()
+        {
+            var page = Show(new CancelPage());
+            OrderAndDeal(false);
+            var orders = Get<ListView>(page, "orders");
+            Pump(() => orders.Items.Count == 1);
+            orders.Items[0].Checked = true;
+            Get<Button>(page, "cancelButton").PerformClick();
+            Assert.Equal(new[] { Client + ":O1" }, sender.Cancels);
+        }
+
+        [Fact]
+        public void PositionPageTotalsTheDeal()
+        {
+            var page = Show(new PositionPage());
+            OrderAndDeal();
+            var positions = Get<ListView>(page, "positions");
+            Pump(() => positions.Items.Count > 0 && Get<long>(page, "buyTotalQtt") == 2);
+            Assert.Equal(200, Get<long>(page, "buyDeposit"));
+        }
+
+        [Fact]
+        public void BulletinPageListsTheSavedNotices()
+        {
+            var info = new JALRITIA.DORVITEC.Trade.Controls.BulletinInfo(JALRITIA.DORVITEC.Trade.Controls.BulletinType.Deal, Ex, Contract, "T1", "deal text", DateTime.Now, false);
+            BulletinData.Modify("u1", info);
+            var page = Show(new BulletinPage());
+            var list = Get<ListView>(page, "bulletins");
+            Pump(() => list.Items.ContainsKey(info.Id));
+        }
+
+        /// <summary>A chosen sound and its switch are saved; a fresh load of the user's file shows them.</summary>
+        [Fact]
+        public void SoundSetPageSavesAndReloads()
+        {
+            var uid = "snd" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var wav = "data/" + uid + "/fail.wav";
+            var d = new Datas("T", uid, "p", 7, System.Net.IPAddress.Loopback, 1, Language.zh_CN, "1", System.Net.IPAddress.Loopback, 1);
+            var page = new SoundSetPage();
+            TradeControl.FireActive(page, null, d, d, new ControlEvents());
+            System.IO.File.WriteAllBytes(UserConfig.HOME + wav, new byte[44]);
+            Get<TextBox>(page, "orderFail").Text = UserConfig.HOME + wav;
+            Get<CheckBox>(page, "isOrderFail").Checked = true;
+            ((Dictionary<string, SoundData>)typeof(SoundData).GetField("dic", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove(uid);
+            var again = new SoundSetPage();
+            TradeControl.FireActive(again, null, d, d, new ControlEvents());
+            Assert.True(Get<CheckBox>(again, "isOrderFail").Checked);
+            Assert.Equal(UserConfig.HOME + wav, Get<TextBox>(again, "orderFail").Text);
+        }
+    }
+}
