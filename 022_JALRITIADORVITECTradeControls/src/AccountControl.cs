@@ -40,6 +40,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            // Under Mono the base constructor's font autoscale already resizes, before InitializeComponent made the buttons.
+            if (bankButton == null) return;
             // The buttons are laid out right to left from the bottom-right corner. At 500x300 with
             // 90x28 buttons, bank goes at (410,272), adjust at (320,272) and discount at
             // (230,272).

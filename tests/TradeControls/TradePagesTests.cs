@@ -17,7 +17,7 @@ namespace JALRITIA.Tests.TradeControls
     /// 022 pages shown in a form and activated through TradeControl.FireActive with a 023 Datas loaded
     /// by the replies and pushes of DatasTests; the test's Recorder stands as the ISender.
     /// </summary>
-    public class TradePagesTests
+    public class TradePagesTests : IDisposable
     {
         class Recorder : ISender
         {
@@ -36,6 +36,13 @@ namespace JALRITIA.Tests.TradeControls
 
         Datas datas;
         Recorder sender;
+        Form form;
+
+        public void Dispose()
+        {
+            if (form != null)
+                form.Dispose();
+        }
 
         T Show<T>(T page) where T : TradeControl
         {
@@ -43,7 +50,7 @@ namespace JALRITIA.Tests.TradeControls
             datas.LocalExchange = datas.ExchangeItems[Ex];
             UserSetData.Save(datas.UserId, new UserSet() { IsCheckOnOrder = false, IsCheckOnCancel = false });
             sender = new Recorder() { Datas = datas };
-            var form = new Form();
+            form = new Form();
             page.Dock = DockStyle.Fill;
             form.Controls.Add(page);
             form.Show();
@@ -153,6 +160,17 @@ namespace JALRITIA.Tests.TradeControls
             var positions = Get<ListView>(page, "positions");
             Pump(() => positions.Items.Count > 0 && Get<long>(page, "buyTotalQtt") == 2);
             Assert.Equal(200, Get<long>(page, "buyDeposit"));
+        }
+
+        /// <summary>The funds of Datas on the account page, and the deal's change of them.</summary>
+        [Fact]
+        public void AccountControlShowsTheFundsOfDatas()
+        {
+            var page = Show(new AccountControl());
+            var avlb = Get<Control>(page.Controls.Cast<Control>().Single(c => c.GetType().Name == "AccountPage"), "avlbFund");
+            Pump(() => avlb.Text == StringUtils.AsMoney(1000000));
+            OrderAndDeal();
+            Pump(() => avlb.Text == StringUtils.AsMoney(1000000 - 200 - 2));
         }
 
         [Fact]
