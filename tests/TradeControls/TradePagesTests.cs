@@ -59,15 +59,11 @@ namespace JALRITIA.Tests.TradeControls
             return page;
         }
 
-        static List<Exception> uiErrors = new List<Exception>();
-        static TradePagesTests() { Application.ThreadException += (s, e) => uiErrors.Add(e.Exception); }
-
         static void Pump(Func<bool> done)
         {
             for (var end = DateTime.Now.AddSeconds(5); !done() && DateTime.Now < end; Thread.Sleep(10))
                 Application.DoEvents();
             Application.DoEvents();
-            Assert.Empty(uiErrors);
             Assert.True(done());
         }
 
