@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.UtilsTool;
 using System.Windows.Forms;
 namespace JALRITIA.DORVITEC.Manage.Clearing.DeliveryManagement
 {

@@ -11,6 +11,7 @@ using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
 using Message = JALRITIA.Net.Message;
+using DataRow = System.Data.DataRow;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 // ======================================================

@@ -9,7 +9,7 @@ using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund;
 using JALRITIA.DORVITEC.Manage.Data.Risk.Freeze;
-using Resources = DORVITEC.Resources.Resources;
+using Resources = JALRITIA.DORVITEC.Resources;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 
 namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
@@ -118,7 +118,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
             if (ContainsSequence(args.Data2))
             {
                 RemoveSequence(args.Data2);
-                if (args.Data3 == (int)Error.Success)
+                if (args.Data3 == 0)
                 {
                     if (args.Data1 is PageResult<MemberFundInfoResponse.MemberFundInfo>)
                     {
@@ -141,7 +141,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
             var args = ea as DataEventArgs<object, long, int>;
             if (this.RemoveSequence(args.Data2))
             {
-                if (args.Data3 == (int)Error.Success)
+                if (args.Data3 == 0)
                 {
                     var page = args.Data1 as PageResult<FundAdjustQuery.Result>;
 
@@ -244,7 +244,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                 // by importButton_Click and cleared by Reset.
                 if (queryButton.Enabled)//单笔调整
                 {
-                    if (args.Data3 == (int)Error.Success)
+                    if (args.Data3 == 0)
                     {
                         this.BeginInvoke(new Action<object>(obj =>
                         {
@@ -279,7 +279,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                     // The whole batch goes out as one request, so a single result code covers
                     // every row. On failure the imported rows stay in the grid for another
                     // attempt.
-                    if (args.Data3 == (int)Error.Success)
+                    if (args.Data3 == 0)
                     {
                         this.BeginInvoke(new Action<object>(
                             obj =>

@@ -12,6 +12,7 @@ using JALRITIA.Net;
 using Form = JALRITIA.DORVITEC.Controls.Form;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using Message = JALRITIA.Net.Message;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
 {
