@@ -156,9 +156,11 @@ public static class VideoInput
         {
             return;
         }
+        // Written through a managed stream, so a path with "\\" is mapped as the caller's File calls map it.
         using (Bitmap frame = Frame(input))
+        using (System.IO.FileStream file = System.IO.File.Create(path))
         {
-            frame.Save(path, ImageFormat.Bmp);
+            frame.Save(file, ImageFormat.Bmp);
         }
     }
 
