@@ -61,15 +61,15 @@ namespace BankFund
 
         private void InitializeComponent()
         {
-            this.table = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(10) };
+            this.table = new TableLayoutPanel { Name = "table", ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(10) };
             this.table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90F));
             this.table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.currencyComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            this.moneyTextBox = new MoneyTextBox { Multiline = false, NegativeEnabled = false, EnabelShowToolTip = true };
-            this.passwordTextBox = new TextBox { UseSystemPasswordChar = true };
-            this.remarkTextBox = new TextBox();
-            this.buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(95, 0, 0, 0) };
-            this.messageLabel = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 40, ForeColor = Color.Blue, Padding = new Padding(100, 5, 0, 0) };
+            this.currencyComboBox = new ComboBox { Name = "currencyComboBox", DropDownStyle = ComboBoxStyle.DropDownList };
+            this.moneyTextBox = new MoneyTextBox { Name = "moneyTextBox", Multiline = false, NegativeEnabled = false, EnabelShowToolTip = true };
+            this.passwordTextBox = new TextBox { Name = "passwordTextBox", UseSystemPasswordChar = true };
+            this.remarkTextBox = new TextBox { Name = "remarkTextBox" };
+            this.buttonPanel = new FlowLayoutPanel { Name = "buttonPanel", Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(95, 0, 0, 0) };
+            this.messageLabel = new Label { Name = "messageLabel", Dock = DockStyle.Top, AutoSize = false, Height = 40, ForeColor = Color.Blue, Padding = new Padding(100, 5, 0, 0) };
 
             BaseForm.AddRow(this.table, "币种：", this.currencyComboBox);
             BaseForm.AddRow(this.table, "金额：", this.moneyTextBox);

@@ -11,7 +11,7 @@ namespace BankFund
     public class CITIC : BaseControl
     {
         public CITIC(string clientId)
-            : base(clientId, new[] { Operate.FundIn, Operate.FundOut, Operate.Query, Operate.SignOn, Operate.SignOff }, Operate.FundOut, Operate.Query, Operate.SignOn)
+            : base(clientId, new[] { Operate.FundIn, Operate.FundOut, Operate.Query, Operate.SignOn, Operate.SignOff }, Operate.FundOut, Operate.Query, Operate.SignOn, Operate.SignOff)
         {
         }
 

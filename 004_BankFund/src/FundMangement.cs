@@ -45,26 +45,26 @@ namespace BankFund
         {
             this.Text = "银行转账";
             this.ClientSize = new Size(560, 400);
-            this.tabControl = new TabControl { Dock = DockStyle.Fill };
+            this.tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             TabPage bankPage = new TabPage("转账");
             bankCtrl.Dock = DockStyle.Fill;
             bankPage.Controls.Add(bankCtrl);
 
             TabPage logPage = new TabPage("出入金查询");
-            this.typeComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 70 };
-            this.stateComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 100 };
-            this.startPicker = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 100, Value = DateTime.Today };
-            this.endPicker = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 100, Value = DateTime.Today };
-            this.queryButton = new Button { Text = "查询", AutoSize = true };
-            this.cancelButton = new Button { Text = "撤销", AutoSize = true };
+            this.typeComboBox = new ComboBox { Name = "typeComboBox", DropDownStyle = ComboBoxStyle.DropDownList, Width = 70 };
+            this.stateComboBox = new ComboBox { Name = "stateComboBox", DropDownStyle = ComboBoxStyle.DropDownList, Width = 100 };
+            this.startPicker = new DateTimePicker { Name = "startPicker", Format = DateTimePickerFormat.Short, Width = 100, Value = DateTime.Today };
+            this.endPicker = new DateTimePicker { Name = "endPicker", Format = DateTimePickerFormat.Short, Width = 100, Value = DateTime.Today };
+            this.queryButton = new Button { Name = "queryButton", Text = "查询", AutoSize = true };
+            this.cancelButton = new Button { Name = "cancelButton", Text = "撤销", AutoSize = true };
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             bar.Controls.AddRange(new Control[] { this.typeComboBox, this.stateComboBox, this.startPicker, this.endPicker, this.queryButton, this.cancelButton });
-            this.logListView = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, CheckBoxes = true };
+            this.logListView = new ListView { Name = "logListView", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, CheckBoxes = true };
             foreach (string column in new[] { "编号", "时间", "币种", "金额", "类型", "状态" })
             {
                 this.logListView.Columns.Add(column, column == "时间" ? 130 : 75);
             }
-            this.logLabel = new Label { Dock = DockStyle.Bottom, Height = 24, ForeColor = Color.Blue };
+            this.logLabel = new Label { Name = "logLabel", Dock = DockStyle.Bottom, Height = 24, ForeColor = Color.Blue };
             logPage.Controls.Add(this.logListView);
             logPage.Controls.Add(bar);
             logPage.Controls.Add(this.logLabel);

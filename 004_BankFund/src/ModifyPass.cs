@@ -53,18 +53,18 @@ namespace BankFund
             TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(10) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.oldTextBox = new TextBox { UseSystemPasswordChar = true };
-            this.newTextBox = new TextBox { UseSystemPasswordChar = true };
-            this.confirmTextBox = new TextBox { UseSystemPasswordChar = true };
+            this.oldTextBox = new TextBox { Name = "oldTextBox", UseSystemPasswordChar = true };
+            this.newTextBox = new TextBox { Name = "newTextBox", UseSystemPasswordChar = true };
+            this.confirmTextBox = new TextBox { Name = "confirmTextBox", UseSystemPasswordChar = true };
             if (!string.IsNullOrEmpty(this.passWord))
             {
                 BaseForm.AddRow(table, "原密码：", this.oldTextBox);
             }
             BaseForm.AddRow(table, "新密码：", this.newTextBox);
             BaseForm.AddRow(table, "确认密码：", this.confirmTextBox);
-            this.okButton = new Button { Text = "确定", Dock = DockStyle.Bottom };
+            this.okButton = new Button { Name = "okButton", Text = "确定", Dock = DockStyle.Bottom };
             this.okButton.Click += okButton_Click;
-            this.messageLabel = new Label { Dock = DockStyle.Bottom, Height = 30, ForeColor = Color.Red, TextAlign = ContentAlignment.MiddleCenter };
+            this.messageLabel = new Label { Name = "messageLabel", Dock = DockStyle.Bottom, Height = 30, ForeColor = Color.Red, TextAlign = ContentAlignment.MiddleCenter };
             this.Controls.Add(table);
             this.Controls.Add(this.messageLabel);
             this.Controls.Add(this.okButton);

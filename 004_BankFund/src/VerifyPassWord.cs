@@ -49,11 +49,11 @@ namespace BankFund
             TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(10) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.passwordTextBox = new TextBox { UseSystemPasswordChar = true };
+            this.passwordTextBox = new TextBox { Name = "passwordTextBox", UseSystemPasswordChar = true };
             BaseForm.AddRow(table, "二级密码：", this.passwordTextBox);
-            this.okButton = new Button { Text = "确定", Location = new Point(120, 50), AutoSize = true };
+            this.okButton = new Button { Name = "okButton", Text = "确定", Location = new Point(120, 50), AutoSize = true };
             this.okButton.Click += okButton_Click;
-            this.messageLabel = new Label { Dock = DockStyle.Bottom, Height = 30, ForeColor = Color.Red, TextAlign = ContentAlignment.MiddleCenter };
+            this.messageLabel = new Label { Name = "messageLabel", Dock = DockStyle.Bottom, Height = 30, ForeColor = Color.Red, TextAlign = ContentAlignment.MiddleCenter };
             this.Controls.Add(this.okButton);
             this.Controls.Add(table);
             this.Controls.Add(this.messageLabel);

@@ -39,6 +39,7 @@ namespace ExchangeServer
                 return TicketCheck(s, m);
             if (s.Role == "trade")
             {
+                if (Bank.Handles(type)) return Bank.Handle(s, m, type);
                 Message r = Trade.Handle(s, m, type);
                 if (r != null || Trade.Handles(type)) return r;
             }

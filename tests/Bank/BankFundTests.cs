@@ -1,0 +1,277 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using BankFund;
+using MoneyTextBox = JALRITIA.DORVITEC.Controls.MoneyTextBox;
+using JALRITIA.DORVITEC.Trade;
+using JALRITIA.Net;
+using Message = JALRITIA.Net.Message;
+using Xunit;
+
+namespace JALRITIA.Tests.Bank
+{
+    /// <summary>
+    /// 004 ClientShow.Show with the trade Datas (023), logged in at the stand-in exchange server, as the
+    /// account page's bank button calls it. Members of the stand-in: 1001 own account (NSFund),
+    /// 1002 CITIC (second-level password), 1003 ABC (not signed on).
+    /// </summary>
+    public class BankFundTests : IClassFixture<BankFundTests.Server>, IDisposable
+    {
+        readonly Server server;
+
+        public BankFundTests(Server server)
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            this.server = server;
+        }
+
+        Datas Login(string user)
+        {
+            int inited = 0;
+            var d = new Datas(server.Login(user, "123456"), user, "123456", 0, IPAddress.Loopback, server.Trade, Language.zh_CN, "1", IPAddress.Loopback, server.Trade);
+            d.DataIniting += (s, e) => inited = e.Data1;
+            d.DataInited += (s, e) => { };
+
+            d.BoxMessaged += b => { };
+            d.Exception += (s, e) => { };
+            d.Connect();
+            Until(() => inited >= 19 && d.MemberInfo != null && d.AccountItems["CNY"] != null);
+            d.LocalExchange = d.ExchangeItems.Exchanges[0];      // as the trade main form picks it
+            return d;
+        }
+
+        /// <summary>The param of 022 AccountControl.bankButton_Click.</summary>
+        static ClientShow.OperateParam Param(Datas d)
+        {
+            return new ClientShow.OperateParam
+            {
+                MarketId = d.LocalExchange.ExchangeId, IsClearing = d.MemberInfo.BankId != 0, ClientId = d.MemberInfo.ToClientId,
+                ClientName = d.MemberInfo.ToAccountName, MerchantId = d.MemberInfo.CenterAccount, MerchantName = d.MemberInfo.CenterAccountName,
+                PassWord = d.MemberInfo.HasPassword ? string.Empty : "editPassword", OperatorId = d.OperatorId.ToString(),
+                ContractMobile = d.MemberInfo.ContractMobile, MemberType = d.MemberInfo.MemberType,
+                BankType = (ClientShow.BankClassEnum)d.MemberInfo.BankId
+            };
+        }
+
+        static T Open<T>() where T : Form
+        {
+            T form = null;
+            Until(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault()) != null);
+            return form;
+        }
+
+        static T Find<T>(Control root, string name = null) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T && (name == null || c.Name == name)) return (T)c;
+                T inner = Find<T>(c, name);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        static string Do(BaseControl panel, string button, double amount = 0, string password = null)
+        {
+            Find<MoneyTextBox>(panel).Value = amount;
+            if (password != null) Find<TextBox>(panel, "passwordTextBox").Text = password;
+            Label label = Find<Label>(panel, "messageLabel");
+            Find<Button>(panel, button).PerformClick();
+            Until(() => !label.Text.StartsWith("正在处理"));
+            return label.Text;
+        }
+
+        long Available(Datas d)
+        {
+            return d.AccountItems["CNY"].AvlbFund;
+        }
+
+        [Fact]
+        public void OwnAccountFundInAndOutChangeTheBalance()
+        {
+            Datas d = Login("trader1");
+            Assert.True(ClientShow.Show(null, d, Param(d)));
+            FundMangement form = Open<FundMangement>();
+            BaseControl panel = Find<NSFund>(form);
+            Until(() => Find<ComboBox>(panel, "currencyComboBox").Items.Count > 0);
+            long before = Available(d);
+
+            Assert.Contains("成功", Do(panel, "FundIn", 100));
+            Until(() => Available(d) == before + 10000);           // review push 540
+            Assert.Equal("出金成功", Do(panel, "FundOut", 30));
+            Assert.Equal(before + 7000, Available(d));            // OnFundInOut: held on the way out
+
+            // the fund log lists the fund out as open; cancelling it gives the money back
+            Find<TabControl>(form).SelectedIndex = 1;
+            ComboBox type = Find<ComboBox>(form, "typeComboBox");
+            type.SelectedIndex = 1;
+            ListView log = Find<ListView>(form, "logListView");
+            Find<Button>(form, "queryButton").PerformClick();
+            Until(() => log.Items.Count > 0 && Find<Label>(form, "logLabel").Text.StartsWith("共"));
+            ListViewItem row = log.Items.Cast<ListViewItem>().Last();
+            Assert.Equal(new[] { "30.00", "出金", "未处理" }, new[] { row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[5].Text });
+            row.Checked = true;
+            Find<Button>(form, "cancelButton").PerformClick();
+            Until(() => Available(d) == before + 10000);
+            Until(() => log.Items.Cast<ListViewItem>().Last().SubItems[5].Text == "撤销");
+            form.Close();
+            d.Close();
+        }
+
+        [Fact]
+        public void EmptyOrNegativeAmountIsRefusedWithoutARequest()
+        {
+            Datas d = Login("trader1");
+            ClientShow.Show(null, d, Param(d));
+            FundMangement form = Open<FundMangement>();
+            BaseControl panel = Find<NSFund>(form);
+            long before = Available(d);
+            Assert.Equal("请输入正确的金额", Do(panel, "FundIn", 0));
+            Assert.Equal("请输入正确的金额", Do(panel, "FundOut", -5));
+            Thread.Sleep(500);
+            Assert.Equal(before, Available(d));
+            form.Close();
+            d.Close();
+        }
+
+        [Fact]
+        public void PasswordBankRefusesAWrongPasswordThenSignsOnAndMovesMoney()
+        {
+            Datas d = Login("trader2");
+            Assert.True(ClientShow.Show(null, d, Param(d)));
+            VerifyPassWord verify = Open<VerifyPassWord>();
+            Label verifyLabel = Find<Label>(verify, "messageLabel");
+            Find<TextBox>(verify, "passwordTextBox").Text = "000000";
+            Find<Button>(verify, "okButton").PerformClick();
+            Until(() => verifyLabel.Text == "二级密码错误");
+            Assert.False(verify.IsDisposed);
+            Find<TextBox>(verify, "passwordTextBox").Text = "111111";
+            Find<Button>(verify, "okButton").PerformClick();
+
+            FundMangement form = Open<FundMangement>();
+            BaseControl panel = Find<CITIC>(form);
+            Assert.StartsWith("签约失败", Do(panel, "SignOn", 0, "000000"));
+            Assert.StartsWith("入金失败：未签约", Do(panel, "FundIn", 10));
+            Assert.StartsWith("签约成功", Do(panel, "SignOn", 0, "111111"));
+            long before = Available(d);
+            Assert.StartsWith("入金成功", Do(panel, "FundIn", 10));
+            Until(() => Available(d) == before + 1000);
+            Assert.Equal("查询余额成功：银行余额 499,990.00", Do(panel, "Query", 0, "111111"));
+            form.Close();
+            d.Close();
+        }
+
+        [Fact]
+        public void SignOnGivesTheClientIdToDatas()
+        {
+            Datas d = Login("trader3");
+            Assert.True(string.IsNullOrEmpty(d.MemberInfo.ToClientId));
+            Assert.True(ClientShow.Show(null, d, Param(d)));
+            FundMangement form = Open<FundMangement>();
+            Assert.StartsWith("签约成功", Do(Find<ABC>(form), "SignOn"));
+            Assert.Equal("C1003", d.MemberInfo.ToClientId);
+            form.Close();
+            d.Close();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+        }
+
+        static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>The stand-in exchange server, one for the test run: a copy of its build output on free ports.</summary>
+        public class Server : IDisposable
+        {
+            readonly Process process;
+            string captcha;
+            public int LoginPort, Trade;
+
+            public Server()
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+                string from = Path.Combine(dir, "stubs", "ExchangeServer", "bin", "Debug"), to = Path.Combine(Path.GetTempPath(), "bank-standin-" + Process.GetCurrentProcess().Id);
+                foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(to, file.Substring(from.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target, true);
+                }
+                string ports = Regex.Replace(File.ReadAllText(Path.Combine(from, "ports.txt")), @"(?m)^(\w+) \d+", m =>
+                {
+                    var l = new TcpListener(IPAddress.Loopback, 0);
+                    l.Start();
+                    int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                    l.Stop();
+                    if (m.Groups[1].Value == "login") LoginPort = port;
+                    if (m.Groups[1].Value == "trade") Trade = port;
+                    return m.Groups[1].Value + " " + port;
+                });
+                File.WriteAllText(Path.Combine(to, "ports.txt"), ports);
+                var info = new ProcessStartInfo("mono", "ExchangeServer.exe")
+                {
+                    WorkingDirectory = to,
+                    UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+                };
+                info.EnvironmentVariables["MONO_IOMAP"] = "all";
+                process = Process.Start(info);
+                process.OutputDataReceived += (s, e) =>
+                {
+                    Match m = Regex.Match(e.Data ?? "", "^captcha (\\w+)");
+                    if (m.Success) captcha = m.Groups[1].Value;
+                };
+                process.BeginOutputReadLine();
+                Until(() =>
+                {
+                    try { new TcpClient("127.0.0.1", Trade).Close(); return true; }
+                    catch (SocketException) { return false; }
+                });
+            }
+
+            /// <summary>Captcha (3) then login (2) at the login server, as Login.exe does; returns the ticket.</summary>
+            public string Login(string user, string password)
+            {
+                var client = new JALRITIA.Net.Client();
+                string session = null;
+                Message reply = null;
+                captcha = null;
+                client.ConnectInited += (s, e) => session = e.Data1;
+                client.DataReceived += (s, e) => { e.Data2.ParseBody(); reply = e.Data2; };
+                client.Connect(IPAddress.Loopback, LoginPort);
+                Until(() => session != null);
+                client[session].Send(Packet.CreateRequestMessage("3"), null, null);
+                Until(() => reply != null && captcha != null);
+                reply = null;
+                Message login = Packet.CreateRequestMessage("2");
+                login.NewRow().SetString("1", user).SetString("2", password).SetString("3", captcha);
+                client[session].Send(login, null, null);
+                Until(() => reply != null);
+                client.Close();
+                return reply[0].GetString("1");
+            }
+
+            public void Dispose()
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+        }
+    }
+}
