@@ -83,12 +83,13 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         /// it at run time.
         /// </summary>
         public static int QueryMaxNumble = 10000;
+
+        public const string DATE_FORMAT_YYYYMMDD = "yyyyMMdd";
         static RuntimeValues()
         {
-            // Home is the folder holding the running executable, always ending in a backslash, and
+            // Home is the folder holding the running executable, always ending in a separator, and
             // every configuration path below is built from it.
-            FileInfo info = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
-            Home = info.Directory.FullName + "\\";
+            Home = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             // The first assignment runs the setter, so the static constructor already loads menus,
             // management settings and connection lists before any login; UserId is still null at
             // that point.
@@ -189,6 +190,19 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
                     if (arr.Contains(m.Id.ToString()))
                     {
                         Configuration.CanCheckFundOut = true;
+                        break;
+                    }
+                }
+            }
+            // The member-edit counter follows the same rule with MENUIDS_CHECKMEMBEREDIT.
+            if (Menus != null && Menus.menus != null && !Configuration.CanCheckMemberEdit)
+            {
+                List<string> arr = new List<string>(Configuration.CheckMemberEditMenuIDs.Split(','));
+                foreach (var m in Menus.menus.Values)
+                {
+                    if (arr.Contains(m.Id.ToString()))
+                    {
+                        Configuration.CanCheckMemberEdit = true;
                         break;
                     }
                 }
