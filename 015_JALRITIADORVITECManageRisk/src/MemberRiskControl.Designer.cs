@@ -877,7 +877,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             // 
             this.contractQuotation.BackColor = System.Drawing.Color.Black;
             this.contractQuotation.Colors = defaultColors1;
-            this.contractQuotation.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.contractQuotation.Dock = System.Windows.Forms.DockStyle.Top;
             this.contractQuotation.Name = "contractQuotation";
             this.contractQuotation.QuotationInfo = null;
             this.contractQuotation.ItemClicked += new System.EventHandler<JALRITIA.DORVITEC.Trade.Quotation.ContractQuotationEventArgs>(this.contractQuotation_ItemClicked);
