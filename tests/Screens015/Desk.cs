@@ -44,8 +44,22 @@ namespace JALRITIA.Tests.Screens015
             {
                 Message m = pending.Dequeue();
                 Func<Message, Message> a;
-                if (Answer.TryGetValue(m.Header.GetString("35"), out a)) Datas.AddMessage(a(m));
+                if (Answer.TryGetValue(m.Header.GetString("35"), out a)) Datas.AddMessage(Wire(a(m)));
             }
+        }
+
+        /// <summary>The reply as the client reads it off the wire: packed, then parsed back.</summary>
+        static Message Wire(Message reply)
+        {
+            var p = new Packet();
+            var o = p.Pack(reply);
+            var bytes = new byte[o.Limit - o.Position];
+            Array.Copy(o.Buffer(), o.Position, bytes, 0, bytes.Length);
+            int bl = 0, len = 0;
+            Message m = Message.PrefixMessage(ByteBuffer.Wrap(bytes, bytes.Length), p, ref bl, ref len);
+            m.ParseHeader();
+            m.ParseBody();
+            return m;
         }
 
         /// <summary>A reply of the request's type with code 0 and the given rows (tag, value pairs).</summary>

@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using JALRITIA.DORVITEC.Manage.Runtime;
+using Xunit;
+
+namespace JALRITIA.Tests.Screens015
+{
+    public class MonthPositionAdjustControlTests
+    {
+        [Fact]
+        public void EmptyContractRefusedQueryShownAndAdjustmentChangesNextQuery()
+        {
+            var desk = new Desk();
+            long adjusted = 0;
+            // 679 answers the position of member M1 in the contract asked for; 886 adds its quantity (tag 6) to what is adjusted.
+            desk.Answer["679"] = m => Desk.Paged(m, "4", "1", "2", "3", new object[] { "1", "M1", "2", "会员一", "3", m[0].GetString("1"), "4", true,
+                "5", 10L - adjusted, "6", 5L, "7", 0L, "8", 10L - adjusted, "9", adjusted });
+            desk.Answer["886"] = m => { adjusted += m[0].GetLong("6"); return Desk.Reply(m); };
+            using (var host = new Form { Width = 1200, Height = 700 })
+            {
+                var screen = desk.Open(host, "JALRITIA.DORVITEC.Manage.Risk.MonthPositionAdjustControl");
+                var grid = Desk.Field<DataGridView>(screen, "dgvMemberPosition");
+                var boxes = Desk.Answering(() => Desk.Field<Button>(screen, "btn1").PerformClick());
+                Assert.Contains(boxes, b => b.Contains("请填写合同编码"));
+                Assert.Empty(desk.Sent);
+
+                Desk.Field<TextBox>(screen, "contractId").Text = "c1";
+                Desk.Field<TextBox>(screen, "adjustMu").Text = "2";
+                Desk.Field<Button>(screen, "btn1").PerformClick();
+                Assert.True(desk.Wait(() => grid.Rows.Count == 1));
+                Assert.Equal("0", grid.Rows[0].Cells[8].Value);
+
+                // Adjust the selected row: 5 at 102.5, then the re-query shows 5 adjusted.
+                grid.Rows[0].Cells[0].Value = true;
+                grid.Rows[0].Cells[10].Value = "102.5";
+                boxes = Desk.Answering(() =>
+                {
+                    Desk.Field<Button>(screen, "button1").PerformClick();
+                    Assert.True(desk.Wait(() => grid.Rows.Count == 1 && "5".Equals(grid.Rows[0].Cells[8].Value)));
+                });
+                Assert.Contains(boxes, b => b.Contains("调整成功!"));
+            }
+        }
+    }
+}
