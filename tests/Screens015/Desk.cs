@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
+using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
 using Message = JALRITIA.Net.Message;
 using Form = System.Windows.Forms.Form;
@@ -24,7 +25,15 @@ namespace JALRITIA.Tests.Screens015
         readonly Queue<Message> pending = new Queue<Message>();
         long seq;
 
-        public Desk() { JALRITIA.Tests.ManageData.ManageDataTests.RuntimeSettings(); }
+        /// <summary>Settings and a signed-in user (its settings file asks to confirm risk actions).</summary>
+        public Desk()
+        {
+            JALRITIA.Tests.ManageData.ManageDataTests.RuntimeSettings();
+            string settings = string.Format("{0}/settings", RuntimeValues.Configuration.GetUserDir("risk015", ""));
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(settings));
+            if (!System.IO.File.Exists(settings)) System.IO.File.WriteAllText(settings, "");
+            RuntimeValues.SetUserInfo("t", "1", "risk015", "p", "127.0.0.1", "0");
+        }
 
         public long Send(ServiceMode service, Message message, AsyncCallback callback = null, object obj = null)
         {

@@ -42,14 +42,10 @@ namespace JALRITIA.Tests.Screens015
                 var address = new QuotationConnectionAddress();
                 typeof(QuotationConnectionAddress).GetProperty("IP").SetValue(address, "127.0.0.1");
                 typeof(QuotationConnectionAddress).GetProperty("Port").SetValue(address, quotes.Port);
-                addresses.Add(address);
+                addresses.Insert(0, address);
                 try
                 {
                     RuntimeValues.ActiveMarketId = "EX";
-                    string settings = string.Format("{0}/settings", RuntimeValues.Configuration.GetUserDir("risk015", ""));
-                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(settings));
-                    if (!System.IO.File.Exists(settings)) System.IO.File.WriteAllText(settings, "");
-                    RuntimeValues.SetUserInfo("t", "1", "risk015", "p", "127.0.0.1", "0");
                     Exchange(desk);
                     var screen = desk.Open(host, "JALRITIA.DORVITEC.Manage.Risk.MemberRiskControl");
                     var groups = Desk.Field<ComboBox>(screen, "riskGroup");
