@@ -465,7 +465,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
             {
                 try
                 {
-                    this.doubleBufferedDataGridView.BeginInvoke(new Action<KeyValuePair<string, long>>(MainForm_FileUpload), new object[] { obj });
+                    this.doubleBufferedDataGridView.Invoke(new Action<KeyValuePair<string, long>>(MainForm_FileUpload), new object[] { obj });
                 }
                 catch { }
             }
