@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
                 string file = Data.UserConfig.HOME + FILE;
                 if (System.IO.File.Exists(file))
                 {
-                    var properities = new FileProperities();
+                    var properities = new JALRITIA.Utils.Properities();
                     properities.ReLoad(file);
                     Key = properities["KEY"];
                 }
