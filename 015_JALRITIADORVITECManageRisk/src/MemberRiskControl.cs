@@ -355,7 +355,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                             this.QuotationActiveKey = QuotationKey(JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId, select);
                         }
                         this.toolStripComboBox1.SelectedItem = select;
-                    }), array);
+                    }), new object[] { array });
                 }
             }
         }
@@ -441,7 +441,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                         dealList.Rows.Clear();
                         dealList.Rows.AddRange(o);
                         dealList.ClearSelection();
-                    }), rows);
+                    }), new object[] { rows });
                 }
                 else
                 {
@@ -515,7 +515,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     {
                         orderList.Rows.Clear();
                         orderList.Rows.AddRange(o);
-                    }), rows);
+                    }), new object[] { rows });
                 }
                 else
                 {
