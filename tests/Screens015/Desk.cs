@@ -98,6 +98,7 @@ namespace JALRITIA.Tests.Screens015
                 if (v is bool) r.SetBool(t, (bool)v);
                 else if (v is long || v is int) r.SetLong(t, Convert.ToInt64(v));
                 else if (v is double) r.SetDouble(t, (double)v);
+                else if (v is DateTime) r.SetDate(t, (DateTime)v);
                 else r.SetString(t, (string)v);
             }
         }
