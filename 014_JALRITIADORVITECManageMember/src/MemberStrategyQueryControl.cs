@@ -317,7 +317,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
                                             break;
                                         }
                                     }
-                                }), nodes);
+                                }), new object[] { nodes });
                     }
                 }
                 else

@@ -1,0 +1,33 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace JALRITIA.Tests.Screens014
+{
+    public class MemberStrategyQueryControlTests
+    {
+        [Fact]
+        public void MemberTreeOfTheStandInOpensToAMembersDetail()
+        {
+            using (var server = new StandIn())
+            using (var host = new Form { Width = 1200, Height = 700 })
+            {
+                server.InitData();
+                var screen = server.Open(host, "JALRITIA.DORVITEC.Manage.Member.MemberStrategyQueryControl");
+                var tree = Ui.Field<TreeView>(screen, "memberTreeView");
+                Assert.True(Ui.Wait(() => tree.Nodes.Count == 1 && Ui.Field<ComboBox>(screen, "clientGroup").Items.Count == 1));
+                MethodInfo click = screen.GetType().GetMethod("memberTreeView_NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                // A range node asks the stand-in for its members, a member node for the member.
+                click.Invoke(screen, new object[] { tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0) });
+                Assert.True(Ui.Wait(() => tree.Nodes[0].Nodes.Count == 3));
+                TreeNode member = tree.Nodes[0].Nodes.Find("1001", false).Single();
+                Assert.Equal("1001[测试会员一]", member.Text);
+                click.Invoke(screen, new object[] { tree, new TreeNodeMouseClickEventArgs(member, MouseButtons.Left, 1, 0, 0) });
+                Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "memberId").Text == "1001"));
+                Assert.Equal("测试会员一", Ui.Field<TextBox>(screen, "fullName").Text);
+            }
+        }
+    }
+}
