@@ -6,13 +6,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Enquiry.Business.PoundageQuery;
+using static JALRITIA.DORVITEC.Manage.Data.Enquiry.Business.PoundageQuery;
 using JALRITIA.DORVITEC.Manage.Enquiry;
+using JALRITIA.DORVITEC.Manage.Risk;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.DORVITEC.Resources;
+using static JALRITIA.DORVITEC.Resources;
 using JALRITIA.Net;
 using DateTimePicker = JALRITIA.DORVITEC.Controls.DateTimePicker;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
+using Message = JALRITIA.Net.Message;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 {
@@ -410,7 +413,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			// The file is sized from the pager's total of the last query. The first chunk is asked
 			// for at offset 0, and the wrapper's Request callback sends later chunks from the
 			// start it passes.
-			bool flag = this.DetailExport.CreateExcelFile((long)this.tpcDetail.TotalSize, headers);
+			bool flag = this.DetailExport.CreateExcelFile(this.tpcDetail.TotalSize, headers);
 			if (flag)
 			{
 				this.DetailExportRequest(0);
@@ -539,7 +542,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 				};
 			}
 			this.SumExport.Name = "手续费查询汇总数据";
-			bool flag = this.SumExport.CreateExcelFile((long)this.tpcSum.TotalSize, list);
+			bool flag = this.SumExport.CreateExcelFile(this.tpcSum.TotalSize, list);
 			if (flag)
 			{
 				this.SumExportRequest(0);
@@ -651,21 +654,17 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			this.datas = (datas as Datas);
 			// Keys 793 and 794 carry the detail and sum responses. Each handler added here must be
 			// removed in OnInactive, or activating again would handle each response twice.
-			DataEventHandler dataEventHandler = this.datas["793"];
-			dataEventHandler.Event = (EventHandler)Delegate.Combine(dataEventHandler.Event, new EventHandler(this.detailResponse.Response));
-			dataEventHandler = this.datas["794"];
-			dataEventHandler.Event = (EventHandler)Delegate.Combine(dataEventHandler.Event, new EventHandler(this.sumResponse.Response));
+			this.datas["793"] += this.detailResponse.Response;
+			this.datas["794"] += this.sumResponse.Response;
 		}
 
 		protected override void OnInactive(object sender)
 		{
 			base.OnInactive(sender);
-			DataEventHandler dataEventHandler = this.datas["793"];
 			// Delegate.Remove matches on target and method, so a fresh delegate for the same
 			// method removes the one added in OnActive.
-			dataEventHandler.Event = (EventHandler)Delegate.Remove(dataEventHandler.Event, new EventHandler(this.detailResponse.Response));
-			dataEventHandler = this.datas["794"];
-			dataEventHandler.Event = (EventHandler)Delegate.Remove(dataEventHandler.Event, new EventHandler(this.sumResponse.Response));
+			this.datas["793"] -= this.detailResponse.Response;
+			this.datas["794"] -= this.sumResponse.Response;
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using JALRITIA.DORVITEC.Manage.Data;
-using JALRITIA.DORVITEC.Manage.Data.Enquiry.Business.MemberBack;
+using static JALRITIA.DORVITEC.Manage.Data.Enquiry.Business.MemberBack;
 using JALRITIA.Net;
 using System;
 using System.Collections.Generic;

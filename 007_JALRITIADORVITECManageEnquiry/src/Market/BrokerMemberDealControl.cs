@@ -10,6 +10,7 @@ using JALRITIA.DORVITEC.Manage.Runtime;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using Message = JALRITIA.Net.Message;
 using DateTimePicker = JALRITIA.DORVITEC.Controls.DateTimePicker;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Enquiry.Market
 {
