@@ -10,6 +10,7 @@ using JALRITIA.DORVITEC.Manage.Runtime;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using Message = JALRITIA.Net.Message;
 using DateTimePicker = JALRITIA.DORVITEC.Controls.DateTimePicker;
+using DataRow = System.Data.DataRow;
 
 namespace JALRITIA.DORVITEC.Manage.Enquiry.Market
 {
@@ -26,6 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Market
             this.txtBindMemberId.AutoCompleteCustomSource.AddRange(DataInit.MemberIds);
             this.txtBindMemberId.AutoCompleteMode = AutoCompleteMode.Suggest;
             this.txtBindMemberId.AutoCompleteSource = AutoCompleteSource.CustomSource;
+            DataUtil.BindData(EnquireCommons.DealSumTypes, this.cbbSumType);
         }
 
         Datas data;
