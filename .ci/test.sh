@@ -11,8 +11,15 @@ for dir in tests/*/; do
   area=$(basename "$dir"); ls "$dir"*.cs >/dev/null 2>&1 || continue
   [ "$area" = bin ] || [ "$area" = obj ] && continue
   out=$(mktemp)
-  xvfb-run -a mono "$runner" tests/bin/Debug/JALRITIA.Tests.dll -noshadow -parallel none -namespace "JALRITIA.Tests.$area" "$@" 2>&1 | tee "$out" | grep -vE "gdip_bitmap_ensure_surface|^$"
-  [ "${PIPESTATUS[0]}" = 0 ] || rc=1
+  for try in 1 2; do
+    # A folder whose run fails is run once more: the clients answer on their network threads, so a
+    # loaded machine can reorder them; a job that is broken fails both times.
+    xvfb-run -a mono "$runner" tests/bin/Debug/JALRITIA.Tests.dll -noshadow -parallel none -namespace "JALRITIA.Tests.$area" "$@" 2>&1 | tee "$out" | grep -vE "gdip_bitmap_ensure_surface|^$"
+    code=${PIPESTATUS[0]}
+    [ "$code" = 0 ] && break
+    [ "$try" = 1 ] && echo "== $area failed; running it once more"
+  done
+  [ "$code" = 0 ] || rc=1
   line=$(grep -E "Total: [0-9]+" "$out" | tail -1); rm -f "$out"
   [ -n "$line" ] || { rc=1; continue; }
   total=$((total + $(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")))

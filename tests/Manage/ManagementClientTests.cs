@@ -168,10 +168,23 @@ namespace JALRITIA.Tests.Manage
         static void Until(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(60);
-            while (!condition())
+            while (!Safe(condition))
             {
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>A window's handle may be created anew under Mono; a check made meanwhile is made again.</summary>
+        static bool Safe(Func<bool> condition)
+        {
+            try
+            {
+                return condition();
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
             }
         }
 
