@@ -1,6 +1,7 @@
 // Stand-in for the exchange's servers: what each request gets. The code handles init, captcha, login,
 // quotation address, ticket check and password change; every other type is a line of handlers*.txt
-// (query / add / edit / delete / ack / refuse on an in-memory table). Not the project's code; a test host.
+// (query / add / edit / delete / ack / refuse on an in-memory table), with the effects of Manage.cs after it.
+// Not the project's code; a test host.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -47,7 +48,12 @@ namespace ExchangeServer
                 return Quotation.Handle(s, m, type);
             HandlerLine h;
             if (Store.Handlers.TryGetValue(s.Role + "/" + type, out h))
-                lock (Store.Lock) return Table(h, m);
+                lock (Store.Lock)
+                {
+                    Message r = Table(h, m);
+                    Manage.Effect(s, type, m, r);
+                    return r;
+                }
             Console.WriteLine("[{0}] no handler for type {1}", s.Role, type);
             return Packet.CreateResponseMessage(m, Refused);
         }
@@ -145,10 +151,11 @@ namespace ExchangeServer
 
         static bool Matches(Dictionary<string, object> row, Message m, string[] keys)
         {
-            foreach (string k in keys)
+            foreach (string key in keys)
             {
-                string want = Row0(m, k);
-                if (!string.IsNullOrEmpty(want) && !want.Equals(row.ContainsKey(k) ? row[k] as string : null))
+                string[] k = key.Split('=');                 // "2=3": request tag 2 against row tag 3
+                string want = Row0(m, k[0]), tag = k[k.Length - 1];
+                if (!string.IsNullOrEmpty(want) && !want.Equals(row.ContainsKey(tag) ? row[tag] as string : null))
                     return false;
             }
             return true;

@@ -1,0 +1,87 @@
+// Stand-in for the exchange's management services: the effects a table line can't say. After a handler
+// line has answered (and only when it answered 0), a request of these types also changes other tables,
+// so that the screen's next query shows what it did. Not the project's code; a test host.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using JALRITIA.Net;
+
+namespace ExchangeServer
+{
+    static class Manage
+    {
+        static long L(Dictionary<string, object> r, string tag) { object v; long l; return r.TryGetValue(tag, out v) && long.TryParse(v as string, out l) ? l : 0; }
+        static string S(Dictionary<string, object> r, string tag) { object v; return r.TryGetValue(tag, out v) ? v as string : null; }
+        static void Add(Dictionary<string, object> r, string tag, long d) { r[tag] = (L(r, tag) + d).ToString(); }
+
+        /// <summary>Runs under Store.Lock after the handler line of the type gave its reply.</summary>
+        public static void Effect(Session s, string type, Message m, Message reply)
+        {
+            if (s.Role != "manage" || reply.Header.GetInt("749") != 0) return;
+            foreach (DataRow x in m)
+            {
+                var q = Store.ToRow(x);
+                switch (type)
+                {
+                    case "532": FundAdjust(s, q); break;
+                    case "858": if (!reply.IsEmpty) reply[0].SetDouble("2", x.GetString("8") == null ? 0 : x.GetDouble("8")); break;
+                    case "885": ForceClose(q); break;
+                    case "886":
+                        foreach (var p in Store.Get("t679").Where(p => S(p, "1") == S(q, "1") && S(p, "3") == S(q, "2") && S(p, "4") != S(q, "4")))
+                            Adjust(p, L(q, "6"), S(q, "3") == "1");
+                        break;
+                    case "887":
+                        foreach (var p in Store.Get("t679").Where(p => S(p, "3") == S(q, "1")))
+                        {
+                            long n = Math.Min(L(p, "6"), L(p, "5")), dep = Math.Min(n, L(p, "8"));
+                            Adjust(p, dep, true);
+                            Adjust(p, n - dep, false);
+                        }
+                        break;
+                    case "331":
+                        foreach (var c in Store.Get("t332").Where(c => S(c, "47") != null && S(c, "47") == S(q, "47")))
+                            c["50"] = "1";
+                        break;
+                }
+            }
+        }
+
+        /// <summary>532 (1 member, 2 currency, 3 fund, 4 remark, 5 type): a history row for 533 and the member's funds of 665.</summary>
+        static void FundAdjust(Session s, Dictionary<string, object> q)
+        {
+            var member = Store.Get("members").FirstOrDefault(x => S(x, "1") == S(q, "1"));
+            var fund = Store.Get("memberfunds").FirstOrDefault(x => S(x, "1") == S(q, "1") && S(x, "3") == S(q, "2"));
+            var h = new Dictionary<string, object> { { "8", Store.JavaMs(DateTime.Now).ToString() } };
+            string[] map = { "1", "1", "2", "3", "5", "4", "3", "5", "4", "6" };
+            for (int i = 0; i < map.Length; i += 2) if (S(q, map[i]) != null) h[map[i + 1]] = S(q, map[i]);
+            string name = member != null ? S(member, "2") : fund != null ? S(fund, "2") : null;
+            if (name != null) h["2"] = name;
+            if (s.User != null) h["7"] = s.User.OperatorId;
+            Store.Get("fundadjusts").Add(h);
+            if (fund == null) return;
+            Add(fund, "4", L(q, "3"));
+            Add(fund, "13", L(q, "3"));
+        }
+
+        /// <summary>885 (1 member, 2 contract, 3 deposit, 4 close direction, 6 quantity): the closed side of 661 shrinks.</summary>
+        static void ForceClose(Dictionary<string, object> q)
+        {
+            bool buy = S(q, "4") == "1";
+            long n = L(q, "6");
+            foreach (var p in Store.Get("t661").Where(p => S(p, "1") == S(q, "1") && S(p, "2") == S(q, "2") && (S(p, "3") == "1") != buy))
+            {
+                Add(p, "4", -n);
+                foreach (string tag in S(q, "3") == "1" ? new[] { "13", "6" } : new[] { "7" }) Add(p, tag, -n);
+            }
+        }
+
+        /// <summary>886/887 on a 679 row: n more adjusted (9), n less held (5) and to adjust (6), from deposit (8) or receipts (7).</summary>
+        static void Adjust(Dictionary<string, object> p, long n, bool deposit)
+        {
+            Add(p, "9", n);
+            Add(p, "5", -n);
+            Add(p, deposit ? "8" : "7", -n);
+            p["6"] = Math.Max(0, L(p, "6") - n).ToString();
+        }
+    }
+}
