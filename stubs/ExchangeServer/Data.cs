@@ -29,11 +29,12 @@ namespace ExchangeServer
         }
     }
 
-    /// <summary>One handler line: role type action table keys shape paging.</summary>
+    /// <summary>One handler line: role type action table keys shape paging [owns].</summary>
     class HandlerLine
     {
         public string Role, Type, Action, Table, Shape;
         public string[] Keys, ReqPaging, RepPaging;
+        public List<string> Owns = new List<string>();   // edit: row tags the request replaces (a tag left out is cleared)
     }
 
     static class Store
@@ -75,6 +76,9 @@ namespace ExchangeServer
                         h.ReqPaging = p[0].Split(',');
                         h.RepPaging = p[1].Split(',');
                     }
+                    if (f.Length > 7)
+                        foreach (string[] r in f[7].Split(',').Select(x => x.Split('-')))
+                            for (int i = int.Parse(r[0]); i <= int.Parse(r[r.Length - 1]); i++) h.Owns.Add(i.ToString());
                     Handlers[h.Role + "/" + h.Type] = h;
                 }
             foreach (string file in Directory.GetFiles(Path.Combine(home, "tables"), "*.txt"))

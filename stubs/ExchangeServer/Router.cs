@@ -195,7 +195,11 @@ namespace ExchangeServer
                         foreach (var x in hit)
                         {
                             if (h.Action == "delete") t.Remove(x);
-                            else foreach (var kv in m[0]) x[kv.Key] = kv.Value;
+                            else
+                            {
+                                foreach (string tag in h.Owns) x.Remove(tag);
+                                foreach (var kv in m[0]) x[kv.Key] = kv.Value;
+                            }
                         }
                         Message r = Packet.CreateResponseMessage(m, 0);
                         Store.Fill(r.NewRow(), Store.ToRow(m[0]));
