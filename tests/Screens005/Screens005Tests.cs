@@ -33,14 +33,14 @@ namespace JALRITIA.Tests.Screens005
             readonly Process process;
             public readonly StandInSender Sender;
             public readonly Datas Datas = Datas.Create();
-            public const int Offset = 1000;
+            public static readonly int Offset = 1000 + new Random().Next(1, 80) * 100;
 
             public StandIn()
             {
                 ManageData.ManageDataTests.RuntimeSettings();
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
-                // A copy of its build output listening 1000 ports above the shipped ones, beside any other running stand-in.
+                // A copy of its build output listening some hundred ports above the shipped ones, beside any other running stand-in.
                 string home = Path.Combine(Path.GetTempPath(), "standin005-" + Guid.NewGuid().ToString("N"));
                 string bin = Path.Combine(dir, "stubs", "ExchangeServer", "bin", "Debug");
                 foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
@@ -62,8 +62,16 @@ namespace JALRITIA.Tests.Screens005
                 Sender = new StandInSender(Datas);
                 DataInit.Sender = Sender;
                 DataInit.Datas = Datas;
-                DataInit.Init();
-                Pump(() => !DataInit.Initing && DataInit.GoodsNodes.Count > 0, null);
+                try
+                {
+                    DataInit.Init();
+                    Pump(() => !DataInit.Initing && DataInit.GoodsNodes.Count > 0, null);
+                }
+                catch
+                {
+                    process.Kill();
+                    throw;
+                }
             }
 
             public void Dispose()
