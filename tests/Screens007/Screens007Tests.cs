@@ -85,7 +85,7 @@ namespace JALRITIA.Tests.Screens007
             }
         }
 
-        [Fact(Skip = "unfinished: the summary-type refusal step still fails under the harness (being looked into)")]
+        [Fact]
         public void BrokerDealsOfTheTickedBrokerAndSumNeedsItsType()
         {
             using (ScreenHost host = ScreenHost.Open("203"))
@@ -112,10 +112,19 @@ namespace JALRITIA.Tests.Screens007
                 Assert.Single(grid.Rows.Cast<DataGridViewRow>());
                 Assert.Equal("1002", grid.Rows[0].Cells[0].Value);
 
+                // The summary sits on the second tab; its type box is filled on Load with nothing chosen.
+                host.Field<System.Windows.Forms.TabControl>("tabControl1").SelectedIndex = 1;
+                var sumType = host.Field<ComboBox>("cbbSumType");
+                Assert.Equal(5, sumType.Items.Count);
                 host.Field<Button>("btnQueryC").PerformClick();
                 host.Pump();
                 Assert.Contains("请选择汇总方式", host.Shown);
                 Assert.NotEqual("783", host.Sent.Last().Item2.Header.GetString("35"));
+
+                sumType.SelectedIndex = 1;
+                host.Field<Button>("btnQueryC").PerformClick();
+                host.Pump();
+                Assert.Equal("2", host.Sent.Last().Item2[0].GetString("19"));
             }
         }
 

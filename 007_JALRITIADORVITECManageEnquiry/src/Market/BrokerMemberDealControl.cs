@@ -27,7 +27,6 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Market
             this.txtBindMemberId.AutoCompleteCustomSource.AddRange(DataInit.MemberIds);
             this.txtBindMemberId.AutoCompleteMode = AutoCompleteMode.Suggest;
             this.txtBindMemberId.AutoCompleteSource = AutoCompleteSource.CustomSource;
-            DataUtil.BindData(EnquireCommons.DealSumTypes, this.cbbSumType);
         }
 
         Datas data;
