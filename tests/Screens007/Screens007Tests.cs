@@ -2,16 +2,20 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data;
+using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
 using JALRITIA.Tests.Screens012;
 using PresentationControls;
 using Xunit;
 using Message = JALRITIA.Net.Message;
+using Form = System.Windows.Forms.Form;
 
 namespace JALRITIA.Tests.Screens007
 {
@@ -128,21 +132,56 @@ namespace JALRITIA.Tests.Screens007
             }
         }
 
-        [Fact(Skip = "unfinished: RuntimeValues.Home is not set in the test process, so ReportLoadAddress is not found")]
-        public void MemberReportTreeComesFromTheWebStandInAndRebuildNeedsADay()
+        [Fact]
+        public void MemberReportTreeDownloadAndRebuildAgainstTheWebStandIn()
         {
             string repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(repo, "JALRITIA.sln"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
-            Process web = Process.Start(new ProcessStartInfo("python3", Path.Combine(repo, "stubs", "WebServer", "webserver.py") + " 8090") { UseShellExecute = false, RedirectStandardOutput = true });
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            // MemberControl reads Home + ReportLoadAddress: the shipped file, pointed at this port (a stale copy may be empty).
+            string settings = RuntimeValues.Home + "ReportLoadAddress";
+            string shipped = File.ReadAllText(Path.Combine(repo, "007_JALRITIADORVITECManageEnquiry", "settings", "ReportLoadAddress"));
+            File.WriteAllText(settings, shipped.Replace(":8090/", ":" + port + "/"));
+            string saveTo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(saveTo);
+            Process web = Process.Start(new ProcessStartInfo("python3", Path.Combine(repo, "stubs", "WebServer", "webserver.py") + " " + port) { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {
                 for (int i = 0; i < 50; i++)
                 {
-                    try { new TcpClient("127.0.0.1", 8090).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
+                    try { new TcpClient("127.0.0.1", port).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
                 }
-                JALRITIA.Tests.ManageData.ManageDataTests.RuntimeSettings();
-                using (ScreenHost host = ScreenHost.Open("204"))
+                // The report request carries the operator of the login hand-off.
+                if (RuntimeValues.OperatorId == null)
                 {
+                    Directory.CreateDirectory(RuntimeValues.Configuration.GetUserDir("report007", ""));
+                    RuntimeValues.SetUserInfo("t", "1", "report007", "p", "127.0.0.1", "0");
+                }
+                using (ScreenHost host = ScreenHost.Open("204"))
+                using (var dialogs = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    // Mono's own dialogs: the folder dialog gets saveTo, the framework's OK/Cancel box its first button.
+                    dialogs.Tick += (o, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
+                        {
+                            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                            if (f.GetType().Name == "MessageBoxForm")
+                            {
+                                host.Shown.Add(f.Text);
+                                ((Button[])f.GetType().GetField("buttons", flags).GetValue(f))[0].PerformClick();
+                            }
+                            else if (f.GetType().Name == "DialogForm" && f.GetType().GetField("owner", flags).GetValue(f) is FolderBrowserDialog d)
+                            {
+                                d.SelectedPath = saveTo;
+                                ((Button)typeof(FolderBrowserDialog).GetField("okButton", flags).GetValue(d)).PerformClick();
+                            }
+                        }
+                    };
+                    dialogs.Start();
                     host.Answer = (s, m) => ScreenHost.Reply(m);
                     host.Field<Button>("btnRebuild").PerformClick();
                     host.Pump();
@@ -154,12 +193,35 @@ namespace JALRITIA.Tests.Screens007
                     var tree = host.Field<TreeView>("tvInfo");
                     TreeNode member = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "1001");
                     Assert.Equal("folder.png", member.ImageKey);
+                    // A double-click on a folder loads its entries: member, year, then the report file.
+                    MethodInfo doubleClick = typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    foreach (TreeNode folder in new Func<TreeNode>[] { () => member, () => member.Nodes[0] }.Select(f => f()))
+                    {
+                        tree.SelectedNode = folder;
+                        doubleClick.Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(folder, MouseButtons.Left, 2, 0, 0) });
+                    }
+                    TreeNode file = member.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "1001_report.html");
+                    file.Checked = true;
+                    host.Field<Button>("btnDownload").PerformClick();
+                    host.Pump();
+                    Assert.Contains("全部下载成功", host.Shown);
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(repo, "stubs", "WebServer", "www", "report", "1001", "2026", "1001_report.html")),
+                        File.ReadAllBytes(Path.Combine(saveTo, "1001", "2026", "1001_report.html")));
+
+                    host.Field<JALRITIA.DORVITEC.Controls.DateTimePicker>("dtpReportRebuild").Value = new DateTime(2026, 12, 13);
+                    host.Field<Button>("btnRebuild").PerformClick();
+                    host.Pump();
+                    Assert.Contains("警告！", host.Shown);
+                    Assert.Equal(ServiceMode.Reports, host.Sent.Single().Item1);
+                    Assert.Contains("发送报表消息发送成功！", host.Shown);
                 }
             }
             finally
             {
+                File.WriteAllText(settings, shipped);
                 web.Kill();
                 web.WaitForExit(5000);
+                Directory.Delete(saveTo, true);
             }
         }
     }
