@@ -85,7 +85,8 @@ namespace JALRITIA.DORVITEC.Manage
                     (control as WindowTopBar).SystemMenu.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripSeparator2, toolStripMenuItem2, toolStripMenuItem3, toolStripSeparator3, toolStripMenuItem4, toolStripMenuItem5 });
                 }
             }
-            Enabled = false;
+            // The window is first disabled in OnShown (ShowInitForm): Mono creates the window of a
+            // form disabled here disabled, and never enables it again for Application.Run's form.
             statusBar.DateTimeChanged += (s, e) =>
                                              {
                                                  var dt = s as DateTime?;
