@@ -35,6 +35,12 @@ namespace JALRITIA.Tests.Manage
         }
 
         [Fact]
+        public void MenuNodeOpensItsScreenInATab()
+        {
+            Run("menu");
+        }
+
+        [Fact]
         public void KickedOutBlocksTheWindowAndClosingTheProgressEndsTheProgram()
         {
             Run("kick");
@@ -122,7 +128,8 @@ namespace JALRITIA.Tests.Manage
                 main.Start();
                 ManagementClient form = null;
                 Until(() => (form = Application.OpenForms.OfType<ManagementClient>().FirstOrDefault()) != null && form.IsHandleCreated);
-                Until(() => (bool)form.Invoke(new Func<bool>(() => form.Enabled)));
+                // The window is disabled while the progress form (owned, shown in OnShown) is up.
+                Until(() => (bool)form.Invoke(new Func<bool>(() => form.OwnedForms.Length > 0 && form.Enabled)));
                 switch (job)
                 {
                     case "start":
@@ -132,6 +139,15 @@ namespace JALRITIA.Tests.Manage
                         server.Command("bulletin 今日交割结算提前");
                         FirstPageControl home = (FirstPageControl)form.Invoke(new Func<FirstPageControl>(() => Find<FirstPageControl>(form)));
                         Until(() => (bool)form.Invoke(new Func<bool>(() => home.Bulletins.Any(b => b.Content == "今日交割结算提前"))));
+                        break;
+                    case "menu":
+                        TabControl tabs = (TabControl)form.Invoke(new Func<Control>(() => form.Controls.Find("mainTabControl", true)[0]));
+                        form.Invoke(new Action(() =>
+                        {
+                            TreeView tree = (TreeView)form.Controls.Find("menuTreeView", true)[0];
+                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Name == "101");
+                        }));
+                        Assert.Equal("JALRITIA.DORVITEC.Manage.Trade.ContractControl", (string)form.Invoke(new Func<string>(() => tabs.SelectedTab.Name == "101" ? tabs.SelectedTab.Controls[0].GetType().FullName : null)));
                         break;
                     case "kick":
                         server.Command("kick admin");
