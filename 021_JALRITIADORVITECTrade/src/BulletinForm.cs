@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TradeData;
 
 namespace JALRITIA.DORVITEC.Trade {
     public class BulletinForm : DORVITEC.Controls.Form {

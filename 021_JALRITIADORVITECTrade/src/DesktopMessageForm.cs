@@ -11,6 +11,7 @@ using JALRITIA.DORVITEC.Trade.Properties;
 
 namespace JALRITIA.DORVITEC.Trade
 {
+	using Resources = JALRITIA.DORVITEC.Trade.Properties.Resources;
 	public partial class DesktopMessageForm : JALRITIA.DORVITEC.Controls.Form
 	{
 		public DesktopMessageForm()
