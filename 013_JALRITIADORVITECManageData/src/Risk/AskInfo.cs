@@ -150,7 +150,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 催金信息查询响应
         /// </summary>
-        public class AskQueryConvert : JALRITIA.DORVITEC.Manage.Data.MessageConverter
+        public class AskQueryConvert : MessageConverter
         {
             // 响应参数
 
@@ -573,7 +573,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 备注信息查询响应
         /// </summary>
-        public class RemarkQueryConvert : JALRITIA.DORVITEC.Manage.Data.MessageConverter
+        public class RemarkQueryConvert : MessageConverter
         {
             // 响应参数
 
@@ -794,7 +794,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         /// <summary>
         /// 备注信息添加响应
         /// </summary>
-        public class RemarkAddConvert : JALRITIA.DORVITEC.Manage.Data.MessageConverter
+        public class RemarkAddConvert : MessageConverter
         {
 
             #region MessageConverter 成员
