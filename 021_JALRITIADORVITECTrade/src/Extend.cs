@@ -115,7 +115,7 @@ namespace JALRITIA.DORVITEC.Trade
             {
                 // HOME is prefixed again here on top of the Dll value built in the static
                 // constructor.
-                Assembly assembly = Assembly.LoadFrom(UserConfig.HOME + this.Dll);
+                Assembly assembly = Assembly.LoadFrom(this.Dll);
                 Type type = assembly.GetType(this.Class);
                 object obj2 = Activator.CreateInstance(type);
                 MethodInfo method = type.GetMethod(this.Method);

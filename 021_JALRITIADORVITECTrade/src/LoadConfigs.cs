@@ -237,7 +237,7 @@ namespace JALRITIA.DORVITEC.Trade
         {
             // The directory comes from the process's main module, so hosting inside another
             // executable changes which file is read.
-            string executingAssemblyDir = new FileInfo(Process.GetCurrentProcess().MainModule.FileName).Directory.FullName + @"\";
+            string executingAssemblyDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string str2 = executingAssemblyDir + "AddressExtend";
             if (File.Exists(str2))
             {

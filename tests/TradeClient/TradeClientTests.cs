@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using JALRITIA.DORVITEC.Trade;
+using JALRITIA.DORVITEC.Trade.Controls;
+using Xunit;
+
+namespace JALRITIA.Tests.TradeClient
+{
+    /// <summary>
+    /// The stand-in exchange server (a copy on free ports) and one trade client started through
+    /// Program.Start with the hand-off fields of a real log-in at the auth server.
+    /// </summary>
+    public sealed class TradeClientFixture : IDisposable
+    {
+        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
+        readonly Process server;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "t021-es-" + Guid.NewGuid().ToString("N"));
+        public int Auth, Trade, Quotation;
+        public TradeMainForm Form;
+
+        static int FreePort() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
+
+        public TradeClientFixture()
+        {
+            string bin = Path.Combine(Root, "stubs", "ExchangeServer", "bin", "Debug");
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(bin)) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(bin))
+            {
+                Directory.CreateDirectory(Path.Combine(dir, Path.GetFileName(d)));
+                foreach (string f in Directory.GetFiles(d)) File.Copy(f, Path.Combine(dir, Path.GetFileName(d), Path.GetFileName(f)));
+            }
+            Auth = FreePort(); Trade = FreePort(); Quotation = FreePort();
+            File.WriteAllText(Path.Combine(dir, "ports.txt"), string.Format("login {0}\nauth {1}\ntrade {2}\nquotation {3}\nset quoteMs 500\n", FreePort(), Auth, Trade, Quotation));
+            server = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            server.OutputDataReceived += (s, e) => { };
+            server.BeginOutputReadLine();
+            TradeClientTests.Until(() => { try { new TcpClient("127.0.0.1", Quotation).Close(); return true; } catch { return false; } });
+            Form = Start("trader1");
+        }
+
+        /// <summary>Logs in at the auth server and starts a client with Login's 16 hand-off fields.</summary>
+        public TradeMainForm Start(string user)
+        {
+            string ticket = null, opId = null;
+            var done = new ManualResetEvent(false);
+            // 023's own log-in at the auth server (the one Datas uses to re-login).
+            Action<IPacketResult<LoginResponse>> response = r =>
+            {
+                if (r.IsSuccess) { ticket = r.Result.Ticket; opId = r.Result.OperatorId.ToString(); }
+                done.Set();
+            };
+            typeof(Datas).Assembly.GetType("JALRITIA.DORVITEC.Trade.ClientForAuthenticate").GetMethod("Login").Invoke(null,
+                new object[] { IPAddress.Loopback, Auth, user, "123456", "zh-CN", "1", (Action<BoxMessage>)(m => { }), response });
+            Assert.True(done.WaitOne(20000) && ticket != null, "log-in at the auth server");
+            string[] a = { ticket, opId, user, "127.0.0.1", Trade.ToString(), "127.0.0.1", Quotation.ToString(), "zh-CN", "123456",
+                "127.0.0.1", Auth.ToString(), "Login.exe", "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+            TradeMainForm form = null;
+            var ui = new Thread(() => { form = JALRITIA.DORVITEC.Trade.Program.Start(a); Application.Run(form); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            // Start is over when the progress dialog has closed after both the data and the quotes.
+            TradeClientTests.Until(() => form != null && form.IsHandleCreated && form.Datas.LocalExchange != null
+                && !(bool)form.Invoke((Func<bool>)(() => Application.OpenForms.OfType<InitForm>().Any())), 60);
+            return form;
+        }
+
+        public void Command(string line) { server.StandardInput.WriteLine(line); server.StandardInput.Flush(); }
+
+        public void Dispose()
+        {
+            try { if (!Form.IsDisposed) Form.Invoke((Action)Form.Close); } catch { }
+            try { server.Kill(); server.WaitForExit(5000); } catch { }
+            try { Directory.Delete(dir, true); } catch { }
+        }
+    }
+
+    public class TradeClientTests : IClassFixture<TradeClientFixture>
+    {
+        readonly TradeClientFixture fx;
+        public TradeClientTests(TradeClientFixture fx) { this.fx = fx; }
+
+        public static void Until(Func<bool> condition, int seconds = 30)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(sw.Elapsed.TotalSeconds < seconds, "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        T OnUi<T>(Func<T> f) { return (T)fx.Form.Invoke(f); }
+
+        string ClientId()
+        {
+            string id = null;
+            fx.Form.Datas.LocalChanged += (s, e) => id = id ?? e.Data.ClientId;
+            return id;
+        }
+
+        OrderInfo Order(long price)
+        {
+            Datas d = fx.Form.Datas;
+            OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG01"], ClientId(), true, OffsetFlag.Open, OrderType.Default, true, price, 1);
+            d.Order(o, null, null);
+            return o;
+        }
+
+        [Fact]
+        public void Start_LoadsTheInitSetsHostsThePagesAndTheQuotationBoard()
+        {
+            Datas d = fx.Form.Datas;
+            Assert.Equal("001", d.LocalExchange.ExchangeId);
+            Assert.NotNull(d.ContractItems["001", "AG01"]);
+            Assert.True(OnUi(() => FindAll<JALRITIA.DORVITEC.Trade.Quotation.QuotationControl>(fx.Form).Any()));
+            Assert.True(OnUi(() => FindAll<OrdersPage>(fx.Form).Any() && FindAll<FastOrderControl>(fx.Form).Any()));
+        }
+
+        static IEnumerable<T> FindAll<T>(Control c) where T : Control
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is T) yield return (T)x;
+                foreach (T y in FindAll<T>(x)) yield return y;
+            }
+        }
+
+        [Fact]
+        public void Order_ShowsAsOrderThenDealAndPosition_AndFundsChange()
+        {
+            Datas d = fx.Form.Datas;
+            var seen = new List<string>();
+            d.OrderItems.Ordered += (s, e) => { lock (seen) seen.Add("order"); };
+            d.DealItems.Dealed += (s, e) => { lock (seen) seen.Add("deal"); };
+            d.PositionItems.Changed += (s, e) => { lock (seen) seen.Add("position"); };
+            d.AccountItems.AccountChanged += (s, e) => { lock (seen) seen.Add("funds"); };
+            lock (seen) seen.Clear();
+            Order(5500);   // at the upper limit: crosses the last price and fills at once
+            Until(() => { lock (seen) return seen.Contains("deal") && seen.Contains("position") && seen.Contains("funds"); });
+            lock (seen) Assert.True(seen.IndexOf("order") >= 0 && seen.IndexOf("order") < seen.IndexOf("deal"));
+        }
+
+        [Fact]
+        public void Cancel_OfAnOpenOrder()
+        {
+            Datas d = fx.Form.Datas;
+            OrderInfo canceled = null;
+            d.OrderItems.Canceled += (s, e) => canceled = e.Data;
+            OrderInfo open = null;
+            EventHandler<JALRITIA.DORVITEC.Trade.DataEventArgs<OrderInfo>> h = (s, e) => { if (e.Data.OrderPrice == 4500) open = e.Data; };
+            d.OrderItems.Ordered += h;
+            Order(4500);   // at the lower limit: rests
+            Until(() => open != null && open.OrderId != null);
+            Assert.True(d.CancelOrder(open.ClientId, null, null, open.OrderId));
+            Until(() => canceled != null && canceled.OrderId == open.OrderId);
+        }
+
+        [Fact]
+        public void PushedBulletin_ShowsItsDesktopMessage()
+        {
+            fx.Command("bulletin 交割通知 t021");
+            Until(() => OnUi(() => Application.OpenForms.OfType<DesktopMessageForm>().Any()));
+        }
+
+        [Fact]
+        public void LogOut_ClosesTheClientForLogin()
+        {
+            TradeMainForm form = fx.Start("trader2");
+            form.Invoke((Action)(() => FindAll<JALRITIA.DORVITEC.Controls.WindowTopBar>(form).First().Items.OfType<ToolStripButton>().First(b => b.Text == "注销").PerformClick()));
+            Until(() => form.IsDisposed);
+            Assert.True(form.ReLogin);
+        }
+    }
+}
