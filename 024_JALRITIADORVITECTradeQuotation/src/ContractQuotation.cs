@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
-using JALRITIA.DORVITEC.Comm;
-using JALRITIA.JalritiaNet;
 
 namespace JALRITIA.DORVITEC.Trade.Quotation
 {
