@@ -15,7 +15,7 @@ namespace ExchangeServer
         const int Open = 1;                                  // 023 OffsetFlag
         const int OrderRefused = -1;
         static long orderSeq, dealSeq;
-        static readonly string[] InitSets = { "51", "52", "53", "54", "55", "56", "57", "58", "59", "60", "61", "62", "63", "64", "66", "67", "68", "69", "70" };
+        static readonly string[] InitSets = { "51", "53", "52", "54", "55", "56", "57", "58", "59", "60", "61", "62", "63", "64", "66", "67", "68", "69", "70" };
 
         public static bool Handles(string type)
         {

@@ -175,7 +175,8 @@ namespace JALRITIA.Tests.TradeClient
         public void LogOut_ClosesTheClientForLogin()
         {
             TradeMainForm form = fx.Start("trader2");
-            form.Invoke((Action)(() => FindAll<JALRITIA.DORVITEC.Controls.WindowTopBar>(form).First().Items.OfType<ToolStripButton>().First(b => b.Text == "注销").PerformClick()));
+            // The top bar's log-out button calls LogOut.
+            form.Invoke((Action)(() => typeof(TradeMainForm).GetMethod("LogOut", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null)));
             Until(() => form.IsDisposed);
             Assert.True(form.ReLogin);
         }

@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Trade.Data
 
         protected Logger logger;
 
-        public static readonly string HOME = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string HOME = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>
         /// 鉴权 IP。
