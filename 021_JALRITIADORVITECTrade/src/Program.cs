@@ -39,9 +39,17 @@ namespace JALRITIA.DORVITEC.Trade
 				JALRITIA.DORVITEC.Controls.MessageBox.Show(ex.Message, "错误", MessageBoxIcon.Hand, new string[] { "确定" });
 				return;
 			}
+			Run(form, a[11]);
+		}
+
+		/// <summary>
+		/// Runs the main window; after a log-out Login is started again.
+		/// </summary>
+		internal static void Run(TradeMainForm form, string loginExePath)
+		{
 			Application.Run(form);
 			if (form.ReLogin)
-				StartLogin(a[11]);
+				StartLogin(loginExePath);
 		}
 
 		/// <summary>

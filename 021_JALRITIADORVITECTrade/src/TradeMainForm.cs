@@ -117,6 +117,7 @@ namespace JALRITIA.DORVITEC.Trade
 			Controls.Add(mainSplit);
 			mainSplit.BringToFront();
 
+			AddPage("资金", Keys.F1, new AccountControl());
 			AddPage("委托", Keys.F2, new OrdersPage());
 			AddPage("撤单", Keys.F3, new CancelPage());
 			AddPage("成交", Keys.F4, new DealsPage());
@@ -221,6 +222,8 @@ namespace JALRITIA.DORVITEC.Trade
 				quotationControl = new QuotationControl(qc, dicBrokerContract);
 				quotationControl.Dock = DockStyle.Fill;
 				mainSplit.Panel1.Controls.Add(quotationControl);
+				// Its refresh thread invokes on it as soon as quotes come: the handle must exist.
+				quotationControl.Handle.ToString();
 				quotationControl.SetContractClassifis(classifies.ToArray());
 				quotationControl.ItemClicked += (s, e) => events.FireContractQuotationClicked(s,
 					new Controls.ContractQuotationEventArgs(e.ExchangeId, e.ContractId, e.TypeCode, e.Value, e.Level));
@@ -390,7 +393,12 @@ namespace JALRITIA.DORVITEC.Trade
 				return;
 			syncTimer.Stop();
 			if (quotationControl != null)
+			{
 				JALRITIA.DORVITEC.Controls.DORVITECControl.FireInactive(quotationControl, this);
+				// The board's refresh thread invokes on it; it stops on Dispose, so the board goes
+				// before the window's handle does.
+				quotationControl.Dispose();
+			}
 			foreach (TabPage page in tabControl.TabPages)
 				JALRITIA.DORVITEC.Controls.DORVITECControl.FireInactive(page, this);
 			datas.Close();

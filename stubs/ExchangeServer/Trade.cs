@@ -109,7 +109,6 @@ namespace ExchangeServer
                 var r = new Dictionary<string, object>(a);
                 r["3"] = (L(a, "3") - margin - fee).ToString();
                 r["4"] = margin.ToString();
-                r["8"] = (L(a, "8") - fee).ToString();
                 r["11"] = fee.ToString();
                 r["29"] = margin.ToString();
                 yield return r;
@@ -244,10 +243,11 @@ namespace ExchangeServer
                 Fill(o, L(o, "12"));
         }
 
-        /// <summary>81: rows 50 client, 44 order id; an order that is still open is cancelled.</summary>
+        /// <summary>81: rows 50 client, 44 order id; an order that is still open is cancelled (reply tag 12 = its id, as 023 reads it) and its cancel push 894 follows.</summary>
         static Message Cancel(Session s, Message m)
         {
             Message r = Packet.CreateResponseMessage(m, 0);
+            var canceled = new List<Dictionary<string, object>>();
             foreach (DataRow row in m)
             {
                 string id = row.GetString("44");
@@ -259,12 +259,15 @@ namespace ExchangeServer
                     o["25"] = Canceled.ToString(); o["26"] = cancelId; o["27"] = s.User.OperatorId;
                     o["28"] = Store.JavaMs(DateTime.Now).ToString(); o["29"] = "127.0.0.1";
                 }
-                r.NewRow().SetString("11", id).SetString("12", cancelId).SetInt("93", ok ? 0 : OrderRefused)
+                r.NewRow().SetString("11", cancelId).SetString("12", id).SetInt("93", ok ? 0 : OrderRefused)
                     .SetLong("15", o == null ? 0 : L(o, "15")).SetBool("16", true).SetInt("17", 1)
                     .SetLong("18", o == null ? 0 : L(o, "18")).SetBool("19", true).SetString("20", "127.0.0.1")
                     .SetLong("28", Store.JavaMs(DateTime.Now)).SetString("29", "127.0.0.1");
+                if (ok) canceled.Add(o);
             }
-            return r;
+            s.Send(r);
+            foreach (var o in canceled) s.Send(Push("894", o));
+            return null;
         }
 
         /// <summary>Console "state &lt;contract&gt; &lt;state&gt;": push 861 (1 contract, 2 exchange, 3 state, 4 previous state).</summary>

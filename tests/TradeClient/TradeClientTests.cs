@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Trade;
 using JALRITIA.DORVITEC.Trade.Controls;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 namespace JALRITIA.Tests.TradeClient
 {
@@ -39,15 +41,18 @@ namespace JALRITIA.Tests.TradeClient
             }
             Auth = FreePort(); Trade = FreePort(); Quotation = FreePort();
             File.WriteAllText(Path.Combine(dir, "ports.txt"), string.Format("login {0}\nauth {1}\ntrade {2}\nquotation {3}\nset quoteMs 500\n", FreePort(), Auth, Trade, Quotation));
-            server = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            server = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
             server.OutputDataReceived += (s, e) => { };
             server.BeginOutputReadLine();
             TradeClientTests.Until(() => { try { new TcpClient("127.0.0.1", Quotation).Close(); return true; } catch { return false; } });
             Form = Start("trader1");
         }
 
+        /// <summary>A stand-in for Login.exe: a script that notes the arguments it was started with.</summary>
+        public string LoginMark { get { return Path.Combine(dir, "login.started"); } }
+
         /// <summary>Logs in at the auth server and starts a client with Login's 16 hand-off fields.</summary>
-        public TradeMainForm Start(string user)
+        TradeMainForm Start(string user)
         {
             string ticket = null, opId = null;
             var done = new ManualResetEvent(false);
@@ -61,9 +66,11 @@ namespace JALRITIA.Tests.TradeClient
                 new object[] { IPAddress.Loopback, Auth, user, "123456", "zh-CN", "1", (Action<BoxMessage>)(m => { }), response });
             Assert.True(done.WaitOne(20000) && ticket != null, "log-in at the auth server");
             string[] a = { ticket, opId, user, "127.0.0.1", Trade.ToString(), "127.0.0.1", Quotation.ToString(), "zh-CN", "123456",
-                "127.0.0.1", Auth.ToString(), "Login.exe", "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+                "127.0.0.1", Auth.ToString(), Path.Combine(dir, "login.sh"), "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+            File.WriteAllText(a[11], "#!/bin/sh\necho \"$@\" > '" + LoginMark + "'\n");
+            Process.Start("chmod", "+x " + a[11]).WaitForExit();
             TradeMainForm form = null;
-            var ui = new Thread(() => { form = JALRITIA.DORVITEC.Trade.Program.Start(a); Application.Run(form); });
+            var ui = new Thread(() => { form = JALRITIA.DORVITEC.Trade.Program.Start(a); JALRITIA.DORVITEC.Trade.Program.Run(form, a[11]); });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
@@ -77,12 +84,22 @@ namespace JALRITIA.Tests.TradeClient
 
         public void Dispose()
         {
-            try { if (!Form.IsDisposed) Form.Invoke((Action)Form.Close); } catch { }
             try { server.Kill(); server.WaitForExit(5000); } catch { }
+            try { if (!Form.IsDisposed) Form.BeginInvoke((Action)Form.Close); } catch { }
             try { Directory.Delete(dir, true); } catch { }
         }
     }
 
+    /// <summary>Log out closes the client, so it runs last.</summary>
+    public class LogOutLast : ITestCaseOrderer
+    {
+        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> cases) where T : ITestCase
+        {
+            return cases.OrderBy(c => c.TestMethod.Method.Name.StartsWith("LogOut"));
+        }
+    }
+
+    [TestCaseOrderer("JALRITIA.Tests.TradeClient.LogOutLast", "JALRITIA.Tests")]
     public class TradeClientTests : IClassFixture<TradeClientFixture>
     {
         readonly TradeClientFixture fx;
@@ -111,7 +128,7 @@ namespace JALRITIA.Tests.TradeClient
         {
             Datas d = fx.Form.Datas;
             OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG01"], ClientId(), true, OffsetFlag.Open, OrderType.Default, true, price, 1);
-            d.Order(o, null, null);
+            Assert.Equal(0, d.Order(o, null, null));
             return o;
         }
 
@@ -172,13 +189,13 @@ namespace JALRITIA.Tests.TradeClient
         }
 
         [Fact]
-        public void LogOut_ClosesTheClientForLogin()
+        public void LogOut_ClosesTheClientAndStartsLogin()
         {
-            TradeMainForm form = fx.Start("trader2");
             // The top bar's log-out button calls LogOut.
-            form.Invoke((Action)(() => typeof(TradeMainForm).GetMethod("LogOut", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null)));
-            Until(() => form.IsDisposed);
-            Assert.True(form.ReLogin);
+            fx.Form.Invoke((Action)(() => typeof(TradeMainForm).GetMethod("LogOut", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(fx.Form, null)));
+            Until(() => File.Exists(fx.LoginMark));
+            Assert.True(fx.Form.IsDisposed);
+            Assert.Equal("Trade", File.ReadAllText(fx.LoginMark).Trim());
         }
     }
 }
