@@ -465,11 +465,12 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 			}
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 		{
-			base.OnSizeChanged(e);
-			// Caps the height only; a smaller height is allowed.
-			if(this.Height > 30 + buy.Count * 30 + sell.Count * 30) this.Height = 30 + buy.Count * 30 + sell.Count * 30;
+			// Caps the height only; a smaller height is allowed. Capped here, not re-set in OnSizeChanged:
+			// under Mono the docking parent and the re-set height chase each other through the X
+			// configure events without end, and the UI thread never gets to paint dialogs.
+			base.SetBoundsCore(x, y, width, Math.Min(height, 30 + buy.Count * 30 + sell.Count * 30), specified);
 		}
 
 		public QuotationInfo QuotationInfo
