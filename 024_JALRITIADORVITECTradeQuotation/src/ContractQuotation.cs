@@ -286,7 +286,8 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 				{
 					// The first snapshot always redraws. After that, a redraw needs a change in
 					// one of the fields compared by Equals(QuotationInfo, QuotationInfo).
-					if(old == null || !Equals(old, q))
+					// Under Mono the window may not exist yet, or no longer, while this thread runs.
+					if(IsHandleCreated && (old == null || !Equals(old, q)))
 					{
 						if(null == OnQuotationChangedAction)
 						{
