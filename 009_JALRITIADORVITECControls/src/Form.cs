@@ -263,6 +263,17 @@ namespace JALRITIA.DORVITEC.Controls
             }
         }
 
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Windows closes a borderless window on Alt+F4; Mono leaves that to a window manager.
+            if (keyData == (Keys.Alt | Keys.F4))
+            {
+                Close();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         #endregion
 
         #region RESIZE

@@ -35,7 +35,8 @@ namespace ExchangeServer
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
 
-        /// <summary>Push 910 (1 id, 2 member, 3 title, 4 content, 5 style, 6 time) to every logged-in client.</summary>
+        /// <summary>Push 910 (1 id, 2 member, 3 title, 4 content, 5 style, 6 time) to every logged-in client;
+        /// a management client gets it once, from the trade manager service F (port 17100 + 0xF), which answers its bulletin query 416.</summary>
         static void Bulletin(string text)
         {
             long id;
@@ -45,7 +46,7 @@ namespace ExchangeServer
                 id = t.Count + 1 + System.Threading.Interlocked.Increment(ref bulletinId);
                 t.Add(new System.Collections.Generic.Dictionary<string, object> { { "5", id.ToString() }, { "6", text }, { "7", text }, { "8", Store.JavaMs(DateTime.Now).ToString() } });
             }
-            foreach (Session s in Session.Where(x => x.User != null && (x.Role == "manage" || x.Role == "trade")))
+            foreach (Session s in Session.Where(x => x.User != null && ((x.Role == "manage" && x.Port % 100 == 0xF) || x.Role == "trade")))
             {
                 Message m = Packet.CreateRequestMessage("910", null, null, null, null, null);
                 m.NewRow().SetLong("1", id).SetString("2", s.User.MemberId).SetString("3", text.Length > 20 ? text.Substring(0, 20) : text)
