@@ -12,6 +12,7 @@ namespace ExchangeServer
     class User
     {
         public string Id, Password, OperatorId, MemberId, Ticket;
+        public readonly HashSet<string> ReadBulletins = new HashSet<string>();   // ids a management client was given
     }
 
     /// <summary>A table: rows of tag -> value (string, or DataGroup for a nested group).</summary>

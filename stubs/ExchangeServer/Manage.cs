@@ -38,6 +38,12 @@ namespace ExchangeServer
                             Adjust(p, n - dep, false);
                         }
                         break;
+                    case "416":
+                        // The management client's start-up query asks for the user's unread bulletins: each is given once, a pushed one counts as read.
+                        DataGroup g = reply.IsEmpty ? null : reply[0].GetGroup("4");
+                        for (int i = g == null ? 0 : g.Count - 1; i >= 0; i--)
+                            if (!s.User.ReadBulletins.Add(g[i].GetString("5"))) g.RemoveAt(i);
+                        break;
                     case "331":
                         foreach (var c in Store.Get("t332").Where(c => S(c, "47") != null && S(c, "47") == S(q, "47")))
                             c["50"] = "1";

@@ -48,6 +48,7 @@ namespace ExchangeServer
             }
             foreach (Session s in Session.Where(x => x.User != null && ((x.Role == "manage" && x.Port % 100 == 0xF) || x.Role == "trade")))
             {
+                if (s.Role == "manage") lock (Store.Lock) s.User.ReadBulletins.Add(id.ToString());
                 Message m = Packet.CreateRequestMessage("910", null, null, null, null, null);
                 m.NewRow().SetLong("1", id).SetString("2", s.User.MemberId).SetString("3", text.Length > 20 ? text.Substring(0, 20) : text)
                     .SetString("4", text).SetInt("5", 0).SetLong("6", Store.JavaMs(DateTime.Now));
