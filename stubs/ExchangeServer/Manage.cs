@@ -44,6 +44,14 @@ namespace ExchangeServer
                         for (int i = g == null ? 0 : g.Count - 1; i >= 0; i--)
                             if (!s.User.ReadBulletins.Add(g[i].GetString("5"))) g.RemoveAt(i);
                         break;
+                    case "783":
+                        // A summary ends with its total row, which the screen labels 合计.
+                        var sums = reply.Where(r => r.GetString("19") != null).ToList();
+                        if (sums.Count == 0) break;
+                        DataRow total = reply.NewRow();
+                        total.SetString("102", sums[0].GetString("102")).SetString("103", sums[0].GetString("103")).SetString("104", sums[0].GetString("104"));
+                        for (int t = 7; t <= 18; t++) total.SetLong(t.ToString(), sums.Sum(r => r.GetLong(t.ToString())));
+                        break;
                     case "331":
                         foreach (var c in Store.Get("t332").Where(c => S(c, "47") != null && S(c, "47") == S(q, "47")))
                             c["50"] = "1";
