@@ -41,6 +41,12 @@ namespace JALRITIA.Tests.Manage
         }
 
         [Fact]
+        public void LogOutAsksThenEndsTheProgramAndStartsLoginAgain()
+        {
+            Run("logout");
+        }
+
+        [Fact]
         public void KickedOutBlocksTheWindowAndClosingTheProgressEndsTheProgram()
         {
             Run("kick");
@@ -122,7 +128,7 @@ namespace JALRITIA.Tests.Manage
             {
                 string ticket = server.Login("admin", "123456");
                 string handOff = Coder64.Encode(string.Join("\0", ticket, "1", "admin", "127.0.0.1", "", "127.0.0.1", "", "zh-CN",
-                    "123456", "127.0.0.1", (17001 + offset).ToString(), "", "1000", "", "", "0"));
+                    "123456", "127.0.0.1", (17001 + offset).ToString(), AppDomain.CurrentDomain.BaseDirectory + "Login.exe", "1000", "", "", "0"));
                 Thread main = new Thread(() => typeof(ManagementClient).Assembly.EntryPoint.Invoke(null, new object[] { new[] { handOff } }));
                 main.SetApartmentState(ApartmentState.STA);
                 main.Start();
@@ -157,6 +163,19 @@ namespace JALRITIA.Tests.Manage
                         form.Invoke(new Action(progress.Close));
                         Assert.True(main.Join(20000), "the program did not end");
                         return;
+                    case "logout":
+                        // 注销 in the title bar's system menu asks first; 是 ends the program, which then starts its Login.
+                        form.BeginInvoke(new Action(() => form.Controls.OfType<JALRITIA.DORVITEC.Controls.WindowTopBar>().First().SystemMenu.OfType<ToolStripItem>().First(i => i.Text == "注销").PerformClick()));
+                        Form ask = null;
+                        Until(() => (ask = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && AllText(f).Contains("是否注销"))) != null);
+                        ask.Invoke(new Action(() => All(ask).OfType<Button>().First(b => b.Text == "是(&Y)").PerformClick()));
+                        Assert.True(main.Join(20000), "the program did not end");
+                        string login = AppDomain.CurrentDomain.BaseDirectory + "Login.exe";
+                        Process started = null;
+                        Until(() => (started = Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains(login))) != null);
+                        Assert.Contains("ManagementClient", CommandLine(started));
+                        started.Kill();
+                        return;
                 }
                 form.BeginInvoke(new Action(form.Close));
                 Assert.True(main.Join(20000), "the program did not end");
@@ -174,6 +193,23 @@ namespace JALRITIA.Tests.Manage
                 }
             }
             return null;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        static string CommandLine(Process process)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + process.Id + "/cmdline").Replace('\0', ' ');
+            }
+            catch (IOException)
+            {
+                return "";
+            }
         }
 
         static string AllText(Control control)
