@@ -42,7 +42,7 @@ namespace ExchangeServer
                         // The management client's start-up query asks for the user's unread bulletins: each is given once, a pushed one counts as read.
                         DataGroup g = reply.IsEmpty ? null : reply[0].GetGroup("4");
                         for (int i = g == null ? 0 : g.Count - 1; i >= 0; i--)
-                            if (!s.User.ReadBulletins.Add(g[i].GetString("5"))) g.RemoveAt(i);
+                            if (s.User != null && !s.User.ReadBulletins.Add(g[i].GetString("5"))) g.RemoveAt(i);
                         break;
                     case "783":
                         // A summary ends with its total row, which the screen labels 合计.
