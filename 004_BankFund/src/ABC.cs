@@ -34,7 +34,6 @@ namespace BankFund
                 return null;
             }
             string requestId = reply[0].GetString(Data.ABCData.Response.ABC_REQUEST_ID);
-            long amount = UtilClass.MoneyTransfer.DisplayToStorage(moneyTextBox.Value);
             switch (op)
             {
                 case Operate.FundIn:

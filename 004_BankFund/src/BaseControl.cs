@@ -30,7 +30,6 @@ namespace BankFund
         protected Client client;
         protected string marketId;
         protected string operatorId;
-        protected bool isClearing;
         protected readonly string clientId;
         internal Replies replies;
 
@@ -45,7 +44,7 @@ namespace BankFund
         private readonly Operate[] operates;
         private readonly Operate[] passwords;
         private Operate pending;
-        private long amount;
+        protected long amount;
         private string currency;
 
         /// <summary>
@@ -95,11 +94,10 @@ namespace BankFund
         /// <summary>
         /// 出入金窗体传入连接及市场、操作员，并取币种
         /// </summary>
-        internal virtual void Init(Client client, string marketId, bool isClearing, string operatorId)
+        internal virtual void Init(Client client, string marketId, string operatorId)
         {
             this.client = client;
             this.marketId = marketId;
-            this.isClearing = isClearing;
             this.operatorId = operatorId;
             this.replies = new Replies(this, client);
             this.replies.Send(Data.PublicData.GetCurrencyInfo(marketId, operatorId), OnCurrencies);

@@ -38,9 +38,9 @@ namespace BankFund
                 m => Fill(branchComboBox, Data.BaseData.Response.BankBranch.Parse(m)));
         }
 
-        internal override void Init(Client client, string marketId, bool isClearing, string operatorId)
+        internal override void Init(Client client, string marketId, string operatorId)
         {
-            base.Init(client, marketId, isClearing, operatorId);
+            base.Init(client, marketId, operatorId);
             replies.Send(Data.BaseData.Request.Province(marketId, operatorId), m => Fill(provinceComboBox, Data.BaseData.Response.Province.Parse(m)));
         }
 

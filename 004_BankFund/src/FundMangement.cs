@@ -14,7 +14,6 @@ namespace BankFund
     /// </summary>
     public class FundMangement : BaseForm
     {
-        private readonly Client client;
         private readonly string marketId;
         private readonly bool isClearing;
         private readonly string operatorId;
@@ -32,13 +31,12 @@ namespace BankFund
 
         public FundMangement(Client client, string marketId, bool isClearing, BaseControl bankCtrl, string operatorId)
         {
-            this.client = client;
             this.marketId = marketId;
             this.isClearing = isClearing;
             this.operatorId = operatorId;
             InitializeComponent(bankCtrl);
             this.replies = new Replies(this, client);
-            bankCtrl.Init(client, marketId, isClearing, operatorId);
+            bankCtrl.Init(client, marketId, operatorId);
         }
 
         private void InitializeComponent(BaseControl bankCtrl)

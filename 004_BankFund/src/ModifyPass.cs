@@ -13,7 +13,6 @@ namespace BankFund
     /// </summary>
     public class ModifyPass : BaseForm
     {
-        private readonly Client client;
         private readonly string passWord;
         private readonly Replies replies;
         private TextBox oldTextBox;
@@ -34,7 +33,6 @@ namespace BankFund
 
         public ModifyPass(Client client, string marketId, string passWord, bool isClearing, IWin32Window owner, string operatorId, string bankType, string clientId)
         {
-            this.client = client;
             this.passWord = passWord;
             this.MarketId = marketId;
             this.IsClearing = isClearing;

@@ -13,7 +13,6 @@ namespace BankFund
     /// </summary>
     public class VerifyPassWord : BaseForm
     {
-        private readonly Client client;
         private readonly Replies replies;
         private TextBox passwordTextBox;
         private Button okButton;
@@ -31,7 +30,6 @@ namespace BankFund
 
         public VerifyPassWord(Client client, string marketId, bool isClearing, string passWord, IWin32Window owner, string operatorId, string bankType, string clientId)
         {
-            this.client = client;
             this.MarketId = marketId;
             this.IsClearing = isClearing;
             this.Owner = owner as Form ?? (owner is Control ? ((Control)owner).FindForm() : null);

@@ -131,7 +131,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         #endregion
 
         /// <summary>
-        /// Logined and LoginCompeleted both show as connected.
+        /// Connected and ConnectInited both show as connected.
         /// </summary>
         private static Dictionary<QuotationState, string> qstates = new Dictionary<QuotationState, string> {
             {QuotationState.Connecting,"连接中..."},

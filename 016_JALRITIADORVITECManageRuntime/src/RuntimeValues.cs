@@ -197,15 +197,7 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
             // The member-edit counter follows the same rule with MENUIDS_CHECKMEMBEREDIT.
             if (Menus != null && Menus.menus != null && !Configuration.CanCheckMemberEdit)
             {
-                List<string> arr = new List<string>(Configuration.CheckMemberEditMenuIDs.Split(','));
-                foreach (var m in Menus.menus.Values)
-                {
-                    if (arr.Contains(m.Id.ToString()))
-                    {
-                        Configuration.CanCheckMemberEdit = true;
-                        break;
-                    }
-                }
+                Configuration.CanCheckMemberEdit = Menus.menus.Values.Any(m => Configuration.CheckMemberEditMenuIDs.Split(',').Contains(m.Id.ToString()));
             }
         }
 

@@ -98,11 +98,12 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
         {
             Properities props = new Properities();
             props[AUTO_SAVE] = AutoSave.ToString();
-            if (!File.Exists(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, ""))))
+            string file = string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, ""));
+            if (!File.Exists(file))
             {
-                File.Create(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, ""))).Close();
+                File.Create(file).Close();
             }
-            props.Write(string.Format(FILE_PATH, RuntimeValues.Configuration.GetUserDir(RuntimeValues.UserId, "")));
+            props.Write(file);
         }
     }
 

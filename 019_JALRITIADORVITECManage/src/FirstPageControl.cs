@@ -6,8 +6,7 @@ using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data.Trade;
 using JALRITIA.DORVITEC.Manage.Runtime;
-using JALRITIA.Net;
-using Message = JALRITIA.Net.Message;
+using JALRITIA.DORVITEC.Trade.Quotation;
 using Menu = JALRITIA.DORVITEC.Manage.Runtime.Menu;
 
 namespace JALRITIA.DORVITEC.Manage
@@ -23,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage
         private ListView quotationListView;
         private List<TopMenu> topMenus = new List<TopMenu>();
         private TreeNode builtFirstNode;
-        private Client quotationClient;
+        private QuotationClient quotationClient;
 
         /// <summary>
         /// 菜单结点
@@ -51,7 +50,7 @@ namespace JALRITIA.DORVITEC.Manage
         public FirstPageControl()
         {
             Bulletins = new List<Bulletin.BulletinInfo>();
-            menuPanel = new DoubleBufferedPanel { Dock = DockStyle.Top, Height = 120 };
+            menuPanel = new Panel { Dock = DockStyle.Top, Height = 120 };
             menuPanel.Paint += MenuPanel_Paint;
             menuPanel.MouseMove += MenuPanel_MouseMove;
             menuPanel.MouseClick += MenuPanel_MouseClick;
@@ -224,66 +223,40 @@ namespace JALRITIA.DORVITEC.Manage
                 quotationClient.Close();
             }
             quotationListView.Items.Clear();
-            quotationClient = new Client() { AutoConnect = false };
-            quotationClient.ConnectInited += QuotationClient_ConnectInited;
-            quotationClient.DataReceived += QuotationClient_DataReceived;
             foreach (QuotationConnectionAddress address in RuntimeValues.QuotationConnectionAddress)
             {
-                quotationClient.Connect(IPAddress.Parse(address.IP), address.Port, null, "1000", null, null, null);
+                // The first address is used, as MemberRiskControl does.
+                quotationClient = new QuotationClient(IPAddress.Parse(address.IP), address.Port, 1) { UserId = RuntimeValues.UserId };
+                quotationClient.QuotationChanged += QuotationClient_QuotationChanged;
+                quotationClient.Connect();
+                break;
             }
         }
 
-        private void QuotationClient_ConnectInited(object sender, JALRITIA.DataEventArgs<string, byte[]> e)
+        private void QuotationClient_QuotationChanged(object sender, Trade.Quotation.DataEventArgs<QuotationInfo> e)
         {
-            // 1001 行情登录: 1 级别, 101 用户
-            Message message = Packet.CreateRequestMessage("1001");
-            message.NewRow().SetInt("1", 1).SetString("101", RuntimeValues.UserId);
-            SocketStandard socket = (sender as Client)[e.Data1];
-            if (socket != null)
+            QuotationInfo quote = e.Data;
+            if (!IsHandleCreated)
             {
-                socket.Send(message, null, null);
+                return;
             }
-        }
-
-        private void QuotationClient_DataReceived(object sender, JALRITIA.DataEventArgs<string, Message> e)
-        {
-            try
+            string[] texts = { quote.ContractId, quote.New.ToString(), quote.High.ToString(), quote.Low.ToString(), quote.Volume.ToString(), quote.DateTime.ToString() };
+            BeginInvoke(new Action(() =>
             {
-                Message message = e.Data2;
-                message.ParseBody();
-                if (!"1006".Equals(message.Header.GetString("35")) || !IsHandleCreated)
+                ListViewItem item = quotationListView.Items[quote.ContractId];
+                if (item == null)
                 {
-                    return;
-                }
-                List<string[]> quotes = new List<string[]>();
-                foreach (DataRow row in (DataGroup)message)
-                {
-                    quotes.Add(new[] { row.GetString("3"), row.GetString("8"), row.GetString("6"), row.GetString("7"), row.GetString("11"), row.GetString("2") });
-                }
-                BeginInvoke(new Action(() =>
-                {
-                    foreach (string[] quote in quotes)
+                    item = quotationListView.Items.Add(quote.ContractId, quote.ContractId, -1);
+                    for (int i = 1; i < texts.Length; i++)
                     {
-                        ListViewItem item = quotationListView.Items[quote[0]];
-                        if (item == null)
-                        {
-                            item = quotationListView.Items.Add(quote[0], quote[0], -1);
-                            for (int i = 1; i < quote.Length; i++)
-                            {
-                                item.SubItems.Add("");
-                            }
-                        }
-                        for (int i = 1; i < quote.Length; i++)
-                        {
-                            item.SubItems[i].Text = quote[i];
-                        }
+                        item.SubItems.Add("");
                     }
-                }));
-            }
-            catch (Exception ex)
-            {
-                Logger.Error("行情: " + ex.Message);
-            }
+                }
+                for (int i = 1; i < texts.Length; i++)
+                {
+                    item.SubItems[i].Text = texts[i];
+                }
+            }));
         }
         #endregion
 
@@ -294,14 +267,6 @@ namespace JALRITIA.DORVITEC.Manage
                 quotationClient.Close();
             }
             base.Dispose(disposing);
-        }
-
-        private class DoubleBufferedPanel : Panel
-        {
-            public DoubleBufferedPanel()
-            {
-                DoubleBuffered = true;
-            }
         }
     }
 }

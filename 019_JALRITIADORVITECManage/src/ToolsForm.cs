@@ -11,7 +11,6 @@ namespace JALRITIA.DORVITEC.Manage
     /// </summary>
     public class ToolsForm : Controls.Form
     {
-        private Datas datas;
         private Sender sender;
         private System.Windows.Forms.TabControl tabControl;
         private ListView networkListView;
@@ -19,7 +18,6 @@ namespace JALRITIA.DORVITEC.Manage
 
         public ToolsForm(Datas datas, Sender sender, int selectedIndex)
         {
-            this.datas = datas;
             this.sender = sender;
             Text = "工具";
             Size = new Size(560, 320);

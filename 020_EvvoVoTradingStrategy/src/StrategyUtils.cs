@@ -48,7 +48,7 @@ namespace EvvoVo.Trading.Strategy
         /// </summary>
         public static ComboBoxValue<bool>[] GetIsBuyRates()
         {
-            return (ComboBoxValue<bool>[])isBuyRates.Clone();
+            return isBuyRates;
         }
 
         /// <summary>

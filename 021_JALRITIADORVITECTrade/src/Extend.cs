@@ -113,8 +113,7 @@ namespace JALRITIA.DORVITEC.Trade
             /// </summary>
             public object Invoke(params object[] parameters)
             {
-                // HOME is prefixed again here on top of the Dll value built in the static
-                // constructor.
+                // Dll already carries the HOME prefix from the static constructor.
                 Assembly assembly = Assembly.LoadFrom(this.Dll);
                 Type type = assembly.GetType(this.Class);
                 object obj2 = Activator.CreateInstance(type);

@@ -235,9 +235,8 @@ namespace JALRITIA.DORVITEC.Trade
 
         public static void Load()
         {
-            // The directory comes from the process's main module, so hosting inside another
-            // executable changes which file is read.
-            string executingAssemblyDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            // The directory is the program's folder (UserConfig.HOME).
+            string executingAssemblyDir = UserConfig.HOME;
             string str2 = executingAssemblyDir + "AddressExtend";
             if (File.Exists(str2))
             {

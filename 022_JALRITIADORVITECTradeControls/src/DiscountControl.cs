@@ -5,7 +5,8 @@ using JALRITIA.DORVITEC.Controls;
 namespace JALRITIA.DORVITEC.Trade.Controls
 {
     /// <summary>
-    /// 折扣券信息: 会员的手续费折扣券列表 (品种, 折扣, 有效天数, 剩余天数, 兑换时间, 是否使用中)
+    /// 折扣券信息: 会员的手续费折扣券列表 (品种, 折扣, 有效天数, 剩余天数, 兑换时间, 是否使用中).
+    /// No message of the trade protocol carries the coupons, so the list stays empty.
     /// </summary>
     public class DiscountControl : TradeControl
     {
@@ -28,12 +29,6 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             Margin = new Padding(0);
             Name = "DiscountControl";
             Size = new System.Drawing.Size(600, 370);
-        }
-
-        protected override void OnInactive(object sender)
-        {
-            base.OnInactive(sender);
-            discounts.Items.Clear();
         }
     }
 }

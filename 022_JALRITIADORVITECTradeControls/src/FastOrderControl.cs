@@ -1262,7 +1262,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     // handle exists throws InvalidOperationException.
                     BeginInvoke(new MethodInvoker(() =>
                     {
-                        TopText = (this.value = value).HasValue ? StringUtils.AsPrice(value.Value, ContractPriceDecimalPlaces) : string.Empty;
+                        TopText = StringUtils.AsPrice(this.value = value, ContractPriceDecimalPlaces);
                     }));
                 }
             }

@@ -21,6 +21,11 @@ namespace JALRITIA.DORVITEC.Trade
             return StorageToDisplay(value).ToString("F" + Math.Max(0, decimalPlaces));
         }
 
+        public static string AsPrice(this long? value, int decimalPlaces)
+        {
+            return value.HasValue ? AsPrice(value.Value, decimalPlaces) : string.Empty;
+        }
+
         public static string AsString(this string value)
         {
             return value ?? string.Empty;

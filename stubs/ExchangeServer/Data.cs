@@ -40,7 +40,6 @@ namespace ExchangeServer
 
     static class Store
     {
-        public static string Home;
         public static readonly List<KeyValuePair<string, int>> Ports = new List<KeyValuePair<string, int>>();
         public static readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         public static readonly List<User> Users = new List<User>();
@@ -59,7 +58,6 @@ namespace ExchangeServer
 
         public static void Load(string home)
         {
-            Home = home;
             foreach (string[] f in Lines(Path.Combine(home, "ports.txt")))
             {
                 if (f[0] == "set") Settings[f[1]] = string.Join(" ", f.Skip(2));
@@ -129,7 +127,7 @@ namespace ExchangeServer
 
         public static long JavaMs(DateTime t)
         {
-            return (t.ToUniversalTime().Ticks - 621355968000000000L) / 10000;
+            return JALRITIA.Utils.ToolUtils.CShapTicksToJavaMillisecond(t.Ticks);
         }
 
         public static Table Get(string name)

@@ -24,7 +24,6 @@ namespace ExchangeServer
                 switch (type)
                 {
                     case "532": FundAdjust(s, q); break;
-                    case "858": if (!reply.IsEmpty) reply[0].SetDouble("2", x.GetString("8") == null ? 0 : x.GetDouble("8")); break;
                     case "885": ForceClose(q); break;
                     case "886":
                         foreach (var p in Store.Get("t679").Where(p => S(p, "1") == S(q, "1") && S(p, "3") == S(q, "2") && S(p, "4") != S(q, "4")))

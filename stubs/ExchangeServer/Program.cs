@@ -10,8 +10,6 @@ namespace ExchangeServer
 {
     static class Program
     {
-        static long bulletinId;
-
         static void Main(string[] args)
         {
             Store.Load(AppDomain.CurrentDomain.BaseDirectory);
@@ -43,7 +41,7 @@ namespace ExchangeServer
             lock (Store.Lock)
             {
                 Table t = Store.Get("bulletins");
-                id = t.Count + 1 + System.Threading.Interlocked.Increment(ref bulletinId);
+                id = t.Count + 1;
                 t.Add(new System.Collections.Generic.Dictionary<string, object> { { "5", id.ToString() }, { "6", text }, { "7", text }, { "8", Store.JavaMs(DateTime.Now).ToString() } });
             }
             foreach (Session s in Session.Where(x => x.User != null && ((x.Role == "manage" && x.Port % 100 == 0xF) || x.Role == "trade")))

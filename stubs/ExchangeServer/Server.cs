@@ -100,11 +100,6 @@ namespace ExchangeServer
             }
         }
 
-        public void Close()
-        {
-            tcp.Close();
-        }
-
         public static List<Session> Where(Predicate<Session> p)
         {
             lock (All) return All.FindAll(p);

@@ -1,7 +1,7 @@
 // Stand-in for the Windows Media Player COM library (WMPLib), which needs Windows COM.
 // Only the members that 022 Sound uses. A media item is a file; playItem plays it on a
 // background thread through System.Media.SoundPlayer (WAV) and raises PlayStateChange with
-// wmppsTransitioning, wmppsPlaying, wmppsMediaEnded and wmppsStopped, as the real player does.
+// wmppsTransitioning, wmppsPlaying and wmppsStopped, as the real player does.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -34,16 +34,11 @@ namespace WMPLib
 
     public interface IWMPPlaylist
     {
-        int count { get; }
         IWMPMedia this[int lIndex] { get; }
-        void appendItem(IWMPMedia pIWMPMedia);
-        void clear();
     }
 
     public interface IWMPControls
     {
-        void play();
-        void stop();
         void playItem(IWMPMedia pIWMPMedia);
     }
 
@@ -62,10 +57,7 @@ namespace WMPLib
         private class Playlist : IWMPPlaylist
         {
             public readonly List<IWMPMedia> Items = new List<IWMPMedia>();
-            public int count { get { return Items.Count; } }
             public IWMPMedia this[int lIndex] { get { return Items[lIndex]; } }
-            public void appendItem(IWMPMedia pIWMPMedia) { Items.Add(pIWMPMedia); }
-            public void clear() { Items.Clear(); }
         }
 
         private class Settings : IWMPSettings
@@ -77,8 +69,6 @@ namespace WMPLib
         {
             private readonly WindowsMediaPlayer player;
             public Controls(WindowsMediaPlayer player) { this.player = player; }
-            public void play() { if (player.list.count > 0) playItem(player.list[0]); }
-            public void stop() { player.Stop(); }
             public void playItem(IWMPMedia pIWMPMedia) { player.Start(pIWMPMedia); }
         }
 
@@ -98,27 +88,20 @@ namespace WMPLib
         public IWMPSettings settings { get; private set; }
         public IWMPControls controls { get; private set; }
         public IWMPPlaylist currentPlaylist { get { return list; } }
-        public WMPPlayState playState { get; private set; }
 
-        /// <summary>Setting the URL makes it the one item of the current playlist.</summary>
+        /// <summary>Setting the URL makes it the one item of the current playlist (Sound turns autoStart off and plays it itself).</summary>
         public string URL
         {
             get { return url; }
             set
             {
                 url = value ?? string.Empty;
-                list.clear();
+                list.Items.Clear();
                 if (url.Length > 0)
                 {
-                    list.appendItem(new Media() { sourceURL = url });
-                    if (settings.autoStart) controls.play();
+                    list.Items.Add(new Media() { sourceURL = url });
                 }
             }
-        }
-
-        public IWMPMedia newMedia(string bstrMedia)
-        {
-            return new Media() { sourceURL = bstrMedia };
         }
 
         public void close()
@@ -127,7 +110,6 @@ namespace WMPLib
             {
                 if (sound != null) sound.Stop();
                 sound = null;
-                playState = WMPPlayState.wmppsUndefined;
             }
         }
 
@@ -141,25 +123,12 @@ namespace WMPLib
                 Raise(WMPPlayState.wmppsPlaying);
                 try { p.PlaySync(); }
                 catch { }
-                bool current;
-                lock (locker) current = sound == p;
-                if (current) Raise(WMPPlayState.wmppsMediaEnded);
                 Raise(WMPPlayState.wmppsStopped);
             }) { IsBackground = true }.Start();
         }
 
-        private void Stop()
-        {
-            lock (locker)
-            {
-                if (sound != null) sound.Stop();
-                sound = null;
-            }
-        }
-
         private void Raise(WMPPlayState state)
         {
-            playState = state;
             var h = PlayStateChange;
             if (h != null) h((int)state);
         }

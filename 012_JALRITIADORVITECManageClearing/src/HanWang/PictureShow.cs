@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.HanWang
         public PictureShow(string imagePath)
         {
             InitializeComponent();
-            // The picture is read into memory so the caller may delete the file while it is shown.
+            // The picture is read into memory, so the file is not held open while the dialog is up.
             if (File.Exists(imagePath))
             {
                 using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(imagePath)))

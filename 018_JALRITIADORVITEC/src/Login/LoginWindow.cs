@@ -39,7 +39,6 @@ namespace JALRITIA.DORVITEC.Login
         public string OpenDay { get; private set; }
         public string LastOpenDay { get; private set; }
         public long ServerTimeTicketsDif { get; private set; }
-        public List<Menus.MenuItem> MenuItems { get; private set; }
 
         /// <summary>
         /// 从最近用户列表中删除的用户
@@ -261,9 +260,6 @@ namespace JALRITIA.DORVITEC.Login
                         this.QuotationPort = response.QuotationPort;
                         this.Finish();
                     }
-                    break;
-                case Menus.MessageType:
-                    this.MenuItems = Menus.ResponseMenu(message);
                     break;
             }
         }

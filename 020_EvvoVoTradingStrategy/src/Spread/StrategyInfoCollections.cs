@@ -17,7 +17,6 @@ namespace EvvoVo.Trading.Strategy.Spread
         {
             public StrategyInfo Info;
             public bool IsActive;
-            public bool IsOpen;
             public long LeftQtt;
             public long ActiveDealPrice;
             public double BalancePer;
@@ -304,7 +303,7 @@ namespace EvvoVo.Trading.Strategy.Spread
         {
             lock (locker)
             {
-                orders[seq] = new OrderItem() { Info = info, IsActive = true, IsOpen = isOpen, LeftQtt = qtt };
+                orders[seq] = new OrderItem() { Info = info, IsActive = true, LeftQtt = qtt };
                 info.CanDoQtt -= qtt * info.PassiveRateQty;
             }
             if (Changed != null)
