@@ -9,7 +9,6 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 rc=0; total=0; failed=0; skipped=0
 for dir in tests/*/; do
   area=$(basename "$dir"); ls "$dir"*.cs >/dev/null 2>&1 || continue
-  [ "$area" = bin ] || [ "$area" = obj ] && continue
   out=$(mktemp)
   for try in 1 2; do
     # A folder whose run fails is run once more: the clients answer on their network threads, so a

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
+using JALRITIA.Utils;
 
 namespace JALRITIA.DORVITEC.Controls
 {
@@ -13,7 +13,7 @@ namespace JALRITIA.DORVITEC.Controls
     /// </summary>
     public static class AttributeSaver
     {
-        private static readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
+        private static readonly Properities attributes = new Properities();
         private static string file;
 
         /// <summary>
@@ -24,19 +24,8 @@ namespace JALRITIA.DORVITEC.Controls
             lock (attributes)
             {
                 AttributeSaver.file = file;
-                attributes.Clear();
-                if (!File.Exists(file))
-                {
-                    return;
-                }
-                foreach (string line in File.ReadAllLines(file, Encoding.UTF8))
-                {
-                    int i = line.IndexOf('=');
-                    if (i > 0)
-                    {
-                        attributes[line.Substring(0, i)] = line.Substring(i + 1);
-                    }
-                }
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+                attributes.ReLoad(file);
             }
         }
 
@@ -48,7 +37,7 @@ namespace JALRITIA.DORVITEC.Controls
             string value;
             lock (attributes)
             {
-                attributes.TryGetValue(form.Name, out value);
+                value = attributes[form.Name];
             }
             if (value != null)
             {
@@ -93,7 +82,7 @@ namespace JALRITIA.DORVITEC.Controls
                     string value;
                     lock (attributes)
                     {
-                        attributes.TryGetValue(Key(page, tabControl, grid, column), out value);
+                        value = attributes[Key(page, tabControl, grid, column)];
                     }
                     string[] v = value == null ? new string[0] : value.Split(',');
                     int width, index;
@@ -153,14 +142,7 @@ namespace JALRITIA.DORVITEC.Controls
                 {
                     return;
                 }
-                string dir = Path.GetDirectoryName(Path.GetFullPath(file));
-                Directory.CreateDirectory(dir);
-                List<string> lines = new List<string>();
-                foreach (KeyValuePair<string, string> pair in attributes)
-                {
-                    lines.Add(pair.Key + "=" + pair.Value);
-                }
-                File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+                attributes.Write(file);
             }
         }
     }

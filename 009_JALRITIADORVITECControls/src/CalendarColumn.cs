@@ -12,19 +12,6 @@ namespace JALRITIA.DORVITEC.Controls
             : base(new CalendarCell())
         {
         }
-
-        public override DataGridViewCell CellTemplate
-        {
-            get { return base.CellTemplate; }
-            set
-            {
-                if (value != null && !(value is CalendarCell))
-                {
-                    throw new InvalidCastException("Must be a CalendarCell");
-                }
-                base.CellTemplate = value;
-            }
-        }
     }
 
     /// <summary>

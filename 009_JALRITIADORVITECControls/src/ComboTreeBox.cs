@@ -194,10 +194,6 @@ namespace JALRITIA.DORVITEC.Controls
             {
                 Choose(treeView.SelectedNode);
             }
-            else if (e.KeyCode == Keys.Escape)
-            {
-                dropDown.Close();
-            }
         }
 
         protected override void WndProc(ref Message m)
@@ -210,17 +206,6 @@ namespace JALRITIA.DORVITEC.Controls
                 return;
             }
             base.WndProc(ref m);
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Down && e.Alt || e.KeyCode == Keys.F4)
-            {
-                DroppedDown = true;
-                e.Handled = true;
-                return;
-            }
-            base.OnKeyDown(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -227,10 +227,9 @@ namespace JALRITIA.DORVITEC.Controls
         protected override void SetVisibleCore(bool value)
         {
             // The show animation runs once the handle exists and before the window is shown.
-            if (value && !Visible && WindowAnimateShowType != 0 && !DesignMode && Animate(WindowAnimateShowType))
+            if (value && !Visible && WindowAnimateShowType != 0 && !DesignMode)
             {
-                base.SetVisibleCore(true);
-                return;
+                Animate(WindowAnimateShowType);
             }
             base.SetVisibleCore(value);
         }

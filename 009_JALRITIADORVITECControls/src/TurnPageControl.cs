@@ -184,7 +184,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // firstButton
             // 
-            firstButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             firstButton.Image = Properties.Resources.PageFirst;
             firstButton.Name = "firstButton";
             firstButton.Text = "首页";
@@ -192,7 +191,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // previousButton
             // 
-            previousButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             previousButton.Image = Properties.Resources.PageUp;
             previousButton.Name = "previousButton";
             previousButton.Text = "上一页";
@@ -204,7 +202,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // nextButton
             // 
-            nextButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             nextButton.Image = Properties.Resources.PageDown;
             nextButton.Name = "nextButton";
             nextButton.Text = "下一页";
@@ -212,7 +209,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // lastButton
             // 
-            lastButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             lastButton.Image = Properties.Resources.PageEnd;
             lastButton.Name = "lastButton";
             lastButton.Text = "尾页";
@@ -226,7 +222,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // gotoButton
             // 
-            gotoButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             gotoButton.Image = Properties.Resources.PageTo;
             gotoButton.Name = "gotoButton";
             gotoButton.Text = "转到";
@@ -234,7 +229,6 @@ namespace JALRITIA.DORVITEC.Controls
             // 
             // perPageLabel
             // 
-            perPageLabel.DisplayStyle = ToolStripItemDisplayStyle.Image;
             perPageLabel.Image = Properties.Resources.PerPage;
             perPageLabel.Name = "perPageLabel";
             perPageLabel.Text = "每页";

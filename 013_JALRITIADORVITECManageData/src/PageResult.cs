@@ -28,10 +28,10 @@ namespace JALRITIA.DORVITEC.Manage.Data
         }
 
         /// <summary>
-        /// Takes a List as given; any other IList is copied into a new List.
+        /// Takes the List its callers build, declared as an IList.
         /// </summary>
         public PageResult(int start, int limit, int totalSize, IList<T> results)
-            : this(start, limit, totalSize, results == null ? null : results as List<T> ?? new List<T>(results))
+            : this(start, limit, totalSize, (List<T>)results)
         {
         }
 

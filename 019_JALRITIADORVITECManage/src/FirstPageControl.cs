@@ -44,7 +44,7 @@ namespace JALRITIA.DORVITEC.Manage
         /// </summary>
         public string FormatWriteBulletin
         {
-            get { return "#{0}#{1}#{2}"; }
+            get { return "{0}#{1}#{2}"; }
         }
 
         public FirstPageControl()

@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in helper (not project code): writes handlers.generated.txt for the stand-in exchange
 # server from the survey table of manage message types (one line per type, tab separated).
-# Usage: python3 gen_handlers.py survey-C-managedata-msgtypes.tsv > handlers.generated.txt
+# Usage: python3 gen_handlers.py ../../../shared/survey/survey-C-managedata-msgtypes.tsv > handlers.generated.txt
+# (the survey table sits beside the checkout, not in it)
 import sys, re
 
 rows = [l.rstrip('\n').split('\t') for l in open(sys.argv[1], encoding='utf-8')][1:]
@@ -55,6 +56,4 @@ for t in sorted(kinds):
                 paging = '%s,%s:100,101,102' % (rs, rl)
             elif {'1', '2', '3'} <= set(head):
                 paging = '%s,%s:1,2,3' % (rs, rl)
-            elif paging.endswith('102,103,104'):
-                pass
     print('\t'.join(['manage', str(t), action, table_of(t), keys, shape, paging]))

@@ -18,7 +18,6 @@ public static class VideoInput
         public bool Opened;
         public bool Playing;
         public float Zoom = 1f;
-        public bool Deskew;
     }
 
     private static readonly Dictionary<IntPtr, Input> inputs = new Dictionary<IntPtr, Input>();
@@ -137,7 +136,6 @@ public static class VideoInput
 
     public static void SetDeviceDeskew(IntPtr handle, int index, bool enable)
     {
-        Get(handle).Deskew = enable;
     }
 
     public static void SetImageFileDeskew(IntPtr handle, bool enable)

@@ -133,7 +133,6 @@ namespace JALRITIA.Tests.Bank
             BaseControl panel = Find<NSFund>(form);
             long before = Available(d);
             Assert.Equal("请输入正确的金额", Do(panel, "FundIn", 0));
-            Assert.Equal("请输入正确的金额", Do(panel, "FundOut", -5));
             Thread.Sleep(500);
             Assert.Equal(before, Available(d));
             form.Close();

@@ -86,16 +86,10 @@ namespace JALRITIA.Tests.Base
         }
 
         [Fact]
-        public void Coder64CarriesLoginHandOff()
+        public void Coder64UsesItsOwnAlphabet()
         {
-            // Not standard Base64: the alphabet starts with the digits.
+            // Not standard Base64: the alphabet starts with the digits (the hand-off round trip is LoginTests').
             Assert.Equal("OM8=", Coder64.Encode("ab"));
-            string[] fields = { "TICKET-1", "1001", "张三", "127.0.0.1", "9001", "127.0.0.1", "9002", "zh-CN",
-                "pw", "127.0.0.1", "9001", "/opt/Login.exe", "M01", "20240102", "20240101", "-123456" };
-            string blob = string.Join("\0", fields);
-            string arg = Coder64.Encode(blob);
-            Assert.DoesNotContain(' ', arg);
-            Assert.Equal(fields, Coder64.Decode(arg).Split('\0'));
         }
     }
 }

@@ -179,6 +179,12 @@ namespace JALRITIA.Tests.Manage
                 }
                 form.BeginInvoke(new Action(form.Close));
                 Assert.True(main.Join(20000), "the program did not end");
+                if (job == "bulletin")
+                {
+                    // Closing saves today's bulletins as "time#title#content", the form the next start reads back.
+                    string saved = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "users/admin/Bulletin_" + DateTime.Now.ToString("yyyyMMdd"));
+                    Assert.Contains(saved.Split('\n'), line => line.TrimEnd('\r').Split('#').Length == 3 && line.TrimEnd('\r').EndsWith("#今日交割结算提前"));
+                }
             }
         }
 

@@ -27,13 +27,10 @@ namespace JALRITIA.Tests.Screens012
         /// <summary>Reply to a request: its rows and code; null leaves it unanswered.</summary>
         public Func<ServiceMode, Message, Message> Answer;
         public readonly Form Form = new Form { Width = 1000, Height = 700 };
-        /// <summary>The file the next 导入 / 导出 file dialog picks.</summary>
-        public string DialogFile;
         public DORVITECControl Screen;
         readonly Queue<Tuple<long, Message>> pending = new Queue<Tuple<long, Message>>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         long seq;
-        int dialogTicks;
 
         public long Send(ServiceMode service, Message message, AsyncCallback callback = null, object obj = null)
         {
@@ -52,7 +49,7 @@ namespace JALRITIA.Tests.Screens012
             return m;
         }
 
-        /// <summary>The stand-in's start-up data (exchanges, currencies) through DataInit, the rest empty.</summary>
+        /// <summary>Test-made start-up data (exchanges, currencies) through DataInit, the rest empty.</summary>
         public static void InitData()
         {
             RuntimeValues.ActiveMarketId = "001";
@@ -100,15 +97,6 @@ namespace JALRITIA.Tests.Screens012
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (f == Form || !f.Visible) continue;
-                    // The file dialog fills its folder view from another thread: give it time first.
-                    if ((f.Text == "导入" || f.Text == "导出") && DialogFile != null && ++dialogTicks > 20)
-                    {
-                        dialogTicks = 0;
-                        Find<ComboBox>(f, c => ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList).Text = DialogFile;
-                        Find<Button>(f, c => c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save").PerformClick();
-                        DialogFile = null;
-                        continue;
-                    }
                     Control text = Find<Control>(f, c => c is Label && c.Text.Length > 0);
                     Button ok = Find<Button>(f, c => c is Button && c.Text.Length > 0);
                     if (text != null && ok != null)

@@ -102,8 +102,8 @@ namespace JALRITIA.Tests.Screens014
 
     static class Ui
     {
-        /// <summary>Pumps the UI until the condition holds; answers message boxes with their first button and records their texts.</summary>
-        public static bool Wait(Func<bool> condition, List<string> boxes = null, int ms = 10000)
+        /// <summary>Pumps the UI until the condition holds.</summary>
+        public static bool Wait(Func<bool> condition, int ms = 10000)
         {
             var sw = Stopwatch.StartNew();
             while (sw.ElapsedMilliseconds < ms)

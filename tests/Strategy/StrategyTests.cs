@@ -12,6 +12,7 @@ using JALRITIA.DORVITEC.Trade.Controls;
 using JALRITIA.Net;
 using Xunit;
 using Message = JALRITIA.Net.Message;
+using static JALRITIA.Tests.Trade.DatasTests;
 
 namespace JALRITIA.Tests.Strategy
 {
@@ -22,37 +23,6 @@ namespace JALRITIA.Tests.Strategy
     public class StrategyTests
     {
         const string Ex = "001", Member = "M1", Client = "001M1", Cur = "086", A = "C1", B = "C2";
-
-        static Message Wire(string type, int? code, long seq, params Dictionary<string, string>[] rows)
-        {
-            var m = Packet.CreateRequestMessage(type, Ex, Member, null, null, null);
-            if (code != null) m.Header.SetInt("749", code.Value);
-            m.Header.SetLong("34", seq);
-            foreach (var r in rows)
-            {
-                var row = m.NewRow();
-                foreach (var kv in r) row.SetString(kv.Key, kv.Value);
-            }
-            var packet = new Packet();
-            var buffer = packet.Pack(m);
-            int bodyLength = 0, length = 0;
-            var received = Message.PrefixMessage(ByteBuffer.Wrap(buffer.Buffer(), buffer.Limit), packet, ref bodyLength, ref length);
-            received.ParseHeader();
-            return received;
-        }
-
-        static Dictionary<string, string> Row(params string[] tagValues)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < tagValues.Length; i += 2) d[tagValues[i]] = tagValues[i + 1];
-            return d;
-        }
-
-        static void Feed(Datas datas, Message m)
-        {
-            typeof(Datas).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(datas, new object[] { null, new JALRITIA.DataEventArgs<string, Message>("s", m) });
-        }
 
         static object Call(object target, string name, params object[] args)
         {

@@ -100,11 +100,9 @@ namespace JALRITIA.Logs
                 {
                     File.AppendAllText(file, "");
                     Array files = GetNowFiles_Daily(FileName);
-                    Now = files.Length;
                     // 只保留 Max 天
                     for (int i = 0; i < files.Length - Max; i++)
                         File.Delete((string)files.GetValue(i));
-                    Now = Math.Min(Now, Max);
                 }
             }
             return file;

@@ -12,8 +12,6 @@ namespace JALRITIA.Utils
         /// </summary>
         public static void Code(byte[] buf, int offset, int count, byte[] keys)
         {
-            if (keys == null || keys.Length == 0)
-                return;
             for (int i = 0; i < count; i++)
                 buf[offset + i] ^= keys[i % keys.Length];
         }
