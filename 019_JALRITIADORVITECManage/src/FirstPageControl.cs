@@ -40,11 +40,11 @@ namespace JALRITIA.DORVITEC.Manage
         public List<Bulletin.BulletinInfo> Bulletins { get; private set; }
 
         /// <summary>
-        /// 公告保存格式：{0}时间 {1}标题 {2}内容
+        /// 公告保存格式：#{0}时间#{1}标题#{2}内容（以#开头的行开始一条，RuntimeValues 按此读回）
         /// </summary>
         public string FormatWriteBulletin
         {
-            get { return "{0}#{1}#{2}"; }
+            get { return "#{0}#{1}#{2}"; }
         }
 
         public FirstPageControl()

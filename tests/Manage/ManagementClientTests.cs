@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -143,8 +144,9 @@ namespace JALRITIA.Tests.Manage
                         break;
                     case "bulletin":
                         server.Command("bulletin 今日交割结算提前");
+                        server.Command("bulletin 明日休市");
                         FirstPageControl home = (FirstPageControl)form.Invoke(new Func<FirstPageControl>(() => Find<FirstPageControl>(form)));
-                        Until(() => (bool)form.Invoke(new Func<bool>(() => home.Bulletins.Any(b => b.Content == "今日交割结算提前"))));
+                        Until(() => (bool)form.Invoke(new Func<bool>(() => home.Bulletins.Count(b => b.Content == "今日交割结算提前" || b.Content == "明日休市") == 2)));
                         break;
                     case "menu":
                         TabControl tabs = (TabControl)form.Invoke(new Func<Control>(() => form.Controls.Find("mainTabControl", true)[0]));
@@ -181,9 +183,10 @@ namespace JALRITIA.Tests.Manage
                 Assert.True(main.Join(20000), "the program did not end");
                 if (job == "bulletin")
                 {
-                    // Closing saves today's bulletins as "time#title#content", the form the next start reads back.
-                    string saved = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "users/admin/Bulletin_" + DateTime.Now.ToString("yyyyMMdd"));
-                    Assert.Contains(saved.Split('\n'), line => line.TrimEnd('\r').Split('#').Length == 3 && line.TrimEnd('\r').EndsWith("#今日交割结算提前"));
+                    // Closing saves today's bulletins; the next start reads each back as "time#title#content".
+                    MethodInfo read = typeof(JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues).GetMethod("GetBulletins", BindingFlags.NonPublic | BindingFlags.Static);
+                    List<string> saved = (List<string>)read.Invoke(null, new object[] { AppDomain.CurrentDomain.BaseDirectory + "users/admin/Bulletin_" + DateTime.Now.ToString("yyyyMMdd") });
+                    Assert.Equal(2, saved.Count(b => b.Split('#').Length == 3 && (b.EndsWith("#今日交割结算提前") || b.EndsWith("#明日休市"))));
                 }
             }
         }
