@@ -58,7 +58,7 @@ namespace BankFund
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             bar.Controls.AddRange(new Control[] { this.typeComboBox, this.stateComboBox, this.startPicker, this.endPicker, this.queryButton, this.cancelButton });
             this.logListView = new ListView { Name = "logListView", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, CheckBoxes = true };
-            foreach (string column in new[] { "编号", "时间", "币种", "金额", "类型", "状态" })
+            foreach (string column in new[] { "编号", "时间", "币种", "金额", "类型", "状态", "备注" })
             {
                 this.logListView.Columns.Add(column, column == "时间" ? 130 : 75);
             }
@@ -119,7 +119,8 @@ namespace BankFund
                 };
                 UtilClass.ComboxData type = UtilClass.FundType.Find(t => t.DataValue == log.Type);
                 this.logListView.Items.Add(new ListViewItem(new[] { log.ID.ToString(), log.TransferTime.ToString("yyyy-MM-dd HH:mm:ss"), log.Currency,
-                    UtilClass.MoneyTransfer.StorageToAccountDisplay(log.Fund), type == null ? log.Type : type.DataName, log.StateName }) { Tag = log });
+                    UtilClass.MoneyTransfer.StorageToAccountDisplay(log.Fund), type == null ? log.Type : type.DataName, log.StateName,
+                    row.GetString(Data.PublicData.Response.REMARK) }) { Tag = log });
             }
             this.logLabel.Text = "共 " + reply.Count + " 条";
         }

@@ -96,7 +96,7 @@ namespace ExchangeServer
                 if (isIn ? L(acct, "bankfund") < amount : L(fund, "3") < amount) return Reply(m, op, Refused, isIn ? "银行余额不足" : "可用资金不足");
                 Move(acct, fund, isIn ? amount : -amount);
                 var log = new Dictionary<string, object> { { "1", (++logSeq).ToString() }, { "2", Store.JavaMs(DateTime.Now).ToString() }, { "3", cur },
-                    { "4", amount.ToString() }, { "5", isIn ? "1" : "2" }, { "6", isIn ? "-4" : "-1" }, { "7", get("99") ?? "" }, { "member", member } };
+                    { "4", amount.ToString() }, { "5", isIn ? "1" : "2" }, { "6", isIn ? "-4" : "-1" }, { "7", get(Tag(op, "remark")) ?? "" }, { "member", member } };
                 Store.Get("banklog").Add(log);
                 if (isIn) Push("540", member, log, true);
                 return Reply(m, op, 0, isIn ? "入金成功" : "出金申请已受理");
