@@ -41,6 +41,7 @@ namespace ExchangeServer
             if (s.Role == "trade")
             {
                 if (Bank.Handles(type)) return Bank.Handle(s, m, type);
+                if (Allot.Handles(type)) return Allot.Handle(s, m, type);
                 Message r = Trade.Handle(s, m, type);
                 if (r != null || Trade.Handles(type)) return r;
             }

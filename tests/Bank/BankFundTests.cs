@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using BankFund;
 using MoneyTextBox = JALRITIA.DORVITEC.Controls.MoneyTextBox;
 using JALRITIA.DORVITEC.Trade;
+using JALRITIA.DORVITEC.Trade.Controls;
 using JALRITIA.Net;
 using Message = JALRITIA.Net.Message;
 using Xunit;
@@ -19,7 +21,8 @@ namespace JALRITIA.Tests.Bank
     /// <summary>
     /// 004 ClientShow.Show with the trade Datas (023), logged in at the stand-in exchange server, as the
     /// account page's bank button calls it. Members of the stand-in: 1001 own account (NSFund),
-    /// 1002 CITIC (second-level password), 1003 ABC (not signed on).
+    /// 1002 CITIC (second-level password), 1003 ABC (not signed on). The account page's fund adjust/allot
+    /// window (022 AdjustAllotPage) against the same server.
     /// </summary>
     public class BankFundTests : IClassFixture<BankFundTests.Server>, IDisposable
     {
@@ -104,6 +107,7 @@ namespace JALRITIA.Tests.Bank
 
             Assert.Contains("成功", Do(panel, "FundIn", 100));
             Until(() => Available(d) == before + 10000);           // review push 540
+            Find<TextBox>(panel, "remarkTextBox").Text = "备注一";
             Assert.Equal("出金成功", Do(panel, "FundOut", 30));
             Assert.Equal(before + 7000, Available(d));            // OnFundInOut: held on the way out
 
@@ -115,7 +119,7 @@ namespace JALRITIA.Tests.Bank
             Find<Button>(form, "queryButton").PerformClick();
             Until(() => log.Items.Count > 0 && Find<Label>(form, "logLabel").Text.StartsWith("共"));
             ListViewItem row = log.Items.Cast<ListViewItem>().Last();
-            Assert.Equal(new[] { "30.00", "出金", "未处理" }, new[] { row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[5].Text });
+            Assert.Equal(new[] { "30.00", "出金", "未处理", "备注一" }, new[] { row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[5].Text, row.SubItems[6].Text });
             row.Checked = true;
             Find<Button>(form, "cancelButton").PerformClick();
             Until(() => Available(d) == before + 10000);
@@ -175,6 +179,59 @@ namespace JALRITIA.Tests.Bank
             FundMangement form = Open<FundMangement>();
             Assert.StartsWith("签约成功", Do(Find<ABC>(form), "SignOn"));
             Assert.Equal("C1003", d.MemberInfo.ToClientId);
+            form.Close();
+            d.Close();
+        }
+
+        static T Get<T>(Control page, string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        /// <summary>Member 1003 has 8,000.00 of bills to allot and no plan: an allot of 25 % with its plan
+        /// remembered moves 2,000.00 into the funds; deleting the plan and saving a total one change the next query.</summary>
+        [Fact]
+        public void AdjustAllotMovesTheRateIntoTheFundsAndKeepsThePlan()
+        {
+            Datas d = Login("trader3");
+            long before = Available(d);
+            var said = new System.Collections.Generic.List<string>();
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "提示" || f.Text == "错误").ToList())
+                {
+                    said.Add(Find<Label>(box).Text.Trim());
+                    box.Close();
+                }
+            };
+            closer.Start();
+            var form = new Form();
+            var page = new AdjustAllotPage { Dock = DockStyle.Fill };
+            form.Controls.Add(page);
+            form.Show();
+            TradeControl.FireActive(page, null, d, d, new ControlEvents());
+            DataGridView details = Get<DataGridView>(page, "details");
+            Until(() => details.Rows.Count == 1 && Get<Label>(page, "amountTotal").Text == "调整总额: " + 800000L.AsMoney());
+
+            details.Rows[0].Cells["Rate"].Value = 25;
+            Get<CheckBox>(page, "isRemember").Checked = true;
+            Get<Button>(page, "allot").PerformClick();
+            Until(() => Available(d) == before + 200000 && d.AccountItems["CNY"].AdjustFund == 200000);      // push 532
+            Until(() => said.Contains("调整分配成功") && details.Rows.Count == 1 && (string)details.Rows[0].Cells["AmountLeft"].Value == 600000L.AsMoney());
+            Assert.Equal("25", Convert.ToString(details.Rows[0].Cells["Rate"].Value));
+            Assert.True(Get<CheckBox>(page, "isRemember").Checked);
+
+            Get<Button>(page, "deletePlan").PerformClick();
+            Until(() => said.Contains("删除方案成功") && !Get<CheckBox>(page, "isRemember").Checked && Convert.ToString(details.Rows[0].Cells["Rate"].Value) == "0");
+            Get<CheckBox>(page, "isTotal").Checked = true;
+            Get<NumericUpDown>(page, "rateTotal").Value = 40;
+            Get<Button>(page, "savePlan").PerformClick();
+            Until(() => said.Contains("保存方案成功"));
+            Get<CheckBox>(page, "isTotal").Checked = false;
+            Get<Button>(page, "query").PerformClick();
+            Until(() => Get<CheckBox>(page, "isTotal").Checked && Get<NumericUpDown>(page, "rateTotal").Value == 40);
+            closer.Stop();
             form.Close();
             d.Close();
         }
