@@ -51,6 +51,22 @@ namespace ExchangeServer
                         total.SetString("102", sums[0].GetString("102")).SetString("103", sums[0].GetString("103")).SetString("104", sums[0].GetString("104"));
                         for (int t = 7; t <= 18; t++) total.SetLong(t.ToString(), sums.Sum(r => r.GetLong(t.ToString())));
                         break;
+                    case "162":
+                        // Each operator comes with its roles (group 11: 1 role id, 2 name).
+                        foreach (DataRow op in reply[0].GetGroup("4"))
+                        {
+                            DataGroup roles = new DataGroup();
+                            foreach (var r in Store.Get("operatorroles").Where(r => S(r, "operator") == op.GetString("1")))
+                                roles.NewRow().SetString("1", S(r, "1")).SetString("2", S(r, "2"));
+                            op.SetGroup("11", roles);
+                        }
+                        break;
+                    case "884":
+                        // A cancelled order leaves the open orders of 658 (group 1 rows: 2 order id).
+                        foreach (DataRow o in x.GetGroup("1") ?? new DataGroup())
+                            Store.Get("t658").RemoveAll(r => S(r, "14") == o.GetString("2"));
+                        break;
+                    case "710": Online.Kick(S(q, "1")); break;
                     case "331":
                         foreach (var c in Store.Get("t332").Where(c => S(c, "47") != null && S(c, "47") == S(q, "47")))
                             c["50"] = "1";

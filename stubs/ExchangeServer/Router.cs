@@ -24,6 +24,7 @@ namespace ExchangeServer
         public static Message Handle(Session s, Message m)
         {
             string type = m.Header.GetString(Packet.MESSAGE_TYPE);
+            Online.Seen(s);
             if (type == "1" || type == "1000")
                 return Packet.CreateResponseMessage(m, 0);          // init handshake: same type, 749
             if (s.Role == "login" || s.Role == "auth")
@@ -145,6 +146,7 @@ namespace ExchangeServer
             s.User = u;
             Message r = Packet.CreateResponseMessage(m, 0);
             r.NewRow().SetString("1", u.Ticket).SetString("2", u.OperatorId);
+            Online.LoggedIn(s);
             if (s.Role == "trade") Trade.AfterTicket(s, m);
             return r;
         }
@@ -153,9 +155,13 @@ namespace ExchangeServer
         {
             foreach (string key in keys)
             {
-                string[] k = key.Split('=');                 // "2=3": request tag 2 against row tag 3
-                string want = Row0(m, k[0]), tag = k[k.Length - 1];
-                if (!string.IsNullOrEmpty(want) && !want.Equals(row.ContainsKey(tag) ? row[tag] as string : null))
+                // "2=3": request tag 2 against row tag 3; "7<=17" / "8>=17": request tag 7 at most, 8 at least row tag 17 (numbers)
+                string[] k = key.Split('=');
+                char bound = k[0].Length > 0 && "<>".IndexOf(k[0][k[0].Length - 1]) >= 0 ? k[0][k[0].Length - 1] : '=';
+                string want = Row0(m, k[0].TrimEnd('<', '>')), tag = k[k.Length - 1], have = row.ContainsKey(tag) ? row[tag] as string : null;
+                long a, b;
+                if (string.IsNullOrEmpty(want)) continue;
+                if (bound == '=' ? !want.Equals(have) : !(long.TryParse(want, out a) && long.TryParse(have, out b) && (bound == '<' ? a <= b : a >= b)))
                     return false;
             }
             return true;

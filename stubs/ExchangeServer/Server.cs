@@ -63,6 +63,7 @@ namespace ExchangeServer
                 Console.WriteLine("[{0}:{1}] {2}", Role, Port, e.Message);
             }
             lock (All) All.Remove(this);
+            Online.Closed(this, "1");
             tcp.Close();
             Console.WriteLine("[{0}:{1}] closed", Role, Port);
         }
@@ -82,6 +83,10 @@ namespace ExchangeServer
                 Send(Packet.CreateResponseMessage(m, -1));
             }
         }
+
+        public string Ip { get { return ((IPEndPoint)tcp.Client.RemoteEndPoint).Address.ToString(); } }
+
+        public void Close() { tcp.Close(); }
 
         public void Send(Message m)
         {
