@@ -146,6 +146,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             // 
             resources.ApplyResources(this.Column1, "Column1");
             this.Column1.Name = "Column1";
+            this.Column1.ReadOnly = true;
             // 
             // dataGridViewTextBoxColumn8
             // 

@@ -649,7 +649,8 @@ namespace JALRITIA.DORVITEC.Manage.Risk
         private void dgvMemberPosition_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {            
             // Only quantity (9) and price (10) can be edited. The checkbox column is blocked here
-            // too, which is why CellClick flips it by hand.
+            // too, and read-only (else Mono's check box cell flips what it shows on a click as well),
+            // which is why CellClick flips it by hand.
             e.Cancel = !(e.ColumnIndex == 9 || e.ColumnIndex == 10);
         }
 
