@@ -15,6 +15,9 @@ namespace JALRITIA.Tests.Screens015
         /// <summary>Positions held by the test exchange: member, contract c1, buy side.</summary>
         long position = 10;
 
+        /// <summary>Open orders of member M1 (O2 partly filled); a cancel takes them off.</summary>
+        readonly List<string> orders = new List<string> { "O1", "O2" };
+
         void Exchange(Desk desk)
         {
             desk.Answer["651"] = m => Desk.Reply(m, new object[] { "1", 7L, "2", "组一", "3", "" });
@@ -22,7 +25,12 @@ namespace JALRITIA.Tests.Screens015
                 "8", 0L, "9", 0L, "10", 0L, "11", 0L, "12", 0.5, "13", 0L, "14", 0L, "15", 0L, "16", 100L });
             desk.Answer["661"] = m => Desk.Reply(m, new object[] { "1", "M1", "2", "c1", "3", true, "4", position, "5", 10000L, "13", position,
                 "6", position, "7", 0L, "8", 0L, "9", 100L * position, "10", 1L, "11", 1L, "12", 100L, "17", 0L, "18", 0L, "21", 0L, "22", 0L });
-            desk.Answer["658"] = m => Desk.Reply(m);
+            // 658 answers the open orders of a client (market + member), 659 the deals of an order, 884 cancels orders.
+            desk.Answer["658"] = m => Desk.Reply(m, orders.Select(id => new object[] { "1", "c1", "2", true, "3", 10000L, "4", 5L, "5", id == "O2" ? 3L : 5L,
+                "6", 1000L, "7", true, "8", 5L, "9", true, "10", "0", "11", id == "O2" ? "2" : "1", "13", "001M1", "14", id, "15", "1", "16", true }).ToArray());
+            desk.Answer["659"] = m => Desk.Reply(m, new[] { "O2" }.Where(id => id == m[0].GetString("1")).Select(id => new object[] { "1", id, "2", "T-" + id,
+                "3", "c1", "4", true, "5", 10000L, "6", 2L, "7", 0L, "8", 0L, "9", "0", "10", 0L, "12", "001M1" }).ToArray());
+            desk.Answer["884"] = m => { foreach (JALRITIA.Net.DataRow o in m[0].GetGroup("1")) orders.Remove(o.GetString("2")); return Desk.Reply(m); };
             // A force close takes its quantity (tag 6) off the position of the opposite side (tag 4).
             desk.Answer["885"] = m =>
             {
@@ -81,6 +89,23 @@ namespace JALRITIA.Tests.Screens015
                     var close = desk.Sent.Last(m => m.Header.GetString("35") == "885")[0];
                     Assert.Equal(new object[] { "M1", "c1", false, 10000L, 4L },
                         new object[] { close.GetString("1"), close.GetString("2"), close.GetBool("4"), close.GetLong("5"), close.GetLong("6") });
+
+                    // The member's open orders: a selected one lists its deals, a double click cancels it.
+                    var orderList = Desk.Field<DataGridView>(screen, "orderList");
+                    var dealList = Desk.Field<DataGridView>(screen, "dealList");
+                    Assert.True(desk.Wait(() => orderList.Rows.Count == 2));
+                    Assert.Equal(new object[] { "c1", "买", 5L, 3L, "部分成交" }, new[] { 0, 1, 3, 4, 7 }.Select(i => orderList.Rows[1].Cells[i].Value));
+                    orderList.ClearSelection();
+                    orderList.Rows[1].Selected = true;
+                    Assert.True(desk.Wait(() => dealList.Rows.Count == 1 && "T-O2".Equals(dealList.Rows[0].Cells[10].Value)));
+                    boxes = Desk.Answering(() =>
+                    {
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(orderList, new object[] { System.EventArgs.Empty });
+                        Assert.True(desk.Wait(() => orderList.Rows.Count == 1 && "O1".Equals(orderList.Rows[0].Cells[11].Value)));
+                    });
+                    Assert.Contains(boxes, b => b.Contains("撤单请求发送成功"));
+                    var cancel = desk.Sent.Last(m => m.Header.GetString("35") == "884")[0].GetGroup("1")[0];
+                    Assert.Equal(new object[] { "M1", "O2", 3L }, new object[] { cancel.GetString("1"), cancel.GetString("2"), cancel.GetLong("7") });
                 }
                 finally
                 {

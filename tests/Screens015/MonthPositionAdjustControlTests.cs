@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using Xunit;
@@ -6,6 +8,31 @@ namespace JALRITIA.Tests.Screens015
 {
     public class MonthPositionAdjustControlTests
     {
+        /// <summary>A user's left click on the check box of a row, through the grid's mouse handling.</summary>
+        static void ClickCheckBox(DataGridView grid, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(0, row, false);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string on in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+            Application.DoEvents();
+        }
+
+        /// <summary>Whether the check box of a row is drawn with its check mark (dark pixels in its middle).</summary>
+        static bool DrawnTicked(DataGridView grid, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(0, row, false);
+            using (var image = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(image, new Rectangle(0, 0, grid.Width, grid.Height));
+                int dark = 0;
+                for (int x = -4; x <= 4; x++)
+                    for (int y = -4; y <= 4; y++)
+                        if (image.GetPixel(cell.X + cell.Width / 2 + x, cell.Y + cell.Height / 2 + y).GetBrightness() < 0.3f) dark++;
+                return dark > 3;
+            }
+        }
+
         [Fact]
         public void EmptyContractRefusedQueryShownAndAdjustmentChangesNextQuery()
         {
@@ -29,8 +56,10 @@ namespace JALRITIA.Tests.Screens015
                 Assert.True(desk.Wait(() => grid.Rows.Count == 1));
                 Assert.Equal("0", grid.Rows[0].Cells[8].Value);
 
-                // Adjust the selected row: 5 at 102.5, then the re-query shows 5 adjusted.
-                grid.Rows[0].Cells[0].Value = true;
+                // A click on the check box ticks the row as drawn; adjust it: 5 at 102.5, then the re-query shows 5 adjusted.
+                ClickCheckBox(grid, 0);
+                Assert.True((bool)grid.Rows[0].Cells[0].Value);
+                Assert.True(DrawnTicked(grid, 0));
                 grid.Rows[0].Cells[10].Value = "102.5";
                 boxes = Desk.Answering(() =>
                 {

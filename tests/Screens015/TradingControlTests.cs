@@ -10,7 +10,14 @@ namespace JALRITIA.Tests.Screens015
         public void MemberTradesOfTheExchangeShownAndAMalformedBoundRefused()
         {
             var desk = new Desk();
-            desk.Answer["162"] = m => Desk.Paged(m, "4", "1", "2", "3");
+            // 162 answers the operator asked (tag 1): an exchange operator (type 1) with its roles (group 11).
+            desk.Answer["162"] = m =>
+            {
+                var r = Desk.Paged(m, "4", "1", "2", "3", new object[] { "1", 1L, "2", m[0].GetString("1"), "3", "管理员", "5", "1" });
+                r[0].GetGroup("4")[0].SetGroup("11", new JALRITIA.Net.DataGroup());
+                r[0].GetGroup("4")[0].GetGroup("11").NewRow().SetLong("1", 1L).SetString("2", "系统管理员");
+                return r;
+            };
             // 696 answers the deals of the member asked for (tag 2).
             desk.Answer["696"] = m => Desk.Paged(m, "4", "1", "2", "3", new[] { "M1", "M2" }.Where(id => id == m[0].GetString("2")).Select(id =>
                 new object[] { "1", "D-" + id, "2", id, "3", "M9", "4", "c1", "5", true, "6", "0", "7", "0", "8", "0", "9", 1000000L, "10", 3L,
@@ -20,6 +27,8 @@ namespace JALRITIA.Tests.Screens015
                 var screen = desk.Open(host, "JALRITIA.DORVITEC.Manage.Risk.Query.TradingControl");
                 Assert.True(desk.Wait(() => screen.Enabled));
                 var grid = Desk.Field<DataGridView>(screen, "dgvDealInfo");
+                // An exchange operator sees the opposite member and the order code.
+                Assert.True(grid.Columns[11].Visible && grid.Columns[18].Visible);
                 var query = Desk.Field<Button>(screen, "btnQuery");
 
                 Desk.Field<TextBox>(screen, "txtDealLow").Text = "99999999999999999999";
