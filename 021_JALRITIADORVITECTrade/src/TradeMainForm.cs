@@ -28,7 +28,7 @@ namespace JALRITIA.DORVITEC.Trade
 		private Shortcutses shortcutses;
 		private System.Windows.Forms.Timer syncTimer;
 
-		private SplitContainer mainSplit;
+		private Splitter boardSplitter;
 		private SplitContainer tradeSplit;
 		private FastOrderControl fastOrderControl;
 		private System.Windows.Forms.TabControl tabControl;
@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Trade
 
 		private void InitializeComponent()
 		{
-			mainSplit = new SplitContainer();
+			boardSplitter = new Splitter();
 			tradeSplit = new SplitContainer();
 			fastOrderControl = new FastOrderControl();
 			tabControl = new System.Windows.Forms.TabControl();
@@ -106,16 +106,14 @@ namespace JALRITIA.DORVITEC.Trade
 			StartPosition = FormStartPosition.CenterScreen;
 			Size = new System.Drawing.Size(1200, 860);
 
-			mainSplit.Dock = DockStyle.Fill;
-			mainSplit.Orientation = Orientation.Horizontal;
+			boardSplitter.Dock = DockStyle.Top;
 			tradeSplit.Dock = DockStyle.Fill;
 			fastOrderControl.Dock = DockStyle.Fill;
 			tabControl.Dock = DockStyle.Fill;
 			tradeSplit.Panel1.Controls.Add(fastOrderControl);
 			tradeSplit.Panel2.Controls.Add(tabControl);
-			mainSplit.Panel2.Controls.Add(tradeSplit);
-			Controls.Add(mainSplit);
-			mainSplit.BringToFront();
+			Controls.Add(tradeSplit);
+			tradeSplit.BringToFront();
 
 			AddPage("资金", Keys.F1, new AccountControl());
 			AddPage("委托", Keys.F2, new OrdersPage());
@@ -160,7 +158,6 @@ namespace JALRITIA.DORVITEC.Trade
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			mainSplit.SplitterDistance = mainSplit.Height / 2;
 			tradeSplit.SplitterDistance = 420;
 		}
 
@@ -220,8 +217,15 @@ namespace JALRITIA.DORVITEC.Trade
 					}
 				});
 				quotationControl = new QuotationControl(qc, dicBrokerContract);
-				quotationControl.Dock = DockStyle.Fill;
-				mainSplit.Panel1.Controls.Add(quotationControl);
+				// The board docks on top with a height of its own, which its row-height buttons
+				// change; the splitter under it drags that height, the trade part takes the rest.
+				quotationControl.Dock = DockStyle.Top;
+				quotationControl.Height = tradeSplit.Height / 2;
+				Controls.Add(quotationControl);
+				Controls.Add(boardSplitter);
+				// Docked in reverse order: the top bar, the board, the splitter, then the trade part.
+				Controls.SetChildIndex(boardSplitter, 1);
+				Controls.SetChildIndex(quotationControl, 2);
 				// Its refresh thread invokes on it as soon as quotes come: the handle must exist.
 				quotationControl.Handle.ToString();
 				quotationControl.SetContractClassifis(classifies.ToArray());

@@ -72,13 +72,14 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
             deleteUserChooseItem.Click += (s, e) => FireUserChoose(DeleteUserChoose, true);
             ContextMenuStrip = new ContextMenuStrip();
             ContextMenuStrip.Items.AddRange(new ToolStripItem[] { addUserChooseItem, deleteUserChooseItem });
-            // Shows only the enabled entries, and only over a selected row.
+            // Shows only the enabled entries, and only over a selected row. Decided from the flags:
+            // Visible of an item not yet shown reads false under Mono.
             ContextMenuStrip.Opening += (s, e) =>
             {
                 bool selected = SelectedItems.Count > 0;
                 addUserChooseItem.Visible = addUserChooseVisible && selected;
                 deleteUserChooseItem.Visible = deleteUserChooseVisible && selected;
-                e.Cancel = !addUserChooseItem.Visible && !deleteUserChooseItem.Visible;
+                e.Cancel = !(addUserChooseVisible && selected) && !(deleteUserChooseVisible && selected);
             };
         }
 

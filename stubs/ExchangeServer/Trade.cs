@@ -1,7 +1,7 @@
 // Stand-in for the exchange's trade gateway: init data sets (51..70) from the seed tables, order 80
 // with its reply, deal push 953 and other-terminal order push 951, cancel 81, server time 91, market
-// state push 861. Positions (57/58) and funds (55) are computed from the deals and the rates of
-// tables/rates.txt. Not the project's code; a test host.
+// state push 861. Positions (57/58) and funds (55) are computed from the deals, the resting orders
+// and the rates of tables/rates.txt, the way 023 sums them. Not the project's code; a test host.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,8 +11,10 @@ namespace ExchangeServer
 {
     static class Trade
     {
-        const int NotDeal = 1, Dealed = 3, Canceled = 6;    // 023 OrderState
+        const int NotDeal = 1, PartDeal = 2, Dealed = 3, Canceled = 6;    // 023 OrderState
         const int Open = 1;                                  // 023 OffsetFlag
+        const int PactOpen = 1, PactClose = 2;               // 023 OperateType
+        const string CloseToday = "1";                       // 023 OrderType
         const int OrderRefused = -1;
         static long orderSeq, dealSeq;
         static readonly string[] InitSets = { "51", "53", "52", "54", "55", "56", "57", "58", "59", "60", "61", "62", "63", "64", "66", "67", "68", "69", "70" };
@@ -97,61 +99,84 @@ namespace ExchangeServer
             }
         }
 
-        /// <summary>55: the seed funds less the margin of the open positions and the fees of the deals.</summary>
+        /// <summary>Deposit of qtt at a price and a rate in 1/10000, rounded as 023 TradingUtils.Deposit does (exchange rate 1).</summary>
+        static long Deposit(long price, long qtt, long rate)
+        {
+            return Convert.ToInt64(price * (double)qtt * rate / 10000);
+        }
+
+        /// <summary>Margin of the open lots, summed lot by lot as 023 sums the position details.</summary>
+        static long Margin(string client)
+        {
+            return Lots(client).Sum(x => Deposit(L(x, "10"), (long)x["left"], L(x, "22")));
+        }
+
+        static IEnumerable<Dictionary<string, object>> Resting(string client)
+        {
+            return Store.Get("orders").Where(o => S(o, "4") == client && S(o, "25") == NotDeal.ToString());
+        }
+
+        /// <summary>55: the seed funds less the margin of the open lots, the fees and the deposit frozen by resting open orders, plus the close profit.</summary>
         static IEnumerable<Dictionary<string, object>> Accounts(User u)
         {
             string client = ClientId(u);
             var deals = Store.Get("deals").Where(d => S(d, "4") == client).ToList();
-            long fee = deals.Sum(d => L(d, "14"));
-            long margin = Positions(client).Sum(p => L(p, "12"));
+            long fee = deals.Sum(d => L(d, "14")), profit = deals.Sum(d => L(d, "16"));
+            long margin = Margin(client);
+            long frozen = Resting(client).Where(o => L(o, "7") == Open && S(o, "11") == "1").Sum(o => Deposit(L(o, "12"), L(o, "14"), L(o, "15")));
             foreach (var a in Store.Get("trade55").Where(r => S(r, "1") == u.MemberId))
             {
                 var r = new Dictionary<string, object>(a);
-                r["3"] = (L(a, "3") - margin - fee).ToString();
+                r["3"] = (L(a, "3") - margin - fee + profit - frozen).ToString();
                 r["4"] = margin.ToString();
+                r["5"] = frozen.ToString();
                 r["11"] = fee.ToString();
+                r["21"] = profit.ToString();
                 r["29"] = margin.ToString();
                 yield return r;
             }
         }
 
-        /// <summary>Open lots of a client: each opening deal less what closing deals of the other side took (oldest first).</summary>
+        /// <summary>Open lots (position details) of a client: each opening deal less the closing deals whose tag 18 names it.</summary>
         static List<Dictionary<string, object>> Lots(string client)
         {
             var lots = new List<Dictionary<string, object>>();
             foreach (var d in Store.Get("deals").Where(x => S(x, "4") == client))
             {
-                bool buy = S(d, "6") == "1";
                 if (L(d, "7") == Open) { var lot = new Dictionary<string, object>(d); lot["left"] = L(d, "11"); lots.Add(lot); continue; }
-                long q = L(d, "11");
-                foreach (var lot in lots.Where(x => S(x, "3") == S(d, "3") && (S(x, "6") == "1") != buy && (long)x["left"] > 0))
-                {
-                    long take = Math.Min(q, (long)lot["left"]);
-                    lot["left"] = (long)lot["left"] - take; q -= take;
-                    if (q == 0) break;
-                }
+                var closed = lots.FirstOrDefault(x => S(x, "18") == S(d, "18"));
+                if (closed != null) closed["left"] = (long)closed["left"] - L(d, "11");
             }
             lots.RemoveAll(x => (long)x["left"] == 0);
             return lots;
         }
 
-        static long Held(string client, string contract, bool buy)
+        /// <summary>Quantity of resting close orders that take from the lots of one side.</summary>
+        static long Closing(string client, string contract, bool buy, bool today)
         {
-            return Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") == buy).Sum(x => (long)x["left"]);
+            return Resting(client).Where(o => S(o, "3") == contract && L(o, "7") != Open && (S(o, "6") == "1") != buy && (!today || S(o, "8") == CloseToday))
+                .Sum(o => L(o, "14"));
         }
 
-        /// <summary>57 PositionSum: 1 client .. 19 delivery qtt (the 023 constructor's order).</summary>
+        static long Held(string client, string contract, bool buy)
+        {
+            return Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") == buy).Sum(x => (long)x["left"]) - Closing(client, contract, buy, false);
+        }
+
+        /// <summary>57 PositionSum: 1 client .. 19 delivery qtt (the 023 constructor's order); the sums of the details (58), resting close orders frozen.</summary>
         static IEnumerable<Dictionary<string, object>> Positions(string client)
         {
-            foreach (var g in Lots(client).GroupBy(x => S(x, "3") + "/" + S(x, "6")))
+            foreach (var g in Lots(client).GroupBy(x => S(x, "3") + "/" + S(x, "6") + "/" + S(x, "25")))
             {
                 var f = g.First();
+                bool buy = S(f, "6") == "1";
                 long qtt = g.Sum(x => (long)x["left"]), cost = g.Sum(x => L(x, "10") * (long)x["left"]);
-                long deposit = g.Sum(x => Amount(S(x, "3"), L(x, "10"), (long)x["left"], "deposit"));
+                long deposit = g.Sum(x => Deposit(L(x, "10"), (long)x["left"], L(x, "22")));
+                long frz = Closing(client, S(f, "3"), buy, false), frzToday = Closing(client, S(f, "3"), buy, true);
                 yield return new Dictionary<string, object> {
-                    {"1", client}, {"2", client}, {"3", S(f, "2")}, {"4", S(f, "3")}, {"5", S(f, "6")}, {"6", "1"},
-                    {"7", qtt.ToString()}, {"8", qtt.ToString()}, {"9", cost.ToString()}, {"10", qtt.ToString()}, {"11", qtt.ToString()},
-                    {"12", deposit.ToString()}, {"13", "0"}, {"14", "0"}, {"15", "0"}, {"16", "0"}, {"17", "0"}, {"18", "0"}, {"19", "0"} };
+                    {"1", client}, {"2", client}, {"3", S(f, "2")}, {"4", S(f, "3")}, {"5", S(f, "6")}, {"6", S(f, "25")},
+                    {"7", qtt.ToString()}, {"8", qtt.ToString()}, {"9", cost.ToString()}, {"10", (qtt - frz).ToString()}, {"11", (qtt - frzToday).ToString()},
+                    {"12", deposit.ToString()}, {"13", frz.ToString()}, {"14", "0"}, {"15", "0"}, {"16", frzToday.ToString()}, {"17", "0"}, {"18", "0"}, {"19", "0"} };
             }
         }
 
@@ -160,8 +185,8 @@ namespace ExchangeServer
         {
             foreach (var x in Lots(client))
                 yield return new Dictionary<string, object> {
-                    {"1", S(x, "18")}, {"2", client}, {"3", client}, {"4", S(x, "2")}, {"5", S(x, "3")}, {"6", S(x, "6")}, {"7", "1"},
-                    {"8", S(x, "10")}, {"9", S(x, "10")}, {"10", S(x, "11")}, {"11", x["left"].ToString()}, {"12", Rate(S(x, "3"), "deposit").ToString()},
+                    {"1", S(x, "18")}, {"2", client}, {"3", client}, {"4", S(x, "2")}, {"5", S(x, "3")}, {"6", S(x, "6")}, {"7", S(x, "25")},
+                    {"8", S(x, "10")}, {"9", S(x, "10")}, {"10", S(x, "11")}, {"11", x["left"].ToString()}, {"12", S(x, "22")},
                     {"13", "1"}, {"14", "1"}, {"15", "1"}, {"16", S(x, "19")}, {"17", "0"}, {"18", "0"}, {"19", "0"}, {"20", "1"} };
         }
 
@@ -215,25 +240,48 @@ namespace ExchangeServer
             return m;
         }
 
-        /// <summary>Fills an open order at a price: deal push 953 to the client's sessions; the contract's last price, volume and open interest move.</summary>
+        /// <summary>Fills an order at a price: an open makes one deal and its detail (tag 18); a close makes one deal per
+        /// detail it closes, oldest first, with the margin it frees (12), its cost (15) and its close profit (16). Tag 37 is
+        /// the client's margin after the deal. Deal push 953 to the client's sessions; the quotation follows.</summary>
         static void Fill(Dictionary<string, object> order, long price)
         {
             string contract = S(order, "3"), client = S(order, "4");
+            bool open = L(order, "7") == Open, buy = S(order, "6") == "1";
             long qtt = L(order, "14");
-            order["14"] = "0";
-            order["25"] = Dealed.ToString();
-            var deal = new Dictionary<string, object> {
+            var deals = new List<Dictionary<string, object>>();
+            if (open) deals.Add(Deal(order, price, qtt, "D" + (dealSeq + 1), Deposit(price, qtt, L(order, "15")), price * qtt, 0));
+            else
+                foreach (var lot in Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") != buy && S(x, "25") == S(order, "11")))
+                {
+                    long left = (long)lot["left"], take = Math.Min(qtt - deals.Sum(d => L(d, "11")), left), lotPrice = L(lot, "10");
+                    if (take <= 0) break;
+                    deals.Add(Deal(order, price, take, S(lot, "18"), Deposit(lotPrice, left, L(lot, "22")) - Deposit(lotPrice, left - take, L(lot, "22")),
+                        lotPrice * take, (price - lotPrice) * take * (buy ? -1 : 1)));
+                }
+            foreach (var deal in deals)
+            {
+                order["14"] = (L(order, "14") - L(deal, "11")).ToString();
+                order["25"] = (L(order, "14") == 0 ? Dealed : PartDeal).ToString();
+                deal["26"] = order["25"]; deal["27"] = order["14"];
+                Store.Get("deals").Add(deal);
+                deal["37"] = Margin(client).ToString();
+                Quotation.OnDeal(contract, price, L(deal, "11"), open);
+                foreach (Session o in Session.Where(x => x.Role == "trade" && x.User != null && ClientId(x.User) == client))
+                    o.Send(Push("953", deal));
+            }
+        }
+
+        /// <summary>One deal row (953 / 60) of an order: operate type from its offset, deal type its order type.</summary>
+        static Dictionary<string, object> Deal(Dictionary<string, object> order, long price, long qtt, string detail, long deposit, long cost, long profit)
+        {
+            string contract = S(order, "3"), client = S(order, "4");
+            return new Dictionary<string, object> {
                 {"1", (++dealSeq).ToString()}, {"2", S(order, "2")}, {"3", contract}, {"4", client}, {"5", client}, {"6", S(order, "6")},
-                {"7", S(order, "7")}, {"8", "1"}, {"9", "1"}, {"10", price.ToString()}, {"11", qtt.ToString()},
-                {"12", Amount(contract, price, qtt, "deposit").ToString()}, {"13", "0"}, {"14", Amount(contract, price, qtt, "fee").ToString()},
-                {"15", (price * qtt).ToString()}, {"16", "0"}, {"17", "0"}, {"18", "D" + dealSeq}, {"19", Store.JavaMs(DateTime.Now).ToString()},
+                {"7", S(order, "7")}, {"8", S(order, "8")}, {"9", (L(order, "7") == Open ? PactOpen : PactClose).ToString()}, {"10", price.ToString()}, {"11", qtt.ToString()},
+                {"12", deposit.ToString()}, {"13", "0"}, {"14", Amount(contract, price, qtt, "fee").ToString()},
+                {"15", cost.ToString()}, {"16", profit.ToString()}, {"17", "0"}, {"18", detail}, {"19", Store.JavaMs(DateTime.Now).ToString()},
                 {"20", S(order, "1")}, {"21", "0"}, {"22", S(order, "15")}, {"23", "1"}, {"24", "1"}, {"25", S(order, "11")},
-                {"26", Dealed.ToString()}, {"27", "0"}, {"28", S(order, "12")}, {"29", S(order, "8")}, {"30", S(order, "10")}, {"36", "1"},
-                {"37", Amount(contract, price, qtt, "deposit").ToString()} };
-            Store.Get("deals").Add(deal);
-            Quotation.OnDeal(contract, price, qtt, S(order, "7") == Open.ToString());
-            foreach (Session o in Session.Where(x => x.Role == "trade" && x.User != null && ClientId(x.User) == client))
-                o.Send(Push("953", deal));
+                {"28", S(order, "12")}, {"29", S(order, "8")}, {"30", S(order, "10")}, {"36", "1"} };
         }
 
         /// <summary>Called by the quotation ticker: resting orders that the new price reaches are filled at their price.</summary>
