@@ -17,7 +17,9 @@ namespace ExchangeServer
         const string CloseToday = "1";                       // 023 OrderType
         const int OrderRefused = -1;
         static long orderSeq, dealSeq;
-        static readonly string[] InitSets = { "51", "53", "52", "54", "55", "56", "57", "58", "59", "60", "61", "62", "63", "64", "66", "67", "68", "69", "70" };
+        // The deal list (60) last: 023 takes the trade data as loaded with it and then values the
+        // positions at the quotes already in, which needs the system settings (67) and the rates.
+        static readonly string[] InitSets = { "51", "53", "52", "54", "55", "56", "57", "58", "59", "61", "62", "63", "64", "66", "67", "68", "69", "70", "60" };
 
         public static bool Handles(string type)
         {

@@ -178,6 +178,9 @@ namespace JALRITIA.Tests.Quotation
 
                     // Watch list: add from the quote list, then delete from the watch list.
                     row.Selected = true;
+                    list.ContextMenuStrip.Show(list, new System.Drawing.Point(5, 5));
+                    Assert.True(list.ContextMenuStrip.Visible);   // the right-click menu opens over the selected row
+                    list.ContextMenuStrip.Close();
                     Field<ToolStripMenuItem>(list, "addUserChooseItem").PerformClick();
                     Assert.True(watch.Items.ContainsKey(key));
                     var choose = Field<object>(control, "userChoose");

@@ -26,6 +26,7 @@ namespace JALRITIA.Tests.TradeClient
         readonly string dir = Path.Combine(Path.GetTempPath(), "t021-es-" + Guid.NewGuid().ToString("N"));
         public int Auth, Trade, Quotation;
         public TradeMainForm Form;
+        public string[] HandOff;
 
         static int FreePort() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
 
@@ -67,6 +68,7 @@ namespace JALRITIA.Tests.TradeClient
             Assert.True(done.WaitOne(20000) && ticket != null, "log-in at the auth server");
             string[] a = { ticket, opId, user, "127.0.0.1", Trade.ToString(), "127.0.0.1", Quotation.ToString(), "zh-CN", "123456",
                 "127.0.0.1", Auth.ToString(), Path.Combine(dir, "login.sh"), "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+            HandOff = a;
             File.WriteAllText(a[11], "#!/bin/sh\necho \"$@\" > '" + LoginMark + "'\n");
             Process.Start("chmod", "+x " + a[11]).WaitForExit();
             TradeMainForm form = null;
@@ -124,12 +126,103 @@ namespace JALRITIA.Tests.TradeClient
             return id;
         }
 
-        OrderInfo Order(long price)
+        OrderInfo Order(long price, bool buy = true, OffsetFlag offset = OffsetFlag.Open, long qtt = 1)
         {
             Datas d = fx.Form.Datas;
-            OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG01"], ClientId(), true, OffsetFlag.Open, OrderType.Default, true, price, 1);
+            OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG01"], ClientId(), buy, offset, OrderType.Default, true, price, qtt);
             Assert.Equal(0, d.Order(o, null, null));
             return o;
+        }
+
+        /// <summary>Fills at the limit price: the order is answered and its deal pushes are in (the order's left qtt is 0).</summary>
+        void Filled(long price, bool buy = true, OffsetFlag offset = OffsetFlag.Open, long qtt = 1)
+        {
+            Datas d = fx.Form.Datas;
+            OrderInfo o = Order(price, buy, offset, qtt);
+            Until(() => o.OrderId != null && d.OrderItems[o.OrderId] != null && d.OrderItems[o.OrderId].LeftQtt == 0);
+        }
+
+        long DetailQtt(Datas d)
+        {
+            long qtt = 0;
+            d.PositionDetailItems.Look(null, ds => qtt = ds.Where(x => x.ContractId == "AG01" && x.BuyDirection).Sum(x => x.PositionQtt));
+            return qtt;
+        }
+
+        /// <summary>Two opens make two details; a close of 3 closes both (one deal each) and frees their margin.</summary>
+        [Fact]
+        public void Close_ShrinksThePositionAndItsDetails_AndFreesTheMargin()
+        {
+            Datas d = fx.Form.Datas;
+            Filled(5500, qtt: 2);
+            Filled(5500);
+            var p = d.PositionItems[ClientId(), "001", "AG01"];
+            long qtt = p.BuyTotalQtt, margin = d.AccountItems["CNY"].PositionOccpReal;
+            var closes = new List<DealInfo>();
+            d.DealItems.Dealed += (s, e) => { lock (closes) if (e.Data.OffsetFlag == OffsetFlag.Close) closes.Add(e.Data); };
+            Filled(4500, false, OffsetFlag.Close, 3);
+            Assert.Equal(qtt - 3, p.BuyTotalQtt);
+            Assert.Equal(p.BuyTotalQtt, DetailQtt(d));
+            Assert.True(d.AccountItems["CNY"].PositionOccpReal < margin);
+            lock (closes) Assert.True(closes.Count >= 2 && closes.All(x => x.OperateType == OperateType.PactClose));
+        }
+
+        /// <summary>A new log-in after fills, a close and a resting order loads the positions and funds the session has.</summary>
+        [Fact]
+        public void ReLogin_AfterAFill_LoadsThePositionsAndFundsOfTheSession()
+        {
+            Datas d = fx.Form.Datas;
+            Filled(5500, qtt: 2);
+            Filled(4500, false, OffsetFlag.Close);
+            OrderInfo resting = Order(4600);
+            Until(() => resting.OrderId != null);
+            string[] a = fx.HandOff;
+            var again = new Datas(a[0], a[2], a[8], long.Parse(a[1]), IPAddress.Parse(a[3]), int.Parse(a[4]), Language.zh_CN, "1", IPAddress.Parse(a[9]), int.Parse(a[10]));
+            var errors = new List<Exception>();
+            bool inited = false;
+            again.DataIniting += (s, e) => { };
+            again.DataInited += (s, e) => inited = true;
+            again.BoxMessaged += m => { };
+            again.TimeToReConnect += (s, e) => { };
+            again.Exception += (s, e) => { lock (errors) errors.Add(e.Data); };
+            d.QuotaionItems.Look(qs => { foreach (var q in qs) again.AddQuotation(q); });
+            again.Connect();
+            try
+            {
+                Until(() => inited || errors.Count > 0);
+                lock (errors) Assert.Empty(errors);
+                Position p = d.PositionItems[ClientId(), "001", "AG01"], q = again.PositionItems[ClientId(), "001", "AG01"];
+                Assert.Equal(new[] { p.BuyTotalQtt, p.BuyDeposit, p.BuyTotalCost }, new[] { q.BuyTotalQtt, q.BuyDeposit, q.BuyTotalCost });
+                AccountInfo x = d.AccountItems["CNY"], y = again.AccountItems["CNY"];
+                Assert.Equal(new[] { x.AvlbFund - x.RealtimeBalance, x.FrzOrder, x.PositionOccpReal, x.TradePoundage, x.CnyBalance },
+                    new[] { y.AvlbFund - y.RealtimeBalance, y.FrzOrder, y.PositionOccpReal, y.TradePoundage, y.CnyBalance });
+            }
+            finally { again.Close(); }
+        }
+
+        [Fact]
+        public void ContractInfoPage_ListsTheContractsWithTheirDays()
+        {
+            var page = OnUi(() => FindAll<ContractInfoPage>(fx.Form).First());
+            fx.Form.Invoke((Action)(() => ((System.Windows.Forms.TabControl)page.Parent.Parent).SelectedTab = (TabPage)page.Parent));
+            var list = OnUi(() => (ListView)typeof(ContractInfoPage).GetField("contracts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page));
+            Until(() => OnUi(() => list.Items.Count == 2));
+            Assert.Equal("2026-01-05 09:00", OnUi(() => list.Items[0].SubItems["BeginDay"].Text));
+        }
+
+        /// <summary>The board's row-height buttons change its height; the trade part below gives way.</summary>
+        [Fact]
+        public void BoardHeightButtons_ChangeTheBoardHeight()
+        {
+            var board = OnUi(() => FindAll<JALRITIA.DORVITEC.Trade.Quotation.QuotationControl>(fx.Form).First());
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, Control> button = n => (Control)board.GetType().GetField(n, flags).GetValue(board);
+            int height = OnUi(() => board.Height), below = OnUi(() => FindAll<FastOrderControl>(fx.Form).First().Parent.Parent.Top);
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(button("heightBigButton"), new object[] { EventArgs.Empty })));
+            Assert.Equal(height + 2, OnUi(() => board.Height));
+            Assert.Equal(below + 2, OnUi(() => FindAll<FastOrderControl>(fx.Form).First().Parent.Parent.Top));
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(button("heightSmallButton"), new object[] { EventArgs.Empty })));
+            Assert.Equal(height, OnUi(() => board.Height));
         }
 
         [Fact]
