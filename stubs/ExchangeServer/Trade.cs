@@ -251,7 +251,7 @@ namespace ExchangeServer
             bool open = L(order, "7") == Open, buy = S(order, "6") == "1";
             long qtt = L(order, "14");
             var deals = new List<Dictionary<string, object>>();
-            if (open) deals.Add(Deal(order, price, qtt, "D" + (dealSeq + 1), Deposit(price, qtt, L(order, "15")), price * qtt, 0));
+            if (open) deals.Add(Deal(order, price, qtt, null, Deposit(price, qtt, L(order, "15")), price * qtt, 0));
             else
                 foreach (var lot in Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") != buy && S(x, "25") == S(order, "11")))
                 {
@@ -273,7 +273,8 @@ namespace ExchangeServer
             }
         }
 
-        /// <summary>One deal row (953 / 60) of an order: operate type from its offset, deal type its order type.</summary>
+        /// <summary>One deal row (953 / 60) of an order: operate type from its offset, deal type its order type; an open
+        /// deal (detail null) starts the detail named after it.</summary>
         static Dictionary<string, object> Deal(Dictionary<string, object> order, long price, long qtt, string detail, long deposit, long cost, long profit)
         {
             string contract = S(order, "3"), client = S(order, "4");
@@ -281,7 +282,7 @@ namespace ExchangeServer
                 {"1", (++dealSeq).ToString()}, {"2", S(order, "2")}, {"3", contract}, {"4", client}, {"5", client}, {"6", S(order, "6")},
                 {"7", S(order, "7")}, {"8", S(order, "8")}, {"9", (L(order, "7") == Open ? PactOpen : PactClose).ToString()}, {"10", price.ToString()}, {"11", qtt.ToString()},
                 {"12", deposit.ToString()}, {"13", "0"}, {"14", Amount(contract, price, qtt, "fee").ToString()},
-                {"15", cost.ToString()}, {"16", profit.ToString()}, {"17", "0"}, {"18", detail}, {"19", Store.JavaMs(DateTime.Now).ToString()},
+                {"15", cost.ToString()}, {"16", profit.ToString()}, {"17", "0"}, {"18", detail ?? "D" + dealSeq}, {"19", Store.JavaMs(DateTime.Now).ToString()},
                 {"20", S(order, "1")}, {"21", "0"}, {"22", S(order, "15")}, {"23", "1"}, {"24", "1"}, {"25", S(order, "11")},
                 {"28", S(order, "12")}, {"29", S(order, "8")}, {"30", S(order, "10")}, {"36", "1"} };
         }
