@@ -26,8 +26,10 @@ namespace JALRITIA.DORVITEC.Controls
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl ctl = DataGridView.EditingControl as CalendarEditingControl;
+            // Mono's text box cell puts its own text box in the calendar's place; Mono's grid sets the calendar up without it.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             // An empty cell starts at today's date.
             object value = Value;
             ctl.Value = value is DateTime ? (DateTime)value : DateTime.Now;

@@ -200,7 +200,11 @@ namespace JALRITIA.Tests.Screens005
                 id.Enabled = true;
                 id.Text = "AG03";
                 F<TextBox>(screen, "txtContractName").Text = "白银三号";
-                deposits.Rows[0].Cells[1].Value = new DateTime(2024, 1, 1);
+                // The date is entered as the user does: the cell's calendar opened, a day picked, the edit ended.
+                deposits.CurrentCell = deposits.Rows[0].Cells[1];
+                Assert.True(deposits.BeginEdit(true));
+                ((System.Windows.Forms.DateTimePicker)deposits.EditingControl).Value = new DateTime(2024, 1, 1);
+                Assert.True(deposits.EndEdit());
                 DataGridView deliveries = F<DataGridView>(screen, "dgvDeliveryTimeChange");
                 deliveries.Rows.Add("1", new DateTime(2031, 1, 2));
                 Click(screen, "btnAdd");
