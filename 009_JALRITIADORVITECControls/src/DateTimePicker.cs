@@ -58,6 +58,7 @@ namespace JALRITIA.DORVITEC.Controls
                 if (!value.HasValue) { SetNullText(); return; }
                 this.value = value;
                 base.Format = this.format; base.CustomFormat = this.formatString; base.Value = value.Value;
+                this.Invalidate();   // Mono's picker does not redraw on a format change
             }
         }
 
@@ -65,6 +66,7 @@ namespace JALRITIA.DORVITEC.Controls
         {
             base.Format = DateTimePickerFormat.Custom;
             base.CustomFormat = this.NullText;
+            this.Invalidate();
             // Calls base.OnValueChanged directly, because this class's override would restore the
             // format and turn the value back into a date.
             if (this.value.HasValue) { this.value = null; base.OnValueChanged(new EventArgs()); }
@@ -92,6 +94,20 @@ namespace JALRITIA.DORVITEC.Controls
             // it already holds still fills the control. CloseUp is not raised in that case.
             if (!this.value.HasValue) { this.OnValueChanged(eventargs); return; }
             base.OnCloseUp(eventargs);
+        }
+
+        // Mono raises no CloseUp: its drop-down takes the focus on the press and gives it back when it closes.
+        private bool droppedDown;
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            droppedDown = !this.Focused;
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (droppedDown) { droppedDown = false; this.OnCloseUp(e); }
         }
     }
 }

@@ -91,6 +91,27 @@ namespace JALRITIA.Tests.Controls
             }
         }
 
+        private class Picker : JALRITIA.DORVITEC.Controls.DateTimePicker
+        {
+            // Mono's way of picking a day: the drop-down takes the focus on the press and gives it back on closing.
+            public void PickShownDay()
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                OnGotFocus(EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void EmptyDateTimePickerTakesThePickedDay()
+        {
+            using (var picker = new Picker { Value = null })
+            {
+                DateTime shown = ((System.Windows.Forms.DateTimePicker)picker).Value;
+                picker.PickShownDay();
+                Assert.Equal(shown, picker.Value);
+            }
+        }
+
         [Fact]
         public void ExcelExportAndImportRoundTrip()
         {
