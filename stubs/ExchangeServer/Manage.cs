@@ -51,6 +51,16 @@ namespace ExchangeServer
                         total.SetString("102", sums[0].GetString("102")).SetString("103", sums[0].GetString("103")).SetString("104", sums[0].GetString("104"));
                         for (int t = 7; t <= 18; t++) total.SetLong(t.ToString(), sums.Sum(r => r.GetLong(t.ToString())));
                         break;
+                    case "794": FeeSums(q, reply[0]); break;
+                    case "792":
+                        // Each rate of group 1 (1 member, 2 rate) replaces the member's row of 791, or is added.
+                        foreach (DataRow r in x.GetGroup("1") ?? new DataGroup())
+                        {
+                            var back = Store.Get("memberbacks").FirstOrDefault(b => S(b, "1") == r.GetString("1"));
+                            if (back == null) Store.Get("memberbacks").Add(back = new Dictionary<string, object>());
+                            foreach (var kv in r) back[kv.Key] = kv.Value;
+                        }
+                        break;
                     case "331":
                         foreach (var c in Store.Get("t332").Where(c => S(c, "47") != null && S(c, "47") == S(q, "47")))
                             c["50"] = "1";
@@ -74,6 +84,19 @@ namespace ExchangeServer
             if (fund == null) return;
             Add(fund, "4", L(q, "3"));
             Add(fund, "13", L(q, "3"));
+        }
+
+        /// <summary>794 (1 bank, 2-3 first and last day, 4 "1": one row a bank, its days summed): group 1 rebuilt from poundagesums (1 day, 2 bank, 3 fee), paged as the line did.</summary>
+        static void FeeSums(Dictionary<string, object> q, DataRow head)
+        {
+            var sums = Store.Get("poundagesums").Where(p => (S(q, "1") == null || S(p, "2") == S(q, "1"))
+                && string.CompareOrdinal(S(p, "1"), S(q, "2") ?? "") >= 0 && (S(q, "3") == null || string.CompareOrdinal(S(p, "1"), S(q, "3")) <= 0)).ToList();
+            if (S(q, "4") == "1")
+                sums = sums.GroupBy(p => S(p, "2")).Select(b => new Dictionary<string, object> { { "2", b.Key }, { "3", b.Sum(p => L(p, "3")).ToString() } }).ToList();
+            DataGroup g = new DataGroup();
+            foreach (var p in sums.Skip(head.GetInt("100")).Take(head.GetInt("101"))) Store.Fill(g.NewRow(), p);
+            head.SetGroup("1", g);
+            head.SetInt("102", sums.Count);
         }
 
         /// <summary>885 (1 member, 2 contract, 3 deposit, 4 close direction, 6 quantity): the closed side of 661 shrinks.</summary>

@@ -52,6 +52,13 @@ namespace JALRITIA.Tests.Screens007
                 var grid = host.Field<DataGridView>("dgvSum");
                 Assert.Equal(new[] { "20240105", "20240108" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
                 Assert.Equal(2, host.Field<TurnPageControl>("tpcSum").TotalSize);
+
+                // 是否汇总 asks for one row a bank: the flag goes out and the date column is hidden.
+                host.Field<CheckBox>("cbSumGather").Checked = true;
+                host.Field<Button>("btnSumQuery").PerformClick();
+                host.Pump();
+                Assert.Equal("1", host.Sent.Last().Item2[0].GetString("4"));
+                Assert.False(grid.Columns[0].Visible);
             }
         }
 
