@@ -5,8 +5,8 @@
 #                               www/update/<PROJECT>/version, version_<v>, <head>/<file>)
 #  POST /report/query, /report/load   report server of 007 MemberControl: lists / sends www/report/<path>
 #  POST /bill/query, /bill/download   bill server of 022 BillPage: lists / sends www/bill/<path>
-# A POST body is the client's tp_code parameter (007/022 ReportManagement.GetRepostParam); the path is
-# its third field. Usage: webserver.py [port]   (default 8090)
+# A POST body is the client's tp_code parameter (007/022 ReportManagement.GetRepostParam, each with its own
+# key: KEYS); the path is its third field. Usage: webserver.py [port]   (default 8090)
 import base64, os, sys, urllib.parse
 from http.server import ThreadingHTTPServer, SimpleHTTPRequestHandler
 
@@ -14,13 +14,20 @@ ROOT = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'www')
 CODER64 = bytes.maketrans(b'0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/',
                           b'ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/')
 
-def fields(body):
-    """tp_code = Coder64(time text, 0, user fields XOR the time text); fields: operator, member, path, start, end."""
+# REPORT_DEFAULT_KEY of each client: 007 (report) 19 zero bytes, 022 (bill) its ASCII text
+KEYS = {'report': bytes(19), 'bill': b'REPORT_DEFAULT_KEY_PLACEHOLDER'}
+
+def xor(data, key):
+    return bytes(b ^ key[i % len(key)] for i, b in enumerate(data))
+
+def fields(area, body):
+    """tp_code = Coder64(time text XOR KEY, 0, user fields XOR (KEY XOR time text));
+    fields: operator, member, path, start, end."""
     code = urllib.parse.unquote(body.decode('latin-1').split('tp_code=', 1)[1])
     raw = base64.b64decode(code.encode('latin-1').translate(CODER64))
     time, user = raw.split(b'\0', 1)
-    key = bytes(time[i % len(time)] for i in range(19))
-    return bytes(b ^ key[i % len(key)] for i, b in enumerate(user)).decode('utf-8', 'replace').split('\0')
+    key = xor(KEYS[area], xor(time, KEYS[area]))
+    return xor(user, key).decode('utf-8', 'replace').split('\0')
 
 def local(area, path):
     full = os.path.normpath(os.path.join(ROOT, area, path.strip('/')))
@@ -56,7 +63,7 @@ class Handler(SimpleHTTPRequestHandler):
     def do_POST(self):
         area, action = (self.path.strip('/').split('/') + [''])[:2]
         try:
-            path = fields(self.rfile.read(int(self.headers.get('Content-Length', 0))))[2]
+            path = fields(area, self.rfile.read(int(self.headers.get('Content-Length', 0))))[2]
             full = local(area, path)
         except Exception:
             return self.send_error(400)
