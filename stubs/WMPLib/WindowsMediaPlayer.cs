@@ -1,9 +1,12 @@
 // Stand-in for the Windows Media Player COM library (WMPLib), which needs Windows COM.
-// Only the members that 022 Sound uses. A media item is a file; playItem plays it on a
-// background thread through System.Media.SoundPlayer (WAV) and raises PlayStateChange with
-// wmppsTransitioning, wmppsPlaying and wmppsStopped, as the real player does.
+// Only the members that 022 Sound uses. A media item is a file; playItem plays it through
+// System.Media.SoundPlayer (WAV) and raises PlayStateChange with wmppsTransitioning, wmppsPlaying
+// and, after the sound's length (whether or not a device plays it), wmppsStopped, as the real player does.
+// Mono's SoundPlayer never ends a play without an audio device, so the play is stopped at that length.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Threading;
 
 namespace WMPLib
@@ -121,10 +124,30 @@ namespace WMPLib
             {
                 Raise(WMPPlayState.wmppsTransitioning);
                 Raise(WMPPlayState.wmppsPlaying);
-                try { p.PlaySync(); }
+                try { p.Play(); }
                 catch { }
+                Thread.Sleep(Length(media.sourceURL));
+                p.Stop();
                 Raise(WMPPlayState.wmppsStopped);
             }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Milliseconds of a WAV file (its data chunk over the byte rate of its fmt chunk); 0 for any other file.</summary>
+        private static int Length(string file)
+        {
+            try
+            {
+                byte[] b = File.ReadAllBytes(file);
+                int rate = 0;
+                for (long i = 12; i + 8 <= b.Length; i += 8 + (BitConverter.ToUInt32(b, (int)i + 4) + 1L) / 2 * 2)
+                {
+                    string id = Encoding.ASCII.GetString(b, (int)i, 4);
+                    if (id == "fmt ") rate = BitConverter.ToInt32(b, (int)i + 16);
+                    if (id == "data" && rate > 0) return (int)(BitConverter.ToUInt32(b, (int)i + 4) * 1000L / rate);
+                }
+            }
+            catch { }
+            return 0;
         }
 
         private void Raise(WMPPlayState state)
