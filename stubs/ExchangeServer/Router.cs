@@ -38,6 +38,8 @@ namespace ExchangeServer
             }
             if (type == "4" && s.Role != "quotation")
                 return TicketCheck(s, m);
+            if (type == "10" && s.Role == "trade")                  // the trade client's auth connection is the gateway
+                return ChangePassword(m);
             if (s.Role == "trade")
             {
                 if (Bank.Handles(type)) return Bank.Handle(s, m, type);
@@ -153,6 +155,14 @@ namespace ExchangeServer
         {
             foreach (string key in keys)
             {
+                string[] w = key.Split('~');                 // "9~6~7": request tag 9 found in row tag 6 or 7
+                if (w.Length > 1)
+                {
+                    string word = Row0(m, w[0]);
+                    if (!string.IsNullOrEmpty(word) && !w.Skip(1).Any(t => row.ContainsKey(t) && ((row[t] as string) ?? "").Contains(word)))
+                        return false;
+                    continue;
+                }
                 string[] k = key.Split('=');                 // "2=3": request tag 2 against row tag 3
                 string want = Row0(m, k[0]), tag = k[k.Length - 1];
                 if (!string.IsNullOrEmpty(want) && !want.Equals(row.ContainsKey(tag) ? row[tag] as string : null))
