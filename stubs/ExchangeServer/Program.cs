@@ -1,7 +1,7 @@
 // Stand-in for the exchange's servers (login, management services, trade gateway, quotation).
 // Not the project's code: a test host for the clients. It listens on 127.0.0.1 only, on the ports of
 // ports.txt; users in users.txt, handler lines in handlers*.txt, seed tables in tables/.
-// Console commands (one line on stdin): bulletin <text> | kick [user] | state <contract> <state> | quit
+// Console commands (one line on stdin): bulletin [pop] <text> | kick [user] | state <contract> <state> | quit
 using System;
 using System.Linq;
 using JALRITIA.Net;
@@ -26,7 +26,7 @@ namespace ExchangeServer
                     case "state": Trade.MarketState(f.Length > 1 ? f[1] : ""); break;
                     case "quit": return;
                     case "": break;
-                    default: Console.WriteLine("commands: bulletin <text> | kick [user] | state <contract> <state> | quit"); break;
+                    default: Console.WriteLine("commands: bulletin [pop] <text> | kick [user] | state <contract> <state> | quit"); break;
                 }
             }
             // stdin closed (started in the background): keep serving
@@ -34,22 +34,25 @@ namespace ExchangeServer
         }
 
         /// <summary>Push 910 (1 id, 2 member, 3 title, 4 content, 5 style, 6 time) to every logged-in client;
-        /// a management client gets it once, from the trade manager service F (port 17100 + 0xF), which answers its bulletin query 416.</summary>
+        /// a management client gets it once, from the trade manager service F (port 17100 + 0xF), which answers its bulletin query 416.
+        /// "pop <text>" sends the pop-up style (1), any other text the desktop message style (0).</summary>
         static void Bulletin(string text)
         {
+            int style = text.StartsWith("pop ") ? 1 : 0;
+            if (style == 1) text = text.Substring(4).Trim();
             long id;
             lock (Store.Lock)
             {
                 Table t = Store.Get("bulletins");
                 id = t.Count + 1;
-                t.Add(new System.Collections.Generic.Dictionary<string, object> { { "5", id.ToString() }, { "6", text }, { "7", text }, { "8", Store.JavaMs(DateTime.Now).ToString() } });
+                t.Add(new System.Collections.Generic.Dictionary<string, object> { { "5", id.ToString() }, { "6", text }, { "7", text }, { "8", Store.JavaMs(DateTime.Now).ToString() }, { "9", style.ToString() } });
             }
             foreach (Session s in Session.Where(x => x.User != null && ((x.Role == "manage" && x.Port % 100 == 0xF) || x.Role == "trade")))
             {
                 if (s.Role == "manage") lock (Store.Lock) s.User.ReadBulletins.Add(id.ToString());
                 Message m = Packet.CreateRequestMessage("910", null, null, null, null, null);
                 m.NewRow().SetLong("1", id).SetString("2", s.User.MemberId).SetString("3", text.Length > 20 ? text.Substring(0, 20) : text)
-                    .SetString("4", text).SetInt("5", 0).SetLong("6", Store.JavaMs(DateTime.Now));
+                    .SetString("4", text).SetInt("5", style).SetLong("6", Store.JavaMs(DateTime.Now));
                 s.Send(m);
             }
         }
