@@ -300,7 +300,8 @@ namespace JALRITIA.DORVITEC.Trade
 				if (b.Style == BulletinDisplayStyle.Pop)
 				{
 					List<BulletinForm.ShowData> list = new List<BulletinForm.ShowData>();
-					list.Add(new BulletinForm.ShowData { ID = b.Id, Title = b.Title, Content = b.Context, Time = b.EffectiveTime, InvalidTime = b.EffectiveTime });
+					// The push (910) carries no invalid time: none, as 416 reads a bulletin without one.
+					list.Add(new BulletinForm.ShowData { ID = b.Id, Title = b.Title, Content = b.Context, Time = b.EffectiveTime, InvalidTime = DateTime.MaxValue });
 					new BulletinForm(list, BulletinForm.ShowTypeEnum.Bulletin, datas).Show(this);
 				}
 				else
@@ -319,6 +320,7 @@ namespace JALRITIA.DORVITEC.Trade
 			DesktopMessageForm form = new DesktopMessageForm();
 			form.Text = title;
 			form.Content = content;
+			form.StartPosition = FormStartPosition.Manual;
 			form.Location = DesktopMessageForm.NewLocation(form.Width, form.Height);
 			form.Show();
 		}
@@ -368,9 +370,15 @@ namespace JALRITIA.DORVITEC.Trade
 			{
 				if (form.ShowDialog(this) != DialogResult.OK)
 					return;
-				datas.ChangePassword(form.OldPassword, form.NewPassword, m => BeginInvoke((Action)(() =>
-					MessageBox.Show(this, m == BoxMessage.ChangePasswordSuccess ? "密码修改成功" : "密码修改失败", "提示",
-						m == BoxMessage.ChangePasswordSuccess ? MessageBoxIcon.Information : MessageBoxIcon.Error, "确定"))));
+				// The connection's notices (ConnectingA, ...) go to the status bar; the reply's result gets the box.
+				datas.ChangePassword(form.OldPassword, form.NewPassword, m =>
+				{
+					if (m != BoxMessage.ChangePasswordSuccess && m != BoxMessage.ChangePasswordFail)
+						SetStatus(m.ToString());
+					else
+						BeginInvoke((Action)(() => MessageBox.Show(this, m == BoxMessage.ChangePasswordSuccess ? "密码修改成功" : "密码修改失败", "提示",
+							m == BoxMessage.ChangePasswordSuccess ? MessageBoxIcon.Information : MessageBoxIcon.Error, "确定")));
+				});
 			}
 		}
 
