@@ -51,7 +51,8 @@ namespace JALRITIA.Tests.TradeClient
         /// <summary>A stand-in for Login.exe: a script that notes the arguments it was started with.</summary>
         public string LoginMark { get { return Path.Combine(dir, "login.started"); } }
 
-        /// <summary>Logs in at the auth server and starts a client with Login's 16 hand-off fields.</summary>
+        /// <summary>Logs in at the auth server and starts a client with Login's 16 hand-off fields (the
+        /// authentication address is the gateway's, as Login hands it off with an empty LoginParse).</summary>
         TradeMainForm Start(string user)
         {
             string ticket = null, opId = null;
@@ -66,7 +67,7 @@ namespace JALRITIA.Tests.TradeClient
                 new object[] { IPAddress.Loopback, Auth, user, "123456", "zh-CN", "1", (Action<BoxMessage>)(m => { }), response });
             Assert.True(done.WaitOne(20000) && ticket != null, "log-in at the auth server");
             string[] a = { ticket, opId, user, "127.0.0.1", Trade.ToString(), "127.0.0.1", Quotation.ToString(), "zh-CN", "123456",
-                "127.0.0.1", Auth.ToString(), Path.Combine(dir, "login.sh"), "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+                "127.0.0.1", Trade.ToString(), Path.Combine(dir, "login.sh"), "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
             File.WriteAllText(a[11], "#!/bin/sh\necho \"$@\" > '" + LoginMark + "'\n");
             Process.Start("chmod", "+x " + a[11]).WaitForExit();
             TradeMainForm form = null;
@@ -182,10 +183,36 @@ namespace JALRITIA.Tests.TradeClient
         }
 
         [Fact]
-        public void PushedBulletin_ShowsItsDesktopMessage()
+        public void PushedBulletin_ShowsItsDesktopMessageAtItsPlace_ThePopUpStyleItsForm_AndTheSearchFindsIt()
         {
             fx.Command("bulletin 交割通知 t021");
             Until(() => OnUi(() => Application.OpenForms.OfType<DesktopMessageForm>().Any()));
+            var area = Screen.PrimaryScreen.WorkingArea;
+            Assert.True(OnUi(() => Application.OpenForms.OfType<DesktopMessageForm>().All(f => f.Right == area.Width && f.Bottom <= area.Height)));
+            fx.Command("bulletin pop 停牌通知 t021");
+            Until(() => OnUi(() => Application.OpenForms.OfType<BulletinForm>().Any()));
+            PageResult<JALRITIA.DORVITEC.Trade.Data.BulletinInfo> page = null;
+            fx.Form.Datas.OnBulletinQueryRes += (s, e) => page = e.Data2;
+            fx.Form.Datas.BulletinQuery("0", "交割", 0, 10, null, null);
+            Until(() => page != null);
+            Assert.Equal(new[] { "交割通知 t021" }, page.Select(b => b.Context));
+        }
+
+        BoxMessage ChangePassword(string old, string now)
+        {
+            BoxMessage? result = null;
+            fx.Form.Datas.ChangePassword(old, now, m => { if (m == BoxMessage.ChangePasswordSuccess || m == BoxMessage.ChangePasswordFail) result = m; });
+            Until(() => result != null);
+            return result.Value;
+        }
+
+        [Fact]
+        public void ChangePassword_OnTheAuthConnection_RefusesAWrongOldPassword_TheRightOneChangesIt()
+        {
+            Assert.Equal(BoxMessage.ChangePasswordFail, ChangePassword("wrong", "654321"));
+            Assert.Equal(BoxMessage.ChangePasswordSuccess, ChangePassword("123456", "654321"));
+            Assert.Equal(BoxMessage.ChangePasswordFail, ChangePassword("123456", "123456"));
+            Assert.Equal(BoxMessage.ChangePasswordSuccess, ChangePassword("654321", "123456"));
         }
 
         [Fact]

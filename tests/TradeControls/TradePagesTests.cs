@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -177,6 +179,78 @@ namespace JALRITIA.Tests.TradeControls
             var page = Show(new BulletinPage());
             var list = Get<ListView>(page, "bulletins");
             Pump(() => list.Items.ContainsKey(info.Id));
+        }
+
+        class Bills : IBillConfig
+        {
+            public string Url { get; set; }
+            public string this[string key] { get { return key; } }
+            public string UrlParams { get { return ""; } }
+            public string DownloadUrl { get { return Url.Replace("query", "download"); } }
+            public string DOwnloadParams { get { return ""; } }
+        }
+
+        /// <summary>The web stand-in (a copy with one bill of member M1) lists the bill of the chosen date, the page
+        /// downloads and shows it; a date without a bill lists none.</summary>
+        [Fact]
+        public void BillPageListsDownloadsAndShowsTheBillOfTheDate()
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "JALRITIA.sln"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
+            string web = Path.Combine(Path.GetTempPath(), "bill" + Guid.NewGuid().ToString("N")), day = Path.Combine(web, "www", "bill", Member, "2026", "01", "05");
+            Directory.CreateDirectory(day);
+            File.WriteAllText(Path.Combine(day, Member + "_20260105_bill.html"), "<html>bill</html>");
+            File.Copy(Path.Combine(repo, "stubs", "WebServer", "webserver.py"), Path.Combine(web, "webserver.py"));
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            BillPage.BillConfig = new Bills { Url = "http://127.0.0.1:" + port + "/bill/query" };
+            Process server = Process.Start(new ProcessStartInfo("python3", Path.Combine(web, "webserver.py") + " " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                Pump(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", port).Close(); return true; } catch { return false; } });
+                var page = Show(new BillPage());
+                string local = UserConfig.HOME + "data/u1/Reports/202601/05/bill.html";
+                File.Delete(local);
+                var reports = Get<ComboBox>(page, "reports");
+                Get<DateTimePicker>(page, "date").Value = new DateTime(2026, 1, 5);
+                Get<Button>(page, "searchButton").PerformClick();
+                Pump(() => reports.Items.Count == 1 && reports.Items[0].ToString() == "bill.html");
+                reports.SelectedIndex = 0;
+                Pump(() => File.Exists(local));
+                Assert.Equal("<html>bill</html>", File.ReadAllText(local));
+                Get<DateTimePicker>(page, "date").Value = new DateTime(2026, 1, 6);
+                Get<Button>(page, "searchButton").PerformClick();
+                Pump(() => reports.Items.Count == 1 && reports.Items[0] as string == "没有报表");
+            }
+            finally
+            {
+                server.Kill();
+                Directory.Delete(web, true);
+            }
+        }
+
+        /// <summary>A play ends (Played) after the sound's length, with or without an audio device, so the sound plays again.</summary>
+        [Fact]
+        public void EventSoundEndsAfterItsLengthAndPlaysAgain()
+        {
+            string wav = "data/snd" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".wav";
+            Directory.CreateDirectory(UserConfig.HOME + "data");
+            using (var w = new BinaryWriter(File.Create(UserConfig.HOME + wav)))
+            {
+                w.Write(System.Text.Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + 1600); w.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+                w.Write(System.Text.Encoding.ASCII.GetBytes("data")); w.Write(1600); w.Write(new byte[1600]);   // 0.2 s
+            }
+            var sound = new Sound(wav, false);
+            int played = 0;
+            sound.Played += (s, e) => played++;
+            Assert.True(sound.Play());
+            Assert.False(sound.Play());
+            Pump(() => played == 1);
+            Assert.True(sound.Play());
+            Pump(() => played == 2);
         }
 
         /// <summary>A chosen sound and its switch are saved; a fresh load of the user's file shows them.</summary>
