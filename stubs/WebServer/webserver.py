@@ -69,10 +69,10 @@ class Handler(SimpleHTTPRequestHandler):
             return self.send_error(400)
         if action in ('load', 'download'):
             return self.send_file(full) if os.path.isfile(full) else self.send_error(404)
-        if not os.path.isdir(full):
-            return self.send_error(404)
-        # 1 = folder, 0 = file; entries joined by the two characters backslash and n, as the clients split them
-        text = '\\n'.join(('1 ' if os.path.isdir(os.path.join(full, n)) else '0 ') + n for n in sorted(os.listdir(full)))
+        # 1 = folder, 0 = file; entries joined by the two characters backslash and n, as the clients split them;
+        # a folder that isn't there (no bill that day) lists nothing
+        names = sorted(os.listdir(full)) if os.path.isdir(full) else []
+        text = '\\n'.join(('1 ' if os.path.isdir(os.path.join(full, n)) else '0 ') + n for n in names)
         data = text.encode('utf-8')
         self.send_response(200)
         self.send_header('Content-Type', 'text/plain; charset=utf-8')
