@@ -370,12 +370,10 @@ namespace JALRITIA.DORVITEC.Trade
 			{
 				if (form.ShowDialog(this) != DialogResult.OK)
 					return;
-				// The connection's notices (ConnectingA, ...) go to the status bar; the reply's result gets the box.
+				// Only the reply's result gets a box, not the connection's notices (ConnectingA, ...).
 				datas.ChangePassword(form.OldPassword, form.NewPassword, m =>
 				{
-					if (m != BoxMessage.ChangePasswordSuccess && m != BoxMessage.ChangePasswordFail)
-						SetStatus(m.ToString());
-					else
+					if (m == BoxMessage.ChangePasswordSuccess || m == BoxMessage.ChangePasswordFail)
 						BeginInvoke((Action)(() => MessageBox.Show(this, m == BoxMessage.ChangePasswordSuccess ? "密码修改成功" : "密码修改失败", "提示",
 							m == BoxMessage.ChangePasswordSuccess ? MessageBoxIcon.Information : MessageBoxIcon.Error, "确定")));
 				});
