@@ -39,6 +39,8 @@ namespace ExchangeServer
             }
             if (type == "4" && s.Role != "quotation")
                 return TicketCheck(s, m);
+            if (type == "10" && s.Role == "trade")                  // the trade client's auth connection is the gateway
+                return ChangePassword(m);
             if (s.Role == "trade")
             {
                 if (Bank.Handles(type)) return Bank.Handle(s, m, type);
@@ -156,6 +158,14 @@ namespace ExchangeServer
         {
             foreach (string key in keys)
             {
+                string[] w = key.Split('~');                 // "9~6~7": request tag 9 found in row tag 6 or 7
+                if (w.Length > 1)
+                {
+                    string word = Row0(m, w[0]);
+                    if (!string.IsNullOrEmpty(word) && !w.Skip(1).Any(t => row.ContainsKey(t) && ((row[t] as string) ?? "").Contains(word)))
+                        return false;
+                    continue;
+                }
                 // "2=3": request tag 2 against row tag 3; "7<=17" / "8>=17": request tag 7 at most, 8 at least row tag 17 (numbers)
                 string[] k = key.Split('=');
                 char bound = k[0].Length > 0 && "<>".IndexOf(k[0][k[0].Length - 1]) >= 0 ? k[0][k[0].Length - 1] : '=';
