@@ -18,6 +18,12 @@ namespace ExchangeServer
         public static void Effect(Session s, string type, Message m, Message reply)
         {
             if (s.Role != "manage" || reply.Header.GetInt("749") != 0) return;
+            // The members table holds the tags of the member replies (254, 252); the name lists read the full name (4)
+            // as 2, and 523 as 5 with the bank (9) as 10.
+            if (type == "253" || type == "256" || type == "523")
+                foreach (DataRow r in reply)
+                    if (type == "523") r.SetString("5", r.GetString("4")).SetString("10", r.GetString("9"));
+                    else r.SetString("2", r.GetString("4"));
             foreach (DataRow x in m)
             {
                 var q = Store.ToRow(x);
@@ -67,7 +73,7 @@ namespace ExchangeServer
             var h = new Dictionary<string, object> { { "8", Store.JavaMs(DateTime.Now).ToString() } };
             string[] map = { "1", "1", "2", "3", "5", "4", "3", "5", "4", "6" };
             for (int i = 0; i < map.Length; i += 2) if (S(q, map[i]) != null) h[map[i + 1]] = S(q, map[i]);
-            string name = member != null ? S(member, "2") : fund != null ? S(fund, "2") : null;
+            string name = member != null ? S(member, "4") : fund != null ? S(fund, "2") : null;
             if (name != null) h["2"] = name;
             if (s.User != null) h["7"] = s.User.OperatorId;
             Store.Get("fundadjusts").Add(h);

@@ -155,7 +155,11 @@ namespace ExchangeServer
             {
                 string[] k = key.Split('=');                 // "2=3": request tag 2 against row tag 3
                 string want = Row0(m, k[0]), tag = k[k.Length - 1];
-                if (!string.IsNullOrEmpty(want) && !want.Equals(row.ContainsKey(tag) ? row[tag] as string : null))
+                string have = row.ContainsKey(tag) ? row[tag] as string : null;
+                if (!string.IsNullOrEmpty(want) && !want.Equals(have))
+                    return false;
+                DataGroup any = m.IsEmpty ? null : m[0].GetGroup(k[0]);   // a group of ids (tag 1): the row's is one of them
+                if (any != null && any.Count > 0 && !any.Any(x => x.GetString("1") == have))
                     return false;
             }
             return true;

@@ -8,7 +8,7 @@ namespace JALRITIA.Tests.Screens014
     public class MemberQueryControlTests
     {
         [Fact]
-        public void QueryShowsTheStandInsMembersPageByPage()
+        public void QueryShowsTheMembersMatchingItsFiltersPageByPage()
         {
             using (var server = new StandIn())
             using (var host = new System.Windows.Forms.Form { Width = 1000, Height = 600 })
@@ -24,6 +24,17 @@ namespace JALRITIA.Tests.Screens014
 
                 pager.Items["nextButton"].PerformClick();
                 Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1002"));
+
+                // Filters: a short name gives its member with its own values (short name, bank account, status); 无效 the invalid one.
+                Ui.Field<TextBox>(screen, "shortName").Text = "会员一";
+                Ui.Field<Button>(screen, "queryButton").PerformClick();
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1001"));
+                Assert.Equal(new object[] { "会员一", "6222000000001001", "有效" }, new[] { 3, 8, 35 }.Select(i => grid.Rows[0].Cells[i].Value));
+                Ui.Field<TextBox>(screen, "shortName").Text = "";
+                Ui.Field<RadioButton>(screen, "invalid").Checked = true;
+                Ui.Field<Button>(screen, "queryButton").PerformClick();
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1003"));
+                Assert.Equal("无效", grid.Rows[0].Cells[35].Value);
             }
         }
     }
