@@ -15,6 +15,7 @@ namespace JALRITIA.DORVITEC.Controls
         public ComboTreeNode()
         {
             Nodes = new ComboTreeNodeCollection();
+            Name = Text = string.Empty;
         }
 
         public ComboTreeNode(string text)

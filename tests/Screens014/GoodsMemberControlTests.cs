@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using JALRITIA.DORVITEC.Controls;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using Xunit;
 
@@ -15,7 +16,7 @@ namespace JALRITIA.Tests.Screens014
         public void QueryAddEditDeleteAgainstTheStandIn()
         {
             using (var server = new StandIn())
-            using (var host = new Form { Width = 1000, Height = 600 })
+            using (var host = new System.Windows.Forms.Form { Width = 1000, Height = 600 })
             {
                 var screen = server.Open(host, "JALRITIA.DORVITEC.Manage.Member.GoodsMemberControl");
                 var grid = Ui.Field<DataGridView>(screen, "dgvGoodsMember");
@@ -31,6 +32,9 @@ namespace JALRITIA.Tests.Screens014
                 Assert.Equal(sent, server.Sent.Count);
 
                 name.Text = "承包商乙";
+                var goods = Ui.Field<ComboTreeBox>(screen, "cboxGoodIds");
+                Assert.True(Ui.Wait(() => goods.Nodes.Count > 1));
+                goods.SelectedNode = goods.Nodes.Cast<ComboTreeNode>().Select(n => n.Nodes.Cast<ComboTreeNode>().FirstOrDefault(c => c.Name == "0101")).First(c => c != null);
                 Ui.Answering(boxes, "确定", () =>
                 {
                     Ui.Field<Button>(screen, "btnAdd").PerformClick();
@@ -41,6 +45,7 @@ namespace JALRITIA.Tests.Screens014
                 Ui.Wait(() => grid.Focused, ms: 2000);
                 grid.ClearSelection();
                 grid.Rows[Names(grid).IndexOf("承包商乙")].Selected = true;
+                Assert.Equal("0101", goods.SelectedNode?.Name);   // the loaded row shows its bound goods
                 name.Text = "承包商丙";
                 Ui.Answering(boxes, "是(&Y)", () =>
                 {
