@@ -1165,6 +1165,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             // 
             this.selectMemberId.Name = "selectMemberId";
             this.selectMemberId.Size = new System.Drawing.Size(100, 25);
+            this.selectMemberId.TextBox.MinimumSize = new System.Drawing.Size(100, 0);   // Mono lays a ToolStripTextBox out 0 wide
             this.selectMemberId.KeyDown += new System.Windows.Forms.KeyEventHandler(this.selectMemberId_KeyDown);
             // 
             // MemberStrategyQueryControl
