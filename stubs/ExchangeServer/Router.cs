@@ -250,7 +250,7 @@ namespace ExchangeServer
             else
             {
                 foreach (var x in page) paging(Store.Fill(r.NewRow(), x));
-                if (r.IsEmpty) paging(r.NewRow());
+                if (r.IsEmpty && h.Shape == "rows") paging(r.NewRow());
             }
             return r;
         }
