@@ -86,6 +86,13 @@ namespace JALRITIA.DORVITEC.Controls
             base.OnKeyDown(e);
         }
 
+        protected override void OnDropDown(EventArgs eventargs)
+        {
+            // Mono raises no CloseUp, so there the empty control takes base.Value as it opens.
+            if (!this.value.HasValue) this.OnValueChanged(eventargs);
+            base.OnDropDown(eventargs);
+        }
+
         protected override void OnCloseUp(EventArgs eventargs)
         {
             // While empty, closing the drop-down takes base.Value as chosen, so picking the date

@@ -24,6 +24,7 @@ namespace ExchangeServer
                 foreach (DataRow r in reply)
                     if (type == "523") r.SetString("5", r.GetString("4")).SetString("10", r.GetString("9"));
                     else r.SetString("2", r.GetString("4"));
+            if (type == "159") AddOperators(reply);
             foreach (DataRow x in m)
             {
                 var q = Store.ToRow(x);
@@ -80,6 +81,20 @@ namespace ExchangeServer
             if (fund == null) return;
             Add(fund, "4", L(q, "3"));
             Add(fund, "13", L(q, "3"));
+        }
+
+        /// <summary>159 (1 account, 2 name, 3 password, 4 type ... 10 roles): an operator row of 162/170 (1 id, then the request's
+        /// tags one up); its reply row gives the id (1), the result (2) and the account (3), as 013 AddOperatorInfoResponse reads them.</summary>
+        static void AddOperators(Message reply)
+        {
+            Table ops = Store.Get("operators");
+            foreach (DataRow r in reply)
+            {
+                var op = new Dictionary<string, object> { { "1", ops.NextId().ToString() } };
+                foreach (var kv in r) op[(int.Parse(kv.Key) + 1).ToString()] = kv.Value;
+                ops.Add(op);
+                r.SetString("3", r.GetString("1")).SetString("1", S(op, "1")).SetInt("2", 0);
+            }
         }
 
         /// <summary>885 (1 member, 2 contract, 3 deposit, 4 close direction, 6 quantity): the closed side of 661 shrinks.</summary>

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
 using Xunit;
@@ -30,6 +32,7 @@ namespace JALRITIA.Tests.Screens014
 
                 var boxes = new List<string>();
                 var add = Ui.Field<Button>(screen, "addButton");
+                Ui.Find<Button>(screen, b => b.Text == "重置").PerformClick();
                 Ui.Field<TextBox>(screen, "memberId").Text = "12345678";
                 int sent = server.Sent.Count;
                 Ui.Answering(boxes, "确定", () => add.PerformClick());
@@ -44,6 +47,12 @@ namespace JALRITIA.Tests.Screens014
                 Ui.Field<ComboBox>(screen, "legalCertType").SelectedIndex = 1;
                 Ui.Field<TextBox>(screen, "legalMobile").Text = "13900000000";
                 Ui.Field<TextBox>(screen, "legalCertNo").Text = "110101198001010000";
+                Ui.Field<ComboBox>(screen, "clientLevel").SelectedIndex = 1;
+                // 开户日期, emptied by 重置, is filled again by opening its calendar; a typed operator is created first (159).
+                var opened = Ui.Field<JALRITIA.DORVITEC.Controls.DateTimePicker>(screen, "createTime");
+                typeof(System.Windows.Forms.DateTimePicker).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(opened, new object[] { EventArgs.Empty });
+                Assert.True(opened.Value.HasValue);
+                Ui.Field<DataGridView>(screen, "operators").Rows[0].Cells[0].Value = "op12345678";
                 Ui.Answering(boxes, "确定", () =>
                 {
                     add.PerformClick();
@@ -57,6 +66,7 @@ namespace JALRITIA.Tests.Screens014
                 tree.SelectedNode = tree.Nodes[0].Nodes["C12345678"];
                 Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "fullName").Text == "新会员有限公司"));
                 Assert.Equal("12345678", Ui.Field<TextBox>(screen, "memberId").Text);
+                Assert.Contains(server.Sent.Skip(sent), t => t == "159");
             }
         }
     }
