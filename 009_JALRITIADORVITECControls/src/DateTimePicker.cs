@@ -17,6 +17,8 @@ namespace JALRITIA.DORVITEC.Controls
             // Base Format and CustomFormat are saved so they can be restored after NullText
             // replaced them.
             this.formatString = this.CustomFormat;
+            // Mono raises no CloseUp (and its DropDown skips OnDropDown): there the empty control takes base.Value as it opens.
+            this.DropDown += (s, e) => { if (!this.value.HasValue) this.OnValueChanged(e); };
         }
         private DateTimePickerFormat format;
         private string formatString;
@@ -84,13 +86,6 @@ namespace JALRITIA.DORVITEC.Controls
                 this.Value = null; this.SetNullText();
             }
             base.OnKeyDown(e);
-        }
-
-        protected override void OnDropDown(EventArgs eventargs)
-        {
-            // Mono raises no CloseUp, so there the empty control takes base.Value as it opens.
-            if (!this.value.HasValue) this.OnValueChanged(eventargs);
-            base.OnDropDown(eventargs);
         }
 
         protected override void OnCloseUp(EventArgs eventargs)

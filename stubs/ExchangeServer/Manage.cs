@@ -25,6 +25,13 @@ namespace ExchangeServer
                     if (type == "523") r.SetString("5", r.GetString("4")).SetString("10", r.GetString("9"));
                     else r.SetString("2", r.GetString("4"));
             if (type == "159") AddOperators(reply);
+            if (type == "252")   // a member's operators (group 45, by id) with their account (2) and name (3)
+                foreach (DataRow r in reply)
+                    foreach (DataRow o in r.GetGroup("45") ?? new DataGroup())
+                    {
+                        var op = Store.Get("operators").FirstOrDefault(x => S(x, "1") == o.GetString("1"));
+                        if (op != null) o.SetString("2", S(op, "2")).SetString("3", S(op, "3"));
+                    }
             foreach (DataRow x in m)
             {
                 var q = Store.ToRow(x);

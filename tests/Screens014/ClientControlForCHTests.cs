@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -48,9 +47,10 @@ namespace JALRITIA.Tests.Screens014
                 Ui.Field<TextBox>(screen, "legalMobile").Text = "13900000000";
                 Ui.Field<TextBox>(screen, "legalCertNo").Text = "110101198001010000";
                 Ui.Field<ComboBox>(screen, "clientLevel").SelectedIndex = 1;
-                // 开户日期, emptied by 重置, is filled again by opening its calendar; a typed operator is created first (159).
+                // 开户日期, emptied by 重置, is filled again by opening its calendar (a click on its button); a typed operator is created first (159).
                 var opened = Ui.Field<JALRITIA.DORVITEC.Controls.DateTimePicker>(screen, "createTime");
-                typeof(System.Windows.Forms.DateTimePicker).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(opened, new object[] { EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(opened, new object[] { new MouseEventArgs(MouseButtons.Left, 1, opened.Width - 5, opened.Height / 2, 0) });
                 Assert.True(opened.Value.HasValue);
                 Ui.Field<DataGridView>(screen, "operators").Rows[0].Cells[0].Value = "op12345678";
                 Ui.Answering(boxes, "确定", () =>
@@ -66,7 +66,7 @@ namespace JALRITIA.Tests.Screens014
                 tree.SelectedNode = tree.Nodes[0].Nodes["C12345678"];
                 Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "fullName").Text == "新会员有限公司"));
                 Assert.Equal("12345678", Ui.Field<TextBox>(screen, "memberId").Text);
-                Assert.Contains(server.Sent.Skip(sent), t => t == "159");
+                Assert.Equal("op12345678", Ui.Field<DataGridView>(screen, "operators").Rows[0].Cells[0].Value);   // its operator, created by 159
             }
         }
     }
