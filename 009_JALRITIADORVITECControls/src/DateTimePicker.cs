@@ -17,6 +17,8 @@ namespace JALRITIA.DORVITEC.Controls
             // Base Format and CustomFormat are saved so they can be restored after NullText
             // replaced them.
             this.formatString = this.CustomFormat;
+            // Mono raises no CloseUp (and its DropDown skips OnDropDown): there the empty control takes base.Value as it opens.
+            this.DropDown += (s, e) => { if (!this.value.HasValue) this.OnValueChanged(e); };
         }
         private DateTimePickerFormat format;
         private string formatString;
@@ -94,20 +96,6 @@ namespace JALRITIA.DORVITEC.Controls
             // it already holds still fills the control. CloseUp is not raised in that case.
             if (!this.value.HasValue) { this.OnValueChanged(eventargs); return; }
             base.OnCloseUp(eventargs);
-        }
-
-        // Mono raises no CloseUp: its drop-down takes the focus on the press and gives it back when it closes.
-        private bool droppedDown;
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            droppedDown = !this.Focused;
-        }
-
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            if (droppedDown) { droppedDown = false; this.OnCloseUp(e); }
         }
     }
 }

@@ -18,6 +18,20 @@ namespace ExchangeServer
         public static void Effect(Session s, string type, Message m, Message reply)
         {
             if (s.Role != "manage" || reply.Header.GetInt("749") != 0) return;
+            // The members table holds the tags of the member replies (254, 252); the name lists read the full name (4)
+            // as 2, and 523 as 5 with the bank (9) as 10.
+            if (type == "253" || type == "256" || type == "523")
+                foreach (DataRow r in reply)
+                    if (type == "523") r.SetString("5", r.GetString("4")).SetString("10", r.GetString("9"));
+                    else r.SetString("2", r.GetString("4"));
+            if (type == "159") AddOperators(reply);
+            if (type == "252")   // a member's operators (group 45, by id) with their account (2) and name (3)
+                foreach (DataRow r in reply)
+                    foreach (DataRow o in r.GetGroup("45") ?? new DataGroup())
+                    {
+                        var op = Store.Get("operators").FirstOrDefault(x => S(x, "1") == o.GetString("1"));
+                        if (op != null) o.SetString("2", S(op, "2")).SetString("3", S(op, "3"));
+                    }
             foreach (DataRow x in m)
             {
                 var q = Store.ToRow(x);
@@ -93,7 +107,7 @@ namespace ExchangeServer
             var h = new Dictionary<string, object> { { "8", Store.JavaMs(DateTime.Now).ToString() } };
             string[] map = { "1", "1", "2", "3", "5", "4", "3", "5", "4", "6" };
             for (int i = 0; i < map.Length; i += 2) if (S(q, map[i]) != null) h[map[i + 1]] = S(q, map[i]);
-            string name = member != null ? S(member, "2") : fund != null ? S(fund, "2") : null;
+            string name = member != null ? S(member, "4") : fund != null ? S(fund, "2") : null;
             if (name != null) h["2"] = name;
             if (s.User != null) h["7"] = s.User.OperatorId;
             Store.Get("fundadjusts").Add(h);
@@ -113,6 +127,20 @@ namespace ExchangeServer
             foreach (var p in sums.Skip(head.GetInt("100")).Take(head.GetInt("101"))) Store.Fill(g.NewRow(), p);
             head.SetGroup("1", g);
             head.SetInt("102", sums.Count);
+        }
+
+        /// <summary>159 (1 account, 2 name, 3 password, 4 type ... 10 roles): an operator row of 162/170 (1 id, then the request's
+        /// tags one up); its reply row gives the id (1), the result (2) and the account (3), as 013 AddOperatorInfoResponse reads them.</summary>
+        static void AddOperators(Message reply)
+        {
+            Table ops = Store.Get("operators");
+            foreach (DataRow r in reply)
+            {
+                var op = new Dictionary<string, object> { { "1", ops.NextId().ToString() } };
+                foreach (var kv in r) op[(int.Parse(kv.Key) + 1).ToString()] = kv.Value;
+                ops.Add(op);
+                r.SetString("3", r.GetString("1")).SetString("1", S(op, "1")).SetInt("2", 0);
+            }
         }
 
         /// <summary>885 (1 member, 2 contract, 3 deposit, 4 close direction, 6 quantity): the closed side of 661 shrinks.</summary>

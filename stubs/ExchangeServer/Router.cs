@@ -171,6 +171,9 @@ namespace ExchangeServer
                 char bound = k[0].Length > 0 && "<>".IndexOf(k[0][k[0].Length - 1]) >= 0 ? k[0][k[0].Length - 1] : '=';
                 string want = Row0(m, k[0].TrimEnd('<', '>')), tag = k[k.Length - 1], have = row.ContainsKey(tag) ? row[tag] as string : null;
                 long a, b;
+                DataGroup any = m.IsEmpty ? null : m[0].GetGroup(k[0]);   // a group of ids (tag 1): the row's is one of them
+                if (any != null && any.Count > 0 && !any.Any(x => x.GetString("1") == have))
+                    return false;
                 if (string.IsNullOrEmpty(want)) continue;
                 if (bound == '=' ? !want.Equals(have) : !(long.TryParse(want, out a) && long.TryParse(have, out b) && (bound == '<' ? a <= b : a >= b)))
                     return false;
@@ -263,7 +266,7 @@ namespace ExchangeServer
             else
             {
                 foreach (var x in page) paging(Store.Fill(r.NewRow(), x));
-                if (r.IsEmpty) paging(r.NewRow());
+                if (r.IsEmpty && h.Shape == "rows") paging(r.NewRow());
             }
             return r;
         }

@@ -91,24 +91,19 @@ namespace JALRITIA.Tests.Controls
             }
         }
 
-        private class Picker : JALRITIA.DORVITEC.Controls.DateTimePicker
-        {
-            // Mono's way of picking a day: the drop-down takes the focus on the press and gives it back on closing.
-            public void PickShownDay()
-            {
-                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                OnGotFocus(EventArgs.Empty);
-            }
-        }
-
         [Fact]
         public void EmptyDateTimePickerTakesThePickedDay()
         {
-            using (var picker = new Picker { Value = null })
+            using (var form = new System.Windows.Forms.Form())
+            using (var picker = new JALRITIA.DORVITEC.Controls.DateTimePicker { Value = null })
             {
+                form.Controls.Add(picker);
+                form.Show();
                 DateTime shown = ((System.Windows.Forms.DateTimePicker)picker).Value;
-                picker.PickShownDay();
-                Assert.Equal(shown, picker.Value);
+                // A press on the drop-down button opens the calendar on the shown day.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, picker.Width - 5, picker.Height / 2, 0) });
+                Assert.Equal(shown.Date, picker.Value.Value.Date);
             }
         }
 
