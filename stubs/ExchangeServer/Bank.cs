@@ -74,7 +74,7 @@ namespace ExchangeServer
                     case "signon":
                         if (S(acct, "signed") == "1") return Reply(m, op, Refused, "已签约");
                         acct["signed"] = "1";
-                        if (string.IsNullOrEmpty(S(acct, "clientid"))) acct["clientid"] = "C" + member;
+                        if (string.IsNullOrEmpty(S(acct, "clientid"))) acct["clientid"] = member;
                         foreach (var x in Store.Get("trade53").Where(x => S(x, "1") == member)) x["16"] = S(acct, "clientid");
                         return Reply(m, op, 0, "签约成功", r => { if (Tag(op, "id") != null) r.SetString(Tag(op, "id"), S(acct, "clientid")); });
                 }

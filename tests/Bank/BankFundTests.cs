@@ -20,8 +20,8 @@ namespace JALRITIA.Tests.Bank
 {
     /// <summary>
     /// 004 ClientShow.Show with the trade Datas (023), logged in at the stand-in exchange server, as the
-    /// account page's bank button calls it. Members of the stand-in: 1001 own account (NSFund),
-    /// 1002 CITIC (second-level password), 1003 ABC (not signed on). The account page's fund adjust/allot
+    /// account page's bank button calls it. Members of the stand-in: C00001001 own account (NSFund),
+    /// C00001002 CITIC (second-level password), C00001003 ABC (not signed on). The account page's fund adjust/allot
     /// window (022 AdjustAllotPage) against the same server.
     /// </summary>
     public class BankFundTests : IClassFixture<BankFundTests.Server>, IDisposable
@@ -178,7 +178,7 @@ namespace JALRITIA.Tests.Bank
             Assert.True(ClientShow.Show(null, d, Param(d)));
             FundMangement form = Open<FundMangement>();
             Assert.StartsWith("签约成功", Do(Find<ABC>(form), "SignOn"));
-            Assert.Equal("C1003", d.MemberInfo.ToClientId);
+            Assert.Equal("C00001003", d.MemberInfo.ToClientId);
             form.Close();
             d.Close();
         }
@@ -188,7 +188,7 @@ namespace JALRITIA.Tests.Bank
             return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
 
-        /// <summary>Member 1003 has 8,000.00 of bills to allot and no plan: an allot of 25 % with its plan
+        /// <summary>Member C00001003 has 8,000.00 of bills to allot and no plan: an allot of 25 % with its plan
         /// remembered moves 2,000.00 into the funds; deleting the plan and saving a total one change the next query.</summary>
         [Fact]
         public void AdjustAllotMovesTheRateIntoTheFundsAndKeepsThePlan()

@@ -96,7 +96,7 @@ namespace JALRITIA.Tests.Login
                     DataRow q = m[0];
                     if (q.GetString("1") != "admin" || q.GetString("2") != "123456" || q.GetString("3") != Captcha)
                         return Packet.CreateResponseMessage(m, WrongPassword);
-                    r.Header.SetString("49", "1000");
+                    r.Header.SetString("49", "C00001000");
                     r.NewRow().SetString("1", "TICKET").SetString("2", "7").SetString("3", "127.0.0.1").SetString("4", "17200")
                         .SetString("5", "20240102").SetString("6", "20240101");
                 }
@@ -185,7 +185,7 @@ namespace JALRITIA.Tests.Login
 
                     LogIn(form, "admin", "123456", server.Captcha);
                     Pump(() => form.Success);
-                    Assert.Equal(new object[] { "TICKET", 7L, "admin", "123456", "1000", "20240102", "20240101" },
+                    Assert.Equal(new object[] { "TICKET", 7L, "admin", "123456", "C00001000", "20240102", "20240101" },
                         new object[] { form.Ticket, form.OperatorId, form.LoginUserId, form.Password, form.MemberId, form.OpenDay, form.LastOpenDay });
                     Assert.Equal(new object[] { "127.0.0.1", 17200, "127.0.0.1", 17999, "127.0.0.1", 17300 },
                         new object[] { form.GatewayIp, form.GatewayPort, form.ConnectIP, form.ConnectPort, form.QuotationIP, form.QuotationPort });
@@ -230,7 +230,7 @@ namespace JALRITIA.Tests.Login
                 Assert.Equal(16, fields.Length);
                 Assert.Equal(new[] { "TICKET", "7", "admin", "127.0.0.1", "17200", "127.0.0.1", "17300" }, fields.Take(7));
                 Assert.Equal(new[] { "123456", "127.0.0.1", "17200" }, fields.Skip(8).Take(3));
-                Assert.Equal(new[] { "1000", "20240102", "20240101" }, fields.Skip(12).Take(3));
+                Assert.Equal(new[] { "C00001000", "20240102", "20240101" }, fields.Skip(12).Take(3));
                 Assert.Equal(new[] { "admin", "old1" }, File.ReadAllLines(Home + "login.users"));
                 Assert.Empty(boxes);
             }

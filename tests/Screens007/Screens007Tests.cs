@@ -72,21 +72,21 @@ namespace JALRITIA.Tests.Screens007
                     if (m.Header.GetString("35") == "792") return ScreenHost.Reply(m);
                     Message r = Paged(m, "102", "103", "104", 1);
                     DataGroup g = new DataGroup();
-                    g.NewRow().SetString("1", "1001").SetLong("2", 50);
+                    g.NewRow().SetString("1", "C00001001").SetLong("2", 50);
                     r[0].SetGroup("105", g);
                     return r;
                 };
                 host.Field<Button>("btnQuery").PerformClick();
                 host.Pump();
                 var grid = host.Field<DataGridView>("dataGridView");
-                Assert.Equal("1001", grid.Rows[0].Cells[0].Value);
+                Assert.Equal("C00001001", grid.Rows[0].Cells[0].Value);
                 Assert.Equal(RateTransfer.RateToDisplayAsString(50), grid.Rows[0].Cells[2].Value);
 
                 host.Field<Button>("btnSave").PerformClick();
                 host.Pump();
                 Assert.Contains("会员编码不能为空!", host.Shown);
 
-                host.Field<TextBox>("txtMemberId").Text = "1001";
+                host.Field<TextBox>("txtMemberId").Text = "C00001001";
                 host.Field<TextBox>("txtBackRate").Text = "1.25";
                 host.Field<Button>("btnSave").PerformClick();
                 host.Pump();
@@ -110,7 +110,7 @@ namespace JALRITIA.Tests.Screens007
                         r.NewRow().SetString("1", "B0002").SetString("2", "经纪会员乙").SetString("3", "B0001");
                     }
                     else if (m.Header.GetString("35") == "782" && m[0].GetString("111") == "B0002")
-                        r.NewRow().SetString("1", "1002").SetString("5", "AG01").SetString("7", "1").SetLong("10", 10).SetInt("102", 0).SetInt("103", 20).SetInt("104", 1);
+                        r.NewRow().SetString("1", "C00001002").SetString("5", "AG01").SetString("7", "1").SetLong("10", 10).SetInt("102", 0).SetInt("103", 20).SetInt("104", 1);
                     return r;
                 };
                 host.Pump();
@@ -121,7 +121,7 @@ namespace JALRITIA.Tests.Screens007
                 host.Pump();
                 var grid = host.Field<DataGridView>("dgvBrokerDeal");
                 Assert.Single(grid.Rows.Cast<DataGridViewRow>());
-                Assert.Equal("1002", grid.Rows[0].Cells[0].Value);
+                Assert.Equal("C00001002", grid.Rows[0].Cells[0].Value);
 
                 // The summary sits on the second tab; its type box is filled on Load with nothing chosen.
                 host.Field<System.Windows.Forms.TabControl>("tabControl1").SelectedIndex = 1;
@@ -198,7 +198,7 @@ namespace JALRITIA.Tests.Screens007
                     host.Field<Button>("btnQuery").PerformClick();
                     host.Pump();
                     var tree = host.Field<TreeView>("tvInfo");
-                    TreeNode member = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "1001");
+                    TreeNode member = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "C00001001");
                     Assert.Equal("folder.png", member.ImageKey);
                     // A double-click on a folder loads its entries: member, year, then the report file.
                     MethodInfo doubleClick = typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -207,13 +207,13 @@ namespace JALRITIA.Tests.Screens007
                         tree.SelectedNode = folder;
                         doubleClick.Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(folder, MouseButtons.Left, 2, 0, 0) });
                     }
-                    TreeNode file = member.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "1001_report.html");
+                    TreeNode file = member.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "C00001001_report.html");
                     file.Checked = true;
                     host.Field<Button>("btnDownload").PerformClick();
                     host.Pump();
                     Assert.Contains("全部下载成功", host.Shown);
-                    Assert.Equal(File.ReadAllBytes(Path.Combine(repo, "stubs", "WebServer", "www", "report", "1001", "2026", "1001_report.html")),
-                        File.ReadAllBytes(Path.Combine(saveTo, "1001", "2026", "1001_report.html")));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(repo, "stubs", "WebServer", "www", "report", "C00001001", "2026", "C00001001_report.html")),
+                        File.ReadAllBytes(Path.Combine(saveTo, "C00001001", "2026", "C00001001_report.html")));
 
                     host.Field<JALRITIA.DORVITEC.Controls.DateTimePicker>("dtpReportRebuild").Value = new DateTime(2026, 12, 13);
                     host.Field<Button>("btnRebuild").PerformClick();

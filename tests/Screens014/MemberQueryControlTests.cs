@@ -19,21 +19,21 @@ namespace JALRITIA.Tests.Screens014
                 pager.Limit = 2;
                 Ui.Field<Button>(screen, "queryButton").PerformClick();
                 Assert.True(Ui.Wait(() => grid.Rows.Count == 2 && pager.TotalSize == 3));
-                Assert.Equal(new[] { "1000", "1001" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                Assert.Equal(new[] { "C00001000", "C00001001" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
                 Assert.Equal("交易所自营", grid.Rows[0].Cells[2].Value);
 
                 pager.Items["nextButton"].PerformClick();
-                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1002"));
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "C00001002"));
 
                 // Filters: a short name gives its member with its own values (short name, bank account, status); 无效 the invalid one.
                 Ui.Field<TextBox>(screen, "shortName").Text = "会员一";
                 Ui.Field<Button>(screen, "queryButton").PerformClick();
-                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1001"));
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "C00001001"));
                 Assert.Equal(new object[] { "会员一", "6222000000001001", "有效" }, new[] { 3, 8, 35 }.Select(i => grid.Rows[0].Cells[i].Value));
                 Ui.Field<TextBox>(screen, "shortName").Text = "";
                 Ui.Field<RadioButton>(screen, "invalid").Checked = true;
                 Ui.Field<Button>(screen, "queryButton").PerformClick();
-                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "1003"));
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "C00001003"));
                 Assert.Equal("无效", grid.Rows[0].Cells[35].Value);
             }
         }

@@ -22,10 +22,10 @@ namespace JALRITIA.Tests.Screens014
                 // A range node asks the stand-in for its members, a member node for the member.
                 click.Invoke(screen, new object[] { tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0) });
                 Assert.True(Ui.Wait(() => tree.Nodes[0].Nodes.Count == 4));
-                TreeNode member = tree.Nodes[0].Nodes.Find("1001", false).Single();
-                Assert.Equal("1001[测试会员一]", member.Text);
+                TreeNode member = tree.Nodes[0].Nodes.Find("C00001001", false).Single();
+                Assert.Equal("C00001001[测试会员一]", member.Text);
                 click.Invoke(screen, new object[] { tree, new TreeNodeMouseClickEventArgs(member, MouseButtons.Left, 1, 0, 0) });
-                Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "memberId").Text == "1001"));
+                Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "memberId").Text == "C00001001"));
                 Assert.Equal("测试会员一", Ui.Field<TextBox>(screen, "fullName").Text);
 
                 // Its group's bound strategies (273); a row shows that strategy's deposit tiers (389).

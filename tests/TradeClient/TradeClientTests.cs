@@ -68,7 +68,7 @@ namespace JALRITIA.Tests.TradeClient
                 new object[] { IPAddress.Loopback, Auth, user, "123456", "zh-CN", "1", (Action<BoxMessage>)(m => { }), response });
             Assert.True(done.WaitOne(20000) && ticket != null, "log-in at the auth server");
             string[] a = { ticket, opId, user, "127.0.0.1", Trade.ToString(), "127.0.0.1", Quotation.ToString(), "zh-CN", "123456",
-                "127.0.0.1", Trade.ToString(), Path.Combine(dir, "login.sh"), "1001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
+                "127.0.0.1", Trade.ToString(), Path.Combine(dir, "login.sh"), "C00001001", DateTime.Today.ToString("yyyyMMdd"), "", "0" };
             HandOff = a;
             File.WriteAllText(a[11], "#!/bin/sh\necho \"$@\" > '" + LoginMark + "'\n");
             Process.Start("chmod", "+x " + a[11]).WaitForExit();
