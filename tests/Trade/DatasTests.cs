@@ -99,6 +99,8 @@ namespace JALRITIA.Tests.Trade
             Feed(datas, Wire("69", 0, 18, Row("1", Ex, "2", "20260101")));
             Feed(datas, Wire("70", 0, 19, Row("1", Ex, "2", "G1", "3", "Goods")));
             datas.AddQuotation(Quote(1000, 1000));
+            // The quotation is stored on the collection's own thread.
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => datas.QuotaionItems[Ex, Contract] != null, 5000));
             Assert.Empty(Errors);
             return datas;
         }
