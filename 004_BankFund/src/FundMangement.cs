@@ -42,7 +42,7 @@ namespace BankFund
         private void InitializeComponent(BaseControl bankCtrl)
         {
             this.Text = "银行转账";
-            this.ClientSize = new Size(560, 400);
+            this.ClientSize = new Size(620, 400);
             this.tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             TabPage bankPage = new TabPage("转账");
             bankCtrl.Dock = DockStyle.Fill;
