@@ -30,7 +30,7 @@ namespace BankFund
         protected Client client;
         protected string marketId;
         protected string operatorId;
-        protected readonly string clientId;
+        protected string clientId;
         internal Replies replies;
 
         protected TableLayoutPanel table;
@@ -176,7 +176,8 @@ namespace BankFund
             }
             else if (this.pending == Operate.SignOn)
             {
-                this.client.OnClientIdChanged(SignedClientId(reply));
+                this.clientId = SignedClientId(reply);
+                this.client.OnClientIdChanged(this.clientId);
             }
         }
 

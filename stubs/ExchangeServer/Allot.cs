@@ -26,7 +26,7 @@ namespace ExchangeServer
             {
                 var q = m.IsEmpty ? new Dictionary<string, object>() : Store.ToRow(m[0]);
                 if (type == "126") return Query(m, q);
-                if (type == "127") Move(q);
+                if (type == "127" && !Move(q)) return Packet.CreateResponseMessage(m, Router.Refused);
                 if (type == "128" || S(q, "9") == "1") Save(q);
                 return Packet.CreateResponseMessage(m, 0);
             }
@@ -68,24 +68,28 @@ namespace ExchangeServer
             return r;
         }
 
-        /// <summary>127: rate % of what is left of each type goes into the member's funds; push 532 (1 member, 2 currency, 3 fund, 4 remark) tells its clients.</summary>
-        static void Move(Dictionary<string, object> q)
+        /// <summary>127: rate % of what is left of each type goes into the member's funds; push 532 (1 member, 2 currency, 3 fund, 4 remark) tells its clients.
+        /// A rate that would move more than is left of its type refuses the whole allot (false).</summary>
+        static bool Move(Dictionary<string, object> q)
         {
             var fund = Store.Get("trade55").FirstOrDefault(x => S(x, "1") == S(q, "1") && S(x, "2") == S(q, "2"));
-            if (fund == null) return;
+            if (fund == null) return true;
+            var types = Store.Get("allot").Where(x => S(x, "member") == S(q, "1") && S(x, "currency") == S(q, "2")).ToList();
+            if (types.Any(x => Rate(q, S(x, "type")) > 100)) return false;
             long sum = 0;
-            foreach (var x in Store.Get("allot").Where(x => S(x, "member") == S(q, "1") && S(x, "currency") == S(q, "2")))
+            foreach (var x in types)
             {
                 long part = L(x, "left") * Rate(q, S(x, "type")) / 100;
                 x["left"] = (L(x, "left") - part).ToString();
                 sum += part;
             }
-            if (sum == 0) return;
+            if (sum == 0) return true;
             fund["3"] = (L(fund, "3") + sum).ToString();
             fund["24"] = (L(fund, "24") + sum).ToString();
             Message p = Packet.CreateRequestMessage("532", null, null, null, null, null);
             p.NewRow().SetString("1", S(q, "1")).SetString("2", S(q, "2")).SetLong("3", sum).SetString("4", "资金调整分配");
             foreach (Session t in Session.Where(x => x.Role == "trade" && x.User != null && x.User.MemberId == S(q, "1"))) t.Send(p);
+            return true;
         }
 
         /// <summary>128, and 127 with 9 set: the plan as sent replaces the member's plan of that currency.</summary>

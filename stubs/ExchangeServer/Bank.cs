@@ -79,6 +79,7 @@ namespace ExchangeServer
                         return Reply(m, op, 0, "签约成功", r => { if (Tag(op, "id") != null) r.SetString(Tag(op, "id"), S(acct, "clientid")); });
                 }
                 if (S(acct, "signed") != "1") return Reply(m, op, Refused, "未签约");
+                if (Tag(op, "client") != null && get(Tag(op, "client")) != S(acct, "clientid")) return Reply(m, op, Refused, "客户编号错误");
                 switch (action)
                 {
                     case "signoff":
@@ -94,7 +95,7 @@ namespace ExchangeServer
                 var fund = Store.Get("trade55").FirstOrDefault(x => S(x, "1") == member && S(x, "2") == cur);
                 if (amount <= 0 || fund == null) return Reply(m, op, Refused, "金额或币种错误");
                 if (isIn ? L(acct, "bankfund") < amount : L(fund, "3") < amount) return Reply(m, op, Refused, isIn ? "银行余额不足" : "可用资金不足");
-                Move(acct, fund, isIn ? amount : -amount);
+                Move(acct, fund, isIn ? amount : -amount, isIn);
                 var log = new Dictionary<string, object> { { "1", (++logSeq).ToString() }, { "2", Store.JavaMs(DateTime.Now).ToString() }, { "3", cur },
                     { "4", amount.ToString() }, { "5", isIn ? "1" : "2" }, { "6", isIn ? "-4" : "-1" }, { "7", get(Tag(op, "remark")) ?? "" }, { "member", member } };
                 Store.Get("banklog").Add(log);
@@ -103,12 +104,14 @@ namespace ExchangeServer
             }
         }
 
-        /// <summary>Money from the bank into the trade funds (negative: back to the bank).</summary>
-        static void Move(Dictionary<string, object> acct, Dictionary<string, object> fund, long amount)
+        /// <summary>Money from the bank into the trade funds (negative: back to the bank). A fund in counts in 9
+        /// (当日入金), a fund out waits in 28 (待出资金) and its cancel takes it back from there (023 AccountInfo_55).</summary>
+        static void Move(Dictionary<string, object> acct, Dictionary<string, object> fund, long amount, bool isIn)
         {
+            string tag = isIn ? "9" : "28";
             acct["bankfund"] = (L(acct, "bankfund") - amount).ToString();
             fund["3"] = (L(fund, "3") + amount).ToString();
-            fund["8"] = (L(fund, "8") + amount).ToString();
+            fund[tag] = (L(fund, tag) + (isIn ? amount : -amount)).ToString();
         }
 
         static Message Reply(Message m, Dictionary<string, object> op, int code, string text, Action<DataRow> fill = null)
@@ -158,7 +161,7 @@ namespace ExchangeServer
                 if (ok)
                 {
                     log["6"] = "-2";
-                    Move(Store.Get("bank").First(x => S(x, "member") == member), Store.Get("trade55").First(x => S(x, "1") == member && S(x, "2") == S(log, "3")), L(log, "4"));
+                    Move(Store.Get("bank").First(x => S(x, "member") == member), Store.Get("trade55").First(x => S(x, "1") == member && S(x, "2") == S(log, "3")), L(log, "4"), false);
                     Push("542", member, log, false);
                 }
                 r.NewRow().SetString("1", row.GetString("1")).SetString("2", ok ? "撤销成功" : "不能撤销");

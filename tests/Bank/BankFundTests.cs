@@ -128,6 +128,30 @@ namespace JALRITIA.Tests.Bank
             d.Close();
         }
 
+        /// <summary>A fund in and a fund out are in the funds a new log-in loads: 可用资金, 当日入金, 待出资金 and 当日出金 as before it.</summary>
+        [Fact]
+        public void TransfersStayInTheFundsAfterANewLogIn()
+        {
+            Datas d = Login("trader1");
+            ClientShow.Show(null, d, Param(d));
+            FundMangement form = Open<FundMangement>();
+            BaseControl panel = Find<NSFund>(form);
+            Until(() => Find<ComboBox>(panel, "currencyComboBox").Items.Count > 0);
+            long ins = d.AccountItems["CNY"].Ins;
+            Assert.Contains("成功", Do(panel, "FundIn", 12.34));
+            Until(() => d.AccountItems["CNY"].Ins == ins + 1234);
+            Assert.Equal("出金成功", Do(panel, "FundOut", 5));
+            AccountInfo a = d.AccountItems["CNY"];
+            long[] before = { a.AvlbFund, a.Ins, a.FundOnWay, a.Outs };
+            form.Close();
+            d.Close();
+
+            d = Login("trader1");
+            a = d.AccountItems["CNY"];
+            Assert.Equal(before, new[] { a.AvlbFund, a.Ins, a.FundOnWay, a.Outs });
+            d.Close();
+        }
+
         [Fact]
         public void EmptyOrNegativeAmountIsRefusedWithoutARequest()
         {
@@ -170,15 +194,18 @@ namespace JALRITIA.Tests.Bank
             d.Close();
         }
 
+        /// <summary>ABC: the client id signing on gives goes to Datas and into the panel's next requests, which the stand-in checks.</summary>
         [Fact]
-        public void SignOnGivesTheClientIdToDatas()
+        public void SignOnGivesTheClientIdToDatasAndTheRequests()
         {
             Datas d = Login("trader3");
             Assert.True(string.IsNullOrEmpty(d.MemberInfo.ToClientId));
             Assert.True(ClientShow.Show(null, d, Param(d)));
             FundMangement form = Open<FundMangement>();
-            Assert.StartsWith("签约成功", Do(Find<ABC>(form), "SignOn"));
+            BaseControl panel = Find<ABC>(form);
+            Assert.StartsWith("签约成功", Do(panel, "SignOn"));
             Assert.Equal("C00001003", d.MemberInfo.ToClientId);
+            Assert.StartsWith("入金成功", Do(panel, "FundIn", 10));
             form.Close();
             d.Close();
         }
@@ -188,7 +215,7 @@ namespace JALRITIA.Tests.Bank
             return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
 
-        /// <summary>Member C00001003 has 8,000.00 of bills to allot and no plan: an allot of 25 % with its plan
+        /// <summary>Member C00001003 has 8,000.00 of bills to allot and no plan: an allot of 150 % is refused; one of 25 % with its plan
         /// remembered moves 2,000.00 into the funds; deleting the plan and saving a total one change the next query.</summary>
         [Fact]
         public void AdjustAllotMovesTheRateIntoTheFundsAndKeepsThePlan()
@@ -214,6 +241,9 @@ namespace JALRITIA.Tests.Bank
             DataGridView details = Get<DataGridView>(page, "details");
             Until(() => details.Rows.Count == 1 && Get<Label>(page, "amountTotal").Text == "调整总额: " + 800000L.AsMoney());
 
+            details.Rows[0].Cells["Rate"].Value = 150;
+            Get<Button>(page, "allot").PerformClick();
+            Until(() => said.Any(x => x.StartsWith("调整分配失败")));
             details.Rows[0].Cells["Rate"].Value = 25;
             Get<CheckBox>(page, "isRemember").Checked = true;
             Get<Button>(page, "allot").PerformClick();
