@@ -3,6 +3,7 @@
 // ports.txt; users in users.txt, handler lines in handlers*.txt, seed tables in tables/.
 // Console commands (one line on stdin): bulletin [pop] <text> | kick [user] | state <contract> <state> | quit
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using JALRITIA.Net;
 
@@ -13,7 +14,11 @@ namespace ExchangeServer
         static void Main(string[] args)
         {
             Store.Load(AppDomain.CurrentDomain.BaseDirectory);
-            foreach (var p in Store.Ports) Listener.Start(p.Key, p.Value);
+            for (int i = 0; i < Store.Ports.Count; i++)
+            {
+                var p = Store.Ports[i];
+                Store.Ports[i] = new KeyValuePair<string, int>(p.Key, Listener.Start(p.Key, p.Value));
+            }
             Quotation.Start();
             string line;
             while ((line = Console.ReadLine()) != null)

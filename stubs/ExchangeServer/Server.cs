@@ -113,10 +113,12 @@ namespace ExchangeServer
 
     static class Listener
     {
-        public static void Start(string role, int port)
+        /// <summary>Listens for one role; port 0 takes a free port. Returns the port it listens on.</summary>
+        public static int Start(string role, int port)
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, port);
             l.Start();
+            port = ((IPEndPoint)l.LocalEndpoint).Port;
             Console.WriteLine("{0} listening on 127.0.0.1:{1}", role, port);
             new Thread(() =>
             {
@@ -127,6 +129,7 @@ namespace ExchangeServer
                     new Thread(new Session(c, role, port).Run) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true }.Start();
+            return port;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -282,7 +281,7 @@ namespace JALRITIA.Tests.Bank
             }
         }
 
-        /// <summary>The stand-in exchange server, one for the test run: a copy of its build output on free ports.</summary>
+        /// <summary>The stand-in exchange server, one for the test run: a copy of its build output on free ports it takes itself.</summary>
         public class Server : IDisposable
         {
             readonly Process process;
@@ -300,17 +299,9 @@ namespace JALRITIA.Tests.Bank
                     Directory.CreateDirectory(Path.GetDirectoryName(target));
                     File.Copy(file, target, true);
                 }
-                string ports = Regex.Replace(File.ReadAllText(Path.Combine(from, "ports.txt")), @"(?m)^(\w+) \d+", m =>
-                {
-                    var l = new TcpListener(IPAddress.Loopback, 0);
-                    l.Start();
-                    int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                    l.Stop();
-                    if (m.Groups[1].Value == "login") LoginPort = port;
-                    if (m.Groups[1].Value == "trade") Trade = port;
-                    return m.Groups[1].Value + " " + port;
-                });
-                File.WriteAllText(Path.Combine(to, "ports.txt"), ports);
+                // Port 0: the stand-in listens on free ports it takes itself and prints them (a port found free here
+                // and let go could be taken by another listener before the stand-in binds it).
+                File.WriteAllText(Path.Combine(to, "ports.txt"), Regex.Replace(File.ReadAllText(Path.Combine(from, "ports.txt")), @"(?m)^(\w+) \d+", "$1 0"));
                 var info = new ProcessStartInfo("mono", "ExchangeServer.exe")
                 {
                     WorkingDirectory = to,
@@ -322,13 +313,12 @@ namespace JALRITIA.Tests.Bank
                 {
                     Match m = Regex.Match(e.Data ?? "", "^captcha (\\w+)");
                     if (m.Success) captcha = m.Groups[1].Value;
+                    m = Regex.Match(e.Data ?? "", "^(login|trade) listening on 127.0.0.1:(\\d+)");
+                    if (m.Success && m.Groups[1].Value == "login") LoginPort = int.Parse(m.Groups[2].Value);
+                    if (m.Success && m.Groups[1].Value == "trade") Trade = int.Parse(m.Groups[2].Value);
                 };
                 process.BeginOutputReadLine();
-                Until(() =>
-                {
-                    try { new TcpClient("127.0.0.1", Trade).Close(); return true; }
-                    catch (SocketException) { return false; }
-                });
+                Until(() => LoginPort != 0 && Trade != 0);
             }
 
             /// <summary>Captcha (3) then login (2) at the login server, as Login.exe does; returns the ticket.</summary>

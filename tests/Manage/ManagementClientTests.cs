@@ -59,13 +59,13 @@ namespace JALRITIA.Tests.Manage
         /// </summary>
         static void Run(string job)
         {
-            int offset = 1000 + new Random().Next(200) * 100;
-            string home = Path.Combine(Path.GetTempPath(), "manage-" + offset) + "/";
             string repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(repo, "stubs")))
             {
                 repo = Path.GetDirectoryName(repo.TrimEnd('/', '\\'));
             }
+            int offset = FreeOffset(Path.Combine(repo, "stubs", "ExchangeServer", "bin", "Debug", "ports.txt"));
+            string home = Path.Combine(Path.GetTempPath(), "manage-" + offset) + "/";
             Copy(AppDomain.CurrentDomain.BaseDirectory, home, offset);
             Copy(Path.Combine(repo, "stubs", "ExchangeServer", "bin", "Debug"), home + "server/", offset);
             AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
@@ -82,6 +82,32 @@ namespace JALRITIA.Tests.Manage
             {
                 AppDomain.Unload(domain);
                 Directory.Delete(home, true);
+            }
+        }
+
+        static readonly Random random = new Random();
+
+        /// <summary>An offset some hundreds above the shipped ports (and below the ephemeral ones) at which none of the
+        /// stand-in's ports is taken: a hand run, another test run's stand-in or a leftover one may listen at an offset.</summary>
+        internal static int FreeOffset(string portsFile)
+        {
+            int[] ports = Regex.Matches(File.ReadAllText(portsFile), @"(?m)^\w+ (\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            while (true)
+            {
+                int offset = 1000 + random.Next(1, 145) * 100;
+                try
+                {
+                    foreach (int port in ports)
+                    {
+                        var l = new TcpListener(IPAddress.Loopback, port + offset);
+                        l.Start();
+                        l.Stop();
+                    }
+                    return offset;
+                }
+                catch (SocketException)
+                {
+                }
             }
         }
 

@@ -33,7 +33,7 @@ namespace JALRITIA.Tests.Screens005
             readonly Process process;
             public readonly StandInSender Sender;
             public readonly Datas Datas = Datas.Create();
-            public static readonly int Offset = 1000 + new Random().Next(1, 80) * 100;
+            public static int Offset;
 
             public StandIn()
             {
@@ -43,6 +43,7 @@ namespace JALRITIA.Tests.Screens005
                 // A copy of its build output listening some hundred ports above the shipped ones, beside any other running stand-in.
                 string home = Path.Combine(Path.GetTempPath(), "standin005-" + Guid.NewGuid().ToString("N"));
                 string bin = Path.Combine(dir, "stubs", "ExchangeServer", "bin", "Debug");
+                Offset = Manage.ManagementClientTests.FreeOffset(Path.Combine(bin, "ports.txt"));
                 foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
                 {
                     string target = Path.Combine(home, file.Substring(bin.Length + 1));

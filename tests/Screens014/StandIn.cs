@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Controls;
@@ -36,11 +35,17 @@ namespace JALRITIA.Tests.Screens014
             Directory.CreateDirectory(Path.Combine(dir, "tables"));
             foreach (string f in Directory.GetFiles(built)) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
             foreach (string f in Directory.GetFiles(Path.Combine(built, "tables"))) File.Copy(f, Path.Combine(dir, "tables", Path.GetFileName(f)));
-            int port = FreePort();
-            File.WriteAllLines(Path.Combine(dir, "ports.txt"), new[] { "manage " + port, "quotation " + FreePort() });
+            // Port 0: the stand-in listens on free ports it takes itself and prints them (a port found free here
+            // and let go could be taken by another listener before the stand-in binds it).
+            int port = 0;
+            File.WriteAllLines(Path.Combine(dir, "ports.txt"), new[] { "manage 0", "quotation 0" });
             server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "ExchangeServer.exe") + "\"")
             { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = dir });
-            server.OutputDataReceived += (s, e) => { };
+            server.OutputDataReceived += (s, e) =>
+            {
+                var m = System.Text.RegularExpressions.Regex.Match(e.Data ?? "", "^manage listening on 127.0.0.1:(\\d+)");
+                if (m.Success) port = int.Parse(m.Groups[1].Value);
+            };
             server.BeginOutputReadLine();
             var inited = new ManualResetEventSlim();
             client.ConnectInited += (s, e) => { session = e.Data1; inited.Set(); };
@@ -51,15 +56,6 @@ namespace JALRITIA.Tests.Screens014
                 inited.Wait(200);
             }
             if (!inited.IsSet) throw new InvalidOperationException("stand-in did not answer");
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
         }
 
         public long Send(ServiceMode service, Message message, AsyncCallback callback = null, object obj = null)

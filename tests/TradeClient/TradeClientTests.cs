@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using JALRITIA.DORVITEC.Trade;
@@ -28,8 +27,6 @@ namespace JALRITIA.Tests.TradeClient
         public TradeMainForm Form;
         public string[] HandOff;
 
-        static int FreePort() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
-
         public TradeClientFixture()
         {
             string bin = Path.Combine(Root, "stubs", "ExchangeServer", "bin", "Debug");
@@ -40,12 +37,19 @@ namespace JALRITIA.Tests.TradeClient
                 Directory.CreateDirectory(Path.Combine(dir, Path.GetFileName(d)));
                 foreach (string f in Directory.GetFiles(d)) File.Copy(f, Path.Combine(dir, Path.GetFileName(d), Path.GetFileName(f)));
             }
-            Auth = FreePort(); Trade = FreePort(); Quotation = FreePort();
-            File.WriteAllText(Path.Combine(dir, "ports.txt"), string.Format("login {0}\nauth {1}\ntrade {2}\nquotation {3}\nset quoteMs 500\n", FreePort(), Auth, Trade, Quotation));
+            // Port 0: the stand-in listens on free ports it takes itself and prints them (a port found free here
+            // and let go could be taken by another listener before the stand-in binds it).
+            File.WriteAllText(Path.Combine(dir, "ports.txt"), "login 0\nauth 0\ntrade 0\nquotation 0\nset quoteMs 500\n");
             server = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
-            server.OutputDataReceived += (s, e) => { };
+            server.OutputDataReceived += (s, e) =>
+            {
+                var m = System.Text.RegularExpressions.Regex.Match(e.Data ?? "", "^(auth|trade|quotation) listening on 127.0.0.1:(\\d+)");
+                if (m.Success && m.Groups[1].Value == "auth") Auth = int.Parse(m.Groups[2].Value);
+                if (m.Success && m.Groups[1].Value == "trade") Trade = int.Parse(m.Groups[2].Value);
+                if (m.Success && m.Groups[1].Value == "quotation") Quotation = int.Parse(m.Groups[2].Value);
+            };
             server.BeginOutputReadLine();
-            TradeClientTests.Until(() => { try { new TcpClient("127.0.0.1", Quotation).Close(); return true; } catch { return false; } });
+            TradeClientTests.Until(() => Auth != 0 && Trade != 0 && Quotation != 0);
             Form = Start("trader1");
         }
 
