@@ -85,7 +85,7 @@ namespace ExchangeServer
             Console.WriteLine("{0} users, {1} handler lines, {2} seed tables", Users.Count, Handlers.Count, Tables.Count);
         }
 
-        /// <summary>Seed file: first line the tags, then one row a line, tab separated. "@today" etc. are computed.</summary>
+        /// <summary>Seed file: first line the tags, then one row a line, tab separated. "@today" etc. are computed, "[a,b]" is a group of ids.</summary>
         static Table LoadTable(string file)
         {
             Table t = new Table();
@@ -97,10 +97,18 @@ namespace ExchangeServer
                 if (tags == null) { tags = f; continue; }
                 var row = new Dictionary<string, object>();
                 for (int i = 0; i < tags.Length && i < f.Length; i++)
-                    if (f[i].Length > 0) row[tags[i]] = Value(f[i]);
+                    if (f[i].Length > 0) row[tags[i]] = f[i].StartsWith("[") ? (object)Ids(f[i]) : Value(f[i]);
                 t.Add(row);
             }
             return t;
+        }
+
+        /// <summary>Seed value "[a,b]": a group of ids, a row each with the id in tag 1 (a member's client ids).</summary>
+        static DataGroup Ids(string v)
+        {
+            DataGroup g = new DataGroup();
+            foreach (string id in v.Trim('[', ']').Split(',')) g.NewRow().SetString("1", id);
+            return g;
         }
 
         /// <summary>Computed seed values: @today (Java ms of today 00:00), @now, @day (yyyyMMdd), @lastday (previous weekday).</summary>

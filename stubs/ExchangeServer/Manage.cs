@@ -20,10 +20,22 @@ namespace ExchangeServer
             if (s.Role != "manage" || reply.Header.GetInt("749") != 0) return;
             // The members table holds the tags of the member replies (254, 252); the name lists read the full name (4)
             // as 2, and 523 as 5 with the bank (9) as 10.
+            // 253 gives a member's client ids (market + member: the group 44 of its seed, add or edit) as group 3.
             if (type == "253" || type == "256" || type == "523")
                 foreach (DataRow r in reply)
                     if (type == "523") r.SetString("5", r.GetString("4")).SetString("10", r.GetString("9"));
+                    else if (type == "253") r.SetString("2", r.GetString("4")).SetGroup("3", r.GetGroup("44"));
                     else r.SetString("2", r.GetString("4"));
+            if (type == "389")   // a trading strategy (1) with its name and its items (type 1 permission, 2 deposit, 3 fee) as groups 5, 6, 7
+                foreach (DataRow r in reply)
+                    foreach (var item in Store.Get("tradingstrategies").Where(x => S(x, "1") == r.GetString("1")))
+                    {
+                        int kind = (int)L(item, "3");
+                        DataGroup g = new DataGroup();
+                        foreach (var x in Store.Get(new[] { "permissions", "deposittiers", "feerates" }[kind - 1]).Where(x => S(x, "1") == S(item, "4")))
+                            Store.Fill(g.NewRow(), x);
+                        r.SetString("2", S(item, "2")).SetGroup((kind + 4).ToString(), g);
+                    }
             if (type == "159") AddOperators(reply);
             if (type == "252")   // a member's operators (group 45, by id) with their account (2) and name (3)
                 foreach (DataRow r in reply)

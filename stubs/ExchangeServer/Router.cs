@@ -170,12 +170,15 @@ namespace ExchangeServer
                 string[] k = key.Split('=');
                 char bound = k[0].Length > 0 && "<>".IndexOf(k[0][k[0].Length - 1]) >= 0 ? k[0][k[0].Length - 1] : '=';
                 string want = Row0(m, k[0].TrimEnd('<', '>')), tag = k[k.Length - 1], have = row.ContainsKey(tag) ? row[tag] as string : null;
+                DataGroup own = row.ContainsKey(tag) ? row[tag] as DataGroup : null;   // the row's group of ids (tag 1): the request's is one of them
                 long a, b;
                 DataGroup any = m.IsEmpty ? null : m[0].GetGroup(k[0]);   // a group of ids (tag 1): the row's is one of them
                 if (any != null && any.Count > 0 && !any.Any(x => x.GetString("1") == have))
                     return false;
                 if (string.IsNullOrEmpty(want)) continue;
-                if (bound == '=' ? !want.Equals(have) : !(long.TryParse(want, out a) && long.TryParse(have, out b) && (bound == '<' ? a <= b : a >= b)))
+                // a comma list "B0001,B0002" matches any of its ids
+                if (bound == '=' ? !want.Split(',').Any(w => w == have || own != null && own.Any(x => x.GetString("1") == w))
+                                 : !(long.TryParse(want, out a) && long.TryParse(have, out b) && (bound == '<' ? a <= b : a >= b)))
                     return false;
             }
             return true;

@@ -31,6 +31,8 @@ namespace JALRITIA.Tests.Screens014
                 Assert.Equal("经纪组一", group.Text);
                 Assert.True(Ui.Wait(() => tree.Nodes.Find("02", true).Single().Checked));
                 plan.SelectedIndex = 2;
+                var rates = Ui.Field<DataGridView>(screen, "dgvRateInfo");
+                Assert.True(Ui.Wait(() => rates.Rows.Count == 1 && "返佣费率二".Equals(rates.Rows[0].Cells[1].Value)));
                 tree.SelectedNode = tree.Nodes.Find("0101", true).Single();
                 Ui.Answering(boxes, "确定", () =>
                 {

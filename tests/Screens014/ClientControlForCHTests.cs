@@ -67,6 +67,7 @@ namespace JALRITIA.Tests.Screens014
                 Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "fullName").Text == "新会员有限公司"));
                 Assert.Equal("12345678", Ui.Field<TextBox>(screen, "memberId").Text);
                 Assert.Equal("op12345678", Ui.Field<DataGridView>(screen, "operators").Rows[0].Cells[0].Value);   // its operator, created by 159
+                Assert.True(Ui.Field<CheckedListBox>(screen, "clientIds").GetItemChecked(0));   // its market, from its client id
             }
         }
     }

@@ -38,7 +38,8 @@ namespace JALRITIA.Tests.Screens014
                 Ui.Answering(boxes, "确定", () =>
                 {
                     Ui.Field<Button>(screen, "btnAdd").PerformClick();
-                    Assert.True(Ui.Wait(() => Names(grid).Contains("承包商乙")));
+                    // the query after it asks for the name and goods on the form: only the new one
+                    Assert.True(Ui.Wait(() => Names(grid).SequenceEqual(new[] { "承包商乙" })));
                 });
 
                 grid.Focus();
@@ -59,8 +60,12 @@ namespace JALRITIA.Tests.Screens014
                 Ui.Answering(boxes, "是(&Y)", () =>
                 {
                     Ui.Field<Button>(screen, "btnDelete").PerformClick();
-                    Assert.True(Ui.Wait(() => !Names(grid).Contains("承包商丙") && Names(grid).Contains("承包商甲")));
+                    Assert.True(Ui.Wait(() => Names(grid).Count == 0));
                 });
+                name.Text = "";
+                goods.SelectedNode = null;
+                Ui.Field<Button>(screen, "btnQuery").PerformClick();
+                Assert.True(Ui.Wait(() => Names(grid).SequenceEqual(new[] { "承包商甲" })));
             }
         }
     }

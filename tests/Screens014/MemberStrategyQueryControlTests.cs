@@ -36,6 +36,14 @@ namespace JALRITIA.Tests.Screens014
                 var tiers = Ui.Field<DataGridView>(screen, "dgvFundRate");
                 Assert.True(Ui.Wait(() => tiers.Rows.Count == 2));
                 Assert.Equal("递增保证金", tiers.Rows[0].Cells[0].Value);
+
+                // The other row's strategy shows its permission (limit, boxes) and its fees.
+                bound.ClearSelection();
+                bound.Rows[0].Selected = true;
+                var fees = Ui.Field<DataGridView>(screen, "dgvRateInfo");
+                Assert.True(Ui.Wait(() => Ui.Field<TextBox>(screen, "goodLimitTextBox").Text == "10000" && fees.Rows.Count == 2));
+                Assert.True(Ui.Field<CheckBox>(screen, "buyOpenCheckBox").Checked);
+                Assert.Equal("开仓手续费", fees.Rows[0].Cells[1].Value);
             }
         }
     }
