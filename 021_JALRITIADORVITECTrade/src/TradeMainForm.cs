@@ -28,6 +28,7 @@ namespace JALRITIA.DORVITEC.Trade
 		private Shortcutses shortcutses;
 		private System.Windows.Forms.Timer syncTimer;
 
+		private Panel boardSpace;
 		private Splitter boardSplitter;
 		private SplitContainer tradeSplit;
 		private FastOrderControl fastOrderControl;
@@ -89,6 +90,7 @@ namespace JALRITIA.DORVITEC.Trade
 
 		private void InitializeComponent()
 		{
+			boardSpace = new Panel();
 			boardSplitter = new Splitter();
 			tradeSplit = new SplitContainer();
 			fastOrderControl = new FastOrderControl();
@@ -106,6 +108,7 @@ namespace JALRITIA.DORVITEC.Trade
 			StartPosition = FormStartPosition.CenterScreen;
 			Size = new System.Drawing.Size(1200, 860);
 
+			boardSpace.Dock = DockStyle.Top;
 			boardSplitter.Dock = DockStyle.Top;
 			tradeSplit.Dock = DockStyle.Fill;
 			fastOrderControl.Dock = DockStyle.Fill;
@@ -114,6 +117,15 @@ namespace JALRITIA.DORVITEC.Trade
 			tradeSplit.Panel2.Controls.Add(tabControl);
 			Controls.Add(tradeSplit);
 			tradeSplit.BringToFront();
+			// The board comes with the init data, after the handles are made; its room and the
+			// splitter are kept from the start, so the order entry gets the height it keeps (Mono
+			// fixes the anchors of its multiline result box when the box's handle is made).
+			boardSpace.Height = tradeSplit.Height / 2;
+			Controls.Add(boardSpace);
+			Controls.Add(boardSplitter);
+			// Docked in reverse order: the top bar, the board, the splitter, then the trade part.
+			Controls.SetChildIndex(boardSplitter, 1);
+			Controls.SetChildIndex(boardSpace, 2);
 
 			AddPage("资金", Keys.F1, new AccountControl());
 			AddPage("委托", Keys.F2, new OrdersPage());
@@ -217,15 +229,15 @@ namespace JALRITIA.DORVITEC.Trade
 					}
 				});
 				quotationControl = new QuotationControl(qc, dicBrokerContract);
-				// The board docks on top with a height of its own, which its row-height buttons
-				// change; the splitter under it drags that height, the trade part takes the rest.
+				// The board takes its room on top, with a height of its own that its row-height
+				// buttons change; the splitter under it drags that height, the trade part takes the rest.
 				quotationControl.Dock = DockStyle.Top;
-				quotationControl.Height = tradeSplit.Height / 2;
+				quotationControl.Height = boardSpace.Height;
+				SuspendLayout();
+				Controls.Remove(boardSpace);
 				Controls.Add(quotationControl);
-				Controls.Add(boardSplitter);
-				// Docked in reverse order: the top bar, the board, the splitter, then the trade part.
-				Controls.SetChildIndex(boardSplitter, 1);
 				Controls.SetChildIndex(quotationControl, 2);
+				ResumeLayout();
 				// Its refresh thread invokes on it as soon as quotes come: the handle must exist.
 				quotationControl.Handle.ToString();
 				quotationControl.SetContractClassifis(classifies.ToArray());

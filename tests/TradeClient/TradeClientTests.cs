@@ -226,6 +226,38 @@ namespace JALRITIA.Tests.TradeClient
             Assert.Equal(height, OnUi(() => board.Height));
         }
 
+        /// <summary>The order entry's result box shows its text at the start layout, after a row-height button and after the splitter was dragged.</summary>
+        [Fact]
+        public void OrderEntryResultBox_ShowsItsText_AfterTheBoardHeightButtonsAndTheSplitter()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var entry = OnUi(() => FindAll<FastOrderControl>(fx.Form).First());
+            var board = OnUi(() => FindAll<JALRITIA.DORVITEC.Trade.Quotation.QuotationControl>(fx.Form).First());
+            Func<object, string, Control> field = (o, n) => (Control)o.GetType().GetField(n, flags).GetValue(o);
+            Control mark = field(entry, "mark"), qtt = field(entry, "orderQtt"), buy = field(entry, "buyButton");
+            var contracts = (ComboBox)field(entry, "contractId");
+            Action shows = () => fx.Form.Invoke((Action)(() =>
+            {
+                mark.Text = "";
+                qtt.Text = "";
+                typeof(Control).GetMethod("OnClick", flags).Invoke(buy, new object[] { EventArgs.Empty });
+                Assert.Contains("申报数量超出范围", mark.Text);
+                Assert.True(mark.Visible && mark.ClientSize.Height >= TextRenderer.MeasureText(mark.Text, mark.Font).Height, "result box " + mark.Height + " px high");
+                Thread.Sleep(60);   // the entry drops a click within 50 ms of the last one
+            }));
+            fx.Form.Invoke((Action)(() => contracts.SelectedItem = contracts.Items.OfType<ContractInfo>().First(c => c.ContractId == "AG01")));
+            shows();
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(field(board, "heightBigButton"), new object[] { EventArgs.Empty })));
+            shows();
+            var splitter = OnUi(() => fx.Form.Controls.OfType<Splitter>().Single());
+            int height = OnUi(() => board.Height);
+            fx.Form.Invoke((Action)(() => splitter.SplitPosition = height - 40));
+            Assert.Equal(height - 40, OnUi(() => board.Height));
+            shows();
+            fx.Form.Invoke((Action)(() => splitter.SplitPosition = height));
+            shows();
+        }
+
         [Fact]
         public void Start_LoadsTheInitSetsHostsThePagesAndTheQuotationBoard()
         {
