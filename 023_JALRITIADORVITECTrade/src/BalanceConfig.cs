@@ -2,7 +2,8 @@ namespace JALRITIA.DORVITEC.Trade
 {
     /// <summary>
     /// 盈亏算法配置, read from a system setting (67) as "clearingType,offsetType,isReceipt", e.g.
-    /// "1,1,0". A missing setting or part means full net clearing per contract without receipts.
+    /// "1,1,0". A missing setting or part means negative clearing per contract without receipts:
+    /// only a loss enters the available funds, as AccountInfo's static and dynamic equity count it.
     /// </summary>
     class BalanceConfig
     {
@@ -12,7 +13,7 @@ namespace JALRITIA.DORVITEC.Trade
 
         public static implicit operator BalanceConfig(string value)
         {
-            var config = new BalanceConfig { ClearingType = BalanceClearingType.All, OffsetType = BalanceOffsetType.Contract };
+            var config = new BalanceConfig { ClearingType = BalanceClearingType.Negative, OffsetType = BalanceOffsetType.Contract };
             var parts = (value ?? string.Empty).Split(',');
             int i;
             if (parts.Length > 0 && int.TryParse(parts[0], out i)) config.ClearingType = (BalanceClearingType)i;

@@ -201,6 +201,21 @@ namespace JALRITIA.Tests.TradeClient
             finally { again.Close(); }
         }
 
+        /// <summary>A short above the balance price (the last close, 50.00) is in profit: 静态权益 leaves the floating profit out, 动态权益 adds it once.</summary>
+        [Fact]
+        public void Equity_OfAPositionInProfit_CountsTheFloatingProfitOnce()
+        {
+            Datas d = fx.Form.Datas;
+            Filled(5500);   // the last price goes to the upper limit; then every long is closed below it
+            Filled(5400, false, OffsetFlag.Close, d.PositionItems[ClientId(), "001", "AG01"].BuyTotalQtt);
+            AccountInfo a = d.AccountItems["CNY"];
+            long equity = a.TotalFundStatic, fees = a.TradePoundage;
+            Filled(5350, false, OffsetFlag.Open, 2);
+            Until(() => a.AbsoluteBalance > 0);
+            Assert.Equal(equity - (a.TradePoundage - fees), a.TotalFundStatic);
+            Assert.Equal(a.TotalFundStatic + a.AbsoluteBalance, a.TotalFundDynamic);
+        }
+
         [Fact]
         public void ContractInfoPage_ListsTheContractsWithTheirDays()
         {
