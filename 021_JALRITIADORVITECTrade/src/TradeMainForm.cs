@@ -8,6 +8,8 @@ using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Trade.Controls;
 using JALRITIA.DORVITEC.Trade.Data;
 using JALRITIA.DORVITEC.Trade.Quotation;
+using BulletinInfo = JALRITIA.DORVITEC.Trade.Controls.BulletinInfo;
+using BulletinType = JALRITIA.DORVITEC.Trade.Controls.BulletinType;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using QuotationClient = JALRITIA.DORVITEC.Trade.Quotation.QuotationClient;
 
@@ -76,8 +78,16 @@ namespace JALRITIA.DORVITEC.Trade
 			datas.ExchangeBulletined += datas_ExchangeBulletined;
 			datas.FundInOutChecked += datas_FundInOutChecked;
 			datas.ServerTimeSync += (s, e) => SetStatus(e.Data.ToString("yyyy-MM-dd HH:mm:ss"));
-			datas.OrderItems.OrderDealBulletin += (s, e) => Play(SoundData.Get(userId).DealBulletinSound);
-			datas.OrderItems.OrderCancelBulletin += (s, e) => Play(SoundData.Get(userId).CancelBulletinSound);
+			datas.OrderItems.OrderDealBulletin += (s, e) =>
+			{
+				Play(SoundData.Get(userId).DealBulletinSound);
+				SaveNotice(BulletinType.Deal, e.Data, e.Data.OrderQtt - e.Data.LeftQtt);
+			};
+			datas.OrderItems.OrderCancelBulletin += (s, e) =>
+			{
+				Play(SoundData.Get(userId).CancelBulletinSound);
+				SaveNotice(BulletinType.Cancel, e.Data, e.Data.LeftQtt);
+			};
 
 			qc.StateChanged += qc_StateChanged;
 			qc.TimeToReConnect += (s, e) => initForm.QuotationText(string.Format("行情 {0}秒后重连...", e.Data));
@@ -339,6 +349,21 @@ namespace JALRITIA.DORVITEC.Trade
 			form.StartPosition = FormStartPosition.Manual;
 			form.Location = DesktopMessageForm.NewLocation(form.Width, form.Height);
 			form.Show();
+		}
+
+		/// <summary>
+		/// A deal or cancel notice of the user's orders goes unread into the local notices that
+		/// BulletinPage lists (通知查询), in the order entry's wording: the quantity dealt so far,
+		/// or the quantity cancelled.
+		/// </summary>
+		private void SaveNotice(BulletinType type, OrderInfo o, long qtt)
+		{
+			ContractInfo c = datas.ContractItems[o.ExchangeId, o.ContractId];
+			string text = string.Format("合同{0}: 以价格{1}{2} {3}{4} {5}手", o.ContractId,
+				StringUtils.AsPrice(o.OrderPrice, c.PriceDecimalPlaces), c.PriceUnit,
+				o.BuyDirection ? "买入" : "卖出", new OrderTypes(o.OffsetFlag, o.OrderType).Text, qtt);
+			BulletinData.Modify(userId, new BulletinInfo(type, o.ExchangeId, o.ContractId,
+				BulletinData.ParseBulletinType(type) + " " + o.ContractId, text, DateTime.Now, false));
 		}
 
 		private static void Play(Sound sound)

@@ -216,6 +216,47 @@ namespace JALRITIA.Tests.TradeClient
             Assert.Equal(a.TotalFundStatic + a.AbsoluteBalance, a.TotalFundDynamic);
         }
 
+        /// <summary>A deal and a cancel of the user's orders become unread local notices that 通知查询 lists; the type, contract and
+        /// read filters narrow the list; a selection and 全部已读 mark them read, which the list read again from the file keeps.</summary>
+        [Fact]
+        public void DealAndCancelNotices_AreListedFilteredAndMarkedRead()
+        {
+            File.Delete(Path.Combine(JALRITIA.DORVITEC.Trade.Data.UserConfig.HOME, "data", "trader1", "Bulletins", DateTime.Today.ToString("yyyyMMdd")));
+            Datas d = fx.Form.Datas;
+            Filled(5500);
+            OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG02"], ClientId(), true, OffsetFlag.Open, OrderType.Default, true, 4600, 3);
+            Assert.Equal(0, d.Order(o, null, null));
+            Until(() => o.OrderId != null);
+            Assert.True(d.CancelOrder(o.ClientId, null, null, o.OrderId));
+            Until(() => o.State == OrderState.Canceled);
+            var page = OnUi(() => FindAll<BulletinPage>(fx.Form).First());
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, Control> field = n => (Control)typeof(BulletinPage).GetField(n, flags).GetValue(page);
+            var list = (ListView)field("bulletins");
+            Func<string, int, string[]> pick = (combo, i) =>
+            {
+                fx.Form.Invoke((Action)(() => ((ComboBox)field(combo)).SelectedIndex = i));
+                Until(() => OnUi(() => page.Enabled));
+                return OnUi(() => list.Items.Cast<ListViewItem>().Select(x => x.SubItems[1].Text + " " + x.SubItems[4].Text).ToArray());
+            };
+            fx.Form.Invoke((Action)(() =>
+            {
+                ((System.Windows.Forms.TabControl)page.Parent.Parent).SelectedTab = (TabPage)page.Parent;
+                ((System.Windows.Forms.TabControl)field("tabControl")).SelectedTab = (TabPage)list.Parent;
+            }));
+            Assert.Equal(new[] { "成交回报 AG01 未读", "撤单 AG02 未读" }, pick("readType", 0));
+            Assert.Equal(new[] { "撤单 AG02 未读" }, pick("bulletinType", 2));
+            pick("bulletinType", 0);
+            pick("exchangeId", 1);
+            Assert.Equal(new[] { "成交回报 AG01 未读" }, pick("contractId", 1));
+            pick("contractId", 0);
+            fx.Form.Invoke((Action)(() => list.Items[1].Selected = true));
+            Assert.Equal(new[] { "成交回报 AG01 未读" }, pick("readType", 1));
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(field("readAll"), new object[] { EventArgs.Empty })));
+            Until(() => pick("readType", 0).Length == 2 && pick("readType", 2).Length == 2);
+            Assert.Empty(pick("readType", 1));
+        }
+
         [Fact]
         public void ContractInfoPage_ListsTheContractsWithTheirDays()
         {
