@@ -402,8 +402,8 @@ namespace JALRITIA.DORVITEC.Controls
 
 
         /// <summary>
-        /// Worker loop: runs queued calls one at a time in push order on this background thread,
-        /// not on the UI thread, and blocks on uimre while the queue is empty.
+        /// Worker loop: hands queued calls one at a time in push order to the UI thread, and
+        /// blocks on uimre while the queue is empty.
         /// </summary>
         private void UIRefresh()
         {
@@ -422,8 +422,10 @@ namespace JALRITIA.DORVITEC.Controls
                 }
                 if (data != null)
                 {
-                    // Exceptions from a queued call are discarded so the loop keeps running.
-                    try { data.Method.DynamicInvoke(data.Args); }
+                    // Exceptions from a queued call are discarded so the loop keeps running. The
+                    // call runs on the UI thread: Mono's list view is managed code, and a change
+                    // made on this thread while the UI thread paints it throws there.
+                    try { base.BeginInvoke(new MethodInvoker(delegate { try { data.Method.DynamicInvoke(data.Args); } catch { } })); }
                     catch { }
                 }
                 else
@@ -436,8 +438,8 @@ namespace JALRITIA.DORVITEC.Controls
 
         /// <summary>
         /// Hides Control.BeginInvoke, so only calls made through a DoubleBufferedListView reference
-        /// use the queue. With the queue active nothing is returned and the delegate runs on the
-        /// worker thread.
+        /// use the queue. With the queue active nothing is returned and the worker thread hands
+        /// the delegate on.
         /// </summary>
         public new void BeginInvoke(Delegate method, params object[] args)
         {
