@@ -8,6 +8,8 @@ using JALRITIA.Logs;
 using JALRITIA.DORVITEC.Trade.Controls;
 using JALRITIA.DORVITEC.Trade.Data;
 using JALRITIA.DORVITEC.Trade.Quotation;
+using BulletinInfo = JALRITIA.DORVITEC.Trade.Controls.BulletinInfo;
+using BulletinType = JALRITIA.DORVITEC.Trade.Controls.BulletinType;
 using MessageBox = JALRITIA.DORVITEC.Controls.MessageBox;
 using QuotationClient = JALRITIA.DORVITEC.Trade.Quotation.QuotationClient;
 
@@ -28,6 +30,7 @@ namespace JALRITIA.DORVITEC.Trade
 		private Shortcutses shortcutses;
 		private System.Windows.Forms.Timer syncTimer;
 
+		private Panel boardSpace;
 		private Splitter boardSplitter;
 		private SplitContainer tradeSplit;
 		private FastOrderControl fastOrderControl;
@@ -75,8 +78,16 @@ namespace JALRITIA.DORVITEC.Trade
 			datas.ExchangeBulletined += datas_ExchangeBulletined;
 			datas.FundInOutChecked += datas_FundInOutChecked;
 			datas.ServerTimeSync += (s, e) => SetStatus(e.Data.ToString("yyyy-MM-dd HH:mm:ss"));
-			datas.OrderItems.OrderDealBulletin += (s, e) => Play(SoundData.Get(userId).DealBulletinSound);
-			datas.OrderItems.OrderCancelBulletin += (s, e) => Play(SoundData.Get(userId).CancelBulletinSound);
+			datas.OrderItems.OrderDealBulletin += (s, e) =>
+			{
+				Play(SoundData.Get(userId).DealBulletinSound);
+				SaveNotice(BulletinType.Deal, e.Data, e.Data.OrderQtt - e.Data.LeftQtt);
+			};
+			datas.OrderItems.OrderCancelBulletin += (s, e) =>
+			{
+				Play(SoundData.Get(userId).CancelBulletinSound);
+				SaveNotice(BulletinType.Cancel, e.Data, e.Data.LeftQtt);
+			};
 
 			qc.StateChanged += qc_StateChanged;
 			qc.TimeToReConnect += (s, e) => initForm.QuotationText(string.Format("行情 {0}秒后重连...", e.Data));
@@ -89,6 +100,7 @@ namespace JALRITIA.DORVITEC.Trade
 
 		private void InitializeComponent()
 		{
+			boardSpace = new Panel();
 			boardSplitter = new Splitter();
 			tradeSplit = new SplitContainer();
 			fastOrderControl = new FastOrderControl();
@@ -106,6 +118,7 @@ namespace JALRITIA.DORVITEC.Trade
 			StartPosition = FormStartPosition.CenterScreen;
 			Size = new System.Drawing.Size(1200, 860);
 
+			boardSpace.Dock = DockStyle.Top;
 			boardSplitter.Dock = DockStyle.Top;
 			tradeSplit.Dock = DockStyle.Fill;
 			fastOrderControl.Dock = DockStyle.Fill;
@@ -114,6 +127,15 @@ namespace JALRITIA.DORVITEC.Trade
 			tradeSplit.Panel2.Controls.Add(tabControl);
 			Controls.Add(tradeSplit);
 			tradeSplit.BringToFront();
+			// The board comes with the init data, after the handles are made; its room and the
+			// splitter are kept from the start, so the order entry gets the height it keeps (Mono
+			// fixes the anchors of its multiline result box when the box's handle is made).
+			boardSpace.Height = tradeSplit.Height / 2;
+			Controls.Add(boardSpace);
+			Controls.Add(boardSplitter);
+			// Docked in reverse order: the top bar, the board, the splitter, then the trade part.
+			Controls.SetChildIndex(boardSplitter, 1);
+			Controls.SetChildIndex(boardSpace, 2);
 
 			AddPage("资金", Keys.F1, new AccountControl());
 			AddPage("委托", Keys.F2, new OrdersPage());
@@ -217,15 +239,15 @@ namespace JALRITIA.DORVITEC.Trade
 					}
 				});
 				quotationControl = new QuotationControl(qc, dicBrokerContract);
-				// The board docks on top with a height of its own, which its row-height buttons
-				// change; the splitter under it drags that height, the trade part takes the rest.
+				// The board takes its room on top, with a height of its own that its row-height
+				// buttons change; the splitter under it drags that height, the trade part takes the rest.
 				quotationControl.Dock = DockStyle.Top;
-				quotationControl.Height = tradeSplit.Height / 2;
+				quotationControl.Height = boardSpace.Height;
+				SuspendLayout();
+				Controls.Remove(boardSpace);
 				Controls.Add(quotationControl);
-				Controls.Add(boardSplitter);
-				// Docked in reverse order: the top bar, the board, the splitter, then the trade part.
-				Controls.SetChildIndex(boardSplitter, 1);
 				Controls.SetChildIndex(quotationControl, 2);
+				ResumeLayout();
 				// Its refresh thread invokes on it as soon as quotes come: the handle must exist.
 				quotationControl.Handle.ToString();
 				quotationControl.SetContractClassifis(classifies.ToArray());
@@ -327,6 +349,21 @@ namespace JALRITIA.DORVITEC.Trade
 			form.StartPosition = FormStartPosition.Manual;
 			form.Location = DesktopMessageForm.NewLocation(form.Width, form.Height);
 			form.Show();
+		}
+
+		/// <summary>
+		/// A deal or cancel notice of the user's orders goes unread into the local notices that
+		/// BulletinPage lists (通知查询), in the order entry's wording: the quantity dealt so far,
+		/// or the quantity cancelled.
+		/// </summary>
+		private void SaveNotice(BulletinType type, OrderInfo o, long qtt)
+		{
+			ContractInfo c = datas.ContractItems[o.ExchangeId, o.ContractId];
+			string text = string.Format("合同{0}: 以价格{1}{2} {3}{4} {5}手", o.ContractId,
+				StringUtils.AsPrice(o.OrderPrice, c.PriceDecimalPlaces), c.PriceUnit,
+				o.BuyDirection ? "买入" : "卖出", new OrderTypes(o.OffsetFlag, o.OrderType).Text, qtt);
+			BulletinData.Modify(userId, new BulletinInfo(type, o.ExchangeId, o.ContractId,
+				BulletinData.ParseBulletinType(type) + " " + o.ContractId, text, DateTime.Now, false));
 		}
 
 		private static void Play(Sound sound)

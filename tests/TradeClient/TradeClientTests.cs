@@ -205,6 +205,62 @@ namespace JALRITIA.Tests.TradeClient
             finally { again.Close(); }
         }
 
+        /// <summary>A short above the balance price (the last close, 50.00) is in profit: 静态权益 leaves the floating profit out, 动态权益 adds it once.</summary>
+        [Fact]
+        public void Equity_OfAPositionInProfit_CountsTheFloatingProfitOnce()
+        {
+            Datas d = fx.Form.Datas;
+            Filled(5500);   // the last price goes to the upper limit; then every long is closed below it
+            Filled(5400, false, OffsetFlag.Close, d.PositionItems[ClientId(), "001", "AG01"].BuyTotalQtt);
+            AccountInfo a = d.AccountItems["CNY"];
+            long equity = a.TotalFundStatic, fees = a.TradePoundage;
+            Filled(5350, false, OffsetFlag.Open, 2);
+            Until(() => a.AbsoluteBalance > 0);
+            Assert.Equal(equity - (a.TradePoundage - fees), a.TotalFundStatic);
+            Assert.Equal(a.TotalFundStatic + a.AbsoluteBalance, a.TotalFundDynamic);
+        }
+
+        /// <summary>A deal and a cancel of the user's orders become unread local notices that 通知查询 lists; the type, contract and
+        /// read filters narrow the list; a selection and 全部已读 mark them read, which the list read again from the file keeps.</summary>
+        [Fact]
+        public void DealAndCancelNotices_AreListedFilteredAndMarkedRead()
+        {
+            File.Delete(Path.Combine(JALRITIA.DORVITEC.Trade.Data.UserConfig.HOME, "data", "trader1", "Bulletins", DateTime.Today.ToString("yyyyMMdd")));
+            Datas d = fx.Form.Datas;
+            Filled(5500);
+            OrderInfo o = d.CreateOrderRequest(d.ContractItems["001", "AG02"], ClientId(), true, OffsetFlag.Open, OrderType.Default, true, 4600, 3);
+            Assert.Equal(0, d.Order(o, null, null));
+            Until(() => o.OrderId != null);
+            Assert.True(d.CancelOrder(o.ClientId, null, null, o.OrderId));
+            Until(() => o.State == OrderState.Canceled);
+            var page = OnUi(() => FindAll<BulletinPage>(fx.Form).First());
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, Control> field = n => (Control)typeof(BulletinPage).GetField(n, flags).GetValue(page);
+            var list = (ListView)field("bulletins");
+            Func<string, int, string[]> pick = (combo, i) =>
+            {
+                fx.Form.Invoke((Action)(() => ((ComboBox)field(combo)).SelectedIndex = i));
+                Until(() => OnUi(() => page.Enabled));
+                return OnUi(() => list.Items.Cast<ListViewItem>().Select(x => x.SubItems[1].Text + " " + x.SubItems[4].Text).ToArray());
+            };
+            fx.Form.Invoke((Action)(() =>
+            {
+                ((System.Windows.Forms.TabControl)page.Parent.Parent).SelectedTab = (TabPage)page.Parent;
+                ((System.Windows.Forms.TabControl)field("tabControl")).SelectedTab = (TabPage)list.Parent;
+            }));
+            Assert.Equal(new[] { "成交回报 AG01 未读", "撤单 AG02 未读" }, pick("readType", 0));
+            Assert.Equal(new[] { "撤单 AG02 未读" }, pick("bulletinType", 2));
+            pick("bulletinType", 0);
+            pick("exchangeId", 1);
+            Assert.Equal(new[] { "成交回报 AG01 未读" }, pick("contractId", 1));
+            pick("contractId", 0);
+            fx.Form.Invoke((Action)(() => list.Items[1].Selected = true));
+            Assert.Equal(new[] { "成交回报 AG01 未读" }, pick("readType", 1));
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(field("readAll"), new object[] { EventArgs.Empty })));
+            Until(() => pick("readType", 0).Length == 2 && pick("readType", 2).Length == 2);
+            Assert.Empty(pick("readType", 1));
+        }
+
         [Fact]
         public void ContractInfoPage_ListsTheContractsWithTheirDays()
         {
@@ -228,6 +284,38 @@ namespace JALRITIA.Tests.TradeClient
             Assert.Equal(below + 2, OnUi(() => FindAll<FastOrderControl>(fx.Form).First().Parent.Parent.Top));
             fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(button("heightSmallButton"), new object[] { EventArgs.Empty })));
             Assert.Equal(height, OnUi(() => board.Height));
+        }
+
+        /// <summary>The order entry's result box shows its text at the start layout, after a row-height button and after the splitter was dragged.</summary>
+        [Fact]
+        public void OrderEntryResultBox_ShowsItsText_AfterTheBoardHeightButtonsAndTheSplitter()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var entry = OnUi(() => FindAll<FastOrderControl>(fx.Form).First());
+            var board = OnUi(() => FindAll<JALRITIA.DORVITEC.Trade.Quotation.QuotationControl>(fx.Form).First());
+            Func<object, string, Control> field = (o, n) => (Control)o.GetType().GetField(n, flags).GetValue(o);
+            Control mark = field(entry, "mark"), qtt = field(entry, "orderQtt"), buy = field(entry, "buyButton");
+            var contracts = (ComboBox)field(entry, "contractId");
+            Action shows = () => fx.Form.Invoke((Action)(() =>
+            {
+                mark.Text = "";
+                qtt.Text = "";
+                typeof(Control).GetMethod("OnClick", flags).Invoke(buy, new object[] { EventArgs.Empty });
+                Assert.Contains("申报数量超出范围", mark.Text);
+                Assert.True(mark.Visible && mark.ClientSize.Height >= TextRenderer.MeasureText(mark.Text, mark.Font).Height, "result box " + mark.Height + " px high");
+                Thread.Sleep(60);   // the entry drops a click within 50 ms of the last one
+            }));
+            fx.Form.Invoke((Action)(() => contracts.SelectedItem = contracts.Items.OfType<ContractInfo>().First(c => c.ContractId == "AG01")));
+            shows();
+            fx.Form.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", flags).Invoke(field(board, "heightBigButton"), new object[] { EventArgs.Empty })));
+            shows();
+            var splitter = OnUi(() => fx.Form.Controls.OfType<Splitter>().Single());
+            int height = OnUi(() => board.Height);
+            fx.Form.Invoke((Action)(() => splitter.SplitPosition = height - 40));
+            Assert.Equal(height - 40, OnUi(() => board.Height));
+            shows();
+            fx.Form.Invoke((Action)(() => splitter.SplitPosition = height));
+            shows();
         }
 
         [Fact]
