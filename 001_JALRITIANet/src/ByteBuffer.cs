@@ -34,6 +34,7 @@ namespace JALRITIA.Net {
         private ByteBuffer(byte[] b, Int32 length) {
             this.buffer = b;
             this.Limit = length;
+            this.Capacity = CAPACITY;
         }
 
         public ByteBuffer(Int32 capacity) {
@@ -163,7 +164,9 @@ namespace JALRITIA.Net {
 
         public ByteBuffer Clone() {
             ByteBuffer ret = new ByteBuffer(this.Limit);
-            Array.Copy(this.buffer, this.Position, ret.buffer, 0, this.Limit);
+            Array.Copy(this.buffer, 0, ret.buffer, 0, this.Limit);
+            ret.Limit = this.Limit;
+            ret.Position = this.Position;
             return ret;
         }
 
