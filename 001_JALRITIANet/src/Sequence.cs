@@ -35,10 +35,10 @@ namespace JALRITIA.Net
             {
                 lock (locker)
                 {
-                    // Wraps only on an exact match with MAX; if Per steps past MAX without landing
-                    // on it, the value keeps growing. With Start 1, Per 1, MAX int.MaxValue, after
+                    // Wraps when the next step would pass MAX, so the value never exceeds MAX.
+                    // With Start 1, Per 1, MAX int.MaxValue, after
                     // int.MaxValue comes 1.
-                    if (CurrentValue == MAX)
+                    if (CurrentValue > MAX - Per)
                     {
                         if (Loop)
                         {
