@@ -254,7 +254,7 @@ namespace JALRITIA.DORVITEC.Controls
                                 // has length 3 and any further digit is refused, while ".2" still
                                 // accepts one more.
                                 s = s.Substring(i);
-                                if (s.Length > Decimals)
+                                if (s.Length > Decimals && this.SelectionStart > i)
                                 {
                                     return false;
                                 }
