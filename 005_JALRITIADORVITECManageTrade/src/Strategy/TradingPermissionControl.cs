@@ -589,6 +589,9 @@ namespace JALRITIA.DORVITEC.Manage.Trade.Strategy
                             base.BeginInvoke(new Action<object>((o) =>
                             {
                                 Reset();
+                                btnAdd.Enabled = true;
+                                btnDelete.Enabled = false;
+                                btnSave.Enabled = false;
                                 tbSelect.Text = string.Empty;
                                 MessageBox.Show(this, "修改成功", "提示", "确定");
                                 QueryRequest();
@@ -625,6 +628,9 @@ namespace JALRITIA.DORVITEC.Manage.Trade.Strategy
                             base.BeginInvoke(new Action<object>((o) =>
                             {
                                 Reset();
+                                btnAdd.Enabled = true;
+                                btnDelete.Enabled = false;
+                                btnSave.Enabled = false;
                                 tbSelect.Text = string.Empty;
                                 MessageBox.Show(this, "删除成功", "提示", "确定");
                                 QueryRequest();
