@@ -277,6 +277,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			// A fresh condition clears what paging sends, so a page turn after reset queries with
 			// no filters until Query is pressed again.
 			this.detailCond = new PoundageQueryControl.DetailCondition();
+			this.dgvDetail.Columns[3].Visible = !this.detailCond.IsGather;
 		}
 
 		/// <summary>
@@ -557,7 +558,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		// 汇总查询
 		private void SumQueryRequest(string flag, int start, int limit)
 		{
-			Message dataMsg = PoundageSumQueryRequest.SendMessage(this.sumCond.BankId, this.sumCond.TimeStart, this.sumCond.TimeEnd, this.cbSumGather.Checked, start, limit);   // 发送信息
+			Message dataMsg = PoundageSumQueryRequest.SendMessage(this.sumCond.BankId, this.sumCond.TimeStart, this.sumCond.TimeEnd, this.sumCond.IsGather, start, limit);   // 发送信息
 			long sequence = this.sender.Send(dataMsg, null, null);
 			bool flag2 = sequence != 0L;
 			if (flag2)
