@@ -439,7 +439,7 @@ namespace JALRITIA.DORVITEC.Controls
                 //如果是 DORVITECControl ，调用替换当前文化特征
                 if (c is DORVITECControl)
                 {
-                    (c as DORVITECControl).OnCultureInfoBeforeChange(sender, newInfo);
+                    FireCultureInfoChange(c, newInfo, sender);
                 }
                 else
                 {
@@ -484,7 +484,7 @@ namespace JALRITIA.DORVITEC.Controls
                 //如果是 DORVITECControl ，调用替换当前文化特征
                 if (c is DORVITECControl)
                 {
-                    (c as DORVITECControl).OnCultureInfoBeforeChange(sender, newInfo);
+                    FireCultureInfoChange(c, newInfo, sender);
                     // A nested DORVITECControl loads resources for its own type. Its subtree is not
                     // walked with the parent's resources.
                     continue;
