@@ -118,7 +118,7 @@ namespace JALRITIA.DORVITEC.Controls
                 this.Timer_Elapsed(this.timer, null);
                 // The timer is non-null here because setting DelayEnabled to true always creates
                 // one.
-                this.timer.Start();
+                if (this.DelayTime > 0) this.timer.Start();
             }
         }
     }
