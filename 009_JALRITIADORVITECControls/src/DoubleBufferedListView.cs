@@ -55,9 +55,9 @@ namespace JALRITIA.DORVITEC.Controls
             {
                 this.header = header;
                 this.comparer = comparer;
-                // Ascending gives -1 and any other order 1. Every comparer result is multiplied by
+                // Ascending gives 1 and any other order -1. Every comparer result is multiplied by
                 // this value.
-                this.flag = order == SortOrder.Ascending ? -1 : 1;
+                this.flag = order == SortOrder.Ascending ? 1 : -1;
             }
             /// <summary>
             /// 比较
@@ -100,10 +100,9 @@ namespace JALRITIA.DORVITEC.Controls
                             bv = iy.SubItems[columns[i]].Text.Trim();
                         }
                         int val = comparer.Compare(av, bv);
-                        // Stops at the first secondary column whose trimmed text differs as a
-                        // string and returns the column comparer's result there, even when that
-                        // result is 0.
-                        if (av.CompareTo(bv) != 0) return val * flag;
+                        // Stops at the first secondary column where the column comparer's result
+                        // is not 0 and returns that result.
+                        if (val != 0) return val * flag;
                     }
                 }
 
@@ -288,8 +287,8 @@ namespace JALRITIA.DORVITEC.Controls
 
                 lastSortHeader = header;
                 // The order toggles across all columns, not per column. Starting from None, the
-                // first click sorts Descending.
-                if (nowOrder == SortOrder.Descending)
+                // first click sorts Ascending.
+                if (nowOrder != SortOrder.Ascending)
                 {
                     nowOrder = SortOrder.Ascending;
                     header.Text = header.Text.Replace(UpFlag, string.Empty).Replace(DownFlag, string.Empty) + UpFlag;
@@ -323,10 +322,10 @@ namespace JALRITIA.DORVITEC.Controls
         #region UI异步线程刷新
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            UIThreadOver = true;
             // Set wakes the worker out of WaitOne so Join can return. The thread is joined before
             // the event is closed.
-            if (this.UIThread != null) { uimre.Set(); this.UIThread.Join(); UIThread = null; uimre.Close(); }
+            lock (dataLocker) { UIThreadOver = true; if (this.UIThread != null) uimre.Set(); }
+            if (this.UIThread != null) { this.UIThread.Join(); UIThread = null; uimre.Close(); }
 
             base.OnHandleDestroyed(e);
         }
