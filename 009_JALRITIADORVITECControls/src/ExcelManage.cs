@@ -76,10 +76,10 @@ namespace JALRITIA.DORVITEC.Controls
                                     }
                                 }
 
-                                // Cells is absolute while UsedRange is relative to the used area;
-                                // if the used area does not start at A1, data cells and headers
-                                // come from different offsets.
-                                Range xlsChart = xlSheet.Cells[n, j] as Range;
+                                // UsedRange is relative to the used area, so data cells and
+                                // headers come from the same offsets even when the used area
+                                // does not start at A1.
+                                Range xlsChart = xlSheet.UsedRange[n, j] as Range;
                                 // Text is the displayed string, so the table gets the formatted
                                 // value, not the raw number.
                                 if (xlsChart != null && (!"".Equals(xlsChart.Text.ToString())))
@@ -173,7 +173,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     }
                                 }
 
-                                Range xlsChart = xlSheet.Cells[n, j] as Range;
+                                Range xlsChart = xlSheet.UsedRange[n, j] as Range;
                                 if (xlsChart != null && (!"".Equals(xlsChart.Text.ToString())))
                                 {
                                     newrow = false;
@@ -270,6 +270,10 @@ namespace JALRITIA.DORVITEC.Controls
                             // Column A holds a 1-based serial number; table column k goes to sheet
                             // column k + 2, so B is the first data column.
                             xlSheet.Cells[1, 1] = "序号";
+                            for (int k = 0; k < SheetTables[i].Columns.Count; k++)
+                            {
+                                xlSheet.Cells[1, k + 2] = SheetTables[i].Columns[k].ColumnName;
+                            }
                             //单元格格式为“文本”
                             for (int j = 0; j < SheetTables[i].Rows.Count; j++)
                             {
