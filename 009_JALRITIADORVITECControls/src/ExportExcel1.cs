@@ -98,6 +98,7 @@ namespace JALRITIA.DORVITEC.Controls
                         }
                         catch (Exception ex)
                         {
+                            isCreate = false;
                             if (!ExcelManage.initForm.IsDisposed)
                             {
                                 ExcelManage.initForm.Close();
