@@ -238,6 +238,10 @@ namespace JALRITIA.DORVITEC.Controls
         {
             DragDropData data = e.Data.GetData(typeof(DragDropData)) as DragDropData;
             var dropDownBtn = sender as ToolStripDropDownButton;
+            if (dropDownBtn == null)
+            {
+                return;
+            }
             // Find with searchAllChildren true rejects a Name anywhere under this button.
             if (dropDownBtn.DropDownItems.Find(data.Name, true).Length == 0)
             {
@@ -676,6 +680,7 @@ namespace JALRITIA.DORVITEC.Controls
                                 IsCustom = true
                             };
                         }
+                        data.PName = null;
                         writer.WriteLine(data.ToString());
 
                         if (item is ToolStripDropDownButton)
