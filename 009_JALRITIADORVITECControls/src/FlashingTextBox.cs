@@ -51,6 +51,16 @@ namespace JALRITIA.DORVITEC.Controls
                     {
                         this.timer.Dispose();
                         timer = null;
+                        lock (flashingLocker)
+                        {
+                            if (Flashing)
+                            {
+                                Flashing = false;
+                                this.ForeColor = FlashEndColor;
+                                base.Text = setText;
+                                setText = null;
+                            }
+                        }
                     }
 
                     if (flashingEnabled)
