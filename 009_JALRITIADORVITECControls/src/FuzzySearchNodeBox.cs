@@ -327,6 +327,7 @@ namespace JALRITIA.DORVITEC.Controls
             }
             else
             {
+                this.listBox.Nodes.Clear();
                 HideResults();
             }
             foreach (TreeNode node in this._nodes)
@@ -453,7 +454,7 @@ namespace JALRITIA.DORVITEC.Controls
                 {
                     FruzzySearchNode(newNode, node.Nodes,string.Empty);
                 }
-                this.listBox.Nodes.Add(node);
+                this.listBox.Nodes.Add(newNode);
             }
             var form = this.FindForm();
                 if (form!=null&&!form.Contains(this.listBox))
@@ -510,11 +511,10 @@ namespace JALRITIA.DORVITEC.Controls
         /// </summary>
         private void ListBox_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // The chosen node is stored only when a handler has subscribed to SelectedNodeChanged.
+            // The chosen node is always stored, and any handler of SelectedNodeChanged is notified.
+            this._selectNode = this.listBox.SelectedNode;
             if (this.ct != null)
             {
-                this._selectNode = this.listBox.SelectedNode;
-
                 this.ct(sender, e);;
             }
         }
