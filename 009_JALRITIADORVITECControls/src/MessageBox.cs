@@ -226,7 +226,7 @@ namespace JALRITIA.DORVITEC.Controls
                     // Buttons are added in index order, so Controls[i] is button i.
                     // defaultButtonIndex must be between 0 and buttons.Length - 1, or this throws
                     // while the form loads.
-                    buttonPanel.Controls[defaultButtonIndex].Focus();
+                    buttonPanel.Controls[defaultButtonIndex].Select();
                 };
                 #endregion
             }
@@ -243,18 +243,21 @@ namespace JALRITIA.DORVITEC.Controls
                 form.Controls.Add(buttonPanel);
             }
 
-            if (buttonPanel != null)
-            {
-                // Child order sets the order in which the docked controls are laid out. The final
-                // order is image strip, then button panel, then text label. Keep this in step with
-                // the Dock settings.
-                form.Controls.SetChildIndex(textBox, 0);
-                form.Controls.SetChildIndex(buttonPanel, 0);
-            }
-
+            // Child order sets the order in which the docked controls are laid out, from the last
+            // child to the first. The final order is button panel, text label, image strip, then
+            // the top bar: the strip docks under the top bar, the label fills the space below the
+            // strip, and the panel docks over the label's bottom, which the window height leaves
+            // free of text. Keep this in step with the Dock settings.
             if (topWindowImageBox != null)
             {
                 form.Controls.SetChildIndex(topWindowImageBox, 0);
+            }
+
+            form.Controls.SetChildIndex(textBox, 0);
+
+            if (buttonPanel != null)
+            {
+                form.Controls.SetChildIndex(buttonPanel, 0);
             }
 
             return form;
