@@ -221,7 +221,7 @@ namespace JALRITIA.DORVITEC.Controls
                 {
                     if (double.TryParse(value, out doublevalue))
                     {
-                        if (doublevalue > MaxValue || doublevalue < MinValue)
+                        if ((doublevalue >= 0 && doublevalue > MaxValue) || (doublevalue < 0 && doublevalue < MinValue))
                         {
                             e.Handled = true;
                         }
@@ -270,19 +270,19 @@ namespace JALRITIA.DORVITEC.Controls
                     Text = string.Empty;
                     return;
                 }
-                // Math.Round accepts Decimals only from 0 to 15 and throws outside that range. "G"
-                // drops trailing zeros, e.g. 3.0 becomes "3".
-                value = Math.Round(v, Decimals).ToString("G");
+                // Math.Round accepts Decimals only from 0 to 15 and throws outside that range. The
+                // format drops trailing zeros, e.g. 3.0 becomes "3".
+                value = Math.Round(v, Decimals).ToString("0" + (Decimals > 0 ? "." + new string('#', Decimals) : ""));
                 if (Decimals > 0 && dpos != -1 && dpos < d.Length - 1)
                 {
                     //将小数末尾的0也输入进去，因为这里会转换小数末尾的0
                     if (!value.Contains("."))
                     {
                         d = d.Substring(dpos + 1);
-                        // Trailing digits are restored and truncated to Decimals. For example,
+                        // Trailing zeros are restored and truncated to Decimals. For example,
                         // "3.000" with Decimals 2 becomes "3.00".
                         if (d.Length > Decimals) d = d.Substring(0, Decimals);
-                        value = value + "." + d;
+                        value = value + "." + new string('0', d.Length);
                     }
                 }
             }

@@ -1469,7 +1469,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                         v = v.Substring(index);
                         if (v.Length > Decimals)
                             v = v.Substring(0, Decimals);
-                        t += v;
+                        t += "." + new string('0', v.Length - 1);
                     }
                 }
                 if (!t.Equals(Text))
