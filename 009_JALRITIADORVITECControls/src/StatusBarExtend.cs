@@ -41,6 +41,11 @@ namespace JALRITIA.DORVITEC.Controls
         }
         public void AddBulletin(string bulletin, bool count)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string, bool>(this.AddBulletin), new object[] { bulletin, count });
+                return;
+            }
             this.bulletin.Text = bulletin;
             if (count)
             {
@@ -194,7 +199,7 @@ namespace JALRITIA.DORVITEC.Controls
             {
                 this.toolBarTip.SetToolTip(this.networkStatus, str);
             }
-            var average = value.AverageDelay();
+            var average = value == null ? new NetworkDelay() : value.AverageDelay();
             var delay = average.UpDelay + average.DownDelay;
             // Both delays default to -1 when there are no entries, so their sum is negative and
             // the no-signal image is used. For example, a sum of 2,500,000 falls in [2,000,000,
