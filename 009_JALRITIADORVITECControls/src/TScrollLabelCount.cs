@@ -165,7 +165,7 @@ namespace JALRITIA.DORVITEC.Controls
             // A pass ends when the lead copy has fully left the panel. The copies then swap roles,
             // so the follower becomes the lead, and both go back to their start positions.
             if ((EachPixels > 0 && label1.Left + label1.ClientSize.Width <= 0)
-                || (EachPixels <= 0 && label1.Left - label1.ClientSize.Width - this.ClientSize.Width >= 0))
+                || (EachPixels <= 0 && label1.Left - this.ClientSize.Width >= 0))
             {
                 runCount++;
 
