@@ -354,9 +354,12 @@ namespace JALRITIA.DORVITEC.Controls
         protected override void OnMouseDown(MouseEventArgs mea)
         {
             base.OnMouseDown(mea);
-            // Only a single left press with CanMoveWindow passes the form to Win32.FireWindowMove.
-            // The second press of a double-click does not.
-            if (CanMoveWindow && mea.Button == MouseButtons.Left && mea.Clicks == 1)
+            // Only a single left press with CanMoveWindow, away from the icon and every button
+            // (the window buttons and those added by AddTopWindowBarItem), passes the form to
+            // Win32.FireWindowMove. The second press of a double-click does not.
+            var pressedItem = GetItemAt(mea.Location);
+            if (CanMoveWindow && mea.Button == MouseButtons.Left && mea.Clicks == 1
+                && pressedItem != icon && !(pressedItem is ToolStripButton))
             {
                 Win32.FireWindowMove(FindForm());
             }
