@@ -95,12 +95,10 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
         /// <param name="limit">结果需要记录数</param>
         private void QueryRequest(int start, int limit)
         {
-            // The criteria are kept after the first query. Paging and export reuse the stored
-            // member and currency, not whatever is typed into the filter fields later.
-            if (curQueryInfo == null)
-            {
-                curQueryInfo = new AdjustAllotInfo();
-            }
+            // The criteria are kept after each query. Paging and export reuse the stored
+            // member and currency, not whatever is typed into the filter fields later. A new
+            // object each time, so an export still running keeps the criteria it began with.
+            curQueryInfo = new AdjustAllotInfo();
             curQueryInfo.MemberId = this.clearingId.Text;
 
             CurrencyInfo currencyInfo = this.curId.SelectedItem as CurrencyInfo;
@@ -136,6 +134,8 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
         private void QueryResponse(object sender, EventArgs ea)
         {
             DataEventArgs<object, long, int> args = ea as DataEventArgs<object, long, int>;
+            // An export request is registered with its criteria; a page request with none.
+            AdjustAllotInfo exportInfo = this.GetSequence(args.Data2) as AdjustAllotInfo;
             // Only responses to sequences this control sent and still holds are handled. Replies
             // meant for other screens on message "551" are ignored.
             if (this.RemoveSequence(args.Data2))
@@ -150,10 +150,9 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                         // which runs the work on the control's UI thread.
                         this.dataGridView.BeginInvoke(new Action<PageResult<AdjustAllotInfo>>(results =>
                         {
-                            // A disabled export button marks an export in progress. While it is
-                            // off, each response is appended to the spreadsheet and never touches
+                            // An export response is appended to the spreadsheet and never touches
                             // the grid or the page control.
-                            if (!btnExport.Enabled)
+                            if (exportInfo != null)
                             {
                                 DataGridViewRow[] gridRows = GetDetailResultGrid(results.Results);
                                 if (gridRows != null && gridRows.Length > 0)
@@ -208,9 +207,18 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                                         if (curQueryInfo != null)
                                         {
                                             //构建查询消息
-                                            Message query = FundAdjustAllotQuery.Request.Create(curQueryInfo.MemberId, curQueryInfo.CurId, (results.Start + results.Results.Count), RuntimeValues.QueryMaxNumble);
+                                            Message query = FundAdjustAllotQuery.Request.Create(exportInfo.MemberId, exportInfo.CurId, (results.Start + results.Results.Count), RuntimeValues.QueryMaxNumble);
 
-                                            this.AddSequence(this.sender.Send(query));
+                                            long sequence = this.sender.Send(query);
+                                            if (sequence != 0)
+                                            {
+                                                this.AddSequence(sequence, exportInfo);
+                                            }
+                                            else
+                                            {
+                                                btnExport.Enabled = true;
+                                                MessageBox.Show(this, "发送消息失败!", "提示", "确定");
+                                            }
                                         }
                                         else
                                         {
@@ -253,9 +261,9 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                 {
                     this.BeginInvoke(new EventHandler((st, et) =>
                     {
-                        // A failure code during export ends the export and gives the button back.
-                        // Otherwise the grid is cleared.
-                        if (!btnExport.Enabled)
+                        // A failure code for an export request ends the export and gives the
+                        // button back. Otherwise the grid is cleared.
+                        if (exportInfo != null)
                         {
                             MessageBox.Show(this, "获取导出数据失败:" + Resources.GetResultCode(args.Data3), "错误", "确定");
                             btnExport.Enabled = true;
@@ -477,8 +485,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
             }
             else
             {
-                // The button is disabled before the first request so that the first response is
-                // already treated as export data.
+                // The button stays disabled until the export ends.
                 btnExport.Enabled = false;
 
                 if (curQueryInfo != null)
@@ -486,7 +493,16 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                     //构建查询消息
                     Message query = FundAdjustAllotQuery.Request.Create(curQueryInfo.MemberId, curQueryInfo.CurId, 0, RuntimeValues.QueryMaxNumble);
 
-                    this.AddSequence(this.sender.Send(query));
+                    long sequence = this.sender.Send(query);
+                    if (sequence != 0)
+                    {
+                        this.AddSequence(sequence, curQueryInfo);
+                    }
+                    else
+                    {
+                        btnExport.Enabled = true;
+                        MessageBox.Show(this, "发送消息失败!", "提示", "确定");
+                    }
                 }
                 else
                 {
