@@ -25,6 +25,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.HanWang
 
         private IntPtr videoHandle = IntPtr.Zero;
         private int deviceIndex = ZERO_INDEX;
+        private bool previewHandlersAdded = false;
 
         public HanWangForm()
         {
@@ -215,8 +216,9 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.HanWang
             Image ime;
 
             using (FileStream fs = new FileStream(fileFullName, FileMode.Open))
+            using (Image src = Image.FromStream(fs))
             {
-                ime = Image.FromStream(fs);
+                ime = new Bitmap(src);
             }
 
             return ime;
@@ -297,6 +299,11 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.HanWang
             string name = (sender as ToolStripMenuItem).Tag.ToString();
             if (ActivateDevice(name))
             {
+                if (previewHandlersAdded)
+                {
+                    return;
+                }
+                previewHandlersAdded = true;
                 // A positive wheel delta applies 0.9 through SetPictureUp. Any other delta applies
                 // 1.13.
                 this.MouseWheel += (ss, ee) =>
