@@ -172,9 +172,9 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
                 // written by Load from a parsed double, so it parses again here.
                 dicwrec[dr.Cells[0].Value.ToString()].Add(new WreceiptRegisterRequest.GoodOperatorType(
                     dr.Cells[1].Value.ToString(),
-                    dr.Cells[2].Value == null ? string.Empty : dr.Cells[2].Value as string,
-                    dr.Cells[3].Value == null ? string.Empty : dr.Cells[3].Value as string,
-                    dr.Cells[4].Value == null ? string.Empty : dr.Cells[4].Value as string,
+                    dr.Cells[2].Value == null ? string.Empty : Convert.ToString(dr.Cells[2].Value),
+                    dr.Cells[3].Value == null ? string.Empty : Convert.ToString(dr.Cells[3].Value),
+                    dr.Cells[4].Value == null ? string.Empty : Convert.ToString(dr.Cells[4].Value),
                     double.Parse(dr.Cells[5].Value.ToString()),
                     null,
                     0));
