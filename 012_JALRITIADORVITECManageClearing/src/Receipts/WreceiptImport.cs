@@ -120,7 +120,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
                     string errorMessage = "错误代码:" + Resources.GetResultCode(e.Data3);
                     // A non-null Data1 means the receipt itself registered and only some cargo
                     // lines failed. Each cargo line with a nonzero ErrorCode is listed. This
-                    // branch leaves the sequence entry in place.
+                    // branch also removes the sequence entry.
                     if (e.Data1 != null)
                     {
                         var registerResult = e.Data1 as Manage.Data.Clearing.Wreceipt.WreceiptRegisterResponse.RegisterResult;
@@ -140,13 +140,17 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
                                 errorMessage = "仓单注册成功,增加货单失败!\r\n" + errorMessage;
                             }
                         }
+                        RemoveSequence(e.Data2);
                     }
                     else
                     {
                         // The code is read from sequence before RemoveSequence, because the
                         // indexer throws once the key is gone.
-                        errorMessage = "仓单编码" + sequence[e.Data2] + "注册失败!\r\n" + errorMessage;
+                        var code = sequence[e.Data2];
+                        errorMessage = "仓单编码" + code + "注册失败!\r\n" + errorMessage;
                         RemoveSequence(e.Data2);
+                        // The receipt was not registered, so OK may send its row again.
+                        this.BeginInvoke(new EventHandler((ss, ea) => sentRows.RemoveWhere(r => code.Equals(r.Cells[0].Value.ToString()))));
                     }
                     this.BeginInvoke(new EventHandler((ss, ea) => { MessageBox.Show(this, errorMessage, "错误", "确定"); }));
                 }
@@ -161,6 +165,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
             for (int i = 0; i < dgvWreceipt.RowCount; i++)
             {
                 var row = dgvWreceipt.Rows[i];
+                if (sentRows.Contains(row)) continue;
                 // Columns 0, 1, 2, 3, 6 and 7 are required: receipt code, member code, commodity
                 // code, warehouse code, registered quantity and actual quantity.
                 if (row.Cells[0].Value == null || string.IsNullOrEmpty(row.Cells[0].Value.ToString().Trim())
@@ -279,6 +284,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
                 if (seq != 0)
                 {
                     AddSequence(seq, code);
+                    sentRows.Add(row);
                 }
                 else
                 {
@@ -374,6 +380,8 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Receipts
         }
 
         DataSet goodDataSource;
+
+        HashSet<DataGridViewRow> sentRows = new HashSet<DataGridViewRow>();
        
         bool firstInit;
         private void dgvWreceipt_SelectionChanged(object sender, EventArgs e)
