@@ -32,6 +32,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
                     List<GoodsInfo> goodsInfos=new List<GoodsInfo>();
                     DataGroup goods = row.GetGroup("12");
                     // Each match's goods come from its nested group "12".
+                    if (goods != null)
                     foreach (DataRow row1 in goods)
                     {
                         goodsInfos.Add(new GoodsInfo(row1.GetString("1"),
