@@ -166,9 +166,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                                 foreach (VoucherMemoInfo detail in info.MemoInfos)
                                 {
                                     DataRow detailRow = groupDetail.NewRow();
-                                    // The cast fails with an exception if MemoId is null, so every
-                                    // memo passed in here must already carry an id.
-                                    detailRow.SetLong("11", (long)detail.MemoId);//备忘录ID（服务端生成） 
+                                    // Field 11 is sent only for memos that already carry an id;
+                                    // new memos get theirs from the server.
+                                    if (detail.MemoId != null)
+                                    {
+                                        detailRow.SetLong("11", (long)detail.MemoId);//备忘录ID（服务端生成） 
+                                    }
                                     detailRow.SetString("12", detail.WareHouseName);//仓库名称 
                                     detailRow.SetString("13", detail.Position);//仓位 
                                     detailRow.SetString("14", detail.VNumber);//仓单号 
