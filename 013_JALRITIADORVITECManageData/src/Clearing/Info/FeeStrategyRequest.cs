@@ -140,13 +140,18 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                     {
                         row.SetString(FeeStrategyTag.FEE_STRATEGY_NAME, strategy.Name); // 策略名称
                     }
-                    // The edit rows never write value or unit, so those fields are not included in
-                    // an edit request.
+                    // Value is written only when set, and unit is always written, the same as in
+                    // the add request.
                     row.SetString(FeeStrategyTag.FEE_RATE_TYPE, feeRate.Type);
                     row.SetLong(FeeStrategyTag.FEE_RATE_BUY, feeRate.Buy.Value);
                     row.SetLong(FeeStrategyTag.FEE_RATE_SELL, feeRate.Sell.Value);
                     row.SetBool(FeeStrategyTag.FEE_RATE_BUY_RATE, feeRate.BuyRate.Value);
                     row.SetBool(FeeStrategyTag.FEE_RATE_SELL_RATE, feeRate.SellRate.Value);
+                    if (feeRate.Value != null)
+                    {
+                        row.SetLong(FeeStrategyTag.FEE_RATE_VALUE, feeRate.Value.Value);
+                    }
+                    row.SetString(FeeStrategyTag.FEE_RATE_UNIT, feeRate.Unit);
                 }
             }
             logger.Debug(message.ToString());
