@@ -508,9 +508,14 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
             int error = message.Header.GetInt("749");
-            TypePriceInfo result = new TypePriceInfo();
-            if (error == 0)
+            TypePriceInfo result = null;
+            if (error != 0)
             {
+                logger.Error("error: {0}", error);
+            }
+            else
+            {
+                result = new TypePriceInfo();
                 foreach (DataRow row in message)
                 {
                     result.Price = row.GetLong(TypePriceResponseTag.PRICE);
