@@ -309,10 +309,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
                 data = new List<WreceiptInfo>();
                 foreach (var wreceiptInfo in wreceiptInfos)
                 {
-                    // Every receipt row is expected to carry a LIST_CARGO group, because goodGroup
-                    // is enumerated with no null check.
+                    // A receipt row without a LIST_CARGO group
+                    // gets an empty goods list.
                     DataGroup goodGroup= wreceiptInfo.GetGroup(WreceiptTagInfo.WreceiptGoodResponse.LIST_CARGO);
                     List<GoodsInfo> goodList = new List<GoodsInfo>();
+                    if (goodGroup != null)
                     foreach (var good in goodGroup)
                     {
                         goodList.Add(new GoodsInfo(good.GetString(WreceiptTagInfo.WreceiptGoodResponse.G_CARGO_ID),
