@@ -31,9 +31,9 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// <returns></returns>
         public static DataEvent operator +(DataEvent de, EventHandler handler)
         {
-            // ForEachData passes stored items one by one; a null item means nothing is stored yet,
-            // so the handler is kept for later Invoke calls. For example, two stored items make
-            // the handler run twice at once and not be kept.
+            // ForEachData passes stored items one by one and ends with one null item, on which
+            // the handler is kept for later Invoke calls. For example, two stored items make the
+            // handler run twice at once and then be kept.
             de.datas.ForEachData(de.MessageType,
                 delegate(object o) 
                 {
@@ -51,8 +51,8 @@ namespace JALRITIA.DORVITEC.Manage.Data
         }
 
         /// <summary>
-        /// Removal affects only handlers kept for later; handlers that ran at once on stored data
-        /// were never added.
+        /// Removal affects only handlers kept for later; runs already made at once on stored data
+        /// are not undone.
         /// </summary>
         public static DataEvent operator -(DataEvent de, EventHandler handler)
         {
