@@ -45,6 +45,13 @@ namespace JALRITIA.DORVITEC.Manage.Data
                 // when the request was sent.
                 DataInited(new DataEventArgs<ServiceMode, string, int, int>(mode, messageType, errorCode, index));
             }
+            if (errorCode != 0)
+            {
+                inits.Clear();
+                index = 0;
+                total = 0;
+                Initing = false;
+            }
         }
         #endregion
 

@@ -59,12 +59,13 @@ namespace JALRITIA.Tests.ManageData
                 DataInit.Init();
                 Assert.Equal(new[] { "9:505", "7:151", "7:152" }, Answer(sender, "152"));
                 Assert.Equal(1, over);
-                Assert.True(DataInit.Initing);
+                // A failing step ends the run, so a later Init can start again.
+                Assert.False(DataInit.Initing);
             }
             finally
             {
                 DataInit.InitOver -= onOver;
-                // The halted run keeps its queue and Initing flag; clear them for other tests.
+                // A run halted by a failed assertion keeps its queue and Initing flag; clear them for other tests.
                 var t = typeof(DataInit);
                 t.GetField("inits", BindingFlags.NonPublic | BindingFlags.Static).FieldType.GetMethod("Clear")
                     .Invoke(t.GetField("inits", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), null);
