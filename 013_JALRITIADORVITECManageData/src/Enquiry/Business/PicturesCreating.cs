@@ -238,8 +238,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                     Graphic.DrawString(TitleValue[i], Attribute.PictureTitleFont, COLOE_FONT, new PointF(Point0.X + (WidthTitleString - Graphic.MeasureString(TitleValue[i], Attribute.PictureTitleFont).Width) / 2, (HeightTitle - INTERVA_FONT * 4) * i / TitleValue.Count + INTERVA_FONT * 2));
                 }
                 //画线条
+                Color[] LineColors = new Color[Lines.Length];
                 for (int i = 0; i < Lines.Length; i++)
                 {
+                    LineColors[i] = GetColor(i);
                     // Y values map linearly between the first and last Y label: y = bottom - (v -
                     // first) / range * plotHeight. For example, with labels 0 to 100, a plot
                     // height of 150 px and v = 40, the point is drawn 60 px above the bottom axis.
@@ -247,14 +249,14 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                     float LengthY = Coordinates.TextValueY[CountY - 1] - Coordinates.TextValueY[0];
                     for (int j = 0; j < Lines[i].Points.Length; j++)
                     {
-                        Graphic.FillEllipse(new SolidBrush(GetColor(i)), (int)(Point0X.X + WidthMarkX * (j + 0.5) - MARK_SIZE), Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y) - MARK_SIZE, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                        Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(Point0X.X + WidthMarkX * (j + 0.5) - MARK_SIZE), Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y) - MARK_SIZE, 2 * MARK_SIZE, 2 * MARK_SIZE);
                         if (j > 0)
                         {
                             // Segments join the centre of point j - 1 to the centre of point j,
                             // using the same slot mapping as the dots.
                             Point PointBefore = new Point((int)(Point0X.X + WidthMarkX * (j - 0.5)), (int)(Point0X.Y - ((float)(Lines[i].Points[j - 1].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y)));
                             Point Point = new Point((int)(Point0X.X + WidthMarkX * (j + 0.5)), (int)(Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y)));
-                            Graphic.DrawLine(new Pen(new SolidBrush(GetColor(i))), PointBefore, Point);
+                            Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), PointBefore, Point);
                         }
                     }
                 }
@@ -288,8 +290,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                                 // The marker and the short line sample are centred on the first
                                 // row using TEXT_FONT height, while the rows themselves advance by
                                 // the legend font height.
-                                Graphic.FillEllipse(new SolidBrush(GetColor(i)), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
-                                Graphic.DrawLine(new Pen(new SolidBrush(GetColor(i))), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
+                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                                Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
                                 for (int j = 0; j < Rows[i].Count; j++)
                                 {
                                     Graphic.DrawString(Rows[i][j], Attribute.TextExplainFont, COLOE_FONT, new PointF(PointTextX, PointY));
@@ -429,19 +431,21 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                     Graphic.DrawString(TitleValue[i], Attribute.PictureTitleFont, COLOE_FONT, new PointF(Point0.X + (WidthTitleString - Graphic.MeasureString(TitleValue[i], Attribute.PictureTitleFont).Width) / 2, (HeightTitle - INTERVA_FONT * 4) * i / TitleValue.Count + INTERVA_FONT * 2));
                 }
                 //画线条
+                Color[] LineColors = new Color[Lines.Length];
                 for (int i = 0; i < Lines.Length; i++)
                 {
+                    LineColors[i] = GetColor(i);
                     // This uses the same linear mapping from the first to the last Y label as the
                     // commodity chart. Values outside that range fall outside the plot.
                     float LengthY = Coordinates.TextValueY[CountY - 1] - Coordinates.TextValueY[0];
                     for (int j = 0; j < Lines[i].Points.Length; j++)
                     {
-                        Graphic.FillEllipse(new SolidBrush(GetColor(i)), (int)(Point0X.X + WidthMarkX * (j + 0.5) - MARK_SIZE), Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y) - MARK_SIZE, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                        Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(Point0X.X + WidthMarkX * (j + 0.5) - MARK_SIZE), Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y) - MARK_SIZE, 2 * MARK_SIZE, 2 * MARK_SIZE);
                         if (j > 0)
                         {
                             Point PointBefore = new Point((int)(Point0X.X + WidthMarkX * (j - 0.5)), (int)(Point0X.Y - ((float)(Lines[i].Points[j - 1].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y)));
                             Point Point = new Point((int)(Point0X.X + WidthMarkX * (j + 0.5)), (int)(Point0X.Y - ((float)(Lines[i].Points[j].ValueY) - Coordinates.TextValueY[0]) / LengthY * (Point0X.Y - Point0.Y)));
-                            Graphic.DrawLine(new Pen(new SolidBrush(GetColor(i))), PointBefore, Point);
+                            Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), PointBefore, Point);
                         }
                     }
                 }
@@ -468,8 +472,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                         {
                             if (Rows[i].Count > 0)
                             {
-                                Graphic.FillEllipse(new SolidBrush(GetColor(i)), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
-                                Graphic.DrawLine(new Pen(new SolidBrush(GetColor(i))), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
+                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                                Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
                                 for (int j = 0; j < Rows[i].Count; j++)
                                 {
                                     Graphic.DrawString(Rows[i][j], Attribute.TextExplainFont, COLOE_FONT, new PointF(PointTextX, PointY));
