@@ -345,7 +345,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                             sum = new PoundageSum();
                             sum.OpenDay = row.GetString(OPEN_DAY);
                             sum.BankId = row.GetString(BANK_ID);
-                            if (!string.IsNullOrEmpty(SUM_POUNDAGE))
+                            if (!string.IsNullOrEmpty(row.GetString(SUM_POUNDAGE)))
                                 sum.SumPoundage = row.GetLong(SUM_POUNDAGE);
                             sums.Add(sum);
                         }
