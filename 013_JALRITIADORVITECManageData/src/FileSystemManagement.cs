@@ -98,7 +98,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
                     request.Headers.Add("fileName", HttpUtility.UrlEncode(fileName));
 
                     //写入文件bit
-                    System.IO.FileStream fileStream = new FileStream(fileFullName, System.IO.FileMode.Open);
+                    System.IO.FileStream fileStream = new FileStream(fileFullName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                     // The whole file is held in memory before sending, so the file's size is
                     // limited by available memory and by array length.
                     byte[] bs = new byte[fileStream.Length];
