@@ -66,6 +66,8 @@ namespace JALRITIA.DORVITEC.Manage.Data
                 else
                 {
                     data = text;
+                    isEnabled = true;
+                    error = "";
                     if (isMust)
                     {
                         if (string.IsNullOrEmpty(text))
@@ -113,8 +115,8 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// </summary>
         public FieldParse Parse
         {
-            get;
-            set;
+            get { return parse; }
+            set { parse = value; }
         }
 
         private string error;
