@@ -112,8 +112,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public class QueryResponse
         {
             /// <summary>
-            /// Only this constructor sets Control, and Response needs it; without it Response
-            /// throws, and Success and Fail stay unset.
+            /// Only this constructor sets Control; Success and Fail stay unset.
             /// </summary>
             public QueryResponse(DORVITECControl control)
             {
@@ -121,8 +120,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             }
 
             /// <summary>
-            /// Control stays unset here, so Response throws if this instance is used as the
-            /// handler.
+            /// Control stays unset here, so Response passes every reply to Success or Fail
+            /// without a sequence check.
             /// </summary>
             public QueryResponse(Action<List<BlackRosterConfigEnt>> success, Action<int> fail)
             {
@@ -139,11 +138,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             public void Response(object sender, EventArgs ea)
             {
                 DataEventArgs<object, long, int> rea = ea as DataEventArgs<object, long, int>;
-                // Only a reply whose sequence this control still holds is handled; a reply already
-                // removed, or one not sent from this control, is ignored and calls neither Success
-                // nor Fail.
-                if (Control.RemoveSequence(rea.Data2))
+                // When a control is set, only a reply whose sequence it still holds is handled; a
+                // reply already removed, or one not sent from this control, is ignored and calls
+                // neither Success nor Fail.
+                if (Control == null || Control.RemoveSequence(rea.Data2))
                 {
+                    if (Control != null)
                     lock (initLocker)
                     {
                         // The reply arrives off the UI thread, so re-enabling the control is
