@@ -157,12 +157,13 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
                 {
                     List<DeliveryFundsInfo> infoList = new List<DeliveryFundsInfo>();
                     DataRow datarow = message[0];
-                    // The loop assumes the list group is present; the shown code does not check it
-                    // for null.
+                    // The loop runs only when the list group is present; a missing group gives an
+                    // empty page.
                     DataGroup resultList = datarow.GetGroup(LIST);
                     int start = datarow.GetInt(START);
                     int limit = datarow.GetInt(LIMIT);
                     int totalSize = datarow.GetInt(TOTAL_SIZE);
+                    if (resultList != null)
                     foreach (DataRow sub in resultList)
                     {
                         DeliveryFundsInfo item = new DeliveryFundsInfo();
