@@ -109,6 +109,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
                 int totalSize = message[0].GetInt(TOTAL_SIZE);
                 // Only the first row carries the paging totals and the list group.
                 DataGroup group = message[0].GetGroup(LIST);
+                if (group == null)
+                {
+                    return new PageResult<PositionInfo>(start, limit, totalSize, new List<PositionInfo>());
+                }
 
                 // The list is presized to the group count. With a page of 20 rows it allocates
                 // once.
