@@ -112,10 +112,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             int code = message.Header.GetInt("749");
             if (code == 0)
             {
-                // Group "4" is not null-checked here, so a missing group throws.
+                // A missing group "4" yields an empty list.
                 DataGroup group = message[0].GetGroup("4");
                 List<OrderInfo> infos = null;
                 infos = new List<OrderInfo>();
+                if (group != null)
                 foreach (DataRow row in group)
                 {
                     infos.Add(new OrderInfo(row.GetString("1"),
