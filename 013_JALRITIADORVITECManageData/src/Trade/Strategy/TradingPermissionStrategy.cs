@@ -318,7 +318,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
                     permission = new PermissionStrategy();
                     permission.ID = row.GetLong(TradingPermissionTag.ID);
                     permission.Name = row.GetString(TradingPermissionTag.NAME);
-                    permission.Limit = row.GetLong(TradingPermissionTag.LIMIT);
+                    if (row[TradingPermissionTag.LIMIT] != null)
+                    {
+                        permission.Limit = row.GetLong(TradingPermissionTag.LIMIT);
+                    }
+
                     permission.BuyOpen = row.GetBool(TradingPermissionTag.BUY_OPEN);
                     permission.SellClose = row.GetBool(TradingPermissionTag.SELL_CLOSE);
                     permission.SellCloseToday = row.GetBool(TradingPermissionTag.SELL_CLOSE_TODAY);
