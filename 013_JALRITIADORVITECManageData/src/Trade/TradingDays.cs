@@ -106,9 +106,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 {
                     string strTD = row.GetString("4");
                     string strClearing = row.GetString("6");
-                    // The row is kept when either field is present, but only the day text is
-                    // parsed; a row with just a clearing value makes ParseExact throw on null.
-                    if (!string.IsNullOrEmpty(strTD) || !string.IsNullOrEmpty(strClearing))
+                    // The row is kept only when the day text is present; a row with just a
+                    // clearing value is skipped.
+                    if (!string.IsNullOrEmpty(strTD))
                     {
                         // ParseExact with yyyyMMdd fails on any other shape, for example
                         // 2024-03-05 instead of 20240305.
