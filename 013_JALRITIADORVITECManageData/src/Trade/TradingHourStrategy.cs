@@ -87,7 +87,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// <summary>
         /// Built once and shared by every call to IsTradingHourFormat.
         /// </summary>
-        static Regex tradingHourReg = new Regex(TRADING_HOUR_FORMAT);
+        static Regex tradingHourReg = new Regex("^(?:" + TRADING_HOUR_FORMAT + ")\\z");
 
         /// <summary>
         /// 构造函数
