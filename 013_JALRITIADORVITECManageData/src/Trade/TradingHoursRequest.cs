@@ -106,9 +106,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// <returns></returns>
         public static Message TradingHoursEdit(TradingHourStrategy strategy)
         {
-            // A null TradingHours list throws in the loop below, and an empty list sends a message
-            // with no rows, so the ID never reaches the server.
-            if (strategy == null || strategy.ID == null)
+            // A null TradingHours list would throw in the loop below, and an empty list would send a
+            // message with no rows, so the ID would never reach the server; null is returned instead.
+            if (strategy == null || strategy.ID == null || strategy.TradingHours == null || strategy.TradingHours.Count == 0)
                 return null;
 
             Message message = Packet.CreateRequestMessage(TradingHoursRequestType.TradingHoursEdit, RuntimeValues.ActiveMarketId, null, null, null, null);
