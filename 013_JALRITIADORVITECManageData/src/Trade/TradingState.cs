@@ -91,10 +91,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 DataRow row = reqBody.NewRow();
                 // ResumeTime is unwrapped with .Value, so every state passed in must have
                 // ResumeTime set, or this throws InvalidOperationException. The date is written
-                // under the FUSE_STATE tag.
+                // under the RESUME_TIME tag.
                 row.SetString(TradingStateTag.CONTRACT_ID, tradingState.ContractID).SetString(TradingStateTag.EXCHANGE_ID, tradingState.ExchangeID)
                     .SetString(TradingStateTag.PRE_STAT, tradingState.PreState).SetString(TradingStateTag.NEW_STAT, tradingState.NewState)
-                    .SetDate(TradingStateTag.FUSE_STATE, tradingState.ResumeTime.Value);
+                    .SetDate(TradingStateTag.RESUME_TIME, tradingState.ResumeTime.Value);
             }
 
             logger.Debug(reqBody.ToString());
