@@ -51,10 +51,17 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 dic = new Dictionary<string, Region>();
                 foreach (ComboTreeNode ctnP in source)
                 {
-                    // Top-level names are added before any child, so a province name repeated
-                    // later as a city or district is caught by the ContainsKey check below. Add
+                    // A name already seen at any level, including a city or district of an earlier
+                    // province, is blanked like any other repeated name. Add
                     // throws if two top-level nodes share a name or any two nodes share a code.
-                    AllRegions.Add(ctnP.Text, ctnP.Name);
+                    if (AllRegions.ContainsKey(ctnP.Text))
+                    {
+                        AllRegions[ctnP.Text] = "";
+                    }
+                    else
+                    {
+                        AllRegions.Add(ctnP.Text, ctnP.Name);
+                    }
                     AllRegionCodes.Add(ctnP.Name, ctnP.Text);
                     Region pR = new Region();
                     pR.Name = ctnP.Name;
