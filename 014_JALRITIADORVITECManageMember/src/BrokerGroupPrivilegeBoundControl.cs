@@ -1068,7 +1068,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             if (this.groupCombox.Items.Count <= 0)
             {
                 JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "输入的组名称不存在!", "提示", new string[] { "确定" });
-                this.groupCombox.SelectedIndex = 0;
+                this.groupCombox.SelectedIndex = -1;
                 this.groupCombox.Text = string.Empty;
                 this.groupCombox.Focus();
                 return;
@@ -1106,7 +1106,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             if (this.strategyCombox.Items.Count <= 0)
             {
                 JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "输入的方案名称不存在!", "提示", new string[] { "确定" });
-                this.strategyCombox.SelectedIndex = 0;
+                this.strategyCombox.SelectedIndex = -1;
                 this.strategyCombox.Text = string.Empty;
                 this.strategyCombox.Focus();
                 return;
