@@ -267,16 +267,19 @@ namespace JALRITIA.DORVITEC.Manage.Member
                     if (openFile.ShowDialog() == DialogResult.OK)
                     {
                         System.IO.FileInfo fileInfo = new System.IO.FileInfo(openFile.FileName);
+                        string data = MemberSlave.GetStringFromFile(fileInfo.FullName);
+                        Image image = MemberSlave.GetImageFromString(data);
                         slave.Name = fileInfo.Name;
-                        slave.Data = MemberSlave.GetStringFromFile(fileInfo.FullName);
+                        slave.Data = data;
                         // Cell 1 shows the file name and cell 2 the thumbnail. Both are refreshed
                         // from the slave so the grid matches the data that will be saved.
                         this.dgvSlave.Rows[e.RowIndex].Cells[1].Value = slave.Name;
-                        this.dgvSlave.Rows[e.RowIndex].Cells[2].Value = MemberSlave.GetImageFromString(slave.Data);
+                        this.dgvSlave.Rows[e.RowIndex].Cells[2].Value = image;
                     }
                 }
                 catch (Exception)
                 {
+                    JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "读取图片文件失败!", "提示", "确定");
                 }
             }
 
