@@ -33,7 +33,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
 
                     if (!string.IsNullOrEmpty(otherFbroker.Text.Trim()))
                     {
-                        if (!otherFbroker.Text.Trim().Equals(otherFbroker.SelectedNode.Text))
+                        if (otherFbroker.SelectedNode == null || !otherFbroker.Text.Trim().Equals(otherFbroker.SelectedNode.Text))
                         {
                             for (int i = 0; i < otherFbroker.Nodes.Length; i++)
                             {
