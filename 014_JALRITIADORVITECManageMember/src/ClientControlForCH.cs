@@ -580,6 +580,7 @@ namespace JALRITIA.DORVITEC.Manage.Member
             legalName.Text = o.LegalPersonName;
             legalEName.Text = o.LegalPersonEName;
 
+            legalCertType.SelectedIndex = 0;
             for (int i = 1; i < legalCertType.Items.Count; i++)
             {
                 if ((legalCertType.Items[i] as ComboBoxData).DataValue.Equals(o.LegalCertificate))
