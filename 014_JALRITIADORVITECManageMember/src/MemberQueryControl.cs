@@ -178,6 +178,7 @@ namespace JALRITIA.DORVITEC.Manage.Member {
             if (seqId != 0) {
                 AddSequence(seqId, null);
             } else {
+                btnExport.Enabled = true;
                 MessageBox.Show(this, "发送消息失败!", "提示", "确定");
             }
         }
