@@ -70,11 +70,13 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 return null;
             if (!File.Exists(filepath))
                 return null;
-            FileStream fs = new FileStream(filepath, FileMode.Open, FileAccess.Read);
-            BinaryReader br = new BinaryReader(fs, Encoding.UTF8);
-            byte[] bytes = br.ReadBytes((Int32)fs.Length);
-            if (bytes != null)
-                return Encoding.UTF8.GetString(Coder64.Encode(bytes));
+            using (FileStream fs = new FileStream(filepath, FileMode.Open, FileAccess.Read))
+            using (BinaryReader br = new BinaryReader(fs, Encoding.UTF8))
+            {
+                byte[] bytes = br.ReadBytes((Int32)fs.Length);
+                if (bytes != null)
+                    return Encoding.UTF8.GetString(Coder64.Encode(bytes));
+            }
             return null;
         }
     }
