@@ -462,8 +462,8 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 row.Cells[5].Tag = info.RefId;
                 // A Type of "1" shows a commodity name, "3" shows an exchange name, and any other
                 // value shows the reference as a contract.
-                row.Cells[5].Value = info.Type.Equals("1") ? DataInit.GetGoodsName(info.RefId, "商品") + "[" + info.RefId + "]" 
-                    : (info.Type.Equals("3") ? DataInit.GetExchangeNameById(info.RefId, "市场") + "[" + info.RefId + "]" : "合约[" + info.RefId + "]");
+                row.Cells[5].Value = "1".Equals(info.Type) ? DataInit.GetGoodsName(info.RefId, "商品") + "[" + info.RefId + "]" 
+                    : ("3".Equals(info.Type) ? DataInit.GetExchangeNameById(info.RefId, "市场") + "[" + info.RefId + "]" : "合约[" + info.RefId + "]");
             }
             return rows;
         }

@@ -549,7 +549,8 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 // Ids are kept as strings in the cell Tags. The selection handler parses the
                 // strategy id back from Cells[1].Tag.
                 row.Cells[0].Tag = info.GroupId.ToString();
-                row.Cells[1].Value = this.privilegeInfo.Find(delegate(ComboBoxData s) { return s.DataValue.Equals(info.PrivilegeId.ToString()); }).DataName;
+                row.Cells[1].Value = this.privilegeInfo.Find(delegate(ComboBoxData s) { return s.DataValue.Equals(info.PrivilegeId.ToString()); }) == null ? null :
+                    this.privilegeInfo.Find(delegate(ComboBoxData s) { return s.DataValue.Equals(info.PrivilegeId.ToString()); }).DataName;
                 row.Cells[1].Tag = info.PrivilegeId.ToString();
                 row.Cells[2].Value = string.IsNullOrEmpty(info.Type) ? string.Empty : DataUtil.GetGroupStrategyBindTypeStr(info.Type);
                 row.Cells[2].Tag = info.Type;
@@ -559,8 +560,8 @@ namespace JALRITIA.DORVITEC.Manage.Member
                 // Type "1" shows the goods name with its id in brackets, "3" the market name, and
                 // anything else the contract id. Example: Type "1", RefId "A01" gives "<goods
                 // name>[A01]".
-                row.Cells[5].Value = info.Type.Equals("1") ? (DataInit.GetGoodsName(info.RefId, "商品") + "[" + info.RefId + "]") :
-                    (info.Type.Equals("3") ? (DataInit.GetExchangeNameById(info.RefId, "市场") + "[" + info.RefId + "]") : ("合约[" + info.RefId + "]"));
+                row.Cells[5].Value = "1".Equals(info.Type) ? (DataInit.GetGoodsName(info.RefId, "商品") + "[" + info.RefId + "]") :
+                    ("3".Equals(info.Type) ? (DataInit.GetExchangeNameById(info.RefId, "市场") + "[" + info.RefId + "]") : ("合约[" + info.RefId + "]"));
             }
             return rows;
         }
