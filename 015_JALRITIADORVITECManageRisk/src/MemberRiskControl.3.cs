@@ -294,8 +294,8 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 dgv.SelectionMode == DataGridViewSelectionMode.CellSelect && dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected ||
                 dgv.SelectionMode == DataGridViewSelectionMode.FullColumnSelect && dgv.Columns[e.ColumnIndex].Selected)
             {
-                bk = new SolidBrush(dgv.DefaultCellStyle.SelectionBackColor);
-                fr = new SolidBrush(dgv.DefaultCellStyle.SelectionForeColor);
+                bk.Color = dgv.DefaultCellStyle.SelectionBackColor;
+                fr.Color = dgv.DefaultCellStyle.SelectionForeColor;
             }
             int cellheight = e.CellBounds.Height;
             int cellwidth = e.CellBounds.Width;
@@ -343,8 +343,8 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     val1 = "-";
                 if (draw)
                 {
-                    bk = new SolidBrush(dgv.DefaultCellStyle.SelectionBackColor);
-                    fr = new SolidBrush(dgv.DefaultCellStyle.SelectionForeColor);
+                    bk.Color = dgv.DefaultCellStyle.SelectionBackColor;
+                    fr.Color = dgv.DefaultCellStyle.SelectionForeColor;
                 }
                 //draw cell background
                 e.Graphics.FillRectangle(bk, e.CellBounds);
@@ -416,6 +416,10 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 // text.
                 e.Handled = true;
             }
+            gridLinePen.Dispose();
+            gridBrush.Dispose();
+            bk.Dispose();
+            fr.Dispose();
         }
         #endregion
 
