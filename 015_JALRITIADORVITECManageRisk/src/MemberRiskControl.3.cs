@@ -202,7 +202,10 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 // Points the quote panel and contract box at the contract of the first selected
                 // row.
                 QuotationActiveKey = QuotationKey(RuntimeValues.ActiveMarketId, info.ContractId);
-                this.contractQuotation.QuotationInfo = quotations[QuotationActiveKey];
+                lock (quotations)
+                {
+                    this.contractQuotation.QuotationInfo = quotations[QuotationActiveKey];
+                }
                 toolStripComboBox1.Text = info.ContractId;
             }
         }

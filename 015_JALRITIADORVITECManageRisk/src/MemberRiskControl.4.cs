@@ -414,7 +414,11 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     {
                         var contract = DataInit.GetContractInfo(RuntimeValues.ActiveMarketId, c);
                         // The indexer lookup on qs needs a quote for every contract in the list.
-                        var quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, c)];
+                        QuotationInfo quotation;
+                        lock (qs)
+                        {
+                            quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, c)];
+                        }
                         if (contract != null && quotation != null)
                         {
                             var goodsId = contract.GoodsID;
