@@ -160,9 +160,12 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     dgvMemberPosition.Rows.Clear();
                     dgvMemberPosition.Rows.AddRange(o);
                     dgvMemberPosition.ClearSelection();                    
-                    turnPageControl.Start = result.Start;
-                    turnPageControl.Limit = result.Limit;
-                    turnPageControl.TotalSize = result.TotalSize;                
+                    if (result != null)
+                    {
+                        turnPageControl.Start = result.Start;
+                        turnPageControl.Limit = result.Limit;
+                        turnPageControl.TotalSize = result.TotalSize;
+                    }
                 }), new object[] { dataGridViewRows });
             }
             else
