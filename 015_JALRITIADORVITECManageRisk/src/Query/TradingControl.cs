@@ -557,6 +557,11 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query {
                 PageResult<MemberTradeQueryResponse.TradeInfo> info = e.Data1 as PageResult<MemberTradeQueryResponse.TradeInfo>;
                 this.BeginInvoke(new EventHandler((object s, EventArgs t) => {
                     if(objs == null || objs[3] == null) {
+                        this.btnExport.Enabled = true;
+                        this.btnQuery.Enabled = true;
+                        MessageBox.Show(this,"导出完成!","提示",new string[]{
+                            "确定"
+                        });
                         return;
                     }
                     DataTable exportData = this.ExportInfoPackage(this.headers, objs[3] as DataGridViewRow[]);
