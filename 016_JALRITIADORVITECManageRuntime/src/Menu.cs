@@ -132,7 +132,7 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
                     index2 = line.IndexOf(',', index + 1);
                     if (index2 == -1)
                     {
-                        continue;
+                        index2 = line.Length;
                     }
                     String name = line.Substring(index + 1, index2 - index - 1).Trim();
                     Menu menu = new Menu(serviceId, id, name, parentId);
@@ -149,7 +149,7 @@ namespace JALRITIA.DORVITEC.Manage.Runtime
                         }
                     }
 
-                    index = line.IndexOf(',', index2 + 1);
+                    index = index2 < line.Length ? line.IndexOf(',', index2 + 1) : -1;
                     if (index == -1)
                     {
                         continue;
