@@ -276,6 +276,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
                 }
 
                 PrintLog("安装 " + tf + " ...");
+                bool backedUp = projectFile.Exists;
                 if (projectFile.Exists)
                 {
                     if (backFile.Exists)
@@ -299,6 +300,11 @@ namespace JALRITIA.DORVITEC.LiveUpdate
                 catch (Exception ee)
                 {
                     string msg = ee.Message;
+                    if (backedUp && !File.Exists(projectPath))
+                    {
+                        File.Move(backFile.FullName, projectPath);
+                    }
+                    throw;
                 }
             }
 
