@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Login
         public static Image ParseRequest(Message message)
         {
             string code = message[0][CODE] as string;
-            using(MemoryStream ms = new MemoryStream(Coder64.Decode(System.Text.Encoding.UTF8.GetBytes(code))))
+            MemoryStream ms = new MemoryStream(Coder64.Decode(System.Text.Encoding.UTF8.GetBytes(code)));
             {
                 Image img = Image.FromStream(ms);
                 return img;
