@@ -960,29 +960,31 @@ namespace JALRITIA.DORVITEC.Manage
             }
             if (e.Data != null)
             {
+                // The progress form is shown before its text is updated. Init is false here,
+                // so no data load starts until logins complete.
+                ShowInitForm(false, true);
+                int count;
                 lock (initFormText)
                 {
-                    // The progress form is shown before its text is updated. Init is false here,
-                    // so no data load starts until logins complete.
-                    ShowInitForm(false, true);
                     initFormText[e.Data.Id] = e.Data.Name + " 连接断开. ";
                     initForm.SetInformation(InitFormTextToString());
                     // A disconnect means one more login must arrive before initialisation. The
                     // counter doubles as the progress bar maximum, which is set on the UI thread.
                     LoginCount++;
-                    try
-                    {
-                        if (action == null)
-                        {
-                            action = (o) =>
-                            {
-                                initForm.ProgressMax = o;
-                            };
-                        }
-                        Invoke(action, LoginCount);
-                    }
-                    catch { }
+                    count = LoginCount;
                 }
+                try
+                {
+                    if (action == null)
+                    {
+                        action = (o) =>
+                        {
+                            initForm.ProgressMax = o;
+                        };
+                    }
+                    Invoke(action, count);
+                }
+                catch { }
             }
         }
 
@@ -1477,10 +1479,14 @@ namespace JALRITIA.DORVITEC.Manage
             {
                 var dll = System.Reflection.Assembly.LoadFrom(RuntimeValues.Home + menu.DllName);
                 var type = dll.GetType(menu.Type);
-                // A new control and page are created on every open. If a tab with the same name
-                // already exists, the new page is not added and the existing tab is selected
-                // instead.
-                if (typeof(Controls.DORVITECControl).IsAssignableFrom(type))
+                // A page still open for this menu, as a tab or in its floating window, is reused.
+                // A new control and page are created when none is open, e.g. after its tab closed.
+                pages.TryGetValue(menu.Id, out page);
+                if (page != null && (page.IsDisposed || (page.Parent == null && !(page.Tag is Controls.Form))))
+                {
+                    page = null;
+                }
+                if (page == null && typeof(Controls.DORVITECControl).IsAssignableFrom(type))
                 {
                     Controls.DORVITECControl control = System.Activator.CreateInstance(type) as Controls.DORVITECControl;
                     control.Dock = DockStyle.Fill;
