@@ -276,9 +276,8 @@ namespace JALRITIA.DORVITEC.Manage
                         DrawMenuItem(menu, true);
                     }
                     selectedItem = menu;
-                    // The lookup is by Name key. If siblings share a name, the first match is
-                    // used.
-                    TreeNode child = Nodes[menu.Node.Name];
+                    // The hovered item's own node is used.
+                    TreeNode child = menu.Node;
                     if (child.Nodes != null && child.Nodes.Count != 0)
                     {//存在子菜单显示
                         // The child overlaps this menu's right edge by 16 pixels. Example: Point
