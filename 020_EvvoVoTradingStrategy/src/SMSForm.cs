@@ -327,7 +327,14 @@ namespace EvvoVo.Trading.Strategy
 
             // The old entry is removed before adding so that keeping the same time does not meet
             // the entry itself in datas.
-            datas.Remove((item.Tag as Value).Time);
+            var oldTime = (item.Tag as Value).Time;
+            if (time != oldTime && datas.Contains(time))
+            {
+                dateTimePicker.Focus();
+                return;
+            }
+
+            datas.Remove(oldTime);
             var v = datas.Add(time, mobile, doingTs.ToArray());
             ModifyItem(item, v);
         }
