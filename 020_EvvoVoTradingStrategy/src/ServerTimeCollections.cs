@@ -101,6 +101,7 @@ namespace EvvoVo.Trading.Strategy
         public Value Add(string time, ServerTimeStates? state, CloseTypes? type, Valids? valid, bool clearOrder, bool clearDeal)
         {
             var value = new Value() { ServerTimeState = state, CloseType = type, Valid = valid, IsClearInvalidOrder = clearOrder, IsClearDeal = clearDeal };
+            this.Delete(time);
 
             var now = DateTime.Now;
             var ntime = now.ToString("HH:mm:ss");
@@ -136,8 +137,8 @@ namespace EvvoVo.Trading.Strategy
 
             lock (this.alldatas)
             {
-                // Reusing a time replaces the stored value, but an older queued node for that time
-                // stays in the run list, so both can fire.
+                // Reusing a time replaces the stored value; any older queued node for that time
+                // was already unlinked from the run list above.
                 this.alldatas[time] = value;
             }
 
@@ -159,7 +160,8 @@ namespace EvvoVo.Trading.Strategy
             {
                 lock (this.rundatas)
                 {
-                    this.rundatas.Remove(value.Node);
+                    if (value.Node.List == this.rundatas)
+                        this.rundatas.Remove(value.Node);
                 }
             }
         }
