@@ -39,6 +39,7 @@ namespace EvvoVo.Trading.Strategy
             toolStripMenuItem1.Size = new System.Drawing.Size(148, 22);
             toolStripMenuItem1.Text = "时间状态维护";
             toolStripMenuItem1.Click += new EventHandler(OnToolStripMenuItem_Click);
+            this.ContextMenuStrip = this.contextMenuStrip;
             this.contextMenuStrip.ResumeLayout(false);
             this.ResumeLayout(false);
 
