@@ -139,6 +139,10 @@ namespace EvvoVo.Trading.Strategy
                     return;
                 }
                 var key = this.datetime.Text;
+                if (key != kv.Key && this.times.ContainsKey(key))
+                {
+                    return;
+                }
                 // The old key is removed before adding, so an entry whose time is left unchanged
                 // is re-added under the same key instead of colliding with itself.
                 this.times.Delete(kv.Key);
