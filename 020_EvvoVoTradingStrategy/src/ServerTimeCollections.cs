@@ -189,12 +189,13 @@ namespace EvvoVo.Trading.Strategy
         }
 
         /// <summary>
-        /// Renames the file only when the target name is free; Name itself is left unchanged here.
+        /// Renames the file only when it exists and the target name is free; Name itself is left
+        /// unchanged here.
         /// </summary>
         public void Swap(string name)
         {
             var newName = this.GetFileName(name);
-            if (!File.Exists(newName))
+            if (!File.Exists(newName) && File.Exists(this.GetFileName()))
             {
                 File.Move(this.GetFileName(), newName);
             }

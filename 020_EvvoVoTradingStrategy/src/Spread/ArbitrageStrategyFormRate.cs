@@ -159,8 +159,8 @@ namespace EvvoVo.Trading.Strategy.Spread
 
         private void OnSwap()
         {
-            string[] names = nameText.Split('-');
-            this.serverTimeLabel.Swap(names[1] + "-" + names[0]);
+            string[] names = nameText.Split('÷');
+            this.serverTimeLabel.Swap(names[1] + "÷" + names[0]);
         }
 
         private void OnContractSelected(ContractInfo[] infos)
