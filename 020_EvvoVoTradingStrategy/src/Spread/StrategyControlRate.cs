@@ -862,14 +862,14 @@ namespace EvvoVo.Trading.Strategy.Spread {
             }
 
             long activeMinDiffQty;
-            if (!long.TryParse(minDiffQttTextBox.Text, out activeMinDiffQty)) {
+            if (!long.TryParse(minDiffQttTextBox.Text, out activeMinDiffQty) || activeMinDiffQty <= 0) {
                 minDiffQttTextBox.Focus();
                 minDiffQttTextBox.SelectAll();
                 return;
             }
 
             long passiveMinDiffQty;
-            if (!long.TryParse(minDiffQttSellTextBox.Text, out passiveMinDiffQty))
+            if (!long.TryParse(minDiffQttSellTextBox.Text, out passiveMinDiffQty) || passiveMinDiffQty <= 0)
             {
                 minDiffQttSellTextBox.Focus();
                 minDiffQttSellTextBox.SelectAll();
@@ -1026,14 +1026,14 @@ namespace EvvoVo.Trading.Strategy.Spread {
                 }
 
                 long activeMinDiffQty;
-                if (!long.TryParse(minDiffQttTextBox.Text, out activeMinDiffQty)) {
+                if (!long.TryParse(minDiffQttTextBox.Text, out activeMinDiffQty) || activeMinDiffQty <= 0) {
                     minDiffQttTextBox.Focus();
                     minDiffQttTextBox.SelectAll();
                     return;
                 }
 
                 long passiveMinDiffQty;
-                if (!long.TryParse(minDiffQttSellTextBox.Text, out passiveMinDiffQty))
+                if (!long.TryParse(minDiffQttSellTextBox.Text, out passiveMinDiffQty) || passiveMinDiffQty <= 0)
                 {
                     minDiffQttSellTextBox.Focus();
                     minDiffQttSellTextBox.SelectAll();
@@ -1444,6 +1444,12 @@ namespace EvvoVo.Trading.Strategy.Spread {
                     QuotationInfo temp = activeQuotation;
                     activeQuotation = passiveQuotation;
                     passiveQuotation = temp;
+
+                    Int32 tempQty = activeQty;
+                    activeQty = passiveQty;
+                    passiveQty = tempQty;
+                    this.qttA.Text = activeQty.ToString();
+                    this.qttB.Text = passiveQty.ToString();
 
                     if (Swap != null)
                     {
