@@ -169,6 +169,7 @@ namespace JALRITIA.DORVITEC.Trade {
 
 
             nowShowData = ShowList[ShowIndex];
+            cboxUpPop.Checked = false;
 
             // A null entry shows empty text, and UnPop skips it.
             if( nowShowData == null ) {
