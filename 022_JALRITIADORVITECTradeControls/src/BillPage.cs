@@ -300,7 +300,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 // stream ends. A partial download therefore never matches the path that the
                 // existence checks look for.
                 using (Stream istrm = res.GetResponseStream())
-                using (Stream ostrm = new FileStream(info.FullName + ".tmp", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read))
+                using (Stream ostrm = new FileStream(info.FullName + ".tmp", FileMode.Create, FileAccess.ReadWrite, FileShare.Read))
                 {
                     byte[] buff = new byte[1024];
                     int size;
@@ -358,10 +358,10 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 {
                     bool IsSuccess;
                     Download(BillConfig.DownloadUrl, Encoding.UTF8.GetBytes(p), info, OnDownload, OnDownLoadError, out IsSuccess);
-                    // The selection handler is called again after success. The file now exists, so
-                    // it takes the LoadFile branch, which marshals to the UI thread.
+                    // The selection handler is called again on the UI thread after success. The
+                    // file now exists, so it takes the LoadFile branch.
                     if (IsSuccess)
-                        callback.Invoke(res, new EventArgs());
+                        this.BeginInvoke(callback, res, new EventArgs());
                 })
                 .BeginInvoke(res, null, null);
 
@@ -440,7 +440,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 (() =>
                 {
                     Search(this.date.Value, this.OnWebResponse, OnRequestError);
-                    this.Enabled = true;
+                    this.BeginInvoke(new MethodInvoker(() => this.Enabled = true));
                 }).BeginInvoke(null, null);
         }
         private void saveButton_Click(object sender, EventArgs e)
