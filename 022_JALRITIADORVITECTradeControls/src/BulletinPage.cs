@@ -726,7 +726,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 btnQuery.PerformClick();
             }
         }
-        QueryCondition queryInfo = new QueryCondition();
+        QueryCondition queryInfo = null;
         class QueryCondition
         {
             public string Status { get; set; }
