@@ -547,10 +547,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 {
                     if (clientId == null || clientId.Equals(e.Data.ClientId))
                     {
-                        // The totals change here on the event thread. The labels show them when
-                        // the queued update runs.
-                        _totalOrderQtt -= e.Data.OrderQtt; _totalLeftQtt -= e.Data.LeftQtt;
-
+                        // The totals and labels change in the queued update, only for a listed
+                        // order.
                         orders.BeginInvoke(new Action<OrderInfo>(order =>
                         {
                             //寻找报单
@@ -558,6 +556,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                             if (item != null)
                             {
                                 //移除报单
+                                _totalOrderQtt -= order.OrderQtt; _totalLeftQtt -= order.LeftQtt;
                                 totalOrderQtt.Text = _totalOrderQtt.ToString(); totalLeftQtt.Text = _totalLeftQtt.ToString();
 
                                 item.Remove();
