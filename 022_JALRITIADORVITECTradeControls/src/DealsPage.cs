@@ -260,7 +260,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         {
             //只显示我的报单
             UserSet userset = UserSetData.GetUserSet(((IUserData)this.Datas).UserId);
-            if (userset != null && userset.IsShowMyselfOrder && !string.IsNullOrEmpty(e.Data.OrderId) && !e.Data.OrderId.Substring(0, 1).ToUpper().Equals("F"))
+            if (userset != null && userset.IsShowMyselfDeal && !string.IsNullOrEmpty(e.Data.OrderId) && !e.Data.OrderId.Substring(0, 1).ToUpper().Equals("F"))
             {
                 bool IsShow = false;
 
