@@ -1015,10 +1015,15 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                                         // Ordering inserted the row without touching the totals,
                                         // so the full quantity is added to both ordered and
                                         // remaining only here, once the order is acknowledged.
-                                        this._totalOrderQtt += order1.OrderQtt;
-                                        this._totalLeftQtt += order1.OrderQtt;
-                                        this.totalOrderQtt.Text = this._totalOrderQtt.ToString();
-                                        this.totalLeftQtt.Text = this._totalLeftQtt.ToString();
+                                        // Rows built by a load were already counted there.
+                                        if (item.Tag != null)
+                                        {
+                                            item.Tag = null;
+                                            this._totalOrderQtt += order1.OrderQtt;
+                                            this._totalLeftQtt += order1.OrderQtt;
+                                            this.totalOrderQtt.Text = this._totalOrderQtt.ToString();
+                                            this.totalLeftQtt.Text = this._totalLeftQtt.ToString();
+                                        }
 
                                         // Renames the row from its Seqeunce key to its OrderId so
                                         // that later deal and cancel bulletins can find it.
@@ -1108,6 +1113,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                                 // while OrderId is null, so Ordered or OrderFailed can find it
                                 // later.
                                 ListViewItem item = this.CreateItem(order, this.Datas.ContractItems[order.ExchangeId, order.ContractId].PriceDecimalPlaces);
+                                // Marks the row as not yet counted in the totals.
+                                item.Tag = true;
                                 this.orders.BeginInvoke((Action<ListViewItem>)(i =>
                                 {
                                     this.orders.Items.Insert(0, i);
