@@ -19,7 +19,9 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             if (!fi.Directory.Exists) { fi.Directory.Create(); }
             if (!fi.Exists) { fi.Create().Close(); fi.Attributes = FileAttributes.Hidden | FileAttributes.System; }
 
+            fi.Attributes = FileAttributes.Normal;
             File.WriteAllText(fi.FullName, ((int)remind).ToString(), Encoding.UTF8);
+            fi.Attributes = FileAttributes.Hidden | FileAttributes.System;
         }
         internal static PasswordRemind Load(string userId)
         {
