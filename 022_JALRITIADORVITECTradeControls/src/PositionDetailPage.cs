@@ -650,10 +650,12 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 									var bank = detail.Balance;
 									var objent = detail.Balance + TradingUtils.Balance(detail.OpenPrice, detail.PositionPrice, detail.PositionQtt, detail.BuyDirection, ic.ContractPriceType, ic.EachUnit, ic.PriceToEach);
 
-									if (detail.DepositWay) _totalLeftQttDpst += newq;
-									else _totalLeftQttRcpt += newq;
-									_totalBalance += bank;
-									_totalOpenBalance += objent;
+									if (poqt != 0) {
+										if (detail.DepositWay) _totalLeftQttDpst += newq;
+										else _totalLeftQttRcpt += newq;
+										_totalBalance += bank;
+										_totalOpenBalance += objent;
+									}
 
 									totalLeftQttDpst.Text = _totalLeftQttDpst.ToString();
 									totalLeftQttRcpt.Text = _totalLeftQttRcpt.ToString();
