@@ -122,6 +122,7 @@ namespace JALRITIA.DORVITEC.Trade.Data
                 LinkedList<OrderInfo> list;
                 if (this.clientMap.TryGetValue(node.Value.ClientId, out list))
                     list.Remove(node);
+                this.orderIdMap.Remove(id);
                 return node.Value;
             }
             return null;
