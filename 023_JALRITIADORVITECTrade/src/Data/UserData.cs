@@ -502,9 +502,14 @@ namespace JALRITIA.DORVITEC.Trade.Data
                     foreach (QuotationInfo info in qs)
                     {
                         Dictionary<string, BalanceCount> dic = new Dictionary<string, BalanceCount>();
-                        // Throws if a quotation's contract is not loaded. A missing currency
+                        // A quotation whose contract is not loaded is skipped. A missing currency
                         // counts as an exchange rate of 1.
-                        CurrencyInfo ci = CurrencyItems[ContractItems[info.ExchangeId, info.ContractId].PriceUnit];
+                        ContractInfo contract = ContractItems[info.ExchangeId, info.ContractId];
+                        if (contract == null)
+                        {
+                            continue;
+                        }
+                        CurrencyInfo ci = CurrencyItems[contract.PriceUnit];
                         PositionDetailItems.OnBalancePriceChanged(info.ExchangeId, info.ContractId, info.BalancePrice, ci == null ? 1 : ci.ExchangeRate,
                             delegate(PositionDetail detail)
                             {
