@@ -303,8 +303,8 @@ namespace JALRITIA.DORVITEC.Trade
                 .Append(", \"NetFramework\":\"").Append(Environment.Version).Append("\"")
                 .Append(", \"LoginName\":\"").Append(Environment.UserName).Append("\"")
                 .Append(", \"UserInteractive\":").Append(Environment.UserInteractive)
-                .Append(", \"WorkDir\":\"").Append(Environment.CurrentDirectory).Append("\"")
-                .Append(", \"SystemDir\":\"").Append(Environment.SystemDirectory).Append("\"")
+                .Append(", \"WorkDir\":\"").Append(Environment.CurrentDirectory.Replace("\\", "\\\\")).Append("\"")
+                .Append(", \"SystemDir\":\"").Append(Environment.SystemDirectory.Replace("\\", "\\\\")).Append("\"")
                 .Append("}");
 
             Send(sb);
