@@ -1033,32 +1033,32 @@ namespace JALRITIA.DORVITEC.Trade {
 		 * @since 1.0.3
 		 */
         internal bool SetBalance(BalanceCount bc) {
-            // This returns true once any compared field equals its previous value. After that,
+            // This returns true once any compared field differs from its previous value. After that,
             // comparison stops, but every field is still overwritten from bc.
             bool face = false;
 
             if (!face)
-                face = BuyBalance == bc.BuyBalance;
+                face = BuyBalance != bc.BuyBalance;
             BuyBalance = bc.BuyBalance;
 
             if (!face)
-                face = BuyBalanceToday == bc.BuyBalanceToday;
+                face = BuyBalanceToday != bc.BuyBalanceToday;
             BuyBalanceToday = bc.BuyBalanceToday;
 
             if (!face)
-                face = SellBalanceDpst == bc.SellBalanceDpst;
+                face = SellBalanceDpst != bc.SellBalanceDpst;
             SellBalanceDpst = bc.SellBalanceDpst;
 
             if (!face)
-                face = SellBalanceDpstToday == bc.SellBalanceDpstToday;
+                face = SellBalanceDpstToday != bc.SellBalanceDpstToday;
             SellBalanceDpstToday = bc.SellBalanceDpstToday;
 
             if (!face)
-                face = SellBalanceRcpt == bc.SellBalanceRcpt;
+                face = SellBalanceRcpt != bc.SellBalanceRcpt;
             SellBalanceRcpt = bc.SellBalanceRcpt;
 
             if (!face)
-                face = SellBalanceRcptToday == bc.SellBalanceRcptToday;
+                face = SellBalanceRcptToday != bc.SellBalanceRcptToday;
             SellBalanceRcptToday = bc.SellBalanceRcptToday;
 
             return face;
