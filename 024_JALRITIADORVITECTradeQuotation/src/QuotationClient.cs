@@ -186,17 +186,18 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
                 timerWaiting = TimerWaiting;
                 connectTimer.Elapsed += (s, e) =>
                 {
+                    int remaining = timerWaiting--;
                     if (connectTimeHandler != null)
                     {
                         // Example with TimerWaiting 5: reports 5, 4, 3, 2, 1, 0, then reconnects
                         // on the sixth tick.
-                        connectTimeHandler(this, new DataEventArgs<int>(timerWaiting--));
-                        if (timerWaiting == -1)
-                        {
-                            // Connect disposes this timer through Dispose, which stops the
-                            // countdown.
-                            Connect();
-                        }
+                        connectTimeHandler(this, new DataEventArgs<int>(remaining));
+                    }
+                    if (timerWaiting == -1)
+                    {
+                        // Connect disposes this timer through Dispose, which stops the
+                        // countdown.
+                        Connect();
                     }
                 };
                 connectTimer.Start();
@@ -298,14 +299,17 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
         {
             string key;
             QuotationInfo oldInfo;
-            foreach (QuotationInfo info in infos)
+            lock (this.infos)
             {
-                key = Key(info.ExchangeId, info.ContractId);
-                if (info.Qtt == 0 && this.infos.TryGetValue(key, out oldInfo))
+                foreach (QuotationInfo info in infos)
                 {
-                    info.Qtt = oldInfo.Qtt;
+                    key = Key(info.ExchangeId, info.ContractId);
+                    if (info.Qtt == 0 && this.infos.TryGetValue(key, out oldInfo))
+                    {
+                        info.Qtt = oldInfo.Qtt;
+                    }
+                    this.infos[key] = info;
                 }
-                this.infos[key] = info;
             }
             AddQuotation(infos);
         }
