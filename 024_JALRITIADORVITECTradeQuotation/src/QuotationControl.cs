@@ -158,7 +158,7 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
                 {
                     font2 = new Font(font.FontFamily, font.Size + 0.5f, font.Style);
                 }
-                else
+                else if (font.Size - 0.5f > 0)
                 {
                     font2 = new Font(font.FontFamily, font.Size - 0.5f, font.Style);
                 }
