@@ -63,6 +63,15 @@ namespace JALRITIA.Tests.Controls
                 ((TextBox)this).Text = text;
                 OnLostFocus(EventArgs.Empty);
             }
+
+            /// <summary>A key typed at the caret; returns whether the box took it.</summary>
+            public bool Press(char c, int caret)
+            {
+                SelectionStart = caret;
+                var e = new KeyPressEventArgs(c);
+                OnKeyPress(e);
+                return !e.Handled;
+            }
         }
 
         [Fact]
@@ -88,6 +97,38 @@ namespace JALRITIA.Tests.Controls
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void MoneyTextBoxTakesIntegerDigitsWhenTheDecimalsAreFull()
+        {
+            using (var box = new MoneyBox())
+            {
+                ((TextBox)box).Text = "12.34";
+                Assert.True(box.Press('5', 2));     // before the point: 125.34
+                Assert.False(box.Press('5', 5));    // a third decimal is still refused
+            }
+        }
+
+        [Fact]
+        public void ListViewSortsRowsInTheOrderItsHeaderShows()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            using (var list = new DoubleBufferedListView { View = View.Details })
+            {
+                form.Controls.Add(list);
+                form.Show();
+                list.Columns.Add("合约");
+                list.Items.AddRange(new[] { new ListViewItem("B"), new ListViewItem("A"), new ListViewItem("C") });
+                Func<string> rows = () => string.Concat(list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                list.Sort(0);
+                Assert.Equal("合约" + list.UpFlag, list.Columns[0].Text);
+                Assert.Equal("ABC", rows());
+                list.Sort(0);
+                Assert.Equal("合约" + list.DownFlag, list.Columns[0].Text);
+                Assert.Equal("CBA", rows());
             }
         }
 
