@@ -225,6 +225,41 @@ namespace JALRITIA.Tests.Controls
         }
 
         [Fact]
+        public void NumberTextBoxRoundsTextWithMoreDecimals()
+        {
+            using (var box = new NumberTextBox { Decimals = 2 })
+            {
+                box.Text = "1.999";
+                Assert.Equal("2.00", box.Text);
+                box.Text = "3.5";
+                Assert.Equal("3.5", box.Text);
+            }
+        }
+
+        [Fact]
+        public void FuzzySearchNodeBoxKeepsThePickedNode()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            using (var box = new FuzzySearchNodeBox())
+            {
+                form.Controls.Add(box);
+                form.Show();
+                var broker = new TreeNode("经纪人一") { Name = "B01" };
+                broker.Nodes.Add(new TreeNode("经纪人二") { Name = "B02" });
+                box.NodesAddRange(new[] { broker });
+
+                // The drop-down lists the nodes; a pick in that list is the box's selected node.
+                typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { EventArgs.Empty });
+                var list = (TreeView)typeof(FuzzySearchNodeBox).GetField("listBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                Assert.Equal("B02", list.Nodes[0].Nodes[0].Name);
+                list.SelectedNode = list.Nodes[0].Nodes[0];
+                Assert.NotNull(box.SelectedNode);
+                Assert.Equal("B02", box.SelectedNode.Name);
+            }
+        }
+
+        [Fact]
         public void FavoritesFileRoundTrip()
         {
             var menus = new Dictionary<string, Favorites.DragDropData>
@@ -249,6 +284,14 @@ namespace JALRITIA.Tests.Controls
                 Assert.Equal("常用", loadedFolder.Text);
                 Assert.Equal("12", loadedFolder.DropDownItems[0].Name);
                 Assert.Same(menus["12"], loadedFolder.DropDownItems[0].Tag);
+
+                // The same menu, kept in the folder and also at the top after it, reloads in both places.
+                loaded.Create(menus["12"], loaded.Items, null);
+                loaded.SaveTo(file);
+                var reloaded = new Favorites();
+                reloaded.LoadAndCheck(file, menus);
+                Assert.Equal(new[] { "favorites", "11", "F1", "12" }, reloaded.Items.Cast<ToolStripItem>().Select(i => i.Name));
+                Assert.Single(((ToolStripDropDownButton)reloaded.Items["F1"]).DropDownItems.Cast<ToolStripItem>());
             }
             finally
             {
