@@ -307,6 +307,16 @@ namespace JALRITIA.Tests.Screens005
                 Click(screen, "btnDelete");
                 Pump(() => list.Items.Count == 2);
                 Assert.DoesNotContain("只开仓乙", names());
+
+                // The delete leaves the form in add mode: the next name is added as a new strategy.
+                F<TextBox>(screen, "txtPermission").Text = "只平仓";
+                F<TextBox>(screen, "txtLimit").Text = "500";
+                Click(screen, "btnAdd");
+                Pump(() => list.Items.Count == 3 && names().Contains("只平仓"));
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "只平仓").Selected = true;
+                Pump(() => F<TextBox>(screen, "txtPermission").Text == "只平仓");
+                Click(screen, "btnDelete");
+                Pump(() => list.Items.Count == 2);
             });
             host.Close();
         }
