@@ -59,6 +59,12 @@ namespace JALRITIA.Tests.Screens007
                 host.Pump();
                 Assert.Equal("1", host.Sent.Last().Item2[0].GetString("4"));
                 Assert.False(grid.Columns[0].Visible);
+
+                // After 重置 clears the box, a page turn still asks for the query's one row a bank.
+                host.Field<Button>("btnSumReset").PerformClick();
+                typeof(TurnPageControl).GetMethod("FirstButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Field<TurnPageControl>("tpcSum"), new object[] { null, EventArgs.Empty });
+                host.Pump();
+                Assert.Equal("1", host.Sent.Last().Item2[0].GetString("4"));
             }
         }
 
