@@ -105,5 +105,62 @@ namespace JALRITIA.Tests.Screens012
                 Assert.Equal("C00001020", grid.Rows[0].Cells[0].Value);
             }
         }
+
+        [Fact]
+        public void AdjustAllotPageTurnDuringAnExportGoesToTheGridAndTheFileKeepsEveryRow()
+        {
+            int chunk = RuntimeValues.QueryMaxNumble;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            // The save dialog gets the file's path.
+            var dialogs = new System.Windows.Forms.Timer { Interval = 50 };
+            dialogs.Tick += (s, e) =>
+            {
+                System.Windows.Forms.Form dialog = Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (dialog == null) return;
+                ScreenHost.Find<ComboBox>(dialog, c => c is ComboBox && c.Text.StartsWith("可用资金调整分配方案信息")).Text = file;
+                ScreenHost.Find<Button>(dialog, c => c is Button && c.Text == "Save").PerformClick();
+            };
+            try
+            {
+                RuntimeValues.QueryMaxNumble = 20;
+                dialogs.Start();
+                using (ScreenHost host = ScreenHost.Open("502"))
+                {
+                    host.Answer = (s, m) =>
+                    {
+                        Message r = ScreenHost.Reply(m);
+                        int start = m[0].GetInt("4"), limit = m[0].GetInt("5");
+                        DataGroup g = new DataGroup();
+                        for (int i = start; i < Math.Min(45, start + limit); i++)
+                            g.NewRow().SetString("1", "C0000" + (1000 + i)).SetString("3", "CNY").SetLong("5", 1000 * i).SetLong("6", 10 * i).SetInt("4", 1).SetLong("7", 5000);
+                        r.NewRow().SetInt("100", start).SetInt("101", limit).SetInt("102", 45).SetGroup("103", g);
+                        return r;
+                    };
+                    var grid = host.Field<DataGridView>("dataGridView");
+                    var pager = host.Field<TurnPageControl>("turnPageControl");
+                    host.Field<Button>("queryButton").PerformClick();
+                    host.Pump();
+                    Assert.Equal("C00001000", grid.Rows[0].Cells[0].Value);
+
+                    // The export asks for its rows in chunks of 20; the next page is asked before the first chunk comes.
+                    host.Field<Button>("btnExport").PerformClick();
+                    typeof(TurnPageControl).GetMethod("NextButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pager, new object[] { null, EventArgs.Empty });
+                    host.Pump();
+                    Assert.Equal(20, pager.Start);
+                    Assert.Equal("C00001020", grid.Rows[0].Cells[0].Value);
+                    Assert.True(host.Field<Button>("btnExport").Enabled);
+
+                    var import = typeof(Npoi).GetMethod("Import_NPOI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(string) }, null);
+                    var sheet = ((System.Data.DataSet)import.Invoke(null, new object[] { file })).Tables[0];
+                    Assert.Equal(Enumerable.Range(1000, 45).Select(i => "C0000" + i), sheet.Rows.Cast<System.Data.DataRow>().Select(r => r[1]));
+                }
+            }
+            finally
+            {
+                RuntimeValues.QueryMaxNumble = chunk;
+                dialogs.Dispose();
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -96,7 +96,8 @@ namespace JALRITIA.Tests.Screens012
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (f == Form || !f.Visible) continue;
+                    // A file dialog is left to the test that expects it.
+                    if (f == Form || !f.Visible || f.GetType().DeclaringType == typeof(CommonDialog)) continue;
                     Control text = Find<Control>(f, c => c is Label && c.Text.Length > 0);
                     Button ok = Find<Button>(f, c => c is Button && c.Text.Length > 0);
                     if (text != null && ok != null)
