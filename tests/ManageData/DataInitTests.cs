@@ -61,6 +61,10 @@ namespace JALRITIA.Tests.ManageData
                 Assert.Equal(1, over);
                 // A failing step ends the run, so a later Init can start again.
                 Assert.False(DataInit.Initing);
+
+                Assert.Equal(15, DataInit.Init());
+                Assert.Equal(13, Answer(sender, null).Count);
+                Assert.Equal(2, over);
             }
             finally
             {

@@ -6,6 +6,7 @@ using System.Threading;
 using JALRITIA.DORVITEC.Manage.Data;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Fund;
 using JALRITIA.DORVITEC.Manage.Data.Clearing.Info;
+using JALRITIA.DORVITEC.Manage.Data.Enquiry.Business;
 using JALRITIA.DORVITEC.Manage.Data.Member;
 using JALRITIA.DORVITEC.Manage.Runtime;
 using JALRITIA.Net;
@@ -78,6 +79,20 @@ namespace JALRITIA.Tests.ManageData
             Assert.Equal(new[] { 20, 10, 31 }, new[] { page.Start, page.Limit, page.TotalSize });
             Assert.Equal(1500, page.Results[0].Fund);
             Assert.Null(page.Results[0].Operator);
+        }
+
+        [Fact]
+        public void PoundageSumLeavesMissingAmountNull()
+        {
+            Message reply = Reply("794", 1, 0);
+            DataGroup list = new DataGroup();
+            list.NewRow().SetString("1", "20240102").SetString("2", "B1").SetLong("3", 1500);
+            list.NewRow().SetString("1", "20240103").SetString("2", "B1");
+            reply.NewRow().SetInt("102", 2).SetGroup("1", list);
+
+            var page = (PageResult<PoundageQuery.PoundageSum>)new PoundageQuery.PoundageSunQueryConvert().Convert(reply);
+
+            Assert.Equal(new long?[] { 1500, null }, page.Results.Select(r => r.SumPoundage));
         }
 
         [Fact]
