@@ -149,6 +149,24 @@ namespace JALRITIA.Tests.Screens015
             return boxes;
         }
 
+        /// <summary>Runs an action that may show a save dialog; the dialog is answered with the given file.</summary>
+        public static void SavingAs(string file, Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    var save = All<Button>(form).FirstOrDefault(x => x.Text == "Save");
+                    if (save == null) continue;
+                    All<ComboBox>(form).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    save.PerformClick();
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
         public static T Field<T>(object o, string name) where T : class =>
             o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o) as T;
 

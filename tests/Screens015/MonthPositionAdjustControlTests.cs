@@ -69,5 +69,32 @@ namespace JALRITIA.Tests.Screens015
                 Assert.Contains(boxes, b => b.Contains("调整成功!"));
             }
         }
+
+        [Fact]
+        public void QueryFindingNoPositionsShowsAnEmptyGrid()
+        {
+            var desk = new Desk();
+            // 679 finds the position of M1 in c1 only; for another contract it answers just the paging (tags 1 total, 2 start,
+            // 3 limit), with no record group.
+            desk.Answer["679"] = m => m[0].GetString("1") == "c1"
+                ? Desk.Paged(m, "4", "1", "2", "3", new object[] { "1", "M1", "2", "会员一", "3", "c1", "4", true, "5", 10L, "6", 5L, "7", 0L, "8", 10L, "9", 0L })
+                : Desk.Reply(m, new object[] { "1", 0L, "2", 0L, "3", 20L });
+            using (var host = new Form { Width = 1200, Height = 700 })
+            {
+                var screen = desk.Open(host, "JALRITIA.DORVITEC.Manage.Risk.MonthPositionAdjustControl");
+                var grid = Desk.Field<DataGridView>(screen, "dgvMemberPosition");
+                var pager = Desk.Field<JALRITIA.DORVITEC.Controls.TurnPageControl>(screen, "turnPageControl");
+                var query = Desk.Field<Button>(screen, "btn1");
+                Desk.Field<TextBox>(screen, "adjustMu").Text = "2";
+                foreach (string contract in new[] { "c1", "c2" })
+                {
+                    Desk.Field<TextBox>(screen, "contractId").Text = contract;
+                    query.PerformClick();
+                    int rows = contract == "c1" ? 1 : 0;
+                    Assert.True(desk.Wait(() => query.Enabled && grid.Rows.Count == rows));
+                    Assert.Equal(rows, pager.TotalSize);
+                }
+            }
+        }
     }
 }
