@@ -138,6 +138,24 @@ namespace JALRITIA.Tests.Quotation
                 finally { client.Close(); }
             }
         }
+
+        /// <summary>A client whose countdown nobody follows (as the manage home page's) reconnects all the same.</summary>
+        [Fact]
+        public void LostConnectionReconnectsWithoutACountdownSubscriber()
+        {
+            using (var server = new LoopbackQuotationServer())
+            {
+                var client = new QuotationClient(IPAddress.Loopback, server.Port, 1) { UserId = "u1" };
+                client.Connect();
+                try
+                {
+                    Assert.True(server.Logins.TryTake(out _, 10000), "no login");
+                    server.DropClients();
+                    Assert.True(server.Logins.TryTake(out _, 15000), "no second login");
+                }
+                finally { client.Close(); }
+            }
+        }
     }
 
     public class QuotationControlTests
