@@ -57,9 +57,9 @@ namespace JALRITIA.Tests.Trade
             throw new MissingMethodException(name);
         }
 
-        static QuotationInfo Quote(long balancePrice, long basePrice)
+        static QuotationInfo Quote(long balancePrice, long basePrice, string contract = Contract)
         {
-            return new QuotationInfo(1, 93000, DateTime.Now.Ticks, Contract, Ex, 1000, 1100, 900, balancePrice, 1000, 1000, 0, 0, 0, 0, 800, 1200,
+            return new QuotationInfo(1, 93000, DateTime.Now.Ticks, contract, Ex, 1000, 1100, 900, balancePrice, 1000, 1000, 0, 0, 0, 0, 800, 1200,
                 balancePrice, "C1", basePrice, 0, new long[0][], new long[0][]);
         }
 
@@ -67,8 +67,9 @@ namespace JALRITIA.Tests.Trade
         public int Inited;
         public List<Exception> Errors = new List<Exception>();
 
-        /// <summary>A Datas after the ticket check: the 19 init sets and one quotation loaded.</summary>
-        internal Datas Loaded(string fuseState = "A")
+        /// <summary>A Datas after the ticket check: the 19 init sets and one quotation loaded (after one of
+        /// the contract otherContract, not loaded, when given).</summary>
+        internal Datas Loaded(string fuseState = "A", string otherContract = null)
         {
             var datas = new Datas("T", "u1", "p", 7, IPAddress.Loopback, 1, Language.zh_CN, "1", IPAddress.Loopback, 1);
             datas.DataIniting += (s, e) => { };
@@ -98,6 +99,11 @@ namespace JALRITIA.Tests.Trade
             Feed(datas, Wire("68", 0, 17, Row("1", Ex, "2", Contract, "3", "1")));
             Feed(datas, Wire("69", 0, 18, Row("1", Ex, "2", "20260101")));
             Feed(datas, Wire("70", 0, 19, Row("1", Ex, "2", "G1", "3", "Goods")));
+            if (otherContract != null)
+            {
+                datas.AddQuotation(Quote(1000, 1000, otherContract));
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => datas.QuotaionItems[Ex, otherContract] != null, 5000));
+            }
             datas.AddQuotation(Quote(1000, 1000));
             // The quotation is stored on the collection's own thread.
             Assert.True(System.Threading.SpinWait.SpinUntil(() => datas.QuotaionItems[Ex, Contract] != null, 5000));
@@ -117,6 +123,14 @@ namespace JALRITIA.Tests.Trade
             Assert.Equal(Client, datas.MemberInfo[Ex]);
             Assert.Equal(1000000, datas.AccountItems[Cur].AvlbFund);
             Assert.Equal("20260101", datas.CurrentTradeDayItems[Ex]);
+        }
+
+        /// <summary>A price of a contract that is not loaded, come in while loading, does not stop the loading.</summary>
+        [Fact]
+        public void QuotationOfAnUnloadedContractDoesNotStopLoading()
+        {
+            Loaded(otherContract: "C9");
+            Assert.Equal(1, Inited);
         }
 
         /// <summary>Buy 2 at 1000 with a 10% deposit: 200 frozen, the reply keeps it, the deal push opens the position and moves it into the margin.</summary>
