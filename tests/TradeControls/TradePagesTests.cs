@@ -79,12 +79,13 @@ namespace JALRITIA.Tests.TradeControls
             return list.Items[row].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
         }
 
-        /// <summary>Buy 2 at 1000 (the reply gives order O1), then the deal push fills it.</summary>
-        void OrderAndDeal(bool deal = true)
+        /// <summary>Buy 2 at 1000 (the reply gives order O1, after beforeReply), then the deal push fills it.</summary>
+        void OrderAndDeal(bool deal = true, Action beforeReply = null)
         {
             var order = datas.CreateOrderRequest(datas.ContractItems[Ex, Contract], Client, true, OffsetFlag.Open, OrderType.Default, true, 1000, 2);
             typeof(OrderInfo).GetProperty("Seqeunce").SetValue(order, "500");
             Call(datas, "AddOrdering", false, order);
+            beforeReply?.Invoke();
             Feed(datas, Wire("80", 0, 50, Row("11", "O1", "93", "0", "15", "1000", "16", "1", "17", "0", "18", "10", "19", "1", "23", "0")));
             if (deal)
                 Feed(datas, Wire("953", null, 0, Row("1", "D1", "2", Ex, "3", Contract, "4", Client, "5", Client, "6", "1", "7", "1", "8", "0", "9", "1",
@@ -126,6 +127,21 @@ namespace JALRITIA.Tests.TradeControls
             var orders = Get<ListView>(page, "orders");
             Pump(() => orders.Items.Count == 1 && Cells(orders, 0).Contains("完全成交"));
             Assert.Contains("O1", Cells(orders, 0));
+        }
+
+        /// <summary>The list reloaded while the order waits for its reply counts it; the reply does not count it again.</summary>
+        [Fact]
+        public void OrdersPageCountsAnOrderReloadedBeforeItsReplyOnce()
+        {
+            var page = Show(new OrdersPage());
+            var orders = Get<ListView>(page, "orders");
+            OrderAndDeal(false, () =>
+            {
+                Call(page, "Init");
+                Pump(() => orders.Items.Count == 1 && Get<long>(page, "_totalOrderQtt") == 2);
+            });
+            Pump(() => Cells(orders, 0).Contains("O1"));
+            Assert.Equal(new long[] { 2, 2 }, new[] { Get<long>(page, "_totalOrderQtt"), Get<long>(page, "_totalLeftQtt") });
         }
 
         [Fact]
