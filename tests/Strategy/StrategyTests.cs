@@ -9,6 +9,7 @@ using EvvoVo.Trading.Strategy;
 using EvvoVo.Trading.Strategy.Spread;
 using JALRITIA.DORVITEC.Trade;
 using JALRITIA.DORVITEC.Trade.Controls;
+using JALRITIA.DORVITEC.Trade.Data;
 using JALRITIA.Net;
 using Xunit;
 using Message = JALRITIA.Net.Message;
@@ -235,6 +236,79 @@ namespace JALRITIA.Tests.Strategy
                 Assert.True(loaded.IsBuySpread);
                 Assert.Equal(B, loaded.PassiveContractId);
             }
+        }
+
+        /// <summary>A minimum lot of 0 is refused (its multiple would divide by zero); 1 adds the strategy.</summary>
+        [Fact]
+        public void AZeroMinimumLotIsRefused()
+        {
+            using (var w = new Window())
+            {
+                w.Fill("1.00", "5");
+                Field<TextBox>(w.Control, "minDiffQttTextBox").Text = "0";
+                Call(w.Control, "addButton_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+                Assert.Empty(w.List.Items);
+
+                Field<TextBox>(w.Control, "minDiffQttTextBox").Text = "1";
+                Assert.Equal(5, w.Add("1.00", "5").PlanQtt);
+            }
+        }
+
+        /// <summary>
+        /// Swapping a 2:3 pair (Yes in the question box) makes C2 active at 3:2; swapping back
+        /// moves the pair's saved time schedule along with it.
+        /// </summary>
+        [Fact]
+        public void SwappingThePairSwapsItsRatioAndItsSchedule()
+        {
+            Func<string, string> schedule = name => UserConfig.HOME + @"Strategy\Controls\" + name;
+            File.Delete(schedule(A + "÷" + B));
+            File.Delete(schedule(B + "÷" + A));
+            using (var w = new Window())
+            using (var yes = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                yes.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
+                            break;
+                        }
+                };
+                yes.Start();
+                Field<TextBox>(w.Control, "qttA").Text = "2";
+                Call(w.Control, "qttA_TextChanged", null, EventArgs.Empty);
+                Field<TextBox>(w.Control, "qttB").Text = "3";
+                Call(w.Control, "qttB_TextChanged", null, EventArgs.Empty);
+
+                Call(w.Control, "OnActivePassiveExchangeClick", null, EventArgs.Empty);
+                Assert.Equal(B, Field<string>(w.Control, "activeContractId"));
+                Assert.Equal(3, Field<int>(w.Control, "activeQty"));
+                Assert.Equal(2, Field<int>(w.Control, "passiveQty"));
+
+                var times = Field<ServerTimeCollections>(Field<ServerTimeLabel>(w.Form, "serverTimeLabel"), "times");
+                times.Add("23:59:59", null, null, null, true, false);
+                times.Save();
+                Call(w.Control, "OnActivePassiveExchangeClick", null, EventArgs.Empty);
+                Assert.Equal(A, Field<string>(w.Control, "activeContractId"));
+                Assert.Equal(2, Field<int>(w.Control, "activeQty"));
+                Assert.True(File.Exists(schedule(A + "÷" + B)));
+                Assert.True(times.ContainsKey("23:59:59"));
+            }
+        }
+
+        /// <summary>A time entered twice fires once, with its last setting, and can be deleted after it fired.</summary>
+        [Fact]
+        public void AScheduleTimeFiresOnceAndCanBeDeletedAfterwards()
+        {
+            var times = new ServerTimeCollections { Name = "test-times" };
+            times.Add("23:59:59", null, null, null, true, false);
+            times.Add("23:59:59", null, null, null, false, true);
+            Assert.True(Assert.Single(times.CheckTime("23:59:59")).IsClearDeal);
+            times.Delete("23:59:59");
+            Assert.False(times.ContainsKey("23:59:59"));
         }
 
         /// <summary>
