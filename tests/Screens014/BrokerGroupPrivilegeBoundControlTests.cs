@@ -51,5 +51,29 @@ namespace JALRITIA.Tests.Screens014
                 });
             }
         }
+
+        [Fact]
+        public void NamesTypedWhileTheListsAreEmptyAreRefused()
+        {
+            JALRITIA.Tests.ManageData.ManageDataTests.RuntimeSettings();
+            using (var host = new System.Windows.Forms.Form { Width = 1200, Height = 700 })
+            {
+                // The service is down, so no group or plan list arrives.
+                var screen = new JALRITIA.DORVITEC.Manage.Member.BrokerGroupPrivilegeBoundControl { Dock = DockStyle.Fill };
+                host.Controls.Add(screen);
+                host.Show();
+                var boxes = new List<string>();
+                Ui.Answering(boxes, "确定", () => JALRITIA.DORVITEC.Controls.DORVITECControl.FireActive(screen, host, new Offline(), JALRITIA.DORVITEC.Manage.Data.Datas.Create()));
+                foreach (var name in new[] { "group", "strategy" })
+                {
+                    var box = Ui.Field<ComboBox>(screen, name + "Combox");
+                    box.Text = "经纪组一";
+                    Ui.Answering(boxes, "确定", () => screen.GetType().GetMethod(name + "Combox_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(screen, new object[] { box, System.EventArgs.Empty }));
+                    Assert.Equal("", box.Text);
+                }
+                Assert.Equal(2, boxes.Count(b => b.Contains("名称不存在!")));
+            }
+        }
     }
 }

@@ -37,5 +37,33 @@ namespace JALRITIA.Tests.Screens014
                 Assert.Equal("无效", grid.Rows[0].Cells[35].Value);
             }
         }
+
+        [Fact]
+        public void ExportThatCannotBeSentLeavesExportAndQueryWorking()
+        {
+            using (var server = new StandIn())
+            using (var host = new System.Windows.Forms.Form { Width = 1000, Height = 600 })
+            {
+                var screen = server.Open(host, "JALRITIA.DORVITEC.Manage.Member.MemberQueryControl");
+                var grid = Ui.Field<DataGridView>(screen, "members");
+                Ui.Field<Button>(screen, "queryButton").PerformClick();
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 3));
+
+                // The member service goes down: the export is not sent and says so.
+                DORVITECControl.FireInactive(screen, host);
+                DORVITECControl.FireActive(screen, host, new Offline(), server.Datas);
+                var boxes = new System.Collections.Generic.List<string>();
+                Ui.Answering(boxes, "确定", () => Ui.Field<Button>(screen, "btnExport").PerformClick());
+                Assert.Contains(boxes, b => b.Contains("发送消息失败!"));
+                Assert.True(Ui.Field<Button>(screen, "btnExport").Enabled);
+
+                // Back online, a query fills the grid again.
+                DORVITECControl.FireInactive(screen, host);
+                DORVITECControl.FireActive(screen, host, server, server.Datas);
+                Ui.Field<TextBox>(screen, "shortName").Text = "会员一";
+                Ui.Field<Button>(screen, "queryButton").PerformClick();
+                Assert.True(Ui.Wait(() => grid.Rows.Count == 1 && (string)grid.Rows[0].Cells[0].Value == "C00001001"));
+            }
+        }
     }
 }

@@ -96,6 +96,14 @@ namespace JALRITIA.Tests.Screens014
         }
     }
 
+    /// <summary>A service that is down: like the management client's sender without a connection, it sends nothing and gives 0.</summary>
+    sealed class Offline : Sender
+    {
+        public long Send(ServiceMode service, Message message, AsyncCallback callback = null, object obj = null) => 0;
+
+        public long Send(Message message, AsyncCallback callback = null, object obj = null) => 0;
+    }
+
     static class Ui
     {
         /// <summary>Pumps the UI until the condition holds.</summary>
