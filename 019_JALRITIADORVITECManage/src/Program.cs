@@ -28,6 +28,7 @@ namespace JALRITIA.DORVITEC.Manage
             // Setting the language again reloads menus and connections for the login address and user.
             RuntimeValues.Language = Language.Parse(values[7], RuntimeValues.Language);
             ManagementClient form = new ManagementClient();
+            form.FormClosed += (sender, e) => Application.ExitThread();
             Application.Run(form);
             if (form.ReLogin && !string.IsNullOrEmpty(values[11]))
             {
