@@ -156,7 +156,7 @@ namespace JALRITIA.Tests.Screens007
             free.Stop();
             // MemberControl reads Home + ReportLoadAddress: the shipped file, pointed at this port (a stale copy may be empty).
             string settings = RuntimeValues.Home + "ReportLoadAddress";
-            string shipped = File.ReadAllText(Path.Combine(repo, "007_JALRITIADORVITECManageEnquiry", "settings", "ReportLoadAddress"));
+            string shipped = File.ReadAllText(Path.Combine(repo, "JALRITIA.DORVITEC.Manage.Enquiry", "settings", "ReportLoadAddress"));
             File.WriteAllText(settings, shipped.Replace(":8090/", ":" + port + "/"));
             string saveTo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(saveTo);

@@ -77,7 +77,7 @@ namespace JALRITIA.Tests.Screens012
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             string repo = dir;
             while (!File.Exists(Path.Combine(repo, "JALRITIA.sln"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
-            string line = File.ReadAllLines(Path.Combine(repo, "019_JALRITIADORVITECManage", "settings", "menu.menu"))
+            string line = File.ReadAllLines(Path.Combine(repo, "JALRITIA.DORVITEC.Manage", "settings", "menu.menu"))
                 .First(l => l.Split(',').Length > 7 && l.Split(',')[1] == menuId);
             string[] dllType = line.Split(',')[7].Split('#');
             Type type = Assembly.LoadFrom(Path.Combine(dir, dllType[0])).GetType(dllType[1]);
