@@ -1,26 +1,21 @@
+using System;
+
 namespace JALRITIA.DORVITEC.Trade
 {
-    /// <summary>
-    /// 表示响应事件的事件参数
-    /// </summary>
-    /// <typeparam name="T"></typeparam>
-    public class DataEventArgs<T> : DataEventArgs
+    public class DataEventArgs : EventArgs
     {
-        /// <summary>
-        /// 构造
-        /// </summary>
-        /// <param name="data"></param>
-        public DataEventArgs(T data)
-            : base(data)
-        {
-            // The typed copy is kept so handlers can read Data without casting the base class's
-            // object value.
-            this.Data = data;
-        }
+        public object Data { get; private set; }
 
         /// <summary>
-        /// 数据
+        /// Leaves Data null, so listeners must handle a missing payload.
         /// </summary>
-        public T Data { get; private set; }
+        public DataEventArgs()
+            : this(null)
+        { }
+
+        public DataEventArgs(object data)
+        {
+            Data = data;
+        }
     }
 }

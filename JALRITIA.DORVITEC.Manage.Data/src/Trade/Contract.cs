@@ -1,197 +1,225 @@
-using JALRITIA.Net;
 using System;
 using System.Collections.Generic;
-using System.Text;
-using JALRITIA.Logs;
 
 namespace JALRITIA.DORVITEC.Manage.Data.Trade
 {
     /// <summary>
-    /// Converts a contract query reply into a PageResult of Contract, or null when the header
-    /// carries a nonzero error code.
+    /// Contract parameters as read from the exchange. Nullable members stay null when the reply
+    /// left the field blank.
     /// </summary>
-    public class ContractQueryResponse : MessageConverter
+    public class Contract
     {
-        private static Logger logger = LoggerManager.GetLogger(typeof(ContractQueryResponse));
+        /// <summary>
+        /// These lists stay null until the first Add call, so readers must check for null before
+        /// iterating.
+        /// </summary>
+        private List<Change> depositChange;
+        private List<Change> deliveryTimeChange;
+            
+        #region 基本信息
+        // 交易所ID
+        public string ExchangeID { get; set; }
+        // 合约ID
+        public string ContractID { get; set; }
+        // 合约名称
+        public string ContractName { get; set; }
+        // 合约类型
+        public string ContractType { get; set; }
+        // 商品ID
+        public string GoodsID { get; set; }
+        // 成立日
+        public string BeginDay { get; set; }
+        // 终止日
+        public string EndDay { get; set; }
+        // 交割日
+        public string DeliveryDay { get; set; }
+        // 交易时间id
+        public long? TradingHourID { get; set; }
+        // 合约交易权限标志
+        public long? TradingPrivilegeID { get; set; }
+        // 合约税率
+        public float? TaxRate { get; set; }
+        // 币种
+        public string CurID { get; set; }
+        // 合约状态定义
+        public string State { get; set; }
 
-        public object Convert(Message message)
+        #endregion
+
+
+        #region 价格信息
+        // 合约起始价格
+        public long? InitPrice { get; set; }
+        // 最小价差
+        public long? MinDiffPrice { get; set; }
+        // 结算价格类型
+        public long? BalancePriceType { get; set; }
+        // 结算类型
+        public string BalanceType { get; set; }
+        // 交易清算价格类型
+        public long? ClearingPriceType { get; set; }
+        // 交割结算价格类型
+        public long? DeliveryBalanceType { get; set; }
+        #endregion
+
+
+        #region 涨停板设置
+        // 合约首涨幅数
+        public long? FirstUp { get; set; }
+        // 合约首跌幅数
+        public long? FirstDown { get; set; }
+        // 合约首涨幅标志
+        public bool? FirstRatio { get; set; }
+        // 合约正常涨幅
+        public long? Up { get; set; }
+        // 合约正常跌幅
+        public long? Down { get; set; }
+        // 合约正常涨跌幅类型
+        public bool? Ratio { get; set; }
+        // 合约结算涨幅
+        public long? LastUp { get; set; }
+        // 合约结算跌幅
+        public long? LastDown { get; set; }
+        // 合约结算涨跌幅标志
+        public bool? LastRatio { get; set; }
+        // 合约涨跌幅基准价定义
+        public string UpdownBase { get; set; }
+        #endregion
+
+
+        #region 熔断参数设置
+        // 合约首次熔断参数
+        public long? FirstFuse { get; set; }
+        // 合约第二次熔断参数
+        public long? Fuse { get; set; }
+        // 合约第三次熔断参数
+        public long? LastFuse { get; set; }
+        #endregion
+
+
+        #region 交易单位信息
+        // 合约带单位最大值
+        public long? MaxQtt { get; set; }
+        // 合约带单位最小值
+        public long? MinQtt { get; set; }
+        // 每手数量
+        public long? EachUnit { get; set; }
+        // 上报单位
+        public string Unit { get; set; }
+        // 价格单位
+        public string PriceUnit { get; set; }
+        // 报价类型
+        public string PriceType { get; set; }
+        // 计量单价
+        public string PriceToEach { get; set; }
+        // 持仓限额
+        public long? PositionLimit { get; set; }
+        // 最小交割手数
+        public long? MinDeliveryQtt { get; set; }
+        // 交割类型
+        public string DeliveryType { get; set; }
+        // 交割地址
+        public string Address { get; set; }
+        #endregion
+
+
+        #region 保证金变更、交割时间变更信息
+        // 保证金变更
+        public List<Change> DepositChange
         {
-            logger.Debug(message.ToString());
-
-            int errorCode = message.Header.GetInt("749");
-
-            PageResult<Contract> pageResult = null;
-
-            if (errorCode == 0)
+            // Returns the list itself, not a copy, and null when no deposit change was added.
+            get
             {
-                List<Contract> list = new List<Contract>();
-
-                // Paging values come from the rows themselves, so the last row read wins; with no
-                // rows all three stay zero and an empty page is returned.
-                int curPosition = 0;
-                int pageCount = 0;
-                int totalRecord = 0;
-
-                foreach (DataRow row in (DataGroup)message)
+                if(depositChange == null)
                 {
-                    // Every row repeats the paging fields, which are read again on each pass.
-                    curPosition = row.GetInt("42");
-                    pageCount = row.GetInt("43");
-                    totalRecord = row.GetInt("44");
-
-                    Contract contract = new Contract();
-
-                    contract.ExchangeID = row.GetString("1");
-                    contract.ContractID = row.GetString("2");
-                    contract.ContractName = row.GetString("3");
-                    contract.ContractType = row.GetString("4");
-                    contract.GoodsID = row.GetString("5");
-                    // Optional numeric fields are parsed only when their text is non-empty, so a
-                    // blank field leaves the nullable property null instead of failing to parse or
-                    // becoming zero.
-                    if (!string.IsNullOrEmpty(row.GetString("6")))
-                        contract.InitPrice = row.GetLong("6");
-                    contract.BeginDay = row.GetString("7");
-                    contract.EndDay = row.GetString("8");
-                    if (!string.IsNullOrEmpty(row.GetString("9")))
-                        contract.TradingHourID = row.GetLong("9");
-                    if (!string.IsNullOrEmpty(row.GetString("10")))
-                        contract.TradingPrivilegeID = row.GetLong("10");
-                    if (!string.IsNullOrEmpty(row.GetString("11")))
-                        contract.FirstUp = row.GetLong("11");
-                    if (!string.IsNullOrEmpty(row.GetString("12")))
-                        contract.FirstDown = row.GetLong("12");
-                    // The ratio flags follow the same rule: blank means null, not false.
-                    if (!string.IsNullOrEmpty(row.GetString("13")))
-                        contract.FirstRatio = row.GetBool("13");
-                    if (!string.IsNullOrEmpty(row.GetString("14")))
-                        contract.Up = row.GetLong("14");
-                    if (!string.IsNullOrEmpty(row.GetString("15")))
-                        contract.Down = row.GetLong("15");
-                    if (!string.IsNullOrEmpty(row.GetString("16")))
-                        contract.Ratio = row.GetBool("16");
-                    if (!string.IsNullOrEmpty(row.GetString("17")))
-                        contract.LastUp = row.GetLong("17");
-                    if (!string.IsNullOrEmpty(row.GetString("18")))
-                        contract.LastDown = row.GetLong("18");
-                    if (!string.IsNullOrEmpty(row.GetString("19")))
-                        contract.LastRatio = row.GetBool("19");
-                    // String fields are copied as they arrive, blank or not.
-                    contract.UpdownBase = row.GetString("20");
-                    if (!string.IsNullOrEmpty(row.GetString("21")))
-                        contract.FirstFuse = row.GetLong("21");
-                    if (!string.IsNullOrEmpty(row.GetString("22")))
-                        contract.Fuse = row.GetLong("22");
-                    if (!string.IsNullOrEmpty(row.GetString("23")))
-                        contract.LastFuse = row.GetLong("23");
-                    if (!string.IsNullOrEmpty(row.GetString("24")))
-                        contract.MaxQtt = row.GetLong("24");
-                    if (!string.IsNullOrEmpty(row.GetString("25")))
-                        contract.MinQtt = row.GetLong("25");
-                    if (!string.IsNullOrEmpty(row.GetString("26")))
-                        contract.EachUnit = row.GetLong("26");
-                    contract.Unit = row.GetString("27");
-                    contract.PriceType = row.GetString("28");
-                    contract.PriceToEach = row.GetString("29");
-                    contract.PriceUnit = row.GetString("30");
-                    if (!string.IsNullOrEmpty(row.GetString("31")))
-                        contract.MinDiffPrice = row.GetLong("31");
-                    if (!string.IsNullOrEmpty(row.GetString("32")))
-                        contract.MinDeliveryQtt = row.GetLong("32");
-                    if (!string.IsNullOrEmpty(row.GetString("33")))
-                        contract.TaxRate = row.GetFloat("33");
-                    if (!string.IsNullOrEmpty(row.GetString("34")))
-                        contract.ClearingPriceType = row.GetLong("34");
-                    contract.DeliveryType = row.GetString("35");
-                    if (!string.IsNullOrEmpty(row.GetString("36")))
-                        contract.PositionLimit = row.GetLong("36");
-                    if (!string.IsNullOrEmpty(row.GetString("37")))
-                        contract.BalancePriceType = row.GetLong("37");
-                    contract.BalanceType = row.GetString("38");
-                    contract.State = row.GetString("39");
-                    // Field 48 is read out of order, after 39, and fills DeliveryBalanceType.
-                    if (!string.IsNullOrEmpty(row.GetString("48")))
-                        contract.DeliveryBalanceType = row.GetLong("48");
-                    // A contract without a deposit change group keeps DepositChange null rather
-                    // than an empty list.
-                    DataGroup dgDeposit = row.GetGroup("45");
-                    if (dgDeposit != null)
-                    {
-                        foreach (DataRow r in dgDeposit)
-                        {
-                            // Changes are appended in the order the reply lists them and are not
-                            // sorted by Seq here.
-                            contract.AddDepositChange(r.GetInt("1"),
-                                r.GetDate("2"));
-                        }
-                    }
-                    // Delivery time changes follow the same rule as deposit changes: a missing
-                    // group leaves the list null.
-                    DataGroup dgDeliveryTime = row.GetGroup("46");
-                    if (dgDeliveryTime != null)
-                    {
-                        foreach (DataRow r in dgDeliveryTime)
-                        {
-                            contract.AddDeliveryTimeChange(r.GetInt("1"),
-                                r.GetDate("2"));
-                        }
-                    }
-
-                    list.Add(contract);
+                    return null;
                 }
-
-                pageResult = new PageResult<Contract>(curPosition, pageCount, totalRecord, list);
+                else
+                {
+                    return depositChange;
+                }
             }
-            else
+        }
+        // 交割时间变更
+        public List<Change> DeliveryTimeChange 
+        { 
+            // Returns the list itself, not a copy, and null when no delivery time change was
+            // added.
+            get
             {
-                // On error nothing from the rows is read and the caller receives null.
-                logger.Error("error code {0}", errorCode);
+                if (deliveryTimeChange == null)
+                {
+                    return null;
+                }
+                else
+                {
+                    return deliveryTimeChange;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates the list on first use, then appends; duplicate Seq values are kept as separate
+        /// entries.
+        /// </summary>
+        public void AddDepositChange(int seq, DateTime changeTime)
+        {
+            if (depositChange == null)
+            {
+                depositChange = new List<Change>();
             }
 
-            return pageResult;
-
+            depositChange.Add(new Change(seq, changeTime));
         }
+
+        public void AddDeliveryTimeChange(int seq, DateTime changeTime)
+        {
+            if (deliveryTimeChange == null)
+            {
+                deliveryTimeChange = new List<Change>();
+            }
+
+            deliveryTimeChange.Add(new Change(seq, changeTime));
+        }
+
+        #endregion
     }
 
-    /// <summary>
-    /// Returns the edit result as the raw error code, where 0 means success; nonzero codes are also
-    /// logged.
-    /// </summary>
-    public class ContractEditResponse : MessageConverter
-    {
-        private static Logger logger = LoggerManager.GetLogger(typeof(ContractEditResponse));
-
-        public object Convert(Message message)
-        {
-            logger.Debug(message.ToString());
-
-            int errorCode = message.Header.GetInt("749");
-
-            if (errorCode != 0)
-                logger.Error("error code {0}", errorCode);
-
-            return errorCode;
-        }
-    }
 
     /// <summary>
-    /// Returns the delete result as the raw error code, where 0 means success; nonzero codes are
-    /// also logged.
+    /// One numbered change entry, ordered by Seq when sorted.
     /// </summary>
-    public class ContractDeleteResponse : MessageConverter
+    public class Change : IComparable<Change>
     {
-        private static Logger logger = LoggerManager.GetLogger(typeof(ContractDeleteResponse));
+        #region 公共属性
 
-        public object Convert(Message message)
+        public int Seq { get; set; }
+        public DateTime ChangeTime { get; set; }
+
+        #endregion
+        
+        #region 构造函数
+
+        public Change(int seq, DateTime changeTime)
         {
-            logger.Debug(message.ToString());
-
-            int errorCode = message.Header.GetInt("749");
-
-            if (errorCode != 0)
-                logger.Error("error code {0}", errorCode);
-
-            return errorCode;
+            Seq = seq;
+            ChangeTime = changeTime;
         }
+
+        #endregion
+
+
+        #region IComparable<Change> 成员
+
+        /// <summary>
+        /// Orders by subtraction, so a positive result means this entry sorts after other; for
+        /// example, Seq 5 against 3 gives 2.
+        /// </summary>
+        public int CompareTo(Change other)
+        {
+            return Seq - other.Seq;
+        }
+
+        #endregion
     }
 }
