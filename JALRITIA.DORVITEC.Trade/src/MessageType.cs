@@ -229,7 +229,7 @@ namespace JALRITIA.DORVITEC.Trade
         /// </summary>
         BulletinQuery = 0x1A0,
         /// <summary>
-        /// 公告不再弹出（the first commit names no number for it; 417 follows the query）
+        /// 公告不再弹出（417 follows the query）
         /// </summary>
         BulletinUnPop = 0x1A1,
         #endregion
