@@ -9,7 +9,7 @@ namespace JALRITIA.DORVITEC.Trade
     {
         ByHand = 0x01,
         ByVolume = 0x02,
-        // Other name of the same value, used by 022.
+        // Other name of the same value, used by the trade controls.
         Bulk = ByVolume,
     }
 }

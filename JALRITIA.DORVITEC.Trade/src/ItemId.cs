@@ -196,7 +196,7 @@ namespace JALRITIA.DORVITEC.Trade
         GotPayment = 40,
         SellPaymentBack = 41
         ,
-        // Other names of the same values, used by 022.
+        // Other names of the same values, used by the trade controls.
         OpenPosition = OpenPoundage, ClosePosition = ClosePoundage, CloseTodayPosition = CloseTodayPoundage
     }
 }

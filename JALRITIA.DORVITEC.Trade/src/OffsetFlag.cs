@@ -9,7 +9,7 @@ namespace JALRITIA.DORVITEC.Trade
         Close = 0x02,
         ForceClose = 0x03
         ,
-        // Other names of the same values, used by 022.
+        // Other names of the same values, used by the trade controls.
         OPEN = Open, O = Open,
         CLOSE = Close, C = Close, CloseOrLocal = Close, CloseTodayOrLocal = Close, CloseToday = Close,
         FORCE = ForceClose

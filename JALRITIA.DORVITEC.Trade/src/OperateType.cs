@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Trade
         ForceCat = 0x04,
         Cash = 0x05
         ,
-        // Other names of the same values, used by 022.
+        // Other names of the same values, used by the trade controls.
         NEW = PactOpen, EQUAL = PactClose, TRANSFER = PactExchange, COMPULSION = ForceCat, DELIVERY = Cash
     }
 }

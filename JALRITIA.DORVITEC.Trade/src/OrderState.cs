@@ -34,7 +34,7 @@ namespace JALRITIA.DORVITEC.Trade
         /// </summary>
         Canceled = 6
         ,
-        // Other names of the same values, used by 022.
+        // Other names of the same values, used by the trade controls.
         REPORTED_UNPROCESSED = WaitDeal, UNDONE = NotDeal, PARTIALLY = PartDeal, DONE = Dealed,
         WITHDRAWED_UNPROCESSED = WaitCancel, WITHDRAWING = Canceling, WITHDRAWED = Canceled,
         Unknown = WaitDeal, NoTrade = NotDeal, PartTrade = PartDeal, AllTraded = Dealed,

@@ -12,7 +12,7 @@ namespace JALRITIA.DORVITEC.Trade
         CloseToday = 1,
         CloseHist = 2
         ,
-        // Other names of the same values, used by 022.
+        // Other names of the same values, used by the trade controls.
         NORMAL = Default, FlatPosition = Default, COVERED = Default,
         CLOSE_TODAY = CloseToday, TODAY = CloseToday, UNCOVERED = CloseToday
     }
