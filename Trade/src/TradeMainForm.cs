@@ -92,7 +92,7 @@ namespace JALRITIA.DORVITEC.Trade
 			qc.StateChanged += qc_StateChanged;
 			qc.TimeToReConnect += (s, e) => initForm.QuotationText(string.Format("行情 {0}秒后重连...", e.Data));
 			qc.Exception += (s, e) => logger.Error(e.Data.Message, e.Data);
-			// Quotes of 024 go into the data layer; the last init step waits for the first one.
+			// Quotes of the quotation client go into the data layer; the last init step waits for the first one.
 			qc.QuotationChanged += (s, e) => datas.AddQuotation(ToTrade(e.Data));
 
 			initForm.Abort += initForm_Abort;
