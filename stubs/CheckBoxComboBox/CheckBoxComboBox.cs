@@ -1,6 +1,6 @@
 // Stand-in for the third-party PresentationControls.CheckBoxComboBox (a combo box whose drop-down
-// lists its items with check boxes; no package serves it). Only the members that parts 007
-// (BrokerMemberDealControl) and 014 (GoodsMemberControl) use: Items / DisplayMember /
+// lists its items with check boxes; no package serves it). Only the members that Manage.Enquiry
+// (BrokerMemberDealControl) and Manage.Member (GoodsMemberControl) use: Items / DisplayMember /
 // ValueMember of the ComboBox, CheckBoxItems (Count, [i].Checked, [i].Value) and
 // CheckBoxProperties (ForeColor). The drop-down is a checked list; the text shows the checked items.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (the COM interop of the Excel host program, which
-// this machine lacks). It declares only the members part 009 (ExcelManage, ExportExcel1) calls.
+// this machine lacks). It declares only the members JALRITIA.DORVITEC.Controls (ExcelManage, ExportExcel1) calls.
 // Starting Excel fails as it does on a machine without Excel: the Application constructor throws
 // a COMException (class not registered), so the callers take their error paths.
 using System;

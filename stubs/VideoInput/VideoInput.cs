@@ -1,4 +1,4 @@
-// Stand-in for the document camera SDK (VideoInput, a native P/Invoke library) that 012 HanWangForm
+// Stand-in for the document camera SDK (VideoInput, a native P/Invoke library) that Manage.Clearing's HanWangForm
 // drives. Only the calls the form makes. There is one fake device; while it plays, the preview window
 // (a PictureBox) shows a generated frame, and GrabToFile writes such a frame as a .bmp file.
 using System;

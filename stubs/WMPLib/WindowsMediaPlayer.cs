@@ -1,5 +1,5 @@
 // Stand-in for the Windows Media Player COM library (WMPLib), which needs Windows COM.
-// Only the members that 022 Sound uses. A media item is a file; playItem plays it through
+// Only the members that Sound of the trade controls uses. A media item is a file; playItem plays it through
 // System.Media.SoundPlayer (WAV) and raises PlayStateChange with wmppsTransitioning, wmppsPlaying
 // and, after the sound's length (whether or not a device plays it), wmppsStopped, as the real player does.
 // Mono's SoundPlayer never ends a play without an audio device, so the play is stopped at that length.

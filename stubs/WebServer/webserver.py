@@ -1,11 +1,11 @@
 #!/usr/bin/env python3
 # Stand-in for the exchange's HTTP servers (not the project's code): serves the folder www/ beside it
 # on 127.0.0.1 with Debian's python3 http.server.
-#  GET  /<path>                 files of www/ with Range (update server of 017 LiveUpdate:
+#  GET  /<path>                 files of www/ with Range (update server of LiveUpdate:
 #                               www/update/<PROJECT>/version, version_<v>, <head>/<file>)
-#  POST /report/query, /report/load   report server of 007 MemberControl: lists / sends www/report/<path>
-#  POST /bill/query, /bill/download   bill server of 022 BillPage: lists / sends www/bill/<path>
-# A POST body is the client's tp_code parameter (007/022 ReportManagement.GetRepostParam, each with its own
+#  POST /report/query, /report/load   report server of Manage.Enquiry's MemberControl: lists / sends www/report/<path>
+#  POST /bill/query, /bill/download   bill server of the trade controls' BillPage: lists / sends www/bill/<path>
+# A POST body is the client's tp_code parameter (ReportManagement.GetRepostParam of Manage.Enquiry and of the trade controls, each with its own
 # key: KEYS); the path is its third field. Usage: webserver.py [port]   (default 8090)
 import base64, os, sys, urllib.parse
 from http.server import ThreadingHTTPServer, SimpleHTTPRequestHandler
@@ -14,7 +14,7 @@ ROOT = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'www')
 CODER64 = bytes.maketrans(b'0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/',
                           b'ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/')
 
-# REPORT_DEFAULT_KEY of each client: 007 (report) 19 zero bytes, 022 (bill) its ASCII text
+# REPORT_DEFAULT_KEY of each client: Manage.Enquiry (report) 19 zero bytes, the trade controls (bill) its ASCII text
 KEYS = {'report': bytes(19), 'bill': b'REPORT_DEFAULT_KEY_PLACEHOLDER'}
 
 def xor(data, key):
