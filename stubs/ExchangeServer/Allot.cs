@@ -1,8 +1,8 @@
-// Stand-in for the exchange's fund adjust/allot on the trade port (023 AdjustAllotQuery_126, AdjustAllot_127,
+// Stand-in for the exchange's fund adjust/allot on the trade port (JALRITIA.DORVITEC.Trade's AdjustAllotQuery_126, AdjustAllot_127,
 // AllotPlanSave_128; the plan delete 129 is a line of handlers.txt). Not the project's code; a test host.
 // The members' adjustments to allot are tables/allot.txt, one row a type; their plans are tables/allotplans.txt,
 // kept in the shape 127/128 send them. An allot moves rate % of what is left of each type into the member's
-// trade funds (trade55: 3 available, 24 adjusted) and pushes 532, which 023 AccountInfo.OnAdjuest books.
+// trade funds (trade55: 3 available, 24 adjusted) and pushes 532, which JALRITIA.DORVITEC.Trade.AccountInfo.OnAdjuest books.
 using System.Collections.Generic;
 using System.Linq;
 using JALRITIA.Net;

@@ -1,4 +1,4 @@
-// Stand-in for the exchange's bank-transfer gateway (the 003 BankData messages 51, 72, 100-189 on the
+// Stand-in for the exchange's bank-transfer gateway (the BankData messages 51, 72, 100-189 on the
 // trade port). Not the project's code; a test host. What each type does is a line of
 // tables/bankmessages.txt; the members' bank accounts are tables/bank.txt (password, signed state,
 // money at the bank); fund in / out move money between the bank and the trade funds of trade55,
@@ -105,7 +105,7 @@ namespace ExchangeServer
         }
 
         /// <summary>Money from the bank into the trade funds (negative: back to the bank). A fund in counts in 9
-        /// (当日入金), a fund out waits in 28 (待出资金) and its cancel takes it back from there (023 AccountInfo_55).</summary>
+        /// (当日入金), a fund out waits in 28 (待出资金) and its cancel takes it back from there (JALRITIA.DORVITEC.Trade's AccountInfo_55).</summary>
         static void Move(Dictionary<string, object> acct, Dictionary<string, object> fund, long amount, bool isIn)
         {
             string tag = isIn ? "9" : "28";

@@ -142,7 +142,7 @@ namespace ExchangeServer
         }
 
         /// <summary>159 (1 account, 2 name, 3 password, 4 type ... 10 roles): an operator row of 162/170 (1 id, then the request's
-        /// tags one up); its reply row gives the id (1), the result (2) and the account (3), as 013 AddOperatorInfoResponse reads them.</summary>
+        /// tags one up); its reply row gives the id (1), the result (2) and the account (3), as Manage.Data's AddOperatorInfoResponse reads them.</summary>
         static void AddOperators(Message reply)
         {
             Table ops = Store.Get("operators");

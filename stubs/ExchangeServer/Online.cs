@@ -11,8 +11,8 @@ namespace ExchangeServer
 {
     static class Online
     {
-        const string Normal = "1", Forced = "3";          // 013 DataUtil OperatorOffReason
-        const int ForceOut = 3;                            // push 8: 023 ForceOutType.ForceOut
+        const string Normal = "1", Forced = "3";          // Manage.Data's DataUtil.OperatorOffReason
+        const int ForceOut = 3;                            // push 8: JALRITIA.DORVITEC.Trade.ForceOutType.ForceOut
         static readonly Dictionary<Session, Dictionary<string, object>> rows = new Dictionary<Session, Dictionary<string, object>>();
 
         /// <summary>699 row: 1 account, 2 name, 3 ip, 4 login way (1 CS client), 5 login time, 6 last request, 9 operator id.</summary>

@@ -67,7 +67,7 @@ namespace ExchangeServer
             return m.IsEmpty ? null : m[0].GetString(tag);
         }
 
-        /// <summary>Type 3: a PNG of a random code, Coder64 text in field 1 (018 VerCode.ParseRequest).</summary>
+        /// <summary>Type 3: a PNG of a random code, Coder64 text in field 1 (Login's VerCode.ParseRequest).</summary>
         static Message Captcha(Session s, Message m)
         {
             const string digits = "23456789ABCDEFGHJKLMNPQRSTUVWXYZ";
@@ -93,7 +93,7 @@ namespace ExchangeServer
             return r;
         }
 
-        /// <summary>Type 2: user, password and captcha against users.txt; reply as 018 Login.ParseResponse reads it.</summary>
+        /// <summary>Type 2: user, password and captcha against users.txt; reply as Login's Login.ParseResponse reads it.</summary>
         static Message Login(Session s, Message m)
         {
             string name = Row0(m, "1"), pwd = Row0(m, "2"), code = Row0(m, "3");

@@ -1,4 +1,4 @@
-// Stand-in for the exchange's servers: the TCP listeners and the sessions (framing with part 001's Packet).
+// Stand-in for the exchange's servers: the TCP listeners and the sessions (framing with JALRITIA.Net's Packet).
 // Not the project's code; a test host that listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;

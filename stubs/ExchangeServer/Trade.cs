@@ -1,7 +1,7 @@
 // Stand-in for the exchange's trade gateway: init data sets (51..70) from the seed tables, order 80
 // with its reply, deal push 953 and other-terminal order push 951, cancel 81, server time 91, market
 // state push 861. Positions (57/58) and funds (55) are computed from the deals, the resting orders
-// and the rates of tables/rates.txt, the way 023 sums them. Not the project's code; a test host.
+// and the rates of tables/rates.txt, the way JALRITIA.DORVITEC.Trade sums them. Not the project's code; a test host.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,13 +11,13 @@ namespace ExchangeServer
 {
     static class Trade
     {
-        const int NotDeal = 1, PartDeal = 2, Dealed = 3, Canceled = 6;    // 023 OrderState
-        const int Open = 1;                                  // 023 OffsetFlag
-        const int PactOpen = 1, PactClose = 2;               // 023 OperateType
-        const string CloseToday = "1";                       // 023 OrderType
+        const int NotDeal = 1, PartDeal = 2, Dealed = 3, Canceled = 6;    // JALRITIA.DORVITEC.Trade.OrderState
+        const int Open = 1;                                  // JALRITIA.DORVITEC.Trade.OffsetFlag
+        const int PactOpen = 1, PactClose = 2;               // JALRITIA.DORVITEC.Trade.OperateType
+        const string CloseToday = "1";                       // JALRITIA.DORVITEC.Trade.OrderType
         const int OrderRefused = -1;
         static long orderSeq, dealSeq;
-        // The deal list (60) last: 023 takes the trade data as loaded with it and then values the
+        // The deal list (60) last: JALRITIA.DORVITEC.Trade takes the trade data as loaded with it and then values the
         // positions at the quotes already in, which needs the system settings (67) and the rates.
         static readonly string[] InitSets = { "51", "53", "52", "54", "55", "56", "57", "58", "59", "61", "62", "63", "64", "66", "67", "68", "69", "70", "60" };
 
@@ -101,13 +101,13 @@ namespace ExchangeServer
             }
         }
 
-        /// <summary>Deposit of qtt at a price and a rate in 1/10000, rounded as 023 TradingUtils.Deposit does (exchange rate 1).</summary>
+        /// <summary>Deposit of qtt at a price and a rate in 1/10000, rounded as JALRITIA.DORVITEC.Trade.TradingUtils.Deposit does (exchange rate 1).</summary>
         static long Deposit(long price, long qtt, long rate)
         {
             return Convert.ToInt64(price * (double)qtt * rate / 10000);
         }
 
-        /// <summary>Margin of the open lots, summed lot by lot as 023 sums the position details.</summary>
+        /// <summary>Margin of the open lots, summed lot by lot as JALRITIA.DORVITEC.Trade sums the position details.</summary>
         static long Margin(string client)
         {
             return Lots(client).Sum(x => Deposit(L(x, "10"), (long)x["left"], L(x, "22")));
@@ -165,7 +165,7 @@ namespace ExchangeServer
             return Lots(client).Where(x => S(x, "3") == contract && (S(x, "6") == "1") == buy).Sum(x => (long)x["left"]) - Closing(client, contract, buy, false);
         }
 
-        /// <summary>57 PositionSum: 1 client .. 19 delivery qtt (the 023 constructor's order); the sums of the details (58), resting close orders frozen.</summary>
+        /// <summary>57 PositionSum: 1 client .. 19 delivery qtt (the order of JALRITIA.DORVITEC.Trade.PositionSum's constructor); the sums of the details (58), resting close orders frozen.</summary>
         static IEnumerable<Dictionary<string, object>> Positions(string client)
         {
             foreach (var g in Lots(client).GroupBy(x => S(x, "3") + "/" + S(x, "6") + "/" + S(x, "25")))
@@ -182,7 +182,7 @@ namespace ExchangeServer
             }
         }
 
-        /// <summary>58 PositionDetail: 1 detail seq .. 20 exchange rate (the 023 constructor's order).</summary>
+        /// <summary>58 PositionDetail: 1 detail seq .. 20 exchange rate (the order of JALRITIA.DORVITEC.Trade.PositionDetail's constructor).</summary>
         static IEnumerable<Dictionary<string, object>> Details(string client)
         {
             foreach (var x in Lots(client))
@@ -294,7 +294,7 @@ namespace ExchangeServer
                 Fill(o, L(o, "12"));
         }
 
-        /// <summary>81: rows 50 client, 44 order id; an order that is still open is cancelled (reply tag 12 = its id, as 023 reads it) and its cancel push 894 follows.</summary>
+        /// <summary>81: rows 50 client, 44 order id; an order that is still open is cancelled (reply tag 12 = its id, as JALRITIA.DORVITEC.Trade reads it) and its cancel push 894 follows.</summary>
         static Message Cancel(Session s, Message m)
         {
             Message r = Packet.CreateResponseMessage(m, 0);
