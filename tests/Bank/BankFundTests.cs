@@ -18,10 +18,10 @@ using Xunit;
 namespace JALRITIA.Tests.Bank
 {
     /// <summary>
-    /// 004 ClientShow.Show with the trade Datas (023), logged in at the stand-in exchange server, as the
+    /// BankFund's ClientShow.Show with the trade Datas (JALRITIA.DORVITEC.Trade), logged in at the stand-in exchange server, as the
     /// account page's bank button calls it. Members of the stand-in: C00001001 own account (NSFund),
     /// C00001002 CITIC (second-level password), C00001003 ABC (not signed on). The account page's fund adjust/allot
-    /// window (022 AdjustAllotPage) against the same server.
+    /// window (AdjustAllotPage of the trade controls) against the same server.
     /// </summary>
     public class BankFundTests : IClassFixture<BankFundTests.Server>, IDisposable
     {
@@ -48,7 +48,7 @@ namespace JALRITIA.Tests.Bank
             return d;
         }
 
-        /// <summary>The param of 022 AccountControl.bankButton_Click.</summary>
+        /// <summary>The param of AccountControl.bankButton_Click in the trade controls.</summary>
         static ClientShow.OperateParam Param(Datas d)
         {
             return new ClientShow.OperateParam

@@ -77,7 +77,7 @@ namespace JALRITIA.Tests.Base
         [Fact]
         public void ResultCodesAndImagesComeFromTheEmbeddedResources()
         {
-            // 010's own table (texts from its designer's comments), then 006's base table (keys, no texts).
+            // JALRITIA.DORVITEC.Resources' own table (texts from its designer's comments), then JALRITIA.Resources' base table (keys, no texts).
             Assert.Equal("找不到与[{0}]相关联的应用程序[10001]", JALRITIA.DORVITEC.Resources.GetResultCode(10001));
             Assert.Equal("[-634]", JALRITIA.DORVITEC.Resources.GetResultCode(-634));
             Assert.Equal("123456", JALRITIA.DORVITEC.Resources.GetResultCode(123456));

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace JALRITIA.Tests.Base
 {
-    /// <summary>001's Client against a loopback listener that frames with 001's own Packet.</summary>
+    /// <summary>JALRITIA.Net's Client against a loopback listener that frames with its own Packet.</summary>
     public class WireProtocolTests
     {
         static Message ReadFrame(NetworkStream s, List<byte> pending)

@@ -18,7 +18,7 @@ using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.Tests.Login
 {
-    /// <summary>Login.exe (018) against a small login server on the port its shipped &lt;locale&gt;/Login files name.</summary>
+    /// <summary>Login.exe against a small login server on the port its shipped &lt;locale&gt;/Login files name.</summary>
     public class LoginTests
     {
         const int WrongPassword = 11386;

@@ -17,7 +17,7 @@ using Message = JALRITIA.Net.Message;
 namespace JALRITIA.Tests.Quotation
 {
     /// <summary>
-    /// Loopback quotation server through 001's own Packet/Message: answers init 1000 and login
+    /// Loopback quotation server through JALRITIA.Net's own Packet/Message: answers init 1000 and login
     /// 1001 (recorded), then pushes one 1006 quote per login.
     /// </summary>
     sealed class LoopbackQuotationServer : IDisposable

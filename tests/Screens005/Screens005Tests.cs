@@ -22,8 +22,8 @@ using Form = System.Windows.Forms.Form;
 namespace JALRITIA.Tests.Screens005
 {
     /// <summary>
-    /// The screens of part 005 opened as the menu opens them (Activator.CreateInstance, then
-    /// DORVITECControl.FireActive with a Sender and the 013 Datas) against the stand-in exchange server.
+    /// The screens of Manage.Trade opened as the menu opens them (Activator.CreateInstance, then
+    /// DORVITECControl.FireActive with a Sender and Manage.Data's Datas) against the stand-in exchange server.
     /// </summary>
     public class Screens005Tests : IClassFixture<Screens005Tests.StandIn>
     {

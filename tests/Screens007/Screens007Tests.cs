@@ -19,7 +19,7 @@ using Form = System.Windows.Forms.Form;
 
 namespace JALRITIA.Tests.Screens007
 {
-    /// <summary>007 screens opened from their menu.menu lines (201-204) with test-made replies.</summary>
+    /// <summary>Manage.Enquiry screens opened from their menu.menu lines (201-204) with test-made replies.</summary>
     public class Screens007Tests
     {
         static Message Paged(Message m, string start, string limit, string total, int count)

@@ -12,7 +12,7 @@ using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.Tests.Screens012
 {
-    /// <summary>012 screens opened from their menu.menu lines (501, 502).</summary>
+    /// <summary>Manage.Clearing screens opened from their menu.menu lines (501, 502).</summary>
     public class FundScreensTests
     {
         /// <summary>Member funds and adjustment history as the server keeps them: 532 adds, 533 and 665 read.</summary>

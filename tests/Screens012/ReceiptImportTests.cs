@@ -12,7 +12,7 @@ using Message = JALRITIA.Net.Message;
 
 namespace JALRITIA.Tests.Screens012
 {
-    /// <summary>012 WreceiptImport, which no screen opens: each row of a receipts sheet is sent as a registration (858).</summary>
+    /// <summary>Manage.Clearing's WreceiptImport, which no screen opens: each row of a receipts sheet is sent as a registration (858).</summary>
     public class ReceiptImportTests
     {
         class Recorder : Sender

@@ -16,7 +16,7 @@ namespace JALRITIA.Tests.Screens012
 {
     /// <summary>
     /// A manage screen opened as the client's menu opens it (its menu.menu line, Activator.CreateInstance,
-    /// FireActive with a Sender and the 013 Datas). The test answers each request it sends; message boxes
+    /// FireActive with a Sender and Manage.Data's Datas). The test answers each request it sends; message boxes
     /// the screen shows are recorded and closed with their first button.
     /// </summary>
     internal sealed class ScreenHost : Sender, IDisposable

@@ -18,8 +18,8 @@ using static JALRITIA.Tests.Trade.DatasTests;
 namespace JALRITIA.Tests.Strategy
 {
     /// <summary>
-    /// 020 ratio arbitrage: the licence check of the entry, and behind it (a License made here) the
-    /// window's strategies and orders, on a 023 Datas fed with replies and pushes built here.
+    /// EvvoVo.Trading.Strategy's ratio arbitrage: the licence check of the entry, and behind it (a License made here) the
+    /// window's strategies and orders, on a trade Datas fed with replies and pushes built here.
     /// </summary>
     public class StrategyTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace JALRITIA.Tests.Trade
 {
     /// <summary>
-    /// 023 Datas fed with replies and pushes built by the test and framed by 001's Packet, handed
+    /// The trade Datas fed with replies and pushes built by the test and framed by JALRITIA.Net's Packet, handed
     /// over the way the network Client's DataReceived does.
     /// </summary>
     public class DatasTests

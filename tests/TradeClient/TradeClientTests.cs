@@ -62,7 +62,7 @@ namespace JALRITIA.Tests.TradeClient
         {
             string ticket = null, opId = null;
             var done = new ManualResetEvent(false);
-            // 023's own log-in at the auth server (the one Datas uses to re-login).
+            // JALRITIA.DORVITEC.Trade's own log-in at the auth server (the one Datas uses to re-login).
             Action<IPacketResult<LoginResponse>> response = r =>
             {
                 if (r.IsSuccess) { ticket = r.Result.Ticket; opId = r.Result.OperatorId.ToString(); }

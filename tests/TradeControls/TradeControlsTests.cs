@@ -9,7 +9,7 @@ using Xunit;
 
 namespace JALRITIA.Tests.TradeControls
 {
-    /// <summary>022 pages activated through TradeControl.FireActive with a 023 Datas.</summary>
+    /// <summary>Pages of the trade controls activated through TradeControl.FireActive with a trade Datas.</summary>
     public class TradeControlsTests
     {
         static Datas NewDatas(string userId)

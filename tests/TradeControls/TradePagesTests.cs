@@ -16,7 +16,7 @@ using static JALRITIA.Tests.Trade.DatasTests;
 namespace JALRITIA.Tests.TradeControls
 {
     /// <summary>
-    /// 022 pages shown in a form and activated through TradeControl.FireActive with a 023 Datas loaded
+    /// Pages of the trade controls shown in a form and activated through TradeControl.FireActive with a trade Datas loaded
     /// by the replies and pushes of DatasTests; the test's Recorder stands as the ISender.
     /// </summary>
     public class TradePagesTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace JALRITIA.Tests.Update
 {
-    /// <summary>LiveUpdate.exe (017) against an HTTP server in the test that serves a folder with Range.</summary>
+    /// <summary>LiveUpdate.exe against an HTTP server in the test that serves a folder with Range.</summary>
     public class LiveUpdateTests
     {
         static readonly string Home = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
