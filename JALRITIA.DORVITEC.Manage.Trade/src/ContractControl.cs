@@ -52,7 +52,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
         private TextBox txtContractName;
         private ComboTreeBox ctbGoodsId;
         /// <summary>
-        /// Fully qualified because both System.Windows.Forms and JALRITIA.HFP.Controls are imported
+        /// Fully qualified because both System.Windows.Forms and JALRITIA.DORVITEC.Controls are imported
         /// and each defines a DateTimePicker, so the short name would be ambiguous and fail to
         /// compile.
         /// </summary>

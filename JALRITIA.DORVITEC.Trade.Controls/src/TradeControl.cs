@@ -17,8 +17,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 			, ControlEvents events
 			)
 		{
-			// Dispatch order matters: a TradeControl is checked before HFPControl, since a
-			// TradeControl is also an HFPControl and would otherwise lose its events. Plain
+			// Dispatch order matters: a TradeControl is checked before DORVITECControl, since a
+			// TradeControl is also a DORVITECControl and would otherwise lose its events. Plain
 			// controls are walked so nested trade panels still activate.
 			if (control is TradeControl)
 				(control as TradeControl).OnActive(sender, messageSender, datas, events);

@@ -61,7 +61,7 @@ namespace EvvoVo.Trading.Strategy.Spread
 
             this.Padding = new System.Windows.Forms.Padding(2);
             this.ShowIcon = true;
-            // mainForm must be an JALRITIA.HFP.Controls.Form; the as-casts here are dereferenced
+            // mainForm must be a JALRITIA.DORVITEC.Controls.Form; the as-casts here are dereferenced
             // without a check.
             this.Icon = (mainForm as JALRITIA.DORVITEC.Controls.Form).Icon;
             ((System.Windows.Forms.Form)this).Icon = mainForm.Icon;

@@ -340,7 +340,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class GatherQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
             private Controls.DORVITECControl Control {
                 get;
@@ -349,7 +349,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
+            /// <param name="control">DORVITECControl</param>
             public GatherQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
@@ -703,7 +703,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class DetailQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
             private Controls.DORVITECControl Control {
                 get;
@@ -712,7 +712,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
+            /// <param name="control">DORVITECControl</param>
             public DetailQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
@@ -981,7 +981,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class GatherReportQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
             private Controls.DORVITECControl Control {
                 get;
@@ -990,7 +990,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
+            /// <param name="control">DORVITECControl</param>
             public GatherReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }
@@ -1249,7 +1249,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
         /// </summary>
         public class DetailReportQueryResponse {
             /// <summary>
-            /// HFPControl
+            /// DORVITECControl
             /// </summary>
             private Controls.DORVITECControl Control {
                 get;
@@ -1258,7 +1258,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade {
             /// <summary>
             /// 构造实例
             /// </summary>
-            /// <param name="control">HFPControl</param>
+            /// <param name="control">DORVITECControl</param>
             public DetailReportQueryResponse(Controls.DORVITECControl control) {
                 Control = control;
             }

@@ -45,7 +45,7 @@ namespace JALRITIA.DORVITEC.Trade.Data
 
         #region 构造函数
         /// <summary>
-        /// Initializes a new instance of the <see cref="JALRITIA.HFP.Trade.Data.RemindFundInInfo"/> class.
+        /// Initializes a new instance of the <see cref="JALRITIA.DORVITEC.Trade.Data.RemindFundInInfo"/> class.
         /// </summary>
         /// <param name="id">Id.</param>
         /// <param name="memberId">Member id.</param>
