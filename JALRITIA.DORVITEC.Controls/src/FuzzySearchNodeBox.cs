@@ -12,7 +12,7 @@ namespace JALRITIA.DORVITEC.Controls
         private AutoCompleteMode autoCompleteMode;
         private AutoCompleteStringCollection autoCompleteCustomSource;
         private AutoCompleteSource autoCompleteSource;
-        private TreeView listBox = new TreeView();
+        private TreeView treeView = new TreeView();
         private string text = string.Empty;
         private TreeNode _selectNode;
         private List<TreeNode> _nodes;
@@ -27,14 +27,14 @@ namespace JALRITIA.DORVITEC.Controls
             this.DropDownHeight = 1;
             this.SizeChanged += new EventHandler((s, e) =>
             {
-                this.listBox.Width = this.Width;
+                this.treeView.Width = this.Width;
                 Point pWin = this.PointToScreen(new Point(0, 0));
                 pWin.Y += this.Height;
                 Point p = new Point(0, 0);
                 if (this.FindForm() != null) p = this.FindForm().PointToScreen(new Point(2, 2));
                 pWin.X -= p.X;
                 pWin.Y -= p.Y;
-                this.listBox.Location = new Point(pWin.X, pWin.Y);
+                this.treeView.Location = new Point(pWin.X, pWin.Y);
             });
             this.LocationChanged += new EventHandler((s, e) =>
             {
@@ -44,34 +44,34 @@ namespace JALRITIA.DORVITEC.Controls
                 if (this.FindForm() != null) p = this.FindForm().PointToScreen(new Point(2, 2));
                 pWin.X -= p.X;
                 pWin.Y -= p.Y;
-                this.listBox.Location = new Point(pWin.X, pWin.Y);
+                this.treeView.Location = new Point(pWin.X, pWin.Y);
             });
             base.LostFocus += new EventHandler(this.LostFocus);
 
-            this.listBox.AfterSelect += new TreeViewEventHandler(ListBox_AfterSelect);
-            this.listBox.LostFocus += new EventHandler(LostFocus);
-            this.listBox.MouseDoubleClick += new MouseEventHandler(listBox_MouseDoubleClick);
-            this.listBox.MouseMove += new MouseEventHandler(this.ListBox_MouseMove);
-            this.listBox.MouseDown += new MouseEventHandler(this.ListBox_MouseDown);
-            this.listBox.MouseLeave += new EventHandler(Listbox_MouseLeave);
-            this.listBox.MouseEnter += new EventHandler(Listbox_MouseEnter);
+            this.treeView.AfterSelect += new TreeViewEventHandler(TreeView_AfterSelect);
+            this.treeView.LostFocus += new EventHandler(LostFocus);
+            this.treeView.MouseDoubleClick += new MouseEventHandler(TreeView_MouseDoubleClick);
+            this.treeView.MouseMove += new MouseEventHandler(this.TreeView_MouseMove);
+            this.treeView.MouseDown += new MouseEventHandler(this.TreeView_MouseDown);
+            this.treeView.MouseLeave += new EventHandler(TreeView_MouseLeave);
+            this.treeView.MouseEnter += new EventHandler(TreeView_MouseEnter);
             // An expand-all request made while the list was hidden is applied when the list next
             // appears.
-            this.listBox.VisibleChanged += new EventHandler((s, e) =>
+            this.treeView.VisibleChanged += new EventHandler((s, e) =>
             {
-                if (this.listBox.Visible && this.IsExpend) this.listBox.ExpandAll();
+                if (this.treeView.Visible && this.IsExpend) this.treeView.ExpandAll();
             });
-            this.listBox.KeyDown += new KeyEventHandler((s, e) =>
+            this.treeView.KeyDown += new KeyEventHandler((s, e) =>
             {
-                if (this.listBox.Visible && e.KeyCode.Equals(Keys.Enter) && listBox != null && this.listBox.SelectedNode != null)
+                if (this.treeView.Visible && e.KeyCode.Equals(Keys.Enter) && treeView != null && this.treeView.SelectedNode != null)
                 {
-                    Text = this.Text = this.listBox.SelectedNode.Text;
+                    Text = this.Text = this.treeView.SelectedNode.Text;
                     HideResults();                    
                 }
             });
-            this.listBox.Visible = false;
-            this.listBox.Width = this.Width;
-            this.listBox.Sorted = true;
+            this.treeView.Visible = false;
+            this.treeView.Width = this.Width;
+            this.treeView.Sorted = true;
             this.autoCompleteCustomSource = base.AutoCompleteCustomSource;
             this.autoCompleteSource = base.AutoCompleteSource;
             this.AutoCompleteMode = this.autoCompleteMode = AutoCompleteMode.None;
@@ -159,7 +159,7 @@ namespace JALRITIA.DORVITEC.Controls
             }
         }
         /// <summary>
-        /// 获得或设置以ListBox选定的值,类型为TreeNode
+        /// 获得或设置以TreeView选定的值,类型为TreeNode
         /// </summary>
         public TreeNode SelectedNode
         {
@@ -274,8 +274,8 @@ namespace JALRITIA.DORVITEC.Controls
             // The request is remembered so it can be applied on a later show, because a hidden
             // list is not expanded here.
             this.IsExpend = true;
-            if (this.listBox.Visible)
-                this.listBox.ExpandAll();
+            if (this.treeView.Visible)
+                this.treeView.ExpandAll();
         }
         /// <summary>
         /// 收缩列表全部数据.
@@ -283,8 +283,8 @@ namespace JALRITIA.DORVITEC.Controls
         public void CollapseAll()
         {
             this.IsExpend = false;
-            if (this.listBox.Visible)
-                this.listBox.CollapseAll();
+            if (this.treeView.Visible)
+                this.treeView.CollapseAll();
         }
         #endregion
 
@@ -306,7 +306,7 @@ namespace JALRITIA.DORVITEC.Controls
             if (string.IsNullOrEmpty(t))
             {
                 base.OnTextChanged(e);
-                this.listBox.Visible = false;
+                this.treeView.Visible = false;
                 this._selectNode = null;
                 return;
             }
@@ -323,11 +323,11 @@ namespace JALRITIA.DORVITEC.Controls
             // When the list is empty the old results are hidden and no new ones can appear.
             if (this._nodes.Count > 0)
             {
-                this.listBox.Nodes.Clear();
+                this.treeView.Nodes.Clear();
             }
             else
             {
-                this.listBox.Nodes.Clear();
+                this.treeView.Nodes.Clear();
                 HideResults();
             }
             foreach (TreeNode node in this._nodes)
@@ -350,19 +350,19 @@ namespace JALRITIA.DORVITEC.Controls
                 // keeps a root "Xyz" that has a child "Cab".
                 if (newNode.Text.ToUpper().Contains(this.text.ToUpper()) || (newNode.Nodes != null && newNode.Nodes.Count > 0))
                 {
-                    this.listBox.Nodes.Add(newNode);
+                    this.treeView.Nodes.Add(newNode);
                 }
             }
             // The results open only while the box has focus. Text set from code on an unfocused
             // box still filters but shows nothing.
-            if (this.listBox.Nodes.Count > 0 && this.Focused)
+            if (this.treeView.Nodes.Count > 0 && this.Focused)
             {
                 var form = this.FindForm();
                 // The list is attached to the form on first use, so it can float over sibling
                 // controls instead of being clipped by this control's parent.
-                if (form != null && !form.Contains(this.listBox))
+                if (form != null && !form.Contains(this.treeView))
                 {
-                    form.Controls.Add(this.listBox);
+                    form.Controls.Add(this.treeView);
                 }
                 // The TreeView is a child of the form, so the box's screen position is converted
                 // to form coordinates and moved down by the box height. This places the list right
@@ -373,22 +373,22 @@ namespace JALRITIA.DORVITEC.Controls
                 if (this.FindForm() != null) p = this.FindForm().PointToScreen(new Point(0, 0));
                 pWin.X -= p.X;
                 pWin.Y -= p.Y;
-                this.listBox.Location = pWin;
-                this.listBox.Width = this.Width;
+                this.treeView.Location = pWin;
+                this.treeView.Width = this.Width;
                 // The height allows two rows beyond the number of root rows and is capped at 300
                 // pixels. With 5 roots and an item height of 16, the height is (5 + 2) * 16 = 112.
                 // With 30 roots it would be 512, so it is capped at 300.
-                int count = (this.listBox.Nodes.Count + 2) * this.listBox.ItemHeight;
-                this.listBox.Height = count >= 300 ? 300 : count;
+                int count = (this.treeView.Nodes.Count + 2) * this.treeView.ItemHeight;
+                this.treeView.Height = count >= 300 ? 300 : count;
 
-                this.listBox.Visible = true;
-                this.listBox.BringToFront();
+                this.treeView.Visible = true;
+                this.treeView.BringToFront();
             }
             else
             {
                 // The selection is cleared only when nothing matched. An unfocused box that still
                 // has matches keeps its selection.
-                if (this.listBox.Nodes.Count <= 0)
+                if (this.treeView.Nodes.Count <= 0)
                 {
                     this._selectNode = null;
                 }
@@ -402,7 +402,7 @@ namespace JALRITIA.DORVITEC.Controls
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (this.listBox.Visible)
+            if (this.treeView.Visible)
             {
                 switch (e.KeyCode)
                 {
@@ -411,16 +411,16 @@ namespace JALRITIA.DORVITEC.Controls
                     // not also act on it.
                     case Keys.Down:
                         e.Handled = true;
-                        if (this.listBox != null && this.listBox.Nodes != null && this.listBox.SelectedNode == null)
+                        if (this.treeView != null && this.treeView.Nodes != null && this.treeView.SelectedNode == null)
                         {
-                            this.listBox.Focus();
-                            this.listBox.SelectedNode = this._selectNode = this.listBox.Nodes[0];
+                            this.treeView.Focus();
+                            this.treeView.SelectedNode = this._selectNode = this.treeView.Nodes[0];
                         }
                         break;
                     case Keys.Enter:
-                        if (this.listBox != null && this.listBox.SelectedNode != null)
+                        if (this.treeView != null && this.treeView.SelectedNode != null)
                         {
-                            this.Text = this.Text = this.listBox.SelectedNode.Text;
+                            this.Text = this.Text = this.treeView.SelectedNode.Text;
                             HideResults();
                         }
                         break;
@@ -441,7 +441,7 @@ namespace JALRITIA.DORVITEC.Controls
                 return;
 
             if (this._nodes == null) return;
-            this.listBox.Nodes.Clear();
+            this.treeView.Nodes.Clear();
             foreach (TreeNode node in this._nodes)
             {
                 var newNode = new TreeNode
@@ -454,12 +454,12 @@ namespace JALRITIA.DORVITEC.Controls
                 {
                     FruzzySearchNode(newNode, node.Nodes,string.Empty);
                 }
-                this.listBox.Nodes.Add(newNode);
+                this.treeView.Nodes.Add(newNode);
             }
             var form = this.FindForm();
-                if (form!=null&&!form.Contains(this.listBox))
+                if (form!=null&&!form.Contains(this.treeView))
                 {
-                    form.Controls.Add(this.listBox);
+                    form.Controls.Add(this.treeView);
                 }
                 Point pWin = this.PointToScreen(new Point(0, 0));
                 pWin.Y += this.Height;
@@ -467,16 +467,16 @@ namespace JALRITIA.DORVITEC.Controls
                 if(this.FindForm()!=null)p=this.FindForm().PointToScreen(new Point(0, 0));
                 pWin.X -= p.X;
                 pWin.Y -= p.Y;
-                this.listBox.Location = pWin;
-                this.listBox.Width = this.Width;
-                int count = (this.listBox.Nodes.Count + 2) * this.listBox.ItemHeight;
-                this.listBox.Height = count >= 300 ? 300 : count;
+                this.treeView.Location = pWin;
+                this.treeView.Width = this.Width;
+                int count = (this.treeView.Nodes.Count + 2) * this.treeView.ItemHeight;
+                this.treeView.Height = count >= 300 ? 300 : count;
 
                 this.IsDroppedDown = true;
 
                 this.ShowResults();
-                this.listBox.BringToFront();
-                this.listBox.Focus();
+                this.treeView.BringToFront();
+                this.treeView.Focus();
                 base.OnDropDown(e);
         }
 
@@ -491,11 +491,11 @@ namespace JALRITIA.DORVITEC.Controls
             if (this.IsDroppedDown)
             {
                 Point p=new Point(0,0);
-                p=this.listBox.PointToScreen(new Point(2,2));
+                p=this.treeView.PointToScreen(new Point(2,2));
                 if (Control.MousePosition.X > p.X &&
-                    Control.MousePosition.X < p.X + this.listBox.Width &&
+                    Control.MousePosition.X < p.X + this.treeView.Width &&
                     Control.MousePosition.Y > p.Y &&
-                    Control.MousePosition.Y < p.Y + this.listBox.Height)
+                    Control.MousePosition.Y < p.Y + this.treeView.Height)
                 { }
                 else
                     HideResults();
@@ -509,44 +509,44 @@ namespace JALRITIA.DORVITEC.Controls
         /// <summary>
         /// 选定事件.
         /// </summary>
-        private void ListBox_AfterSelect(object sender, TreeViewEventArgs e)
+        private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // The chosen node is always stored, and any handler of SelectedNodeChanged is notified.
-            this._selectNode = this.listBox.SelectedNode;
+            this._selectNode = this.treeView.SelectedNode;
             if (this.ct != null)
             {
                 this.ct(sender, e);;
             }
         }
         
-        private bool IsMouseInListBox = false;
+        private bool IsMouseInTreeView = false;
         
         /// <summary>
         /// 鼠标移出Treeview
         /// </summary>
-        private void Listbox_MouseLeave(object sender, EventArgs e)
+        private void TreeView_MouseLeave(object sender, EventArgs e)
         {
-            IsMouseInListBox = false;
+            IsMouseInTreeView = false;
         }
         /// <summary>
         /// 鼠标移入Treeview
         /// </summary>
-        private void Listbox_MouseEnter(object sender, EventArgs e)
+        private void TreeView_MouseEnter(object sender, EventArgs e)
         {
-            IsMouseInListBox = true;
+            IsMouseInTreeView = true;
         }
 
         /// <summary>
         /// 双击选定事件
         /// </summary>
-        private void listBox_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void TreeView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // The selection is stored even when a double-click lands on no node, in which case it
             // becomes null.
-            this._selectNode = this.listBox.SelectedNode;
-            if (this.listBox.SelectedNode != null)
+            this._selectNode = this.treeView.SelectedNode;
+            if (this.treeView.SelectedNode != null)
             {
-                Text = this.text = this.listBox.SelectedNode.Text;
+                Text = this.text = this.treeView.SelectedNode.Text;
                 HideResults();
                 this.Focus();
             }
@@ -555,10 +555,10 @@ namespace JALRITIA.DORVITEC.Controls
         /// <summary>
         /// 界面大小拖动事件
         /// </summary>
-        private void ListBox_MouseMove(object sender, MouseEventArgs e)
+        private void TreeView_MouseMove(object sender, MouseEventArgs e)
         {
             // This changes the cursor near the edges: a 10 pixel square at the bottom-right
-            // corner, and 7 pixel strips along the right and bottom edges. ListBox_MouseDown reads
+            // corner, and 7 pixel strips along the right and bottom edges. TreeView_MouseDown reads
             // the cursor to decide which resize to start.
             TreeView tv = sender as TreeView;
             if (tv != null)
@@ -572,7 +572,7 @@ namespace JALRITIA.DORVITEC.Controls
         /// <summary>
         /// 界面大小拖动事件
         /// </summary>
-        private void ListBox_MouseDown(object sender, MouseEventArgs e)
+        private void TreeView_MouseDown(object sender, MouseEventArgs e)
         {
             TreeView tv = sender as TreeView;
             Control c = sender as Control;
@@ -593,7 +593,7 @@ namespace JALRITIA.DORVITEC.Controls
         {
             // Focus moving from the box into its own list must not close the list. Both the box
             // and the list share this handler.
-            if (!this.listBox.Focused)
+            if (!this.treeView.Focused)
             {
                 HideResults();
             }
@@ -639,14 +639,14 @@ namespace JALRITIA.DORVITEC.Controls
             // rebuilds the list.
             this.DroppedDown = false;
             this.IsDroppedDown = false;
-            this.listBox.Hide();
+            this.treeView.Hide();
         }
         /// <summary>
         /// 打开下拉列表
         /// </summary>
         private void ShowResults()
         {
-            this.listBox.Visible = true;
+            this.treeView.Visible = true;
         }
     }
 }

@@ -251,7 +251,7 @@ namespace JALRITIA.Tests.Controls
                 // The drop-down lists the nodes; a pick in that list is the box's selected node.
                 typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(box, new object[] { EventArgs.Empty });
-                var list = (TreeView)typeof(FuzzySearchNodeBox).GetField("listBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                var list = (TreeView)typeof(FuzzySearchNodeBox).GetField("treeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
                 Assert.Equal("B02", list.Nodes[0].Nodes[0].Name);
                 list.SelectedNode = list.Nodes[0].Nodes[0];
                 Assert.NotNull(box.SelectedNode);
