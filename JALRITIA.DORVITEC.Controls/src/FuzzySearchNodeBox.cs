@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Controls
         private TreeNode _selectNode;
         private List<TreeNode> _nodes;
         private bool IsExpend;
-        private TreeViewEventHandler ct = null;      // 保存事件
+        private TreeViewEventHandler selectedNodeChanged = null;      // 保存事件
 
         private bool IsDroppedDown = false;         // 是否下拉框
         public FuzzySearchNodeBox()
@@ -208,11 +208,11 @@ namespace JALRITIA.DORVITEC.Controls
         {
             add
             {
-                this.ct += value;
+                this.selectedNodeChanged += value;
             }
             remove
             {
-                this.ct -= value;
+                this.selectedNodeChanged -= value;
             }
         }
 
@@ -513,9 +513,9 @@ namespace JALRITIA.DORVITEC.Controls
         {
             // The chosen node is always stored, and any handler of SelectedNodeChanged is notified.
             this._selectNode = this.treeView.SelectedNode;
-            if (this.ct != null)
+            if (this.selectedNodeChanged != null)
             {
-                this.ct(sender, e);;
+                this.selectedNodeChanged(sender, e);;
             }
         }
         
