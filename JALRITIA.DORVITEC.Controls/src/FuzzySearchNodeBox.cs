@@ -172,7 +172,7 @@ namespace JALRITIA.DORVITEC.Controls
                 _selectNode = value;
                 if (value != null)
                 {
-                    Text =  this.Text = value.Text.ToString();
+                    Text =  this.Text = value.Text;
                 }
                 else
                 {
