@@ -284,8 +284,8 @@ namespace JALRITIA.DORVITEC.Controls
             {
                 // The outer five pixels of the borderless window act as its sizing border.
                 Point p = PointToClient(new Point(m.LParam.ToInt32() & 0xFFFF, m.LParam.ToInt32() >> 16));
-                const int b = 5;
-                bool left = p.X <= b, right = p.X >= ClientSize.Width - b, top = p.Y <= b, bottom = p.Y >= ClientSize.Height - b;
+                const int borderWidth = 5;
+                bool left = p.X <= borderWidth, right = p.X >= ClientSize.Width - borderWidth, top = p.Y <= borderWidth, bottom = p.Y >= ClientSize.Height - borderWidth;
                 if (top && left) m.Result = (IntPtr)Win32.HTTOPLEFT;
                 else if (top && right) m.Result = (IntPtr)Win32.HTTOPRIGHT;
                 else if (bottom && left) m.Result = (IntPtr)Win32.HTBOTTOMLEFT;
