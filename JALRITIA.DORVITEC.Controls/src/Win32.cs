@@ -42,7 +42,7 @@ namespace JALRITIA.DORVITEC.Controls
         /// -16 and -20 are the style and extended-style indexes for GetWindowLong and
         /// SetWindowLong.
         /// </summary>
-        public const int WGL_STYLE = (-16);
+        public const int GWL_STYLE = (-16);
         public const int GWL_EXSTYLE = (-20);
 
         /// <summary>
