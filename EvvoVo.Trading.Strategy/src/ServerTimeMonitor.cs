@@ -23,15 +23,15 @@ namespace EvvoVo.Trading.Strategy {
 		private JALRITIA.DORVITEC.Trade.Datas datas;
 		private System.Timers.Timer timer;
 		private long serverTime;
-		private long st1;
-		private long st2;
-		private long d;
-		private long sw;
+		private long estimatedTicks;
+		private long serverTicksAtWait;
+		private long delayAtWait;
+		private long waitStartTicks;
 
 		private void BeforeWait() {
-			this.st1 = st2 = serverTime;
-			this.d = Delay;
-			this.sw = DateTime.Now.Ticks;
+			this.estimatedTicks = serverTicksAtWait = serverTime;
+			this.delayAtWait = Delay;
+			this.waitStartTicks = DateTime.Now.Ticks;
 		}
 
 		public event Action<long> TimeRefreshed;
@@ -48,7 +48,7 @@ namespace EvvoVo.Trading.Strategy {
 
 		public DateTime ServerTime {
 			get {
-				return new DateTime(this.st1);
+				return new DateTime(this.estimatedTicks);
 			}
 			set {
 				// Delay is local minus server ticks, so local 10:00:01 against server 10:00:00
@@ -59,20 +59,20 @@ namespace EvvoVo.Trading.Strategy {
 
 		private void TimerElapsed(object sender, ElapsedEventArgs e) {
 			// 計時並校正
-			this.st1 += DateTime.Now.Ticks - this.sw;
+			this.estimatedTicks += DateTime.Now.Ticks - this.waitStartTicks;
 
 			if(this.TimeRefreshed != null)
-				this.TimeRefreshed(this.st1);
-			var d = DateTime.Now.Ticks - this.st1;
+				this.TimeRefreshed(this.estimatedTicks);
+			var offset = DateTime.Now.Ticks - this.estimatedTicks;
 
 			// A sync during the tick changes serverTime; otherwise the running estimate is carried
 			// forward so BeforeWait restarts from it.
-			if(this.st2 == this.serverTime) { // 在計時過程中 serverTime 沒有變動, 以 st1 進行修正．
-				this.serverTime = this.st1;
+			if(this.serverTicksAtWait == this.serverTime) { // 在計時過程中 serverTime 沒有變動, 以 estimatedTicks 進行修正．
+				this.serverTime = this.estimatedTicks;
 			}
 			// Resync when the local-minus-estimate offset has moved by more than MaxDeviation
 			// since the last tick. The default of 5,000,000 ticks is half a second.
-			if(Math.Abs(this.d - d) > MaxDeviation) { // 等待時間變動太大
+			if(Math.Abs(this.delayAtWait - offset) > MaxDeviation) { // 等待時間變動太大
 				this.datas.SyncServerTime();
 			}
 			this.BeforeWait();
