@@ -299,13 +299,13 @@ namespace JALRITIA.DORVITEC.Controls
         }
         /// <summary>
         /// Keeps a server clock running from local elapsed ticks. Every 200 ms tick adds the local
-        /// time passed since the last snapshot to st1. When a new ServerTime arrives, the next
+        /// time passed since the last snapshot to estimatedTicks. When a new ServerTime arrives, the next
         /// snapshot restarts from it.
         /// </summary>
         private class TimeMonitor
         {
             System.Timers.Timer timer;
-            long serverTime, st1, st2, d, sw;
+            long serverTime, estimatedTicks, serverTicksAtWait, delayAtWait, waitStartTicks;
 
             public TimeMonitor()
             {
@@ -317,9 +317,9 @@ namespace JALRITIA.DORVITEC.Controls
             }
             void BeforeWait()
             {
-                this.st1 = this.st2 = this.serverTime;
-                this.d = this.Delay;
-                this.sw = DateTime.Now.Ticks;
+                this.estimatedTicks = this.serverTicksAtWait = this.serverTime;
+                this.delayAtWait = this.Delay;
+                this.waitStartTicks = DateTime.Now.Ticks;
             }
             public event Action<Int64> TimeRefreshed;
             public event EventHandler NeedServerTime;
@@ -330,7 +330,7 @@ namespace JALRITIA.DORVITEC.Controls
                 get
                 {
                     // Returns the projected clock, not the last value that was set.
-                    return new DateTime(this.st1);
+                    return new DateTime(this.estimatedTicks);
                 }
                 set
                 {
@@ -342,15 +342,15 @@ namespace JALRITIA.DORVITEC.Controls
             }
             void TimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
             {
-                // For example, if sw was taken 2,000,000 ticks ago, the clock moves forward 0.2 s.
-                this.st1 += DateTime.Now.Ticks - this.sw;
-                this.TimeRefreshed(this.st1);
-                // st2 still equal to serverTime means no ServerTime was set during this interval.
+                // For example, if waitStartTicks was taken 2,000,000 ticks ago, the clock moves forward 0.2 s.
+                this.estimatedTicks += DateTime.Now.Ticks - this.waitStartTicks;
+                this.TimeRefreshed(this.estimatedTicks);
+                // serverTicksAtWait still equal to serverTime means no ServerTime was set during this interval.
                 // The projected time is then carried forward; otherwise the newly set value is
                 // kept for the next snapshot.
-                if (this.st2 == this.serverTime)
+                if (this.serverTicksAtWait == this.serverTime)
                 {
-                    this.serverTime = this.st1;
+                    this.serverTime = this.estimatedTicks;
                 }
                 this.BeforeWait();
             }
