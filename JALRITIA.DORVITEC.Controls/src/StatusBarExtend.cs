@@ -403,8 +403,7 @@ namespace JALRITIA.DORVITEC.Controls
                 var sb = new StringBuilder();
                 // Pads each key with spaces so the values line up in the tooltip. maxSw includes
                 // two extra spaces, so the widest entry still gets a gap.
-                var sw = g.MeasureString(" ", f);
-                var sw2 = sw.Width;
+                var spaceWidth = g.MeasureString(" ", f).Width;
                 var maxSw = 0f;
                 // Both loops run under one lock, so the entries measured are the same ones written
                 // out.
@@ -419,7 +418,7 @@ namespace JALRITIA.DORVITEC.Controls
                         var s = g.MeasureString(kv.Key + kv.Value.Value, f).Width;
                         // Convert.ToInt32 rounds half to even. For example, (120 - 90) / 4 = 7.5
                         // gives 8 spaces.
-                        var n = Convert.ToInt32((maxSw - s) / sw2);
+                        var n = Convert.ToInt32((maxSw - s) / spaceWidth);
                         sb.Append(kv.Key);
                         sb.Append("".PadRight(n, ' '));
                         sb.AppendLine(kv.Value.Value);
