@@ -245,19 +245,19 @@ namespace JALRITIA.DORVITEC.LiveUpdate
             mfile = mvlstFile.FullName;
             File.WriteAllLines(mfile, new string[] { tmpDir.FullName }); // 日志头
 
-            bool mw = false;
-            this.SetupFile(config, version, mhome, mfile, ref mw, backDir.FullName, tmpDir, tmpDir.FullName);
+            bool needsMove = false;
+            this.SetupFile(config, version, mhome, mfile, ref needsMove, backDir.FullName, tmpDir, tmpDir.FullName);
 
             PrintLog("安装完毕.");
 
-            if (!mw) // 临时文件没有需要使用Move.exe的话就删除临时文件夹
+            if (!needsMove) // 临时文件没有需要使用Move.exe的话就删除临时文件夹
             {
                 tmpDir.Delete(true);
             }
 
-            return mw;
+            return needsMove;
         }
-        private void SetupFile(UpdateConfig config, string version, string mhome, string mfile, ref bool mw, string backHome, DirectoryInfo dir, string tmpHome)
+        private void SetupFile(UpdateConfig config, string version, string mhome, string mfile, ref bool needsMove, string backHome, DirectoryInfo dir, string tmpHome)
         {
             foreach (FileInfo f in dir.GetFiles())
             {
@@ -271,7 +271,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
                 {
                     File.AppendAllText(mfile, Coder64.Encode(f.FullName) + " " + Coder64.Encode(projectFile.FullName) + " " + Coder64.Encode(backFile.FullName) + "\r\n");
 
-                    mw = true;
+                    needsMove = true;
                     continue;
                 }
 
@@ -310,7 +310,7 @@ namespace JALRITIA.DORVITEC.LiveUpdate
 
             foreach (DirectoryInfo dirInner in dir.GetDirectories())
             {
-                this.SetupFile(config, version, mhome, mfile, ref mw, backHome, dirInner, tmpHome);
+                this.SetupFile(config, version, mhome, mfile, ref needsMove, backHome, dirInner, tmpHome);
             }
         }
         private void StartDownload(UpdateConfig config, string version, UpdateAddress address)
