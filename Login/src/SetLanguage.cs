@@ -58,11 +58,10 @@ namespace JALRITIA.DORVITEC
             {
                 // Items without a matching resource key keep their current text.
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem tsdro = (ToolStripMenuItem)item;
 
-                if (tsdro.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
-                    foreach (ToolStripItem i in tsdro.DropDownItems)
+                    foreach (ToolStripItem i in item.DropDownItems)
                     {
                         AppLang(i as ToolStripMenuItem, resources);
                     }
