@@ -26,8 +26,7 @@ namespace JALRITIA.DORVITEC.Login
             string code = message[0][CODE] as string;
             MemoryStream ms = new MemoryStream(Coder64.Decode(System.Text.Encoding.UTF8.GetBytes(code)));
             {
-                Image img = Image.FromStream(ms);
-                return img;
+                return Image.FromStream(ms);
             }
         }
     }
