@@ -208,8 +208,7 @@ namespace JALRITIA.DORVITEC.Manage
         public static SlideMenu Create(Point p, TreeNodeCollection nodes,bool top)
         {
             // The point is copied into a new Point before the form loads.
-            SlideMenu menu = new SlideMenu(top){ Point = new Point(p.X,p.Y), Nodes = nodes };
-            return menu;
+            return new SlideMenu(top){ Point = new Point(p.X,p.Y), Nodes = nodes };
         }
         /// <summary>
         /// 子菜单点击时,结点单击事件触发
