@@ -236,92 +236,91 @@ namespace JALRITIA.DORVITEC.Trade
         public static void Load()
         {
             // The directory is the program's folder (UserConfig.HOME).
-            string executingAssemblyDir = UserConfig.HOME;
-            string str2 = executingAssemblyDir + "AddressExtend";
-            if (File.Exists(str2))
+            string path = UserConfig.HOME + "AddressExtend";
+            if (File.Exists(path))
             {
-                using (ConfigLineReader reader = new ConfigLineReader(str2))
+                using (ConfigLineReader reader = new ConfigLineReader(path))
                 {
-                    string str3;
-                    while ((str3 = reader.ReadLine()) != null)
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
                     {
                         // Expected line form is "authHost:port targetHost:port=altHost:port". Any
                         // parse failure skips just that line.
-                        string[] strArray2 = str3.Split(new string[] { "=" }, StringSplitOptions.None);
+                        string[] sides = line.Split(new string[] { "=" }, StringSplitOptions.None);
                         try
                         {
-                            if (strArray2.Length < 2)
+                            if (sides.Length < 2)
                             {
                                 continue;
                             }
-                            string str4 = strArray2[0];
-                            string str5 = strArray2[1];
-                            string[] strArray3 = str4.Split(new char[] { ' ' })[0].Split(new string[] { ":" }, StringSplitOptions.None);
-                            string[] strArray4 = str4.Split(new char[] { ' ' })[1].Split(new string[] { ":" }, StringSplitOptions.None);
-                            string[] strArray5 = str5.Split(new string[] { ":" }, StringSplitOptions.None);
+                            string key = sides[0];
+                            string alternate = sides[1];
+                            string[] authParts = key.Split(new char[] { ' ' })[0].Split(new string[] { ":" }, StringSplitOptions.None);
+                            string[] targetParts = key.Split(new char[] { ' ' })[1].Split(new string[] { ":" }, StringSplitOptions.None);
+                            string[] altParts = alternate.Split(new string[] { ":" }, StringSplitOptions.None);
                             IPAddress parsed;
                             IPAddress[] hostAddresses;
-                            string address = strArray3[0];
+                            string authHost = authParts[0];
                             try
                             {
                                 // DNS failures are ignored and the name is kept as written. For
                                 // the two key parts that text then goes into the key, which will
                                 // not match the numeric addresses callers build.
-                                if (!IPAddress.TryParse(address, out parsed))
+                                if (!IPAddress.TryParse(authHost, out parsed))
                                 {
-                                    hostAddresses = Dns.GetHostAddresses(address);
+                                    hostAddresses = Dns.GetHostAddresses(authHost);
                                     if ((hostAddresses != null) && (hostAddresses.Length > 0))
                                     {
-                                        address = hostAddresses[0].ToString();
+                                        authHost = hostAddresses[0].ToString();
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            int num = int.Parse(strArray3[1]);
-                            string str8 = strArray4[0];
+                            int authPort = int.Parse(authParts[1]);
+                            string targetHost = targetParts[0];
                             try
                             {
-                                if (!IPAddress.TryParse(str8, out parsed))
+                                if (!IPAddress.TryParse(targetHost, out parsed))
                                 {
-                                    hostAddresses = Dns.GetHostAddresses(str8);
+                                    hostAddresses = Dns.GetHostAddresses(targetHost);
                                     if ((hostAddresses != null) && (hostAddresses.Length > 0))
                                     {
-                                        str8 = hostAddresses[0].ToString();
+                                        targetHost = hostAddresses[0].ToString();
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            int num2 = int.Parse(strArray4[1]);
-                            string str9 = strArray5[0];
+                            int targetPort = int.Parse(targetParts[1]);
+                            string altHost = altParts[0];
                             try
                             {
-                                if (!IPAddress.TryParse(str9, out parsed))
+                                if (!IPAddress.TryParse(altHost, out parsed))
                                 {
-                                    hostAddresses = Dns.GetHostAddresses(str9);
+                                    hostAddresses = Dns.GetHostAddresses(altHost);
                                     if ((hostAddresses != null) && (hostAddresses.Length > 0))
                                     {
-                                        str9 = hostAddresses[0].ToString();
+                                        altHost = hostAddresses[0].ToString();
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            int num3 = int.Parse(strArray5[1]);
-                            string str10 = string.Format("{0}:{1} {2}:{3}", new object[] { address, num, str8, num2 });
+                            int altPort = int.Parse(altParts[1]);
+                            string mapKey = string.Format("{0}:{1} {2}:{3}", new object[] { authHost, authPort, targetHost, targetPort });
                             // The alternate must end up an IP address, or IPAddress.Parse throws
                             // and the line is dropped.
-                            IPEndPoint item = new IPEndPoint(IPAddress.Parse(str9), num3);
-                            if (!dic.ContainsKey(str10))
+                            IPEndPoint altEndPoint = new IPEndPoint(IPAddress.Parse(altHost), altPort);
+                            if (!dic.ContainsKey(mapKey))
                             {
-                                dic[str10] = new List<IPEndPoint>();
+                                dic[mapKey] = new List<IPEndPoint>();
                             }
                             // Duplicate keys accumulate, but callers use only the first alternate.
-                            dic[str10].Add(item);
+                            dic[mapKey].Add(altEndPoint);
                         }
                         catch
                         {
