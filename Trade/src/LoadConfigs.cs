@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Trade
                     List<IPEndPoint> extend;
                     if (address != null)
                     {
-                        extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", new object[] { authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString() }));
+                        extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString()));
                         if ((extend != null) && (extend.Count > 0))
                         {
                             // Replace affects every occurrence of "ip:port" in the URL.
@@ -119,7 +119,7 @@ namespace JALRITIA.DORVITEC.Trade
                     address = ToolsMethod.GetAddressFromUrl(config.DownloadUrl);
                     if (address != null)
                     {
-                        extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", new object[] { authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString() }));
+                        extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString()));
                         if ((extend != null) && (extend.Count > 0))
                         {
                             config.DownloadUrl = config.DownloadUrl.Replace(string.Format("{0}:{1}", address.Address.ToString(), address.Port.ToString()), string.Format("{0}:{1}", extend[0].Address.ToString(), extend[0].Port.ToString()));
@@ -193,7 +193,7 @@ namespace JALRITIA.DORVITEC.Trade
                 IPEndPoint address = ToolsMethod.GetAddressFromUrl(config.DeliveryDeclareURL);
                 if (address != null)
                 {
-                    List<IPEndPoint> extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", new object[] { authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString() }));
+                    List<IPEndPoint> extend = AddressExtendConfig.GetExtendAddress(string.Format("{0}:{1} {2}:{3}", authIpp.Address.ToString(), authIpp.Port.ToString(), address.Address.ToString(), address.Port.ToString()));
                     if ((extend != null) && (extend.Count > 0))
                     {
                         config.DeliveryDeclareURL = config.DeliveryDeclareURL.Replace(string.Format("{0}:{1}", address.Address.ToString(), address.Port.ToString()), string.Format("{0}:{1}", extend[0].Address.ToString(), extend[0].Port.ToString()));
@@ -311,7 +311,7 @@ namespace JALRITIA.DORVITEC.Trade
                             {
                             }
                             int altPort = int.Parse(altParts[1]);
-                            string mapKey = string.Format("{0}:{1} {2}:{3}", new object[] { authHost, authPort, targetHost, targetPort });
+                            string mapKey = string.Format("{0}:{1} {2}:{3}", authHost, authPort, targetHost, targetPort);
                             // The alternate must end up an IP address, or IPAddress.Parse throws
                             // and the line is dropped.
                             IPEndPoint altEndPoint = new IPEndPoint(IPAddress.Parse(altHost), altPort);
