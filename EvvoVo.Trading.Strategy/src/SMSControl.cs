@@ -47,13 +47,8 @@ namespace EvvoVo.Trading.Strategy
 
         public void Swap()
         {
-            this.datas.Swap(string.Format("{0}_{1}-{2}_{3}", new object[]
-			{
-				this.passiveExchangeId,
-				this.passiveContractId,
-				this.activeExchangeId,
-				this.activeContractId
-			}));
+            this.datas.Swap(string.Format("{0}_{1}-{2}_{3}",
+                this.passiveExchangeId, this.passiveContractId, this.activeExchangeId, this.activeContractId));
         }
 
         public void SetContract(string activeExchangeId, string activeContractId, string passiveExchangeId, string passiveContractId)
@@ -62,13 +57,8 @@ namespace EvvoVo.Trading.Strategy
             this.activeContractId = activeContractId;
             this.passiveExchangeId = passiveExchangeId;
             this.passiveContractId = passiveContractId;
-            this.datas.Name = string.Format("{0}_{1}-{2}_{3}", new object[]
-			{
-				this.activeExchangeId,
-				this.activeContractId,
-				this.passiveExchangeId,
-				this.passiveContractId
-			});
+            this.datas.Name = string.Format("{0}_{1}-{2}_{3}",
+                this.activeExchangeId, this.activeContractId, this.passiveExchangeId, this.passiveContractId);
             this.datas.Load();
         }
 
