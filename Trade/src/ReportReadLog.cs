@@ -15,24 +15,24 @@ namespace JALRITIA.DORVITEC.Trade
 
         public static bool CheckRead(string userId, string openDay)
         {
-            bool flag = false;
+            bool read = false;
             string path = UserConfig.HOME + string.Format("data/{0}/ReportReadLog", userId);
             if (File.Exists(path) && !string.IsNullOrEmpty(openDay))
             {
-                string str2 = File.ReadAllText(path, Encoding.UTF8);
-                if (!string.IsNullOrEmpty(str2))
+                string text = File.ReadAllText(path, Encoding.UTF8);
+                if (!string.IsNullOrEmpty(text))
                 {
-                    string[] strArray = str2.Split(new char[] { '=' });
+                    string[] parts = text.Split(new char[] { '=' });
                     // Compares ordinally by culture-aware string comparison, so openDay must share
                     // the stored format, e.g. yyyyMMdd. Any day up to the stored one counts as
                     // read.
-                    if ((strArray.Length == 2) && (openDay.CompareTo(strArray[0]) <= 0))
+                    if ((parts.Length == 2) && (openDay.CompareTo(parts[0]) <= 0))
                     {
-                        flag = true;
+                        read = true;
                     }
                 }
             }
-            return flag;
+            return read;
         }
 
         public static void UpdateRead(string userId, string openDay)
