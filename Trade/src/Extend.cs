@@ -37,17 +37,17 @@ namespace JALRITIA.DORVITEC.Trade
                 KeysConverter converter = new KeysConverter();
                 foreach (KeyValuePair<string, string> pair in properities)
                 {
-                    string[] strArray = pair.Value.Split(new char[] { ',' });
+                    string[] parts = pair.Value.Split(new char[] { ',' });
                     // Entries with fewer than three comma-separated parts are skipped, and parts
                     // after the third are ignored.
-                    if (strArray.Length >= 3)
+                    if (parts.Length >= 3)
                     {
                         try
                         {
                             // A chord KeysConverter cannot parse is dropped. A repeated chord
                             // overwrites the earlier entry, so the last one wins. Dll already gets
                             // the HOME prefix here.
-                            es[(Keys) converter.ConvertFrom(pair.Key)] = new Info { Dll = UserConfig.HOME + strArray[0].Trim(), Class = strArray[1].Trim(), Method = strArray[2].Trim() };
+                            es[(Keys) converter.ConvertFrom(pair.Key)] = new Info { Dll = UserConfig.HOME + parts[0].Trim(), Class = parts[1].Trim(), Method = parts[2].Trim() };
                         }
                         catch
                         {
@@ -116,9 +116,9 @@ namespace JALRITIA.DORVITEC.Trade
                 // Dll already carries the HOME prefix from the static constructor.
                 Assembly assembly = Assembly.LoadFrom(this.Dll);
                 Type type = assembly.GetType(this.Class);
-                object obj2 = Activator.CreateInstance(type);
+                object instance = Activator.CreateInstance(type);
                 MethodInfo method = type.GetMethod(this.Method);
-                return method.Invoke(obj2, parameters);
+                return method.Invoke(instance, parameters);
             }
         }
     }
