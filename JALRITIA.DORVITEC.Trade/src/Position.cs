@@ -1035,33 +1035,33 @@ namespace JALRITIA.DORVITEC.Trade {
         internal bool SetBalance(BalanceCount bc) {
             // This returns true once any compared field differs from its previous value. After that,
             // comparison stops, but every field is still overwritten from bc.
-            bool face = false;
+            bool changed = false;
 
-            if (!face)
-                face = BuyBalance != bc.BuyBalance;
+            if (!changed)
+                changed = BuyBalance != bc.BuyBalance;
             BuyBalance = bc.BuyBalance;
 
-            if (!face)
-                face = BuyBalanceToday != bc.BuyBalanceToday;
+            if (!changed)
+                changed = BuyBalanceToday != bc.BuyBalanceToday;
             BuyBalanceToday = bc.BuyBalanceToday;
 
-            if (!face)
-                face = SellBalanceDpst != bc.SellBalanceDpst;
+            if (!changed)
+                changed = SellBalanceDpst != bc.SellBalanceDpst;
             SellBalanceDpst = bc.SellBalanceDpst;
 
-            if (!face)
-                face = SellBalanceDpstToday != bc.SellBalanceDpstToday;
+            if (!changed)
+                changed = SellBalanceDpstToday != bc.SellBalanceDpstToday;
             SellBalanceDpstToday = bc.SellBalanceDpstToday;
 
-            if (!face)
-                face = SellBalanceRcpt != bc.SellBalanceRcpt;
+            if (!changed)
+                changed = SellBalanceRcpt != bc.SellBalanceRcpt;
             SellBalanceRcpt = bc.SellBalanceRcpt;
 
-            if (!face)
-                face = SellBalanceRcptToday != bc.SellBalanceRcptToday;
+            if (!changed)
+                changed = SellBalanceRcptToday != bc.SellBalanceRcptToday;
             SellBalanceRcptToday = bc.SellBalanceRcptToday;
 
-            return face;
+            return changed;
         }
 
         /**
