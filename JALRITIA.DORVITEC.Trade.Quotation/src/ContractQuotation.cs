@@ -342,9 +342,8 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Dock = DockStyle.Fill,
 					    };
 					num.Tag = i;
-					Label numl = num;
-					numl.Click += (s, e) => FireQtyClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(numl, 2, row);
+					num.Click += (s, e) => FireQtyClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(num, 2, row);
 					DrawingLabel price =
 					    new DrawingLabel()
 					    {
@@ -353,9 +352,8 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Dock = DockStyle.Fill
 					    };
 					price.Tag = i;
-					Label pricel = price;
-					pricel.Click += (s, e) => FirePriceClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(pricel, 1, row);
+					price.Click += (s, e) => FirePriceClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(price, 1, row);
 					Label buyl =
 					    new Label()
 					    {
@@ -367,13 +365,13 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 					panel.Controls.Add(buyl, 0, row);
 					// Inserting at the front makes buy[0] level 1, matching info.Buy[0] in
 					// OnQuotationChanged.
-					buy.Insert(0, new Label[] {buyl, pricel, numl});
+					buy.Insert(0, new Label[] {buyl, price, num});
 
 					// The best bid, level 1, is drawn in bold.
 					if(i == 1)
 					{
-						pricel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
-						numl.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						price.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						num.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
 					}
 				}
 
@@ -402,9 +400,8 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 					    };
 					// The tag holds the level number (1 = best), which click events report.
 					num.Tag = (sellLevel - i + 1);
-					Label numl = num;
-					numl.Click += (s, e) => FireQtyClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(numl, 2, row);
+					num.Click += (s, e) => FireQtyClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(num, 2, row);
 					DrawingLabel price =
 					    new DrawingLabel()
 					    {
@@ -413,9 +410,8 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Dock = DockStyle.Fill
 					    };
 					price.Tag = (sellLevel - i + 1);
-					Label pricel = price;
-					pricel.Click += (s, e) => FirePriceClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(pricel, 1, row);
+					price.Click += (s, e) => FirePriceClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(price, 1, row);
 					Label selll =
 					    new Label()
 					    {
@@ -426,12 +422,12 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 					    };
 					panel.Controls.Add(selll, 0, row);
 					// Adding in order of level makes sell[0] level 1, matching info.Sell[0].
-					sell.Add(new Label[] {selll, pricel, numl});
+					sell.Add(new Label[] {selll, price, num});
 
 					if(i == sellLevel)
 					{
-						pricel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
-						numl.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						price.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						num.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
 					}
 				}
 
