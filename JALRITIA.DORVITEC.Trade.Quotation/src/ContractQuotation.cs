@@ -334,27 +334,27 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 					// Buy level i goes to row sellLevel + 2 + i. With 5/5 levels, level 1 is at
 					// row 8, directly under splitup at row 7, and level 5 is at row 12.
 					int row = buyLevel + sellLevel + 3 - (buyLevel - i + 1);
-					DrawingLabel num =
+					DrawingLabel qtyLabel =
 					    new DrawingLabel()
 					    {
 						    ForeColor = Colors[JALRITIA.DORVITEC.Trade.Quotation.Colors.White],
 						    Text = "-",
 						    Dock = DockStyle.Fill,
 					    };
-					num.Tag = i;
-					num.Click += (s, e) => FireQtyClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(num, 2, row);
-					DrawingLabel price =
+					qtyLabel.Tag = i;
+					qtyLabel.Click += (s, e) => FireQtyClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(qtyLabel, 2, row);
+					DrawingLabel priceLabel =
 					    new DrawingLabel()
 					    {
 						    ForeColor = Colors[JALRITIA.DORVITEC.Trade.Quotation.Colors.White],
 						    Text = "-",
 						    Dock = DockStyle.Fill
 					    };
-					price.Tag = i;
-					price.Click += (s, e) => FirePriceClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(price, 1, row);
-					Label buyl =
+					priceLabel.Tag = i;
+					priceLabel.Click += (s, e) => FirePriceClick(RowType.BUY, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(priceLabel, 1, row);
+					Label levelLabel =
 					    new Label()
 					    {
 						    TextAlign = ContentAlignment.MiddleRight,
@@ -362,16 +362,16 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Text = "买" + QuotationLevelString.LevelString[i],
 						    Dock = DockStyle.Fill
 					    };
-					panel.Controls.Add(buyl, 0, row);
+					panel.Controls.Add(levelLabel, 0, row);
 					// Inserting at the front makes buy[0] level 1, matching info.Buy[0] in
 					// OnQuotationChanged.
-					buy.Insert(0, new Label[] {buyl, price, num});
+					buy.Insert(0, new Label[] {levelLabel, priceLabel, qtyLabel});
 
 					// The best bid, level 1, is drawn in bold.
 					if(i == 1)
 					{
-						price.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
-						num.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						priceLabel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						qtyLabel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
 					}
 				}
 
@@ -391,7 +391,7 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 					// Sell level n is at row 0 and level 1 is at row sellLevel - 1, directly above
 					// splitdown, so the best prices on both sides sit next to the last price.
 					int row = i - 1;
-					DrawingLabel num =
+					DrawingLabel qtyLabel =
 					    new DrawingLabel()
 					    {
 						    ForeColor = Colors[JALRITIA.DORVITEC.Trade.Quotation.Colors.White],
@@ -399,20 +399,20 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Dock = DockStyle.Fill
 					    };
 					// The tag holds the level number (1 = best), which click events report.
-					num.Tag = (sellLevel - i + 1);
-					num.Click += (s, e) => FireQtyClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(num, 2, row);
-					DrawingLabel price =
+					qtyLabel.Tag = (sellLevel - i + 1);
+					qtyLabel.Click += (s, e) => FireQtyClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(qtyLabel, 2, row);
+					DrawingLabel priceLabel =
 					    new DrawingLabel()
 					    {
 						    ForeColor = Colors[JALRITIA.DORVITEC.Trade.Quotation.Colors.White],
 						    Text = "-",
 						    Dock = DockStyle.Fill
 					    };
-					price.Tag = (sellLevel - i + 1);
-					price.Click += (s, e) => FirePriceClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
-					panel.Controls.Add(price, 1, row);
-					Label selll =
+					priceLabel.Tag = (sellLevel - i + 1);
+					priceLabel.Click += (s, e) => FirePriceClick(RowType.SELL, (s as Label).Text, (int)(s as Label).Tag);
+					panel.Controls.Add(priceLabel, 1, row);
+					Label levelLabel =
 					    new Label()
 					    {
 						    TextAlign = ContentAlignment.MiddleRight,
@@ -420,14 +420,14 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 						    Text = "卖" + QuotationLevelString.LevelString[(sellLevel - i + 1)],
 						    Dock = DockStyle.Fill
 					    };
-					panel.Controls.Add(selll, 0, row);
+					panel.Controls.Add(levelLabel, 0, row);
 					// Adding in order of level makes sell[0] level 1, matching info.Sell[0].
-					sell.Add(new Label[] {selll, price, num});
+					sell.Add(new Label[] {levelLabel, priceLabel, qtyLabel});
 
 					if(i == sellLevel)
 					{
-						price.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
-						num.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						priceLabel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
+						qtyLabel.Font = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style | FontStyle.Bold);
 					}
 				}
 
