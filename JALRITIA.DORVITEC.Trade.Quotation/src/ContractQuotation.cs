@@ -525,9 +525,9 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 				l0[2].Text = info.Sell[i][1] == 0 ? "-" : info.Sell[i][1].ToString();
 			}
 
-			Color lnew = XColors.Get(Colors, info.BasePrice, info.New);
-			(newPrice as DrawingLabel).ForeColor = lnew;
-			(newQtt as DrawingLabel).ForeColor = lnew;
+			Color newColor = XColors.Get(Colors, info.BasePrice, info.New);
+			(newPrice as DrawingLabel).ForeColor = newColor;
+			(newQtt as DrawingLabel).ForeColor = newColor;
 			newPrice.Text = info.New == 0 ? "-" : MoneyTransfer.AsPrice(info.New, info.PriceDecimalPlaces);
 			// The last quantity keeps its previous text when a tick reports zero, unless the
 			// contract changed, in which case it is cleared to "-".
