@@ -189,7 +189,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
                         // Besides the decoded data, the event args carry the header values under
                         // keys "34" (as a long) and "749" (as an int).
                         ev.Invoke(this, new DataEventArgs<object, long, int>(data, message.Header.GetLong("34"),
-                            message.Header.GetInt("749")));
+                            message.Header.GetInt(Packet.RESPONSE_CODE)));
                         return;
                     }
 
@@ -221,7 +221,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
                     // call ForEachData without waiting on this method, and it will see the result
                     // just added.
                     ev.Invoke(this, new DataEventArgs<object, long, int>(data, message.Header.GetLong("34"),
-                        message.Header.GetInt("749")));
+                        message.Header.GetInt(Packet.RESPONSE_CODE)));
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
 
             // Any nonzero header code "749" builds the list and zero returns null, which is the
             // opposite of the fee strategy converters.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 results = new List<BindUnResult>();
                 // Rows are read straight from the message, one per role-menu pair.

@@ -127,7 +127,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             List<DeleteResult> result = null;
             // Unlike the query converters, rows are read only when header field 749 is non-zero;
             // zero yields null.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<DeleteResult>();
                 foreach (DataRow row in message)

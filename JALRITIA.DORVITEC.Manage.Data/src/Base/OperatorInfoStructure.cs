@@ -197,7 +197,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             List<Result> result = null;
             // A header result code of 0 under tag 749 returns null rather than an empty list; only
             // a non-zero code makes the rows be read.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<Result>();
                 foreach (DataRow row in (DataGroup)message)

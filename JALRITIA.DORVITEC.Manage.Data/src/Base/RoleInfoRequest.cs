@@ -202,7 +202,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             List<DeleteResult> result = null;
             // Rows are read only when header field 749 is non-zero; when it is zero the result is
             // null, not an empty list.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<DeleteResult>();
                 foreach (DataRow row in message)
@@ -387,7 +387,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             List<BinUnResult> result = null;
             // As with role deletion, rows are read only when field 749 is non-zero, and null is
             // returned otherwise.
-            if(message.Header.GetInt("749")!=0)
+            if(message.Header.GetInt(Packet.RESPONSE_CODE)!=0)
             {
                 result = new List<BinUnResult>();
                 foreach (DataRow row in message)

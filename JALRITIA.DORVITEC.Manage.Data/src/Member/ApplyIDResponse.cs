@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             logger.Debug("分配会员编码应答包:" + message.ToString());
             string result = null;
             // Returns the assigned code from the first row only when 749 is 0; otherwise null.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 result = message[0].GetString("1");
             }

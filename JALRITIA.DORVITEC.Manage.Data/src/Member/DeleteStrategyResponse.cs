@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("删除方案应答包" + message.ToString());
             List<ResultDetail> info = null;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 info = new List<ResultDetail>();

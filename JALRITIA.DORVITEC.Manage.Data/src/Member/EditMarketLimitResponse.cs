@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("修改系统限制应答包:" + message.ToString());
             // Only the header error code is returned, as a boxed int, and zero means success.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             return errorCode;
         }
     }
@@ -32,7 +32,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug("修改系统限制应答包:" + message.ToString());
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             SysLimitInfo info = null;
             if (errorCode == 0)
             {
@@ -120,7 +120,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug("修改会员限制应答包:" + message.ToString());
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             return errorCode;
         }
     }

@@ -153,7 +153,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
                 PageResult<GoodsMemberInfo> result = null;
                 // A non-zero code under header tag 749 is logged and the result is null; only code
                 // 0 builds a page.
-                int resultCode = message.Header.GetInt("749");
+                int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (resultCode != 0)
                 {
                     logger.Error("GoodsMember Query error: {0}", resultCode);
@@ -233,7 +233,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             {
                 logger.Debug(message.ToString());
                 // The raw code is returned, and callers treat 0 as success.
-                int resultCode = message.Header.GetInt("749");
+                int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 
                 if (resultCode != 0)
                 {
@@ -251,7 +251,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
-                int resultCode = message.Header.GetInt("749");
+                int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (resultCode != 0)
                 {
                     logger.Error("GoodsMember Edit error: {0}", resultCode);
@@ -268,7 +268,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
-                int resultCode = message.Header.GetInt("749");
+                int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (resultCode != 0)
                 {
                     logger.Error("GoodsMember Delete error: {0}", resultCode);

@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int resultNum = ((FieldMap)(message.Header)).GetInt("749");
+            int resultNum = ((FieldMap)(message.Header)).GetInt(Packet.RESPONSE_CODE);
             return resultNum;
         }
 
@@ -46,7 +46,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             logger.Debug(message.ToString());
             PageResult<MemberInfoCH> result = null;
             List<MemberInfoCH> list = null;
-            int resultNum = ((FieldMap)(message.Header)).GetInt("749");
+            int resultNum = ((FieldMap)(message.Header)).GetInt(Packet.RESPONSE_CODE);
             // 0 is the only code treated as success. Any other code yields null, not an empty
             // page.
             if (resultNum == 0)

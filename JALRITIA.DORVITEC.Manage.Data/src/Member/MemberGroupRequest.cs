@@ -315,7 +315,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("删除会员/客户组应答包:"+message.ToString());
             List<DeleteResult> results = null;
-            if (((FieldMap)message.Header).GetInt("749") != 0)
+            if (((FieldMap)message.Header).GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 results = new List<DeleteResult>();
                 foreach (DataRow row in (DataGroup)message)
@@ -365,7 +365,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("绑定会员/客户组应答包:"+message.ToString());
             List<BindUnResult> results = null;
-            if (((FieldMap)message.Header).GetInt("749") != 0)
+            if (((FieldMap)message.Header).GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 results = new List<BindUnResult>();
                 foreach (DataRow row in (DataGroup)message)

@@ -51,7 +51,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
             // Header "749" equal to zero is treated as success; any other value is treated as a
             // failed query.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 memberInfoList = new List<MemberInfo>();
 

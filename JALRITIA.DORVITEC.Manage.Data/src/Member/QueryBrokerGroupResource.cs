@@ -155,7 +155,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             logger.Debug("增加经纪人/市场人员组应答包" + message.ToString());
             System.Collections.Generic.List<AddBrokerGroupResponse.AddResultId> ids = null;
             
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 ids = new System.Collections.Generic.List<AddResultId>();
                 foreach (DataRow row in (DataGroup)message)
@@ -258,7 +258,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("删除经纪人/市场人员组应答包" + message.ToString());
             System.Collections.Generic.List<Result> list = null;
-            if (message.Header.GetInt("749") != 0) 
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0) 
             {
                 list = new System.Collections.Generic.List<Result>();
                 foreach (DataRow row in (DataGroup)message)
@@ -300,7 +300,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("经纪人/市场人员名下会员与组关系变动应答包:" + message.ToString());
             System.Collections.Generic.List<Result> list = null;
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 list = new System.Collections.Generic.List<Result>();
                 foreach (DataRow row in (DataGroup)message)

@@ -135,7 +135,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             PageResult<MemberPoundageInfo> pageResult = null;
             List<MemberPoundageInfo> memberPoundageInfoList = null;
             // 应答FieldMap
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 memberPoundageInfoList = new List<MemberPoundageInfo>();
                 // Group "4" is enumerated with no null check, unlike the other paged replies, so a

@@ -46,7 +46,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             List<ResultDetail> rateArr = null;
             // Header tag 749 is the result code. A value of 0 returns null, and any other value
             // returns the per-row details with their error codes, so null means success here.
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result != 0)
             {
                 rateArr = new List<ResultDetail>();
@@ -98,7 +98,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             List<ResultDetail> rateArr = null;
             // A non-zero code lists every returned row, not only the failed ones, so callers
             // should check each ErrorCode.
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result != 0)
             {
                 rateArr = new List<ResultDetail>();
@@ -145,7 +145,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("删除费率应答包:" + message.ToString());
             List<ResultDetail> rateArr = null;
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result != 0)
             {
                 rateArr = new List<ResultDetail>();

@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             // results, not a failure.
             List<BindUnResult> result = null;
             //异常代码:没返回“0”
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<BindUnResult>();
                 foreach (DataRow row in message)

@@ -124,7 +124,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             List<ResultInfo> result = null;
             // A non-zero header value "749" is the only case where rows are read. When it is zero
             // the method returns null, so callers have to handle null.
-            if (message.Header.GetInt("749")!=0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE)!=0)
             {
                 result = new List<ResultInfo>();
                 foreach (DataRow row in message as DataGroup)

@@ -41,7 +41,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 return null;
             }
             ResultInfo retResult = null;
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 // Here the message has already passed the same emptiness check above, so this
                 // branch repeats it.

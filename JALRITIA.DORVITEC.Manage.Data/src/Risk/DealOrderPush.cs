@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             List<DealOrderQueryResponse.DealOrderInfo> list = null;
 
             // A non-zero header 749 also gives null, so a null result can come from either check.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 list = new List<DealOrderQueryResponse.DealOrderInfo>();
 

@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
 
             // Rows are read only when header field 749 is 0. Any other value returns null, not an
             // empty list, so callers must check for null.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 list = new List<DealOrderInfo>();
 

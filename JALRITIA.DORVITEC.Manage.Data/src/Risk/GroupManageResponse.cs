@@ -94,7 +94,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             List<GroupInfo> infoList = null;
             // Rows are parsed only when status 749 is 0, otherwise the result is null. Tags 1 to 3
             // map to id, name and remark.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 infoList = new List<GroupInfo>();
                 foreach (DataRow row in message)
@@ -181,7 +181,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             List<ResultInfo> result = null;
             // The per-group list is built only when 749 is non-zero, each row giving a group id
             // and its error code. A zero status returns null.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<ResultInfo>();
                 foreach(DataRow row in message)
@@ -411,7 +411,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             }
 
             GroupList result = null;
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 if (message.IsEmpty)
                 {
@@ -526,7 +526,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             // As with delete, per-member results are built only on a non-zero status, and a zero
             // status returns null. Each row holds group id in tag 1, member id in tag 2 and error
             // code in tag 3.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 list = new List<Result>();
                 foreach (DataRow row in message)

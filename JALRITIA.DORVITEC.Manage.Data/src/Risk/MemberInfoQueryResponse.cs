@@ -63,7 +63,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
 
             PageResult<MemberInfo> ret = null;
 
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 DataGroup infos = ((DataGroup)message)[0].GetGroup("4");
 

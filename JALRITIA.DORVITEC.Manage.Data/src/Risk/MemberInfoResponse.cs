@@ -81,7 +81,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 return null;
             }
             List<MemberInfo> memberInfoList = null;
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 memberInfoList = new List<MemberInfo>();
                 foreach (DataRow row in message)

@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             List<PositionInfo> positionInfoList = null;
             // Unlike the other converters, there is no empty-message check before the header is
             // read.
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 positionInfoList = new List<PositionInfo>();
                 foreach (DataRow row in message)

@@ -73,7 +73,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 return ret;
             }
 
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 // Paging fields and the member group are all read from the first row only.
                 DataGroup infos = ((DataGroup)message)[0].GetGroup("4");

@@ -83,7 +83,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         public object Convert(Message message)
         {
             List<OrderInfo> orderList = null;
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 orderList = new List<OrderInfo>();
                 foreach (DataRow row in message)

@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 return null;
             }
             ResultInfo info = null;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 DataGroup group1 = message[0].GetGroup("1");
@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             }
             PageResult<OrderInfo> result = null;
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 // A missing group "4" yields an empty list.

@@ -202,7 +202,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
                 // Header tag 749 carries the return code; anything other than 0 skips parsing and
                 // returns null, so callers must handle a null page.
-                int retCode = message.Header.GetInt("749");
+                int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 if (retCode == 0)
                 {

@@ -78,7 +78,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 logger.Debug(message.ToString());
                 PageResult<CHAccountRecoderInfo> result = null;
                 List<CHAccountRecoderInfo> infos = null;
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Each row replaces the page, so with several rows only the last one is
                     // returned.

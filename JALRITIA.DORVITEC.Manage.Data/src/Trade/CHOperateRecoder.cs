@@ -110,7 +110,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 PageResult<CHOperateRecoderInfo> pageResult = null;
                 IList<CHOperateRecoderInfo> data = null;
                 // Any non-zero result code in header tag 749 makes this return null.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Only the last row's page survives if the reply carries more than one row.
                     foreach (DataRow dr in message)

@@ -27,7 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int resultCode = message.Header.GetInt("749");
+            int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<ClearingPriceType> clearingPriceList = null;
             // Result code 0 means rows are read; any other code returns null.
             if (resultCode == 0)

@@ -15,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             logger.Debug(message.ToString());
             // Header field 749 is the result code, where 0 is success. The code is returned as is
             // so the caller can decide what to do on failure.
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (ret != 0)
             {
                 logger.Error("error code {0}", ret);

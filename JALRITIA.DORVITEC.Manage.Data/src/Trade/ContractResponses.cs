@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             PageResult<Contract> pageResult = null;
 
@@ -165,7 +165,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (errorCode != 0)
                 logger.Error("error code {0}", errorCode);
@@ -186,7 +186,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (errorCode != 0)
                 logger.Error("error code {0}", errorCode);

@@ -76,7 +76,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             logger.Debug(message.ToString());
             // The result status is read from header field 749, not from the body, and is returned
             // boxed as an int.
-            int nStatus = message.Header.GetInt("749");
+            int nStatus = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return nStatus;
         }

@@ -216,7 +216,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             logger.Debug(message.ToString());
 
             // The header code is returned as is; nonzero is also logged as an error.
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorcode != 0)
             {
                 logger.Error("goods add error: {0}", errorcode);
@@ -235,7 +235,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorcode != 0)
             {
                 logger.Error("goods edit error: {0}", errorcode);
@@ -254,7 +254,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorcode != 0)
             {
                 logger.Error("goods delete error: {0}", errorcode);
@@ -273,7 +273,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             // Null is returned on error and an empty list when the call succeeds with no goods.
             List<Goods> goodsAll = null;
 
@@ -319,7 +319,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             Goods goods = null;
             if (errorcode == 0)
             {
@@ -365,7 +365,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorcode != 0)
             {
                 logger.Error("CH goods add error: {0}", errorcode);
@@ -384,7 +384,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             logger.Debug(message.ToString());
 
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<GoodsCH> results = null;
             List<GoodsCH> goodssCH = null;
             if (errorcode == 0)

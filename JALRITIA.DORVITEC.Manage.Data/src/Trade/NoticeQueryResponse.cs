@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 			int limit;
 			int totalsize;
 
-			long errorCode = message.Header.GetInt("749");
+			long errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 			// A nonzero header code yields null, and so does a reply with no rows.
 			if (errorCode == 0)
 			{

@@ -98,7 +98,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
         public static TradingMonth GetTradingMonth(Message message)
         {
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             TradingMonth tradingMonth = null;
             if (result == 0)
             {
@@ -155,7 +155,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result != 0)
             {
                 logger.Error("删除失败 code: {0}", result);
@@ -191,7 +191,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
         public object Convert(Message message)
         {
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             NaturalOpenClearingDays data = null;
             if (result == 0)
             {

@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             logger.Debug("查询有效或有持仓合约响应：" + message);
             // A non-zero result is logged and returns null; zero always returns a page, possibly
             // empty.
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<ValidOrPositionContract> pageResult = null;
             IList<ValidOrPositionContract> data = null;
             if (result == 0)

@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
                 return null;
             }
             // The header value decides which field carries the reply text.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
                 return message[0].GetString("1");
             else
                 return message[0].GetString("2").ToString();

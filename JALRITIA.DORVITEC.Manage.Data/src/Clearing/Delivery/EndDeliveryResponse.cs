@@ -81,7 +81,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
             logger.Debug("撤销匹配应答包"+message.ToString());
 
             List<CancleResult> resultList = null;
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 if (message.IsEmpty) { return null; }
                 resultList = new List<CancleResult>();

@@ -83,7 +83,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             List<CancleResult> list = null;
             // Rows are read only when header tag 749 is non-zero, and each one pairs an apply id
             // with its error code. A zero status returns null.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 if (message.IsEmpty)
                 {

@@ -142,7 +142,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 string contractID = string.Empty;
                 // Header field "749" carries the error code; zero means success, and any other
                 // value is only logged.
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (errorCode != 0)
                 {
                     logger.Error("error code {0}", errorCode);
@@ -173,7 +173,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 logger.Debug(message.ToString());
 
                 string contractID = string.Empty;
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (errorCode != 0)
                 {
                     logger.Error("error code {0}", errorCode);
@@ -202,7 +202,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
                 logger.Debug(message.ToString());
 
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 PageResult<Contract> pageResult = null;
                 List<Contract> conList = null;
                 if (errorCode == 0)

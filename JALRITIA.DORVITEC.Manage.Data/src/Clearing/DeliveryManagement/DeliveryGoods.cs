@@ -172,7 +172,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
                 logger.Debug(message.ToString());
                 string retid = string.Empty;
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 if (errorCode != 0)
                 {
@@ -210,7 +210,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
                 logger.Debug(message.ToString());
                 string retid = string.Empty;
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 if (errorCode != 0)
                 {
@@ -249,7 +249,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
                 logger.Debug(message.ToString());
                 string retid = string.Empty;
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 if (errorCode != 0)
                 {
@@ -289,7 +289,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
 
               logger.Debug(message.ToString());
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 List<DeliveryGoodsInfo> goodsList = null;
                 PageResult<DeliveryGoodsInfo> retResult = null;
                 int total = 0;

@@ -151,7 +151,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             {
                 logger.Debug(message.ToString());
 
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 List<HoursInfo> infos = null;
 
@@ -211,7 +211,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
 
                 long id = 0;
 
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
 
 

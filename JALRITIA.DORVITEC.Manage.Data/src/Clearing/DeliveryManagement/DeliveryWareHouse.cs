@@ -215,7 +215,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 long id = 0;
                 // A return code of 0 means success. The id comes from the first row only, and 0 is
                 // returned on failure or when there are no rows.
-                int result = message.Header.GetInt("749");
+                int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
                     foreach (DataRow item in (DataGroup)message)
@@ -242,7 +242,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 long id = 0;
                 // Same contract as AddResponse: the id from the first row on code 0, and 0
                 // otherwise.
-                int result = message.Header.GetInt("749");
+                int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
                     foreach (DataRow item in (DataGroup)message)
@@ -269,7 +269,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 long id = 0;
                 // Same contract as AddResponse: the id from the first row on code 0, and 0
                 // otherwise.
-                int result = message.Header.GetInt("749");
+                int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
                     foreach (DataRow item in (DataGroup)message)
@@ -297,7 +297,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
-                int result = message.Header.GetInt("749");
+                int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 List<WareHouseInfo> infoList = null;
                 PageResult<WareHouseInfo> list = null;
                 int start = 0;

@@ -26,7 +26,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             List<Info> infoList = null;
             // The list is built only when header field "749" is nonzero; a zero code returns null,
             // the same value an empty message returns.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 infoList = new List<Info>();
                 foreach (FieldMap map in message)

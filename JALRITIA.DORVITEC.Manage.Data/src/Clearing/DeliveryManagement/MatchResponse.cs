@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             // A nonzero code in header field "749" selects field "1" of the body, a zero code
             // selects field "2"; either way the caller receives a string and must know which case
             // produced it.
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 return (message[0] as FieldMap).GetString("1");
             }

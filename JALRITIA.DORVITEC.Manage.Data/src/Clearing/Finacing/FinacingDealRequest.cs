@@ -172,7 +172,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             long id = -1;
             if (result == 0)
             {
@@ -200,7 +200,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             
             PageResult<FinacingDeal> pageResult = null;
             if (result == 0)
@@ -259,7 +259,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
 			if (result != 0)
 			{
 				logger.Error("融资回收错误: {0}", result);
@@ -279,7 +279,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<Wreciept> wreciepts = null;
             if (result == 0)
             {
@@ -311,7 +311,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<Wreciept> wreciepts = null;
             if (result == 0)
             {

@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             logger.Debug(message.ToString());
             // A non-zero header code 749 makes the method return null without reading any row.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             FinacingCredentails record = null;
 
             if (errorCode == 0)

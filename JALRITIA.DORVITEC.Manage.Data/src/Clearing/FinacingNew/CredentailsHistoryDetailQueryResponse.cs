@@ -23,7 +23,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             logger.Debug(message.ToString());
             // The history reply uses the same field layout as the current detail reply, and on a
             // non-zero code 749 the result is null.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             FinacingCredentails record = null;
 
             if (errorCode == 0)

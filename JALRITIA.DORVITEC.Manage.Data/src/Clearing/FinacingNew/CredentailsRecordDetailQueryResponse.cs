@@ -27,7 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             logger.Debug(message.ToString());
             // A non-zero header code 749 gives a null result; only the first row is converted
             // otherwise.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             CredentailsRecord record = null;
 
             if (errorCode == 0)

@@ -23,7 +23,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             logger.Debug(message.ToString());
             // A non-zero header code 749 means the request failed, and the method then returns
             // null instead of an empty page.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<CredentailsRecord> page = null;
 
             if (errorCode == 0)
@@ -157,7 +157,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public object Convert(JALRITIA.Net.Message message)
         {
             logger.Debug(message.ToString());
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<CredentaiResult> results = null;
 
             // A list is built only when the header code is non-zero, so null means the whole

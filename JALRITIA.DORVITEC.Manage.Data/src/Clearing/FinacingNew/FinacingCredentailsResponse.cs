@@ -55,7 +55,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             logger.Debug(message.ToString());
             // Edit outcome is taken only from header status field 749. Reply rows are not read.
-            int flag = message.Header.GetInt("749");
+            int flag = message.Header.GetInt(Packet.RESPONSE_CODE);
             return flag;
         }
 
@@ -78,7 +78,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             logger.Debug(message.ToString());
             // A nonzero status in header field 749 makes this return null rather than an empty
             // page, so callers have to test for null.
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<FinacingCredentails> pr = null;
             if (errorcode == 0)
             {
@@ -185,7 +185,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             // Parsing is identical to CredentailsQueryResponse, so a change to the row layout has
             // to be made in both places.
             logger.Debug(message.ToString());
-            int errorcode = message.Header.GetInt("749");
+            int errorcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<FinacingCredentails> pr = null;
             if (errorcode == 0)
             {

@@ -19,9 +19,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<Result> list = null;
-            if (message.Header.GetInt("749") != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 list = new List<Result>();
                 foreach (DataRow dataRow in message)

@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew {
         public object Convert(Message message) {
             logger.Debug(message.ToString());
             // Only a header value of 0 counts as success. Any other value returns null.
-            int number = message.Header.GetInt("749");
+            int number = message.Header.GetInt(Packet.RESPONSE_CODE);
             FinacingTicket ticket = null;
             if (number == 0) {
                 // Only the first row is read. The break drops any further rows.

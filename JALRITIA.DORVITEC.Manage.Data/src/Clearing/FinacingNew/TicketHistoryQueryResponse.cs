@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<FinacingTicket> pageResult = null;
             if (ret == 0)
             {

@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew {
             logger.Debug(message.ToString());
             // Only a header value of 0 is treated as success. Any other value skips all parsing
             // and returns null.
-            int number = message.Header.GetInt("749");
+            int number = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<TicketRecord> result = null;
             if (number == 0) {
                 List<TicketRecord> list = new List<TicketRecord>();

@@ -269,7 +269,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
                     // Only the status code is returned; the caller decides what a non-zero code
                     // means.
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return code;
                 }
             }
@@ -284,7 +284,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return code;
                 }
             }
@@ -299,7 +299,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return code;
                 }
             }
@@ -314,7 +314,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return code;
                 }
             }
@@ -329,7 +329,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResultSum<AppBusinessClass.FinancingInfo, long> result = null;
                     // A failed code or a reply with no elements yields null rather than an empty
                     // page.
@@ -404,7 +404,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResultSum<AppBusinessClass.TicketUserFinancingInfo, long?> result = null;
                     if (code == 0 && message.Count > 0)
                     {
@@ -484,7 +484,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt("749");
+                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
                     AppBusinessClass.FinancingAmountSumInfo result = null;
                     // Null on a failed code or empty reply; otherwise the totals come from the
                     // first element only.

@@ -103,7 +103,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int err = message.Header.GetInt("749");
+                    int err = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResult<FinancingAllotInfo> pageInfo = null;
                     // Needs success and at least one row; otherwise returns null. Only the first
                     // row's paging and detail group are read.
@@ -147,7 +147,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     // Allocation replies carry no body that is read here; only the header error
                     // code is returned, 0 for success.
                     logger.Debug(message.ToString());
-                    int err = message.Header.GetInt("749");
+                    int err = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return err;
                 }
 
@@ -161,7 +161,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int err = message.Header.GetInt("749");
+                    int err = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return err;
                 }
 

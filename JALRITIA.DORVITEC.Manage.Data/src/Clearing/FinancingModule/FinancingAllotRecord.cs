@@ -126,7 +126,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
 
                     // Header tag 749 is the result code; any value other than 0 returns null.
-                    int result = message.Header.GetInt("749");
+                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     PageResult<FinancingAllotRecordInfo> qryResult = null;
 
@@ -204,7 +204,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
 
                     // The edit reply carries only the header result code, and it is returned
                     // unchanged, so 0 means success.
-                    int result = message.Header.GetInt("749");
+                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return result;
                 }

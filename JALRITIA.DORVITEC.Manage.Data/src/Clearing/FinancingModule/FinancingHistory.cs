@@ -78,7 +78,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
                     // Header tag 749 is the result code; anything other than zero returns null
                     // rather than an empty page, so callers must check for null.
-                    int resultCode = message.Header.GetInt("749");
+                    int resultCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResultSum<FinancingInfo,long> pageResultSum = null;
                     // A success reply with no rows also returns null.
                     if (resultCode == 0 && message.Count > 0)

@@ -59,7 +59,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
                     // The raw result code is returned boxed as an int; zero is the success value
                     // the other converters here test for.
-                    int result = message.Header.GetInt("749");
+                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return result;
                 }         

@@ -445,7 +445,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -461,7 +461,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -477,7 +477,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -493,7 +493,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     object result = null;
                     // Returns null on a non-zero code or when the reply has no rows; callers must
                     // handle null apart from an empty page.
@@ -607,7 +607,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -623,7 +623,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -639,7 +639,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return errorCode;
                 }
             }
@@ -655,7 +655,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt("749");
+                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     List<EntityClass.TicketUserInfo> info=null;
                     // Any non-zero code returns null; success with no rows returns an empty list.
                     if (errorCode == 0)

@@ -61,7 +61,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Net.Message message)
                 {
                     logger.Debug(message.ToString());
-                    int returnCode = message.Header.GetInt("749");
+                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResultSum<EntityClass.TicketUserHistoryInfo, long?> resultSum = null;
                     // A success reply with no rows also yields null, so callers can treat null as
                     // no page.

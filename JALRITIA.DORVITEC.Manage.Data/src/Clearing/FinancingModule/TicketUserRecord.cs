@@ -96,7 +96,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
                     // Header key 749 is the result code; any value other than 0 makes Convert
                     // return null.
-                    int result = message.Header.GetInt("749");
+                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResult<EntityClass.TicketUserRecordInfo> data = null;
                     // A success reply with no rows also returns null rather than an empty page.
                     if (result == 0 && message.Count > 0)

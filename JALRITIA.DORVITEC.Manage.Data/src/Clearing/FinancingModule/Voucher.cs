@@ -331,7 +331,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int error = message.Header.GetInt("749");
+                    int error = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return error;
                 }
@@ -343,7 +343,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int error = message.Header.GetInt("749");
+                    int error = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return error;
                 }
@@ -355,7 +355,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int error = message.Header.GetInt("749");
+                    int error = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return error;
                 }
@@ -366,7 +366,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int error = message.Header.GetInt("749");
+                    int error = message.Header.GetInt(Packet.RESPONSE_CODE);
                     PageResultSum<VoucherInfo, double> pageResult = null;
                     // A failed reply or one with no rows gives null, not an empty page, so callers
                     // must check for null.
@@ -429,7 +429,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int error = message.Header.GetInt("749");
+                    int error = message.Header.GetInt(Packet.RESPONSE_CODE);
                     VoucherDetailInfo info = null;
                     if (error == 0 && message.Count > 0)
                     {

@@ -126,7 +126,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
             public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
-                int err = message.Header.GetInt("749");
+                int err = message.Header.GetInt(Packet.RESPONSE_CODE);
                 // Null on error, or when the message has no rows.
                 PageResult<AdjustAllotInfo> allotList = null;
 

@@ -86,7 +86,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
             {
                 logger.Debug(message.ToString());
                 PageResult<Result> page = null;
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     int start = 0, limit = 0, total = 0;
                     List<Result> results = new List<Result>();

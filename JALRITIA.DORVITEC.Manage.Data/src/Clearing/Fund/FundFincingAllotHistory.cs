@@ -171,7 +171,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
 
                 // Header tag 749 is the result code; only 0 is treated as success, and any other
                 // value returns null rather than an empty page.
-                int result = message.Header.GetInt("749");
+                int result = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 // Stays null when the call fails or the reply has no rows, so callers must check
                 // for null.

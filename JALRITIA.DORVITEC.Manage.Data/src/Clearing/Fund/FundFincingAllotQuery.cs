@@ -149,7 +149,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
             public object Convert(Message message)
             {
                 logger.Debug(message.ToString());
-                int returnCode = message.Header.GetInt("749");
+                int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 PageResult<FinacingAllotInfo> result = null;
                 if (returnCode == 0)
                 {

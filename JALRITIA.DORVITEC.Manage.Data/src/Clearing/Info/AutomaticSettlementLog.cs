@@ -364,7 +364,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                     else
                     {
                         // Header field "749" is read only when the body field is blank.
-                        int iRet = message.Header.GetInt("749");
+                        int iRet = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                         return iRet;
                     }
@@ -421,7 +421,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 logger.Debug("停止发送短信报警响应包:" + message.ToString());
                 if (message.Count > 0)
                 {
-                    int iRet = message.Header.GetInt("749");
+                    int iRet = message.Header.GetInt(Packet.RESPONSE_CODE);
 
                     return iRet;
                 }

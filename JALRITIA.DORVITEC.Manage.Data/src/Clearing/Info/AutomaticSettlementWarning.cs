@@ -293,7 +293,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (((DataGroup)message).Count > 0)
                 {
-                    int returnCode = message.Header.GetInt("749");
+                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;
                     
                 }
@@ -321,7 +321,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (((DataGroup)message).Count > 0)
                 {
-                    int returnCode = message.Header.GetInt("749");
+                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;
 
                 }
@@ -349,7 +349,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (((DataGroup)message).Count > 0)
                 {
-                    int returnCode = message.Header.GetInt("749");
+                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;
 
                 }

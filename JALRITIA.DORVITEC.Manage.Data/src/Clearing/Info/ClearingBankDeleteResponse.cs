@@ -25,7 +25,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
 
             // 响应码
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             // Null means the whole delete request failed; a list means it ran, with each bank's
             // own outcome in its entry.

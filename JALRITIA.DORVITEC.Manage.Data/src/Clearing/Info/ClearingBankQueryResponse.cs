@@ -28,7 +28,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
 
             // 响应码
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             // Stays null on failure, so callers must tell a null result (failed query) from an
             // empty list (no banks matched).

@@ -216,7 +216,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error != 0)
             {
                 logger.Error("添加银行信息错误: {0}", error);

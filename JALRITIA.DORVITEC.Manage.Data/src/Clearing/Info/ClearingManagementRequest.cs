@@ -183,7 +183,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int reasonCode = message.Header.GetInt("749");
+            int reasonCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<TradingDay> resultList = null;
             if (reasonCode == 0)
             {

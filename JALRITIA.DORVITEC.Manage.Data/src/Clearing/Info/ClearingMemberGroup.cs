@@ -223,7 +223,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
             // Header field "749" carries the error code; 0 means success in every converter here.
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             // Returns -1 on error or when no row arrives. With several rows, the last row's
             // GROUP_ID wins.
@@ -251,7 +251,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
             // Null on error, but an empty list on success with no rows, so callers can tell the
             // two apart.
             List<ClearingMemberGroup> groupList = null;
@@ -287,7 +287,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (err != 0)
             {
@@ -309,7 +309,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<DeleteResult<long>> result = null;
             if (err == 0)
             {
@@ -349,7 +349,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (err != 0)
             {
@@ -367,7 +367,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (err != 0)
             {
@@ -389,7 +389,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// </summary>
         public static PageResult<ClearingMember> GetMembersList(Message message)
         {
-            int err = message.Header.GetInt("749");
+            int err = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<ClearingMember> pageList = null;
             if (err == 0)
             {

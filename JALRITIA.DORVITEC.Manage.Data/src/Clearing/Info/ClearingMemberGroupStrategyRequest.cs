@@ -110,7 +110,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
             // Header field 749 is the result code. 0 means success, and any other value is logged
             // and returned unchanged as a boxed int.
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (ret != 0)
             {
                 logger.Error("error: {0}", ret);
@@ -128,7 +128,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (ret != 0)
             {
                 logger.Error("error: {0}", ret);
@@ -147,7 +147,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int ret = message.Header.GetInt("749");
+            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
             // A nonzero code returns null, but code 0 with no rows returns an empty list, so
             // callers can tell a failure from no matches.
             List<ClearingMemberGroupStrategy> list = null;

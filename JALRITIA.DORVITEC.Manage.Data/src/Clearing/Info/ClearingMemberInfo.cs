@@ -361,7 +361,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
             // Field 749 of the header holds the result code; zero means success, and the code
             // itself is returned so the caller can decide what to show.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 logger.Error("error code {0}", code);
@@ -380,7 +380,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
             List<ClearingMember> members = null;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // On a non-zero code the result stays null, so a null return means failure while an
             // empty list means success with no matches.
             if (code == 0)
@@ -514,7 +514,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             ClearingMember member = null;
             if (code == 0)
             {
@@ -639,7 +639,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             ClearingMember member = null;
             if (code == 0)
             {
@@ -681,7 +681,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<MemeberIdRange> memeberIdRange = null;
             if (code == 0)
             {
@@ -711,7 +711,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 logger.Error("error code {0}", code);
@@ -744,7 +744,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<MemberLevel> memberLevel = null;
             if (code == 0)
             {

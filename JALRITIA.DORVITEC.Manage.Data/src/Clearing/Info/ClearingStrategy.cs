@@ -134,7 +134,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             long strategyID = -1;
             // Header tag "749" carries the server's result code, and zero means success; every
             // converter in these files checks it the same way.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode == 0)
             {
                 foreach (DataRow row in message)
@@ -162,7 +162,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            Int32 errorCode = message.Header.GetInt("749");
+            Int32 errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode == 0)
             {
                 Dictionary<long, ClearingStrategy> strategyMap = new Dictionary<long, ClearingStrategy>();
@@ -198,7 +198,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            Int32 errorCode = message.Header.GetInt("749");
+            Int32 errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             ClearingStrategy strategy = null;
             if (errorCode == 0)
             {
@@ -285,7 +285,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            Int32 errorCode = message.Header.GetInt("749");
+            Int32 errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode != 0)
             {
                 logger.Error("error: {0}", errorCode);
@@ -303,7 +303,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            Int32 errorCode = message.Header.GetInt("749");
+            Int32 errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode != 0)
             {
                 logger.Error("error: {0}", errorCode);

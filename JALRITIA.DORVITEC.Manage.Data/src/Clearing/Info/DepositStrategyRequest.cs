@@ -185,7 +185,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
 
             // Stays -1 on a failed code or an empty reply, so -1 means no new ID.
             long result = -1;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 foreach (DataRow row in message)
@@ -208,7 +208,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 // Stays null when the code is zero but there are no rows, so the caller gets null
@@ -249,7 +249,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 // Rows are one per rate, so strategies are merged by ID; only the ID and name are
@@ -286,7 +286,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // The raw result code is returned; zero means the edit succeeded.
             return code;
         }
@@ -302,7 +302,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // The raw result code is returned; zero means the delete succeeded.
             return code;
         }

@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
             // Header tag "749" is the result code and is returned as is, so the caller decides
             // what a non-zero code means.
-            int reason = message.Header.GetInt("749");
+            int reason = message.Header.GetInt(Packet.RESPONSE_CODE);
             return reason;
         }
     }
@@ -33,7 +33,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
             // Rows are parsed only when the result code is 0; any other code returns null.
-            int reason = message.Header.GetInt("749");
+            int reason = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (reason == 0)
             {
@@ -78,7 +78,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int reason = message.Header.GetInt("749");
+            int reason = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             // A non-zero result code returns null. On success the result is a list, which is empty
             // when there are no rows.

@@ -13,7 +13,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
 
             // Header "749" is 0 on success; any other value is logged and returned to the caller.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode != 0)
             {
                 logger.Error("error: {0}", errorCode);

@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
 
             // Only a 0 code yields a list; any other code returns null. A success reply with no
             // rows gives an empty list.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             List<MemberBankRelationQueryResult> containers = null;
 

@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
 
             // Any nonzero code leaves the list null, so callers must tell null (error) apart from
             // an empty list (success with no funds).
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<MemberFundRecord> list = null;
             if(retCode == 0)
             {

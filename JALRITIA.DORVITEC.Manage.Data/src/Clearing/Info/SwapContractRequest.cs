@@ -414,7 +414,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public Object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<SwapContractPriceInfo> result = null;
             if (error == 0)
             {
@@ -457,7 +457,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public Object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<SwapContractInfo> result = null;
             if (error == 0)
             {
@@ -488,7 +488,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public Object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error != 0)
             {
                 logger.Error("error: {0}", error);
@@ -507,7 +507,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         public Object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             TypePriceInfo result = null;
             if (error != 0)
             {

@@ -823,7 +823,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport
                     logger.Debug(message.ToString());               
                     // The result is an integer read from header field "749", not from the body.
                     // The caller gets only this number back, boxed as an object.
-                    return  message.Header.GetInt("749");
+                    return  message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -909,7 +909,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport
                     logger.Debug(message.ToString());
                     // Like single review, the double-review reply yields only the integer in
                     // header field "749".
-                    return message.Header.GetInt("749");
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -928,7 +928,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport
                 {
                     logger.Debug(message.ToString());
                     // The double close-out reply also returns only the header field "749" integer.
-                    return message.Header.GetInt("749");
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion

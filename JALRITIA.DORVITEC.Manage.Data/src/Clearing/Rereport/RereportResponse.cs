@@ -15,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport
         {
             logger.Debug("上报会员应答包:" + message.ToString());
             int rereportFlag = 0;
-            rereportFlag =  message.Header.GetInt("749");
+            rereportFlag =  message.Header.GetInt(Packet.RESPONSE_CODE);
             return rereportFlag;
         }
     }
@@ -31,7 +31,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Rereport
         {
             logger.Debug("上报报表应答包:" + message.ToString());
             int rereportFlag = 0;
-            rereportFlag = message.Header.GetInt("749");
+            rereportFlag = message.Header.GetInt(Packet.RESPONSE_CODE);
             return rereportFlag;
         }
     }

@@ -23,7 +23,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             logger.Debug(message.ToString());
             PageResult<AccountNumberResult> result = null;
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 Dictionary<string, AccountNumberResult> map = new Dictionary<string, AccountNumberResult>();

@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<CategoryRank> pageResult = null;
             List<CategoryRank> resultList = null;
             // Non-zero codes are logged and give null; code 0 with no rows gives an empty page.

@@ -62,7 +62,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             List<DailyAveragePoundageResponse> o = null;
             // Only code 0 counts as success; any other value is logged and the method returns
             // null.
-            if ((code = message.Header.GetInt("749")) != 0)
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) != 0)
             {
                 logger.Error("code: {0}", code);
             }

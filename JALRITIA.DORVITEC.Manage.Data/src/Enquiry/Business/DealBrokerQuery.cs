@@ -305,7 +305,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             List<DealBrokerResult> list = null;
             // The result code is stored in code before the comparison so the failure branch can
             // log it.
-            if ((code = message.Header.GetInt("749")) == (int)ResultCode.Success)
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == (int)ResultCode.Success)
             {
                 list = new List<DealBrokerResult>();
                 // Paging counters start at zero, so an empty reply still yields a PageResult with

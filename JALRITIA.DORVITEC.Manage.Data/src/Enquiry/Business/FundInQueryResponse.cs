@@ -124,7 +124,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             // Only a zero code in header field "749" produces a page. Any other code is logged and
             // returns null, and so does an empty message whose code is zero, which gives an empty
             // page.
-            if ((errorCode = message.Header.GetInt("749")) == 0)
+            if ((errorCode = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)
             {
                 resultList = new List<FundInResult>();
                 

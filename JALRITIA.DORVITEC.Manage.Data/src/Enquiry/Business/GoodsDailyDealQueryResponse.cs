@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             // empty list when it is zero.
             List<GoodsDailyDealResponse> data = null;
             int code = 0;
-            if ((code = message.Header.GetInt("749")) != 0)
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) != 0)
             {
                 //记录错误代码
                 logger.Error("code: {0}", code);

@@ -160,7 +160,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             //返回的结果码    
             int code = 0;
             // The code is captured before the comparison so it can be logged on failure.
-            if((code = message.Header.GetInt("749")) != (int)ResultCode.Success)
+            if((code = message.Header.GetInt(Packet.RESPONSE_CODE)) != (int)ResultCode.Success)
             {
                 logger.Error("code: {0}", code);
                 return null;

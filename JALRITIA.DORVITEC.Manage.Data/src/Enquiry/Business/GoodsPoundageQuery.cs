@@ -161,7 +161,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
             int code = 0;
             // Any code other than Success stops conversion at once; the caller gets null rather
             // than an empty list.
-            if((code = message.Header.GetInt("749")) != (int)ResultCode.Success)
+            if((code = message.Header.GetInt(Packet.RESPONSE_CODE)) != (int)ResultCode.Success)
             {
                 logger.Error("code: {0}", code);
                 return null;

@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                 int start = 0;
                 int limit = 0;
                 int totalSize = 0;
-                if ((message.Header.GetInt("749")) == 0)
+                if ((message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)
                 {
                     // Only the first row is read; its group holds the records and the loop ends
                     // after it.
@@ -67,7 +67,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                 logger.Debug(message.ToString());
                 // Returns the raw result code from tag 749; 0 is the success value the other
                 // converters test for.
-                return message.Header.GetInt("749");
+                return message.Header.GetInt(Packet.RESPONSE_CODE);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<MemberPositionResult> pr = null;
             List<MemberPositionResult> list = null;
             // A nonzero code is logged at error level and returns null, so callers must check for

@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<RiskDailyReport> pr = null;
             List<RiskDailyReport> list = null;
             // Only code 0 builds a page; any other code is logged and the caller gets null rather

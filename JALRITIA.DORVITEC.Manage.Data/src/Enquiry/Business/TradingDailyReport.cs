@@ -110,7 +110,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
 
             PageResult<TradingDailyReport> result = null;
             // Header field "749" is the result code; only zero means the rows can be read.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 List<TradingDailyReport> payOutList = new List<TradingDailyReport>();

@@ -95,7 +95,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             PageResult<TradingMonthReport> pageResult = null;
 

@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Delivery
             int code = -1;
             PageResult<DeliveryQueryResult> o = null;
 
-            if ((code = message.Header.GetInt("749")) == 0)//纠错码
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)//纠错码
             {
                 List<DeliveryQueryResult> Results = new List<DeliveryQueryResult>();
 
@@ -108,7 +108,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Delivery
             int code = -1;
             PageResult<DeliveryQuerySumResult> o = null;
 
-            if ((code = message.Header.GetInt("749")) == 0)//纠错码
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)//纠错码
             {
                 List<DeliveryQuerySumResult> Results = new List<DeliveryQuerySumResult>();
 

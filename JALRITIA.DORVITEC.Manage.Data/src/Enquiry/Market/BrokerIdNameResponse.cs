@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             List<BrokerIdName> list = null;
             if (code == 0)

@@ -136,7 +136,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
             List<BrokerMemberInfoResult> rets = null;
             // Header tag "749" holds the result code, and 0 means success. Any other code is
             // logged and yields null.
-            if ((result = message.Header.GetInt("749")) == 0)
+            if ((result = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)
             {
                 rets = new List<BrokerMemberInfoResult>();
 

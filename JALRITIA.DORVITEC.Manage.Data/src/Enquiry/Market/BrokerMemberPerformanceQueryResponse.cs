@@ -78,7 +78,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
 
             PageResult<BrokerMemberPerformanceResult> pageResult = null;
 
-            int retcode = message.Header.GetInt("749");
+            int retcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<BrokerMemberPerformanceResult> list = null;
 
             if (retcode == 0)
@@ -171,7 +171,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
 
             PageResult<BrokerMemberRefundResult> pageResult = null;
 
-            int retcode = message.Header.GetInt("749");
+            int retcode = message.Header.GetInt(Packet.RESPONSE_CODE);
             List<BrokerMemberRefundResult> list = null;
 
             if (retcode == 0)

@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<DealQueryDetailResult> pageResult = null;
             List<DealQueryDetailResult> resultList = null;
             if (code == 0)
@@ -92,7 +92,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<DealQuerySumResult> pageResult = null;
             List<DealQuerySumResult> resultList = null;
             if (code == 0)

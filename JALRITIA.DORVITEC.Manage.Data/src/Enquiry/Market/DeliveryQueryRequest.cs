@@ -332,7 +332,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<DeliveryQueryResult> result = null;
             List<DeliveryQueryResult> deliveryQueryResults = null;
             if (code == 0)

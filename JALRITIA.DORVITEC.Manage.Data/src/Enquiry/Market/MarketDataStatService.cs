@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
             logger.Debug(message.ToString());
             // Tag 749 in the header is the server's return code; only 0 builds a page, anything
             // else is logged and null is returned.
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             // Callers must handle null here, since a failed return code yields no page at all, not
             // an empty one.
@@ -81,7 +81,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
             logger.Debug(message.ToString());
             // Same return-code rule as the by-member reply: only 0 produces a page, otherwise the
             // result is null.
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             PageResult<PositionQueryByContractResult> result = null;
             List<PositionQueryByContractResult> positionList = null;
             if (retCode == 0)
@@ -130,7 +130,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         {
             logger.Debug(message.ToString());
             // Same return-code rule: only 0 produces a page, otherwise null.
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             PageResult<PositionDetail> result = null;
             List<PositionDetail> positionList = null;

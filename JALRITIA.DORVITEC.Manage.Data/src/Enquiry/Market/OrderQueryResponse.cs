@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
             PageResult<OrderQueryResult> result = null;
             // Result code 0 is success. Any other code is logged and null is returned, so null
             // means the query failed.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 List<OrderQueryResult> records = new List<OrderQueryResult>();

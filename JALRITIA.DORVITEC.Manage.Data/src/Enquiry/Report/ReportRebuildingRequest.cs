@@ -102,7 +102,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Report
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return retCode;
         }
@@ -117,7 +117,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Report
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return retCode;
         }
@@ -132,7 +132,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Report
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int retCode = message.Header.GetInt("749");
+            int retCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return retCode;
         }

@@ -81,7 +81,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 logger.Debug(message.ToString());
                 PageResult<ContractDealInfo> result = null;
                 List<ContractDealInfo> ContractDeals = null;
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Each row builds a new page, so with several rows only the last one is
                     // returned.

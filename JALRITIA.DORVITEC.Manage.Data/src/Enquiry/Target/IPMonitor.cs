@@ -121,7 +121,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 PageResult<IPMonitorInfo> pageResult = null;
                 IList<IPMonitorInfo> data = null;
                 // Any non-zero result code makes this return null rather than an empty page.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Only the last row's page is kept if several rows arrive.
                     foreach (DataRow dr in message)
@@ -167,7 +167,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 PageResult<IPMonitorDetailInfo> pageResult = null;
                 IList<IPMonitorDetailInfo> data = null;
                 // Any non-zero result code makes this return null rather than an empty page.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     foreach (DataRow dr in message)
                     {

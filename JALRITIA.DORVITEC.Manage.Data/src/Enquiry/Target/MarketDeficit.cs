@@ -74,7 +74,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 List<MarketDeficitInfo> marketDeficitInfoList = null;
                 // Header key 749 must be 0. Any other value returns null, with no error code
                 // passed on from here.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // A new PageResult is built per row, so with several rows only the last one is
                     // returned.

@@ -76,7 +76,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 List<MarketPositionRiskInfo> marketPositionRiskInfoList = null;
                 // Header 749 must be 0 or the result is null. The result code is not reported
                 // further here.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // One page per row, with the last row winning if several are sent.
                     foreach (DataRow row in message)

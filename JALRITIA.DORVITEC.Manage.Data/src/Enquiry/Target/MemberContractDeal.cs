@@ -99,7 +99,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 PageResult<MemberContractDealInfo> pageResult = null;
 
                 List<MemberContractDealInfo> lstInfo = null;
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     int beginNo, range, totalCount;
                     DataGroup group;

@@ -175,7 +175,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 List<MemberDealRankingInfo> lstInfo = null;
                 // Header field 749 carries the error code; zero is success and any other value
                 // leaves the result null.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     int beginNo, range, totalCount;
                     DataGroup group;
@@ -231,7 +231,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 PageResult<MemberDealRankingDetailInfo> pageResult = null;
 
                 List<MemberDealRankingDetailInfo> lstInfo = null;
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     int beginNo, range, totalCount;
                     DataGroup group;

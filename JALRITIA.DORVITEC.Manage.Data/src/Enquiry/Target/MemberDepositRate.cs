@@ -111,7 +111,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 IList<MemberDepositRateInfo> data = null;
                 // Header tag 749 is the result code; any non-zero value yields null instead of an
                 // empty page.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Each row replaces the previous page, so if several rows arrive only the last
                     // one is returned.

@@ -129,7 +129,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 List<MemberFeeRateInfo> list = null;
                 // A nonzero code in header field 749 skips parsing, so the caller gets null rather
                 // than an empty page.
-                int errorCode = message.Header.GetInt("749");
+                int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (errorCode == 0)
                 {
                     foreach (DataRow informationMapping in message)

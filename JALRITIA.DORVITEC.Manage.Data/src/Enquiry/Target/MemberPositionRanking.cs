@@ -98,7 +98,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 PageResult<MemberPositionRankingInfo> result = null;
                 List<MemberPositionRankingInfo> memberPositionRanking = null;
                 // Rows are parsed only when header field 749 is 0; any other code returns null.
-                if (message.Header.GetInt("749") == 0)
+                if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
                 {
                     // Every top-level row builds a new page and overwrites the previous one, so
                     // only the last row's page is returned.

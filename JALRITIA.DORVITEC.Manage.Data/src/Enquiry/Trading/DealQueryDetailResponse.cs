@@ -20,7 +20,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading
 
             // Header tag 749 holds the result code; 0 means success, and any other value yields a
             // null result.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             PageResult<DealQueryDetailResult> pageResult = null;
 

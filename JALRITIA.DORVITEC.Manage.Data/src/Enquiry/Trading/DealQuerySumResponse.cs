@@ -20,7 +20,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading
 
             // Same result code rule as the detail reply: nonzero means the method logs an error
             // and returns null.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             PageResult<DealQuerySumResult> pageResult = null;
 

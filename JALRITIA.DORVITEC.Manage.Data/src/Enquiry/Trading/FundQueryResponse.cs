@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
             int code;
             PageResult<FundQueryResult> result = null;
             List<FundQueryResult> rtList = null;
-            if ((code = message.Header.GetInt("749")) == 0) {
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0) {
                 rtList = new List<FundQueryResult>();
                 int pageNo = 0, pageSize = 0, total = 0;
                 foreach (DataRow row in message) {
@@ -77,7 +77,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
             int code;
             PageResult<FundInOutQueryResult> result = null;
             List<FundInOutQueryResult> rtList = null;
-            if ((code = message.Header.GetInt("749")) == 0) {
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0) {
                 rtList = new List<FundInOutQueryResult>();
                 int pageNo = 0, pageSize = 0, total = 0;
                 foreach (DataRow row in message) {

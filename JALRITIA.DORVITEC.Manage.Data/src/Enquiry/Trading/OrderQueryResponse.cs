@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
             PageResult<OrderQueryResult> result = null;
             List<OrderQueryResult> rtList = null;
             // The code is assigned inside the condition so the else branch can still log it.
-            if ((code = message.Header.GetInt("749")) == 0) {
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0) {
                 rtList = new List<OrderQueryResult>();
                 int pageNo = 0 ,pageSize = 0, total = 0;
                 // Every row repeats the page fields 102 to 104, and the values from the last row

@@ -125,7 +125,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
         {
             logger.Debug(message.ToString());
 
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             if (error != 0)
             {
@@ -154,7 +154,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
 
             PageResult<ContractWarningInfo> pageResult = null; 
 
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error == 0)
             {
                 List<ContractWarningInfo> list = null;

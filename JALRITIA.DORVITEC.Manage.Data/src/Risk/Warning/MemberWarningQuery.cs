@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
 			// for a nonzero error code.
 			if (message.IsEmpty)
 				return null;
-			int errorCode = message.Header.GetInt("749");
+			int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 			PageResult<MemberWarningInfo> results = null;
 			if (errorCode == 0)
 			{

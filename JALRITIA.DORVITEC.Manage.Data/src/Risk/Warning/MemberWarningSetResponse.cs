@@ -13,7 +13,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
 			logger.Debug(message.ToString());
 			// The reply carries no body, so the result is the header error code boxed as an
 			// object. Zero means success; any other value is also logged as an error.
-			int errorCode = message.Header.GetInt("749");
+			int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
 			if (errorCode != 0)
 			{
 				logger.Error("error:{0}", errorCode);

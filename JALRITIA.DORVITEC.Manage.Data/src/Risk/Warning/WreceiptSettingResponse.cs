@@ -14,7 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
             logger.Debug(message.ToString());
             int code;
             // Returns the raw result code; 0 means success and anything else is only logged.
-            if ((code = message.Header.GetInt("749")) != 0)
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) != 0)
             {
                 logger.Error("error:{0}", code);
             }
@@ -53,7 +53,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
             }
             int code;
             PageResult<WreceiptWarningInfo> res = null;
-            if ((code = message.Header.GetInt("749")) == 0)
+            if ((code = message.Header.GetInt(Packet.RESPONSE_CODE)) == 0)
             {
                 DataGroup group = message[0].GetGroup("4");
                 List<WreceiptWarningInfo> infoList = null;

@@ -17,7 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             long result = -1;
 
             // Header tag 749 is the result code; zero means success.
-            int errorCode = message.Header.GetInt("749");
+            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (errorCode == 0)
             {
                 // With several rows the id from the last row wins.

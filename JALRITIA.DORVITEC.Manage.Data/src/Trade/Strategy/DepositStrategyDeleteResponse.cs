@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         {
             logger.Debug(message.ToString());
             long id = -1;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 foreach (DataRow row in message)

@@ -15,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 logger.Error("error: {0}", code);

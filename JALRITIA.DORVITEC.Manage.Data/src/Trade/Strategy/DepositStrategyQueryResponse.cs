@@ -19,7 +19,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             logger.Debug(message.ToString());
             // Header tag "749" holds the result code, and 0 means success. Any other code is
             // logged and gives null.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 Dictionary<long, DepositStrategy> map = new Dictionary<long, DepositStrategy>();

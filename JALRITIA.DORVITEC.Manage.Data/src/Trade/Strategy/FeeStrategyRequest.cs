@@ -146,7 +146,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         {
             logger.Debug(message.ToString());
             long id = 0;
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result == 0)
             {
                 DataRow row = null;
@@ -180,7 +180,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(JALRITIA.Net.Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result == 0)
             {
                 System.Collections.Generic.Dictionary<long, FeeStrategy> dictionary = new System.Collections.Generic.Dictionary<long, FeeStrategy>();
@@ -237,7 +237,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(JALRITIA.Net.Message message)
         {
             logger.Debug(message.ToString());
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result != 0)
             {
                 logger.Error("error: {0}", result);
@@ -263,7 +263,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         {
             logger.Debug(message.ToString());
             long id = 0;
-            int result = message.Header.GetInt("749");
+            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (result == 0)
             {
                 DataRow row = null;

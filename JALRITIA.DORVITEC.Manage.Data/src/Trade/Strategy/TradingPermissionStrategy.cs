@@ -212,7 +212,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             // -1 stays the result when status 749 is non-zero or when the reply has no rows. On
             // success the ID from the last row wins.
             long result = -1;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 foreach (DataRow dataRow in message)
@@ -247,7 +247,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             // Same rule as the add reply: -1 on a non-zero status or no rows, otherwise the ID
             // from the last row.
             long result = -1;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 foreach (DataRow dataRow in message)
@@ -281,7 +281,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             logger.Debug(message.ToString());
             // The raw status code is returned, so 0 means success and any other value is the error
             // code itself.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 logger.Error("code: {0}", code);
@@ -306,7 +306,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // A non-zero status returns null rather than an empty list, so a caller can tell a
             // failure apart from having no strategies.
             if (code == 0)

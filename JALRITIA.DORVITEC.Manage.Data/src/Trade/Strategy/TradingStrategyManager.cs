@@ -179,7 +179,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             logger.Debug(message.ToString());
             long strategyID = -1;
             // Header field "749" is the error code; zero means success.
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error == 0)
             {
                 IEnumerator<DataRow> rows = message.GetEnumerator();
@@ -208,7 +208,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error == 0)
             {
                 // Rows are grouped by strategy ID: the first row of an ID sets the name, and each
@@ -252,7 +252,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             // Stays null on error; on success with no rows, an empty strategy is returned.
             TradingStrategy tradingStrategy = null;
             if (error == 0)
@@ -394,7 +394,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error != 0)
             {
                 logger.Error("error: {0}", error);
@@ -417,7 +417,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             logger.Debug(message.ToString());
             // Same as add: the ID from the first row, or -1 on error or when no row comes back.
             long strategyID = -1;
-            int error = message.Header.GetInt("749");
+            int error = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (error == 0)
             {
                 IEnumerator<DataRow> rows = message.GetEnumerator();

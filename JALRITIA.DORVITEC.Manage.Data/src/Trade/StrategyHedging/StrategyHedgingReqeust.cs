@@ -261,7 +261,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
 
             // The reply body is ignored; the header code in "749" is returned boxed as an int, 0
             // on success judging by the other converters.
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return code;
         }
@@ -275,7 +275,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return code;
         }
@@ -289,7 +289,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
 
             return code;
         }
@@ -351,7 +351,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
             // Returns null when the header code is 0 and a list of per-member failures otherwise,
             // so null means full success here, not an empty reply.
             List<BindUnResult> result = null;
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code != 0)
             {
                 result = new List<BindUnResult>();
