@@ -154,7 +154,7 @@ namespace BankData
                     /// </summary>
                     public static int Parse(JALRITIA.Net.Message message)
                     {
-                        int BankSequence = message.Header.GetInt("749");
+                        int BankSequence = message.Header.GetInt(Packet.RESPONSE_CODE);
                         logger.Debug("交通银行签约应答:" + message.Header.ToString());
                         return BankSequence;
                     }

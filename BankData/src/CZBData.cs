@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using JALRITIA.Net;
 
 namespace BankData
 {
@@ -210,7 +211,7 @@ namespace BankData
                     /// </summary>
                     public static int Parse(JALRITIA.Net.Message message)
                     {
-                        int BankSequence = message.Header.GetInt("749");
+                        int BankSequence = message.Header.GetInt(Packet.RESPONSE_CODE);
                         logger.Debug("浙商银行入金应答:" + message.Header.ToString());
                         return BankSequence;
                     }
@@ -220,7 +221,7 @@ namespace BankData
                 {
                     public static int Parse(JALRITIA.Net.Message message)
                     {
-                        int BankSequence = message.Header.GetInt("749");
+                        int BankSequence = message.Header.GetInt(Packet.RESPONSE_CODE);
                         logger.Debug("浙商银行出金应答:" + message.Header.ToString());
                         return BankSequence;
                     }

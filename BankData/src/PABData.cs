@@ -1,4 +1,5 @@
 using System.Text;
+using JALRITIA.Net;
 
 namespace BankData
 {
@@ -155,7 +156,7 @@ namespace BankData
                     /// </summary>
                     public static int Parse(JALRITIA.Net.Message message)
                     {
-                        int BankSequence = message.Header.GetInt("749");
+                        int BankSequence = message.Header.GetInt(Packet.RESPONSE_CODE);
                         logger.Debug("平安银行签约应答:" + message.Header.ToString());
                         return BankSequence;
                     }
