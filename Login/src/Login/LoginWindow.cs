@@ -230,7 +230,7 @@ namespace JALRITIA.DORVITEC.Login
         /// </summary>
         private bool CheckResponse(Message message)
         {
-            int code = message.Header.GetInt("749");
+            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             if (code == 0)
             {
                 return true;

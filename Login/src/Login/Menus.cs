@@ -16,7 +16,7 @@ namespace JALRITIA.DORVITEC.Login
             List<MenuItem> list = null;
             // Implicit conversion of the message to a DataGroup so its rows can be enumerated.
             DataGroup response = message;
-            if (message.Header.GetInt("749") == 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 list = new List<MenuItem>();
                 // One MenuItem per row, in row order; rows are not sorted by Order or grouped by
