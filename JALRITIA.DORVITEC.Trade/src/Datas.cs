@@ -531,7 +531,7 @@ namespace JALRITIA.DORVITEC.Trade
                     e.Data2.ParseBody();
                     // A message of type 109 whose field 749 is 0 clears the member's has-password
                     // flag before DataReceived subscribers see it.
-                    if (((FieldMap)e.Data2.Header).GetString("35").Equals("109") && ((FieldMap)e.Data2.Header).GetLong("749") == 0 && this.MemberInfo != null)
+                    if (((FieldMap)e.Data2.Header).GetString("35").Equals("109") && ((FieldMap)e.Data2.Header).GetLong(Packet.RESPONSE_CODE) == 0 && this.MemberInfo != null)
                     {
                         this.MemberInfo.UpdateHasPassword(false);
                     }

@@ -1,4 +1,5 @@
 using System.Text;
+using JALRITIA.Net;
 
 namespace JALRITIA.DORVITEC.Trade.Protocol
 {
@@ -14,7 +15,7 @@ namespace JALRITIA.DORVITEC.Trade.Protocol
         {
             // Header field 749 holds the response code; Success (0) is the value treated as
             // success.
-            return message.Header.GetInt("749");
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
 
         /// <summary>
