@@ -374,7 +374,7 @@ namespace JALRITIA.DORVITEC.Manage
 									// MessageReceived. Type 4 raises Login only when field 749 is
 									// "0".
 									fireEvent = false;
-									String state = message.Header.GetString("749");
+									String state = message.Header.GetString(Packet.RESPONSE_CODE);
 									if (state.Equals("0") && ins != null)
 									{
 										lock (netDelay)
