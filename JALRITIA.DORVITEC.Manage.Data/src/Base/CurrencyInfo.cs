@@ -118,7 +118,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
                 logger.Debug("查询货币信息应答包:" + message.ToString());
 
                 List<Info> list = new List<Info>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     list.Add(new Info()
                     {

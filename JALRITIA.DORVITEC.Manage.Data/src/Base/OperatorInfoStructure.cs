@@ -174,7 +174,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             result = new List<Result>();
             // Every row is read without checking a result code in the header, unlike the delete
             // reply.
-            foreach (DataRow row in (DataGroup)message)
+            foreach (DataRow row in message)
             {
                 result.Add(new Result { ID = row.GetLong("1"),Account = row.GetString("3"), Flag = row.GetInt("2")});
             }
@@ -200,7 +200,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 result = new List<Result>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     result.Add(new Result { ID = row.GetLong("1"), Flag = row.GetInt("2") });
                 }
@@ -314,7 +314,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
             if (message.IsEmpty) return null;
 
             List<OperatorInfo> listOperator = new List<OperatorInfo>();
-            foreach (DataRow rowOp in (DataGroup)message)
+            foreach (DataRow rowOp in message)
             {
                 listOperator.Add(new OperatorInfo { QueryId = rowOp.GetLong("1"), QueryAccount = rowOp.GetString("2"), QueryName = rowOp.GetString("3") });
             }

@@ -41,8 +41,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Base
                 {
                     Message request = Packet.CreateRequestMessage(
                         MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
-                    // The row is cast to FieldMap to reach IsEmpty after the chained setters.
-                    var bodyRow = (FieldMap)request.NewRow()
+                    var bodyRow = request.NewRow()
                         .SetString(REGION_ID, regionId)
                         .SetString(REGION_NAME, regionName)
                         .SetString(POST_CODE, postCode)

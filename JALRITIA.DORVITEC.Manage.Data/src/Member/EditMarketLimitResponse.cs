@@ -40,9 +40,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
                 // Alledit is never filled, so it stays null.
                 info = new SysLimitInfo
                 {
-                    DealTotal = (message[0] as DataRow).GetInt("2"),
-                    FundTotal = (message[0] as DataRow).GetInt("3"),
-                    Notice = (message[0] as DataRow).GetInt("1"),
+                    DealTotal = message[0].GetInt("2"),
+                    FundTotal = message[0].GetInt("3"),
+                    Notice = message[0].GetInt("1"),
                 };
             }
             return info;

@@ -166,7 +166,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
                     // One list is shared by every outer row, so the page built last holds the
                     // details from all rows.
                     resultList = new List<GoodsMemberInfo>();
-                    foreach (DataRow dataRow in (DataGroup)message)
+                    foreach (DataRow dataRow in message)
                     {
                         start = dataRow.GetInt(Tag.START);
                         limit = dataRow.GetInt(Tag.LIMIT);

@@ -56,10 +56,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
                 }
             }
 
-            // Cast to DataGroup so the body row can be appended. Fields must all be set on
-            // memberRow, the first row of the message.
+            // Fields must all be set on memberRow, the first row of the message.
             Message msg = Packet.CreateRequestMessage("331", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup) msg;
+            DataGroup dataGroup = msg;
             DataRow memberRow = dataGroup.NewRow();
 
             memberRow.SetString(MemberInfoCHTag.MEMBER_ID, memberId)
@@ -158,7 +157,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public static Message Query(DateTime? startTime, DateTime? endTime, string MemberIdCH, string fullName, bool? status, int Start, int Limit)
         {
             Message msg = Packet.CreateRequestMessage("332", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup) msg;
+            DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             if(startTime.HasValue)
             {

@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int resultNum = ((FieldMap)(message.Header)).GetInt(Packet.RESPONSE_CODE);
+            int resultNum = message.Header.GetInt(Packet.RESPONSE_CODE);
             return resultNum;
         }
 
@@ -46,19 +46,19 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             logger.Debug(message.ToString());
             PageResult<MemberInfoCH> result = null;
             List<MemberInfoCH> list = null;
-            int resultNum = ((FieldMap)(message.Header)).GetInt(Packet.RESPONSE_CODE);
+            int resultNum = message.Header.GetInt(Packet.RESPONSE_CODE);
             // 0 is the only code treated as success. Any other code yields null, not an empty
             // page.
             if (resultNum == 0)
             {
-                foreach (DataRow dataRow in (DataGroup)message)
+                foreach (DataRow dataRow in message)
                 {
                     // Paging values are echoed back by the server per row, not taken from the
                     // request.
-                    int start = ((FieldMap) dataRow).GetInt(MemberInfoCHTag.START);
-                    int limit = ((FieldMap) dataRow).GetInt(MemberInfoCHTag.LIMIT);
-                    int totalSize = ((FieldMap) dataRow).GetInt(MemberInfoCHTag.TOTAL_SIZE);
-                    DataGroup memberGroup = ((FieldMap) dataRow).GetGroup(MemberInfoCHTag.GROUP_CH);
+                    int start = dataRow.GetInt(MemberInfoCHTag.START);
+                    int limit = dataRow.GetInt(MemberInfoCHTag.LIMIT);
+                    int totalSize = dataRow.GetInt(MemberInfoCHTag.TOTAL_SIZE);
+                    DataGroup memberGroup = dataRow.GetGroup(MemberInfoCHTag.GROUP_CH);
                     if (memberGroup != null)
                     {
                         list = new List<MemberInfoCH>();
@@ -66,61 +66,61 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
                         foreach (DataRow row in memberGroup)
                         {
                             MemberInfoCH info = new MemberInfoCH();
-                            info.BusinessScope = ((FieldMap) row).GetString(MemberInfoCHTag.BUSINESS_SCOPE);
-                            info.Contactor = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACTOR);
-                            info.ContactorAddress = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_ADDRESS);
+                            info.BusinessScope = row.GetString(MemberInfoCHTag.BUSINESS_SCOPE);
+                            info.Contactor = row.GetString(MemberInfoCHTag.CONTACTOR);
+                            info.ContactorAddress = row.GetString(MemberInfoCHTag.CONTACT_ADDRESS);
                             // Dates, bools and longs are read only when their raw string is
                             // non-empty. Otherwise the nullable property stays null instead of the
                             // typed getter being called on a blank value.
-                            if(!String.IsNullOrEmpty(((FieldMap)row).GetString(MemberInfoCHTag.CONTACT_BIRTHDAY)))
+                            if(!String.IsNullOrEmpty(row.GetString(MemberInfoCHTag.CONTACT_BIRTHDAY)))
                             {
-                                info.ContactorBirthday = ((FieldMap) row).GetDate(MemberInfoCHTag.CONTACT_BIRTHDAY);
+                                info.ContactorBirthday = row.GetDate(MemberInfoCHTag.CONTACT_BIRTHDAY);
                             }
-                            info.ContactorEmail = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_EMAIL);
-                            info.ContactorFaxNo = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_FAXNO);
-                            info.ContactorMobile = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_MOBILE);
-                            info.ContactorPostCode = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_POST_CODE);
-                            info.ContactorTelephone = ((FieldMap) row).GetString(MemberInfoCHTag.CONTACT_TELEPHONE);
-                            info.FullName = ((FieldMap) row).GetString(MemberInfoCHTag.FULL_NAME);
+                            info.ContactorEmail = row.GetString(MemberInfoCHTag.CONTACT_EMAIL);
+                            info.ContactorFaxNo = row.GetString(MemberInfoCHTag.CONTACT_FAXNO);
+                            info.ContactorMobile = row.GetString(MemberInfoCHTag.CONTACT_MOBILE);
+                            info.ContactorPostCode = row.GetString(MemberInfoCHTag.CONTACT_POST_CODE);
+                            info.ContactorTelephone = row.GetString(MemberInfoCHTag.CONTACT_TELEPHONE);
+                            info.FullName = row.GetString(MemberInfoCHTag.FULL_NAME);
                             info.LegalCertificate =
-                                ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_CERCERTIFICATE);
+                                row.GetString(MemberInfoCHTag.LEGAL_PERSON_CERCERTIFICATE);
                             info.LegalCertificateNo =
-                                ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_CERCERTIFICATE_NO);
-                            info.LegalPersonEName = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_ENAME);
-                            info.LegalPersonFax = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_FAX);
-                            info.LegalPersonMail = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_MAIL);
-                            info.LegalPersonMoible = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_MOBILE);
-                            info.LegalPersonName = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_NAME);
-                            info.LegalPersonQQ = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_QQ);
-                            info.LegalPersonTelephone = ((FieldMap) row).GetString(MemberInfoCHTag.LEGAL_PERSON_TELEPHONE);
-                            if(!String.IsNullOrEmpty(((FieldMap)row).GetString(MemberInfoCHTag.LIENCE_TIME)))
+                                row.GetString(MemberInfoCHTag.LEGAL_PERSON_CERCERTIFICATE_NO);
+                            info.LegalPersonEName = row.GetString(MemberInfoCHTag.LEGAL_PERSON_ENAME);
+                            info.LegalPersonFax = row.GetString(MemberInfoCHTag.LEGAL_PERSON_FAX);
+                            info.LegalPersonMail = row.GetString(MemberInfoCHTag.LEGAL_PERSON_MAIL);
+                            info.LegalPersonMoible = row.GetString(MemberInfoCHTag.LEGAL_PERSON_MOBILE);
+                            info.LegalPersonName = row.GetString(MemberInfoCHTag.LEGAL_PERSON_NAME);
+                            info.LegalPersonQQ = row.GetString(MemberInfoCHTag.LEGAL_PERSON_QQ);
+                            info.LegalPersonTelephone = row.GetString(MemberInfoCHTag.LEGAL_PERSON_TELEPHONE);
+                            if(!String.IsNullOrEmpty(row.GetString(MemberInfoCHTag.LIENCE_TIME)))
                             {
-                                info.LienceTime = ((FieldMap) row).GetDate(MemberInfoCHTag.LIENCE_TIME);
+                                info.LienceTime = row.GetDate(MemberInfoCHTag.LIENCE_TIME);
                             }
-                            info.MailAddress = ((FieldMap) row).GetString(MemberInfoCHTag.MAIL_ADDRESS);
-                            info.MemberId_CH = ((FieldMap) row).GetString(MemberInfoCHTag.MEMBER_ID_CH);
-                            info.OfficeAddress = ((FieldMap) row).GetString(MemberInfoCHTag.OFFICE_ADDRESS);
-                            info.PostCode = ((FieldMap) row).GetString(MemberInfoCHTag.POST_CODE);
+                            info.MailAddress = row.GetString(MemberInfoCHTag.MAIL_ADDRESS);
+                            info.MemberId_CH = row.GetString(MemberInfoCHTag.MEMBER_ID_CH);
+                            info.OfficeAddress = row.GetString(MemberInfoCHTag.OFFICE_ADDRESS);
+                            info.PostCode = row.GetString(MemberInfoCHTag.POST_CODE);
                             // The REGION_ID tag is read into RegionName, so the reply carries a
                             // name under the tag the request uses for the id.
-                            info.RegionName = ((FieldMap) row).GetString(MemberInfoCHTag.REGION_ID);
-                            info.RegisteredCapital = ((FieldMap) row).GetString(MemberInfoCHTag.REGISTERED_CAPITAL);
-                            info.ShortName = ((FieldMap) row).GetString(MemberInfoCHTag.SHORT_NAME);
-                            info.TaxNo = ((FieldMap) row).GetString(MemberInfoCHTag.TAX_NO);
-                            if(!String.IsNullOrEmpty(((FieldMap)row).GetString(MemberInfoCHTag.STATUS_CH)))
+                            info.RegionName = row.GetString(MemberInfoCHTag.REGION_ID);
+                            info.RegisteredCapital = row.GetString(MemberInfoCHTag.REGISTERED_CAPITAL);
+                            info.ShortName = row.GetString(MemberInfoCHTag.SHORT_NAME);
+                            info.TaxNo = row.GetString(MemberInfoCHTag.TAX_NO);
+                            if(!String.IsNullOrEmpty(row.GetString(MemberInfoCHTag.STATUS_CH)))
                             {
-                                info.Status_CH = ((FieldMap) row).GetBool(MemberInfoCHTag.STATUS_CH);
+                                info.Status_CH = row.GetBool(MemberInfoCHTag.STATUS_CH);
                             }
-                            if(!String.IsNullOrEmpty(((FieldMap)row).GetString(MemberInfoCHTag.BANK_ID)))
+                            if(!String.IsNullOrEmpty(row.GetString(MemberInfoCHTag.BANK_ID)))
                             {
-                                info.BandId = ((FieldMap)row).GetLong(MemberInfoCHTag.BANK_ID);
+                                info.BandId = row.GetLong(MemberInfoCHTag.BANK_ID);
                             }
-                            info.BandAccount = ((FieldMap)row).GetString(MemberInfoCHTag.BANK_ACCOUNT);
-                            info.AccountName = ((FieldMap)row).GetString(MemberInfoCHTag.ACCOUNT_NAME);
-                            info.CompanyCode = ((FieldMap)row).GetString(MemberInfoCHTag.COMPANY_CODE);
-                            info.Remark = ((FieldMap)row).GetString(MemberInfoCHTag.REMARK);
-                            info.MemberType = ((FieldMap)row).GetString(MemberInfoCHTag.MEMBER_TYPE);
-                            info.OfficeName = ((FieldMap)row).GetString(MemberInfoCHTag.OFFICE_NAME);
+                            info.BandAccount = row.GetString(MemberInfoCHTag.BANK_ACCOUNT);
+                            info.AccountName = row.GetString(MemberInfoCHTag.ACCOUNT_NAME);
+                            info.CompanyCode = row.GetString(MemberInfoCHTag.COMPANY_CODE);
+                            info.Remark = row.GetString(MemberInfoCHTag.REMARK);
+                            info.MemberType = row.GetString(MemberInfoCHTag.MEMBER_TYPE);
+                            info.OfficeName = row.GetString(MemberInfoCHTag.OFFICE_NAME);
                             list.Add(info);
                         }
                         // An empty GROUP_CH subgroup still yields a page with an empty list.

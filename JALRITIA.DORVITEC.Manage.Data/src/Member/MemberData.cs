@@ -446,18 +446,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
             /// <summary>
             /// Only the first row of the reply is read, and any further rows are ignored. An empty
-            /// reply gives null rather than an empty record, so callers must check for null. The
-            /// message must really be a DataGroup, or the cast throws InvalidCastException.
+            /// reply gives null rather than an empty record, so callers must check for null.
             /// </summary>
             public Object Convert(Message message)
             {
-                    if (((DataGroup) message).IsEmpty)
+                    if (message.IsEmpty)
                     {
                         return null;
                     }
 
 
-                    DataRow row = ((DataGroup) message)[0];
+                    DataRow row = message[0];
 
                     QueryMemberByMemberIdResponse info = new QueryMemberByMemberIdResponse();
                     info.MemberId = row.GetString(MemberTagInfo.QueryMemberByMemberIdResponse.MEMBER_ID);
@@ -621,7 +620,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             public Object Convert(Message message)
             {
                 Dictionary<String, String> tree = new Dictionary<string, string>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     tree[row.GetString(START)] = row.GetString(END);
                 }
@@ -753,7 +752,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             public Object Convert(Message message)
             {
                 Dictionary<String, String> tree = new Dictionary<string, string>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     tree[row.GetString(MEMBER_ID)] = row.GetString(FULL_NAME);
                 }

@@ -25,7 +25,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public static Message AddGroup(string name, string remark)
         {
             Message msg = Packet.CreateRequestMessage("261", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             // name and remark are written even when null or empty.
             dataRow.SetString("2", name).SetString("3", remark);
@@ -40,7 +40,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public static Message QueryGroup(string id = null,string name = null,string remark = null)
         {
             Message msg = Packet.CreateRequestMessage("262", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             if (!String.IsNullOrEmpty(name))
             {
@@ -69,7 +69,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public static Message EditGroup(long id,string name, string remark)
         {
             Message msg = Packet.CreateRequestMessage("263", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             // All three fields are always sent, so an empty remark is sent as given.
             dataRow.SetLong("1", id).SetString("2", name).SetString("3", remark);
@@ -87,7 +87,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             // One row per id. ids must not be null. An empty list sends a request with no rows,
             // and duplicate ids give duplicate rows.
             Message msg = Packet.CreateRequestMessage("264", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             foreach (var id in ids)
             {
                 DataRow dataRow = dataGroup.NewRow();
@@ -107,7 +107,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public static Message GroupMemberBind(List<MemberGroupBindUnInfo> infos)
         {
             Message msg = Packet.CreateRequestMessage("265", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             foreach (var info in infos)
             {
                 DataRow dataRow = dataGroup.NewRow();
@@ -133,7 +133,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             // Same row layout as GroupMemberBind, under request "267".
             Message msg = Packet.CreateRequestMessage("267", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             foreach (var info in infos)
             {
                 DataRow dataRow = dataGroup.NewRow();
@@ -165,7 +165,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             // curPosition=0 and perPage=20 asks for the first 20 relations. type is sent only when
             // given.
             Message msg = Packet.CreateRequestMessage("266", RuntimeValues.ActiveMarketId);
-            DataGroup dataGroup = (DataGroup)msg;
+            DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             if (type != null)
             {
@@ -247,14 +247,14 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("查询会员/客户组应答包:" + message.ToString());
             // An empty reply gives null, not an empty list, so callers must check for null.
-            if (((DataGroup)message).IsEmpty) return null;
+            if (message.IsEmpty) return null;
             List<GroupInfo> list = new List<GroupInfo>();
-            foreach (DataRow dataRow in (DataGroup)message)
+            foreach (DataRow dataRow in message)
             {
                 list.Add(new GroupInfo(
-                    ((FieldMap)dataRow).GetLong("1")
-                    , ((FieldMap)dataRow).GetString("2")
-                    , ((FieldMap)dataRow).GetString("3")
+                    dataRow.GetLong("1")
+                    , dataRow.GetString("2")
+                    , dataRow.GetString("3")
                 ));
             }
             return list;
@@ -315,12 +315,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("删除会员/客户组应答包:"+message.ToString());
             List<DeleteResult> results = null;
-            if (((FieldMap)message.Header).GetInt(Packet.RESPONSE_CODE) != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 results = new List<DeleteResult>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
-                    results.Add(new DeleteResult(((FieldMap)row).GetLong("1"), ((FieldMap)row).GetInt("2")));
+                    results.Add(new DeleteResult(row.GetLong("1"), row.GetInt("2")));
                 }
             }
             return results;
@@ -365,12 +365,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("绑定会员/客户组应答包:"+message.ToString());
             List<BindUnResult> results = null;
-            if (((FieldMap)message.Header).GetInt(Packet.RESPONSE_CODE) != 0)
+            if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 results = new List<BindUnResult>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
-                    results.Add(new BindUnResult(((FieldMap)row).GetLong("1"), ((FieldMap)row).GetString("2"), ((FieldMap)row).GetInt("3")));
+                    results.Add(new BindUnResult(row.GetLong("1"), row.GetString("2"), row.GetInt("3")));
                 }
             }
             return results;

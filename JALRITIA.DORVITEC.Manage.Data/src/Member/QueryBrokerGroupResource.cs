@@ -158,7 +158,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 ids = new System.Collections.Generic.List<AddResultId>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     ids.Add(new AddResultId(row.GetLong("1")));
                 }
@@ -203,12 +203,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
 
             logger.Debug("查询经纪人/市场人员组应答包" + message.ToString());
-            if (((DataGroup)message).IsEmpty)
+            if (message.IsEmpty)
             {
                 return null;
             }
             System.Collections.Generic.List<BrokerGroupInfo> result = new System.Collections.Generic.List<BrokerGroupInfo>();
-            foreach (DataRow row in (DataGroup)message)
+            foreach (DataRow row in message)
             {
                 result.Add(new BrokerGroupInfo(row.GetLong("1"),
                 row.GetString("2"), row.GetString("3"), row.GetString("4")));
@@ -261,7 +261,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0) 
             {
                 list = new System.Collections.Generic.List<Result>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     list.Add(new Result(row.GetLong("1"), row.GetInt("2")));
                 }
@@ -303,7 +303,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
                 list = new System.Collections.Generic.List<Result>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     // Member and type are read from "3" and "2", the same fields the request wrote
                     // them to, but the constructor order puts memberId before type.

@@ -127,7 +127,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             if (message.Header.GetInt(Packet.RESPONSE_CODE)!=0)
             {
                 result = new List<ResultInfo>();
-                foreach (DataRow row in message as DataGroup)
+                foreach (DataRow row in message)
                 {
                     // Each row pairs a member id with an int error code, one per member that was
                     // reported.

@@ -15,7 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
         {
             logger.Debug("撤销应答包"+message.ToString());
             List<ResultInfo> result = new List<ResultInfo>();
-            foreach (DataRow row in message as DataGroup)
+            foreach (DataRow row in message)
             {
                 // Field "99" is checked for null first, so a row without a cancel time gets a null
                 // Time instead of being read as a date.

@@ -421,7 +421,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 // Everything comes from the first row. Tags 1 to 3 are the in-group total,
                 // position and page size, with group 4 holding the in-group members. Tags 5 to 7
                 // and group 8 hold the same for members outside the group.
-                DataGroup list = ((DataRow)message[0]).GetGroup("4");
+                DataGroup list = message[0].GetGroup("4");
                 List<GroupMemberInfo> MemList = null;
                 // A missing group leaves its list null, not empty, so callers must check both
                 // InList and OutList.
@@ -440,7 +440,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 }
 
                 List<GroupMemberInfo> NomemList = null;
-                DataGroup noList = ((DataRow)message[0]).GetGroup("8");
+                DataGroup noList = message[0].GetGroup("8");
                 if (noList != null)
                 {
                     NomemList = new List<GroupMemberInfo>();
@@ -452,10 +452,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                             row.GetLong("7")));
                     }                
                 }
-                result = new GroupList(((DataRow)message[0]).GetInt("1"),
-                    ((DataRow)message[0]).GetInt("2"), ((DataRow)message[0]).GetInt("3"),
-                    MemList, NomemList, ((DataRow)message[0]).GetInt("5"), 
-                    ((DataRow)message[0]).GetInt("6"),((DataRow)message[0]).GetInt("7"));
+                result = new GroupList(message[0].GetInt("1"),
+                    message[0].GetInt("2"), message[0].GetInt("3"),
+                    MemList, NomemList, message[0].GetInt("5"), 
+                    message[0].GetInt("6"),message[0].GetInt("7"));
             }
             return result;
         }

@@ -65,7 +65,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
 
             if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
-                DataGroup infos = ((DataGroup)message)[0].GetGroup("4");
+                DataGroup infos = message[0].GetGroup("4");
 
                 List<MemberInfo> recordsList = null;
 
@@ -98,9 +98,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
 
                 // Tags "2", "3" and "1" are passed in that order, the same as
                 // MorbidMemberQueryResponse.
-                ret = new PageResult<MemberInfo>(((DataGroup)message)[0].GetInt("2"),
-                                   ((DataGroup)message)[0].GetInt("3"),
-                                   ((DataGroup)message)[0].GetInt("1"),
+                ret = new PageResult<MemberInfo>(message[0].GetInt("2"),
+                                   message[0].GetInt("3"),
+                                   message[0].GetInt("1"),
                                     recordsList);
             }
 

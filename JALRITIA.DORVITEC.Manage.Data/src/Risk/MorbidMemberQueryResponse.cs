@@ -76,7 +76,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             if (message.Header.GetInt(Packet.RESPONSE_CODE) == 0)
             {
                 // Paging fields and the member group are all read from the first row only.
-                DataGroup infos = ((DataGroup)message)[0].GetGroup("4");
+                DataGroup infos = message[0].GetGroup("4");
 
                 List<MorbidMemberInfo> recordsList = null;
 
@@ -113,9 +113,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
 
                 // The constructor receives tags "2", "3" and "1", in that order rather than tag
                 // order.
-                ret = new PageResult<MorbidMemberInfo>(((DataGroup)message)[0].GetInt("2"),
-                                   ((DataGroup)message)[0].GetInt("3"),
-                                   ((DataGroup)message)[0].GetInt("1"),
+                ret = new PageResult<MorbidMemberInfo>(message[0].GetInt("2"),
+                                   message[0].GetInt("3"),
+                                   message[0].GetInt("1"),
                                     recordsList);
 
             }

@@ -8,21 +8,20 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
     {
         public static Logger logger = LoggerManager.GetLogger(typeof(RiskMemberQueryResponse));
         /// <summary>
-        /// Assumes the message is a DataGroup; any other Message type throws InvalidCastException
-        /// at the first cast. Returns a PageResult of RiskMemberInfo, or null for an empty reply.
+        /// Returns a PageResult of RiskMemberInfo, or null for an empty reply.
         /// </summary>
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
             // An empty reply yields null, not an empty page, so callers must check for null.
-            if (((DataGroup)message).IsEmpty)
+            if (message.IsEmpty)
             {
                 return null;
             }
             PageResult<RiskMemberInfo> pageDataTable = null;
             // The first row carries the paging fields, and its nested group "4" carries one row
             // per member.
-            DataGroup dataGroup = ((DataGroup)message)[0].GetGroup("4");
+            DataGroup dataGroup = message[0].GetGroup("4");
             List<RiskMemberInfo> resultList = null;
             // Without group "4", resultList stays null and the page is still built with a null
             // list.
@@ -55,9 +54,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
             }
             // The paging fields are passed in the order "2", "3", "1", not in numeric order.
             pageDataTable = new PageResult<RiskMemberInfo>(
-                ((DataGroup)message)[0].GetInt("2"),
-                ((DataGroup)message)[0].GetInt("3"),
-                ((DataGroup)message)[0].GetInt("1"),
+                message[0].GetInt("2"),
+                message[0].GetInt("3"),
+                message[0].GetInt("1"),
                 resultList);
             return pageDataTable;
         }

@@ -32,7 +32,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 int pageCount = 0;
                 int totalRecord = 0;
 
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     // Every row repeats the paging fields, which are read again on each pass.
                     curPosition = row.GetInt("42");

@@ -16,14 +16,14 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
         {
             logger.Debug("提货凭证查询应答包:" + message.ToString());
             // An empty reply gives null rather than an empty page.
-            if (((DataGroup)message).IsEmpty)
+            if (message.IsEmpty)
             {
                 return null;
             }
             PageResult<DocMatchInfo> result = null;
             List<DocMatchInfo> docMatchInfos = null;
             // With no group "4" the page is still built, but its list is null.
-            DataGroup matchs = ((DataRow)message[0]).GetGroup("4");
+            DataGroup matchs = message[0].GetGroup("4");
             if (matchs != null)
             {
                 docMatchInfos = new List<DocMatchInfo>();
@@ -50,8 +50,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
                 }
             }
             // PageResult takes fields 2, 3 and 1 in that order, not in tag order.
-            result = new PageResult<DocMatchInfo>(((DataRow)message[0]).GetInt("2"),
-                ((DataRow)message[0]).GetInt("3"), ((DataRow)message[0]).GetInt("1"),
+            result = new PageResult<DocMatchInfo>(message[0].GetInt("2"),
+                message[0].GetInt("3"), message[0].GetInt("1"),
                 docMatchInfos);
             return result;
         }
@@ -136,12 +136,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Delivery
         {
             logger.Debug("生成提单应答包:" + message.ToString());
             List<Result> results = null;
-            if (((DataGroup)message).IsEmpty)
+            if (message.IsEmpty)
             {
                 return null;
             }
             results = new List<Result>();
-            foreach (DataRow row in (DataGroup)message)
+            foreach (DataRow row in message)
             {
                 results.Add(new Result
                 {

@@ -213,10 +213,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                     int totalCount = 0;
                     // Paging totals and the contract group all come from the first row, so a
                     // successful reply with no rows fails here rather than returning null.
-                    DataGroup dataGroup = (message[0] as DataRow).GetGroup("47");
-                    start = (message[0] as DataRow).GetInt("42");
-                    limit = (message[0] as DataRow).GetInt("43");
-                    totalCount = (message[0] as DataRow).GetInt("44");
+                    DataGroup dataGroup = message[0].GetGroup("47");
+                    start = message[0].GetInt("42");
+                    limit = message[0].GetInt("43");
+                    totalCount = message[0].GetInt("44");
                     // A missing group returns null rather than an empty page, so callers must
                     // handle both null and an empty list.
                     if (dataGroup == null)

@@ -36,7 +36,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
 
             // Only the first field map is read; both the detail group "4" and the paging fields
             // "1" to "3" come from it.
-            DataGroup detailGroup = (message[0] as FieldMap).GetGroup("4");
+            DataGroup detailGroup = message[0].GetGroup("4");
             // When group "4" has no rows the list stays null, so the returned page carries a null
             // list rather than an empty one.
             if (!detailGroup.IsEmpty)
@@ -83,9 +83,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             // Argument order is tag "2", then "3", then "1", which matches the start, end, total
             // order FundInQueryResponse passes to the same constructor.
             result = new PageResult<MatchDetailInfo>(
-                 (int)((message[0] as FieldMap).GetInt("2")),
-                 (int)((message[0] as FieldMap).GetInt("3")),
-                 (int)((message[0] as FieldMap).GetInt("1")),
+                 (int)(message[0].GetInt("2")),
+                 (int)(message[0].GetInt("3")),
+                 (int)(message[0].GetInt("1")),
                  matchDetailInfoList);
             return result;
         }

@@ -218,7 +218,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
-                    foreach (DataRow item in (DataGroup)message)
+                    foreach (DataRow item in message)
                     {
                         id = item.GetLong(Tag.ID);
                         break;
@@ -245,7 +245,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
-                    foreach (DataRow item in (DataGroup)message)
+                    foreach (DataRow item in message)
                     {
                         id = item.GetLong(Tag.ID);
                         break;
@@ -272,7 +272,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 int result = message.Header.GetInt(Packet.RESPONSE_CODE);
                 if (result == 0)
                 {
-                    foreach (DataRow item in (DataGroup)message)
+                    foreach (DataRow item in message)
                     {
                         id = item.GetLong(Tag.ID);
                         break;
@@ -306,7 +306,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                 if (result == 0)
                 {
                     infoList = new List<WareHouseInfo>();
-                    foreach (DataRow item in (DataGroup)message)
+                    foreach (DataRow item in message)
                     {
                         // The paging echo uses tags "102" to "104", not the request's "100" and
                         // "101".

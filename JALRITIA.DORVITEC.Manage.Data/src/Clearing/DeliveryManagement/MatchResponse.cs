@@ -26,10 +26,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             // produced it.
             if (message.Header.GetInt(Packet.RESPONSE_CODE) != 0)
             {
-                return (message[0] as FieldMap).GetString("1");
+                return message[0].GetString("1");
             }
 
-            return (message[0] as FieldMap).GetString("2").ToString();
+            return message[0].GetString("2").ToString();
 
         }
     }

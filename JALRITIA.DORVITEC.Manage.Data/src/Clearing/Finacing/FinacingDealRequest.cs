@@ -176,7 +176,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
             long id = -1;
             if (result == 0)
             {
-                foreach (DataRow row in (DataGroup) message)
+                foreach (DataRow row in message)
                 {
                     id = row.GetLong(FinacingDealTag.ID);
                 }
@@ -207,7 +207,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
             {
                 List<FinacingDeal> deals = new List<FinacingDeal>();
 
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     int start = row.GetInt(FinacingDealTag.START);
                     int limit = row.GetInt(FinacingDealTag.LIMIT);
@@ -284,7 +284,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
             if (result == 0)
             {
                 wreciepts = new List<Wreciept>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     Wreciept wreciept = new Wreciept();
                     wreciept.Id = row.GetString(FinacingDealTag.WRECIEPT_ID);
@@ -316,7 +316,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
             if (result == 0)
             {
                 wreciepts = new List<Wreciept>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     Wreciept wreciept = new Wreciept();
                     wreciept.Id = row.GetString(FinacingDealTag.WRECIEPT_ID);

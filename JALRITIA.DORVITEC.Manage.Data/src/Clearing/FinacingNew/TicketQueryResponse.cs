@@ -24,12 +24,12 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
                 List<FinacingTicket> list = new List<FinacingTicket>();
 
                 // Row 0 must exist when the status is 0. Otherwise the index throws.
-                int startpage = ((DataGroup)message)[0].GetInt("100");
-                int perpage = ((DataGroup)message)[0].GetInt("101");
-                int rowall = ((DataGroup)message)[0].GetInt("102");
+                int startpage = message[0].GetInt("100");
+                int perpage = message[0].GetInt("101");
+                int rowall = message[0].GetInt("102");
                 // The ticket rows are nested in group 1 of the first row. A missing group gives a
                 // page with an empty list but still carries the paging numbers.
-                DataGroup dataGroup = ((DataGroup)message)[0].GetGroup("1");
+                DataGroup dataGroup = message[0].GetGroup("1");
                 if (dataGroup != null)
                 {
                     foreach (DataRow dataRow in dataGroup)

@@ -497,17 +497,17 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     object result = null;
                     // Returns null on a non-zero code or when the reply has no rows; callers must
                     // handle null apart from an empty page.
-                    if (errorCode == 0 && (message as DataGroup).Count > 0)
+                    if (errorCode == 0 && message.Count > 0)
                     {
                         List<EntityClass.TicketInfo> infos = new List<EntityClass.TicketInfo>();
                         // Paging data and the two sum totals are read from the first row only; the
                         // bill details are nested in its group 1.
-                        int index = (message as DataGroup)[0].GetInt("100");
-                        int size = (message as DataGroup)[0].GetInt("101");
-                        int total = (message as DataGroup)[0].GetInt("102");
-                        long fqTotalAmount = (message as DataGroup)[0].GetLong("35");
-                        long principalTotalAmount = (message as DataGroup)[0].GetLong("36");
-                        DataGroup details = (message as DataGroup)[0].GetGroup("1");
+                        int index = message[0].GetInt("100");
+                        int size = message[0].GetInt("101");
+                        int total = message[0].GetInt("102");
+                        long fqTotalAmount = message[0].GetLong("35");
+                        long principalTotalAmount = message[0].GetLong("36");
+                        DataGroup details = message[0].GetGroup("1");
                         if (details != null && details.Count > 0)
                         {
                             foreach (DataRow row in details)
@@ -661,7 +661,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     if (errorCode == 0)
                     {
                         info = new List<EntityClass.TicketUserInfo>();
-                        foreach (DataRow row in message as DataGroup)
+                        foreach (DataRow row in message)
                         {
                             EntityClass.TicketUserInfo temp = new EntityClass.TicketUserInfo();
                             temp.ID = row.GetLong("1");

@@ -74,7 +74,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                         long? amountSum = null;
                         // The amount sum is optional: when tag "111" is missing or empty,
                         // amountSum stays null instead of becoming zero.
-                        if (!string.IsNullOrEmpty(((FieldMap)message[0]).GetString("111"))) {
+                        if (!string.IsNullOrEmpty(message[0].GetString("111"))) {
                             amountSum = message[0].GetLong("111");
                         }
                         Net.DataGroup resultGroup = message[0].GetGroup("1");

@@ -268,8 +268,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     // throw.
                     if (message.Count > 0)
                     {
-                        responseData.Code = ((DataRow)message[0]).GetString("1");
-                        responseData.CodeMessage = ((DataRow)message[0]).GetString("2");
+                        responseData.Code = message[0].GetString("1");
+                        responseData.CodeMessage = message[0].GetString("2");
                     }
                     return responseData;
                 }
@@ -285,13 +285,13 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     logger.Debug(message.ToString());
                     // The paging values are read back from the first reply row, not taken from the
                     // request.
-                    int start = ((DataRow)message[0]).GetInt(Tag.START);
-                    int limit = ((DataRow)message[0]).GetInt(Tag.LIMIT);
-                    int totalSize = ((DataRow)message[0]).GetInt(Tag.TOTAL_SIZE);
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int totalSize = message[0].GetInt(Tag.TOTAL_SIZE);
                     List<LargeCustomerInfo> result = new List<LargeCustomerInfo>();
                     // The records are in group "1". When the group is missing or empty, the list
                     // is empty but a page result is still returned.
-                    DataGroup dataGroup = ((DataRow)message[0]).GetGroup("1");
+                    DataGroup dataGroup = message[0].GetGroup("1");
                     if (dataGroup != null && dataGroup.Count > 0)
                     {
                         for (int i = 0; i < dataGroup.Count; i++)
@@ -300,11 +300,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             // missing field becomes null instead of a converted default.
                             result.Add(new LargeCustomerInfo()
                             {
-                                MemberID = ((DataRow)dataGroup[i]).GetString("1"),
-                                BankCardNo = ((DataRow)dataGroup[i]).GetString("2"),
-                                BankCardName = ((DataRow)dataGroup[i]).GetString("3"),
-                                OperatorTime = ((DataRow)dataGroup[i])["4"] == null ? null : (DateTime?)((DataRow)dataGroup[i]).GetDate("4"),
-                                Operator = ((DataRow)dataGroup[i])["5"] == null ? null : (long?)((DataRow)dataGroup[i]).GetLong("5"),
+                                MemberID = dataGroup[i].GetString("1"),
+                                BankCardNo = dataGroup[i].GetString("2"),
+                                BankCardName = dataGroup[i].GetString("3"),
+                                OperatorTime = dataGroup[i]["4"] == null ? null : (DateTime?)dataGroup[i].GetDate("4"),
+                                Operator = dataGroup[i]["5"] == null ? null : (long?)dataGroup[i].GetLong("5"),
 
                             });
                         }
@@ -325,11 +325,11 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int start = ((DataRow)message[0]).GetInt(Tag.START);
-                    int limit = ((DataRow)message[0]).GetInt(Tag.LIMIT);
-                    int totalSize = ((DataRow)message[0]).GetInt(Tag.TOTAL_SIZE);
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int totalSize = message[0].GetInt(Tag.TOTAL_SIZE);
                     List<LargeCustomerRecordInfo> result = new List<LargeCustomerRecordInfo>();
-                    DataGroup dataGroup = ((DataRow)message[0]).GetGroup("1");
+                    DataGroup dataGroup = message[0].GetGroup("1");
                     if (dataGroup != null && dataGroup.Count > 0)
                     {
                         for (int i = 0; i < dataGroup.Count; i++)
@@ -338,16 +338,16 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             // nullable when the field is absent.
                             result.Add(new LargeCustomerRecordInfo()
                             {
-                                OpenDay = ((DataRow)dataGroup[i]).GetString("1"),
-                                MemberId = ((DataRow)dataGroup[i]).GetString("2"),
-                                InOutType = ((DataRow)dataGroup[i]).GetString("3"),
-                                Amount = ((DataRow)dataGroup[i]).GetLong("4"),
-                                BankCardNo = ((DataRow)dataGroup[i]).GetString("5"),
-                                BankCardName = ((DataRow)dataGroup[i]).GetString("6"),
-                                Remark = ((DataRow)dataGroup[i]).GetString("7"),
-                                TransferTime = ((DataRow)dataGroup[i])["8"] == null ? null : (DateTime?)((DataRow)dataGroup[i]).GetDate("8"),
-                                Status = ((DataRow)dataGroup[i]).GetString("9"),
-                                CurId = ((DataRow)dataGroup[i]).GetString("10"),
+                                OpenDay = dataGroup[i].GetString("1"),
+                                MemberId = dataGroup[i].GetString("2"),
+                                InOutType = dataGroup[i].GetString("3"),
+                                Amount = dataGroup[i].GetLong("4"),
+                                BankCardNo = dataGroup[i].GetString("5"),
+                                BankCardName = dataGroup[i].GetString("6"),
+                                Remark = dataGroup[i].GetString("7"),
+                                TransferTime = dataGroup[i]["8"] == null ? null : (DateTime?)dataGroup[i].GetDate("8"),
+                                Status = dataGroup[i].GetString("9"),
+                                CurId = dataGroup[i].GetString("10"),
 
                             });
                         }

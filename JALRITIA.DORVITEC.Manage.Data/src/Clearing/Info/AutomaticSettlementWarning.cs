@@ -126,10 +126,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             {
                 logger.Debug(string.Format("查询联系人数据响应包:{0}", message.ToString()));
                 //无记录
-                if (((DataGroup)message).Count > 0)
+                if (message.Count > 0)
                 {
                     // Only the first row carries the paging counters and the contact list.
-                    DataRow info = ((DataGroup)message)[0];
+                    DataRow info = message[0];
                     int start = info.GetInt(START);
                     int limit = info.GetInt(LIMIT);
                     // The total is the number of matches on the server, not the size of this page.
@@ -291,7 +291,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 logger.Debug(string.Format("联系人新增请求响应：:{0}", message.ToString()));
 
                 //无记录
-                if (((DataGroup)message).Count > 0)
+                if (message.Count > 0)
                 {
                     int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;
@@ -319,7 +319,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 logger.Debug(string.Format("联系人编辑请求响应：:{0}", message.ToString()));
 
                 //无记录
-                if (((DataGroup)message).Count > 0)
+                if (message.Count > 0)
                 {
                     int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;
@@ -347,7 +347,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 logger.Debug(string.Format("联系人删除请求响应：:{0}", message.ToString()));
 
                 //无记录
-                if (((DataGroup)message).Count > 0)
+                if (message.Count > 0)
                 {
                     int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
                     return returnCode;

@@ -41,7 +41,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 DeleteResult<long> deleteResult;
 
                 // 处理每条记录
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     bankId = row.GetLong("1");
                     // Field "100" is the per-bank result, separate from the header code, so one

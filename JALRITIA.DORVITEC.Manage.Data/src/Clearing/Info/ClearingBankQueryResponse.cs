@@ -42,7 +42,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 ClearingBank bank;
 
                 // 处理每条记录
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     // A new record is made per row so each list entry is a separate object.
                     bank = new ClearingBank();

@@ -188,7 +188,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             if (reasonCode == 0)
             {
                 resultList = new List<TradingDay>();
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     TradingDay tradingDays = new TradingDay();
                     // 交易日

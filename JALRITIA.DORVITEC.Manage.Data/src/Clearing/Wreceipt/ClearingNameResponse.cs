@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
                 return null;
             }
             // Only the first row is read, and any further rows are ignored.
-            return ((DataGroup)message)[0].GetString("1");
+            return message[0].GetString("1");
         }
     }
 

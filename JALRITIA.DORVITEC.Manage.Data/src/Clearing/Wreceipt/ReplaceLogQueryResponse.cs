@@ -32,7 +32,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
             List<ReplaceLogInfo> rows = null;
             // When the reply has no group "4", rows stays null and the page result is built with a
             // null list rather than an empty one.
-            DataGroup log = ((DataGroup)message)[0].GetGroup("4");
+            DataGroup log = message[0].GetGroup("4");
             if (log != null)
             {
                 rows = new List<ReplaceLogInfo>();
@@ -45,7 +45,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
             }
             // The arguments are passed in the order start, limit, total, list. So field "2" is the
             // start, "3" the limit and "1" the total, even though "1" comes first on the wire.
-            result = new PageResult<ReplaceLogInfo>(((DataGroup)message)[0].GetInt("2"), ((DataGroup)message)[0].GetInt("3"), ((DataGroup)message)[0].GetInt("1"), rows);
+            result = new PageResult<ReplaceLogInfo>(message[0].GetInt("2"), message[0].GetInt("3"), message[0].GetInt("1"), rows);
 
             return result;
         }

@@ -130,9 +130,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                 
                 int start = 0,end = 0,total = 0;
                 
-                // The message is cast to DataGroup and iterated row by row, unlike the other
-                // converters, which read a group from message[0].
-                foreach (DataRow dr in (DataGroup)message)
+                // The message is iterated row by row, unlike the other converters, which read a
+                // group from message[0].
+                foreach (DataRow dr in message)
                 {
                     // The paging values are overwritten on every row, so the page takes "102",
                     // "103" and "104" from the last row; with no rows they remain 0, 0, 0.

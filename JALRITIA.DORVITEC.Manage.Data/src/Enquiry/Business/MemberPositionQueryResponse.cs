@@ -27,7 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                 int totalPage = 0, totalSize = 0, curPage = 0;
                 // Each row carries the paging totals; they are overwritten per row, and an empty
                 // reply leaves them at zero.
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     totalPage = row.GetInt("102");
                     totalSize = row.GetInt("103");

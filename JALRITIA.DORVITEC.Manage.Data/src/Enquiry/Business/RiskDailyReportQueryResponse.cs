@@ -27,7 +27,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                 int totalPage = 0, totalSize = 0, curPage = 0;
                 // Paging figures repeat on every row, so the last row's values win; with no rows
                 // the page reports 0, 0, 0 with an empty list.
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     totalPage = row.GetInt("102");
                     totalSize = row.GetInt("103");

@@ -343,7 +343,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 Int32 end = 0;
                 // Paging totals "102"–"104" are repeated on every row, so the values from the last
                 // row win; with no rows total, start and end stay at zero.
-                foreach (DataRow row in (DataGroup)message)
+                foreach (DataRow row in message)
                 {
                     total = row.GetInt("102");
                     start = row.GetInt("103");

@@ -33,7 +33,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 OrderQueryResult order;
                 // Each row repeats the paging values, and the last row's values are the ones kept.
                 // With no rows all three stay 0, giving an empty page with a total of 0.
-                foreach (DataRow child in (DataGroup)message)
+                foreach (DataRow child in message)
                 {
                     start = child.GetInt(PagingTag.START);
                     limit = child.GetInt(PagingTag.LIMIT);

@@ -102,7 +102,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Target
                 {
                     // Every top-level row builds a new page and overwrites the previous one, so
                     // only the last row's page is returned.
-                    foreach (DataRow row0 in message as DataGroup)
+                    foreach (DataRow row0 in message)
                     {
                         // Paging here is read from keys 102 to 104 and the list from 105, unlike
                         // the request's 100 and 101.

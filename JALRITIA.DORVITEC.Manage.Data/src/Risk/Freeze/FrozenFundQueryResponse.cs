@@ -27,8 +27,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Freeze
 				return null;
 			// Only the first row is read: member id from field "1" and frozen amount from field
 			// "2". Any later rows are ignored.
-			info = new FrozenFundInfo(((DataRow)message[0]).GetString("1"),
-				((DataRow)message[0]).GetLong("2"));
+			info = new FrozenFundInfo(message[0].GetString("1"),
+				message[0].GetLong("2"));
 			return info;
 		}
 

@@ -22,9 +22,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Freeze
 			PageResult<FrozenUnFundLogInfo> results = null;
 			// The totals in fields "5" and "6" are read from the first row whether or not the
 			// group is present.
-			DataGroup group = ((DataRow)message[0]).GetGroup("4");
-			long frozen = ((DataRow)message[0]).GetLong("5");
-			long unFrozen = ((DataRow)message[0]).GetLong("6");
+			DataGroup group = message[0].GetGroup("4");
+			long frozen = message[0].GetLong("5");
+			long unFrozen = message[0].GetLong("6");
 			List<FrozenUnFundLogInfo> infos = null;
 			if (group != null)
 			{
@@ -43,9 +43,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Freeze
 			}
 			// PageResultSum adds the two totals to the usual page fields, in the order frozen then
 			// unfrozen. The reply's error code is not checked.
-			results = new PageResultSum<FrozenUnFundLogInfo, long, long>(((DataRow)message[0]).GetInt("2"),
-				((DataRow)message[0]).GetInt("3"),
-				((DataRow)message[0]).GetInt("1"), infos, frozen, unFrozen);
+			results = new PageResultSum<FrozenUnFundLogInfo, long, long>(message[0].GetInt("2"),
+				message[0].GetInt("3"),
+				message[0].GetInt("1"), infos, frozen, unFrozen);
 			return results;
 		}
 

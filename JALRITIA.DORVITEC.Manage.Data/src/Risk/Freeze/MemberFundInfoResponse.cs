@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Freeze
 			List<MemberFundInfo> infos = null;
 				// The error code is never checked. Any reply that is not empty is read as data
 				// from group "4" of the first row.
-				DataGroup group = ((DataRow)message[0]).GetGroup("4");
+				DataGroup group = message[0].GetGroup("4");
 				// A missing group leaves infos null, so the page carries a null list.
 				if (group != null)
 				{
@@ -55,9 +55,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Freeze
 						});
 					}
 				}
-				results = new PageResult<MemberFundInfo> (((DataRow)message[0]).GetInt("2"),
-					((DataRow)message[0]).GetInt("3")
-					, ((DataRow)message[0]).GetInt("1"),
+				results = new PageResult<MemberFundInfo> (message[0].GetInt("2"),
+					message[0].GetInt("3")
+					, message[0].GetInt("1"),
 					infos);
 			return results;
 		}

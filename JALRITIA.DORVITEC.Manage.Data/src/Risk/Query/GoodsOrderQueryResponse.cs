@@ -29,7 +29,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             }
             PageResult<OrderInfo> result = null;
             List<OrderInfo> list = null;
-            DataGroup detailGroup = (message[0] as FieldMap).GetGroup("4");
+            DataGroup detailGroup = message[0].GetGroup("4");
             // This test is for null, unlike the IsEmpty test in DeliveryMatchQueryResponse. An
             // empty group therefore gives an empty list, and only a missing group leaves the list
             // null.
@@ -75,9 +75,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             // Paging is built the same way as the delivery match page: tags "2", "3" and "1" are
             // read from the first field map.
             result = new PageResult<OrderInfo>(
-                 (int)((message[0] as FieldMap).GetInt("2")),
-                 (int)((message[0] as FieldMap).GetInt("3")),
-                 (int)((message[0] as FieldMap).GetInt("1")),
+                 (int)(message[0].GetInt("2")),
+                 (int)(message[0].GetInt("3")),
+                 (int)(message[0].GetInt("1")),
                  list);
 
             return result;

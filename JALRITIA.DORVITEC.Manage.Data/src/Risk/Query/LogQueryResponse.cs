@@ -52,7 +52,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 
             // Everything is read from the first row: field 4 holds the entries, and fields 1, 2
             // and 3 hold the paging values.
-            DataGroup detail = ((DataGroup)message)[0].GetGroup("4");
+            DataGroup detail = message[0].GetGroup("4");
             List<LogInfo> list = null;
             if (detail != null)
             {
@@ -70,8 +70,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 
             // Argument order matches the Contract converter: position from field 2, page count
             // from field 3, total records from field 1.
-            result = new PageResult<LogInfo>(((DataGroup)message)[0].GetInt("2"), ((DataGroup)message)[0].GetInt("3")
-                , ((DataGroup)message)[0].GetInt("1"), list);
+            result = new PageResult<LogInfo>(message[0].GetInt("2"), message[0].GetInt("3")
+                , message[0].GetInt("1"), list);
 
             return result;
         }

@@ -214,7 +214,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             PageResult<OnlineInfo> pageResult = null;
             // Login rows are in group "4" of the first row. When it is missing, the page list
             // stays null.
-            DataGroup dataGroup = (message[0] as DataRow).GetGroup("4");
+            DataGroup dataGroup = message[0].GetGroup("4");
             List<OnlineInfo> onlineInfoList = null;
             if (dataGroup != null)
             {
@@ -236,9 +236,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             }
             // As with positions, start, limit and total come from fields "2", "3" and "1" in that
             // order.
-            pageResult = new PageResult<OnlineInfo>((message[0] as DataRow).GetInt("2"),
-                                                      (message[0] as DataRow).GetInt("3"),
-                                                      (message[0] as DataRow).GetInt("1"),
+            pageResult = new PageResult<OnlineInfo>(message[0].GetInt("2"),
+                                                      message[0].GetInt("3"),
+                                                      message[0].GetInt("1"),
                                                       onlineInfoList);
             return pageResult;
         }
@@ -338,7 +338,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             if (message.IsEmpty) return null;
 
             PageResult<OfflineInfo> pageResult = null;
-            DataGroup dataGroup = (message[0] as DataRow).GetGroup("4");
+            DataGroup dataGroup = message[0].GetGroup("4");
             List<OfflineInfo> offlineInfoList = null;
             if (dataGroup != null)
             {
@@ -362,9 +362,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             }
             // Paging uses the same field order as the online reply: start "2", limit "3", total
             // "1".
-            pageResult = new PageResult<OfflineInfo>((message[0] as DataRow).GetInt("2"),
-                                                      (message[0] as DataRow).GetInt("3"),
-                                                      (message[0] as DataRow).GetInt("1"),
+            pageResult = new PageResult<OfflineInfo>(message[0].GetInt("2"),
+                                                      message[0].GetInt("3"),
+                                                      message[0].GetInt("1"),
                                                       offlineInfoList);
             return pageResult;
         }

@@ -176,7 +176,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             List<PositionInfo> positionInfoList = null;
             // Position rows are in group "4" of the first row. When it is missing, the page gets a
             // null list, not an empty one.
-            DataGroup dataGroup = (message[0] as DataRow).GetGroup("4");
+            DataGroup dataGroup = message[0].GetGroup("4");
             if (dataGroup != null)
             {
                 positionInfoList = new List<PositionInfo>();
@@ -202,19 +202,19 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 
             // PageResult takes start, limit and total in that order, while the reply stores them
             // in fields "2", "3" and "1".
-            pageResult = new PageResult<PositionInfo>((message[0] as DataRow).GetInt("2"),
-                                                      (message[0] as DataRow).GetInt("3"),
-                                                      (message[0] as DataRow).GetInt("1"), 
+            pageResult = new PageResult<PositionInfo>(message[0].GetInt("2"),
+                                                      message[0].GetInt("3"),
+                                                      message[0].GetInt("1"), 
                                                       positionInfoList);
             info.Page = pageResult;
             // The buy, sell and total sums cover the whole result, read from fields "5" to "10" of
             // the first row, not added up from this page.
-            info.BuyPosition = (message[0] as DataRow).GetLong("5");
-            info.BuyFund = (message[0] as DataRow).GetLong("6");
-            info.SellPosition = (message[0] as DataRow).GetLong("7");
-            info.SellFund = (message[0] as DataRow).GetLong("8");
-            info.TotalPosition = (message[0] as DataRow).GetLong("9");
-            info.TotalFund = (message[0] as DataRow).GetLong("10");
+            info.BuyPosition = message[0].GetLong("5");
+            info.BuyFund = message[0].GetLong("6");
+            info.SellPosition = message[0].GetLong("7");
+            info.SellFund = message[0].GetLong("8");
+            info.TotalPosition = message[0].GetLong("9");
+            info.TotalFund = message[0].GetLong("10");
 
             return info;
         }

@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
 			{
 				// Rows live in group "4" of the first row. A missing group leaves infos null, so
 				// the page is built with a null list rather than an empty one.
-				DataGroup group = ((DataRow)message[0]).GetGroup("4");
+				DataGroup group = message[0].GetGroup("4");
 				List<MemberWarningInfo> infos = null;
 				if (group != null)
 				{
@@ -39,9 +39,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Warning
 				}
 				// PageResult takes field "2", then field "3", then field "1" of the first row, in
 				// that order. The same order is used by the fund and log replies.
-				results = new PageResult<MemberWarningInfo>(((DataRow)message[0]).GetInt("2"),
-					((DataRow)message[0]).GetInt("3"),
-					((DataRow)message[0]).GetInt("1"), infos);
+				results = new PageResult<MemberWarningInfo>(message[0].GetInt("2"),
+					message[0].GetInt("3"),
+					message[0].GetInt("1"), infos);
 			}
 			else
 			{
