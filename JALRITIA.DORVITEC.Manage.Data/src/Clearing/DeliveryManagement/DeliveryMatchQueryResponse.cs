@@ -54,7 +54,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
                         ReplayID = dr.GetString("3"),
                         ContractID = dr.GetString("4"),
                         MatchID = dr["5"] != null ?(long?)dr.GetLong("5"):null,
-                        Agio = (long)dr.GetLong("11"),
+                        Agio = dr.GetLong("11"),
                         MatchTime = dr["6"] != null? (DateTime?)dr.GetDate("6") : null,
                         OperatorID = dr["7"] != null? (long?)dr.GetLong("7") : null,
                         OperatorTime = dr["8"] != null? (DateTime?)dr.GetDate("8") : null,
@@ -83,9 +83,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.DeliveryManagement
             // Argument order is tag "2", then "3", then "1", which matches the start, end, total
             // order FundInQueryResponse passes to the same constructor.
             result = new PageResult<MatchDetailInfo>(
-                 (int)(message[0].GetInt("2")),
-                 (int)(message[0].GetInt("3")),
-                 (int)(message[0].GetInt("1")),
+                 message[0].GetInt("2"),
+                 message[0].GetInt("3"),
+                 message[0].GetInt("1"),
                  matchDetailInfoList);
             return result;
         }

@@ -170,7 +170,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                                     // new memos get theirs from the server.
                                     if (detail.MemoId != null)
                                     {
-                                        detailRow.SetLong("11", (long)detail.MemoId);//备忘录ID（服务端生成） 
+                                        detailRow.SetLong("11", detail.MemoId);//备忘录ID（服务端生成） 
                                     }
                                     detailRow.SetString("12", detail.WareHouseName);//仓库名称 
                                     detailRow.SetString("13", detail.Position);//仓位 
@@ -236,7 +236,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                             DataRow detailRow = groupDetail.NewRow();
                             // Memo ids let the server match memos being edited; a null MemoId
                             // throws here.
-                            detailRow.SetLong("11", (long)detail.MemoId);//备忘录ID（服务端生成） 
+                            detailRow.SetLong("11", detail.MemoId);//备忘录ID（服务端生成） 
                             detailRow.SetString("12", detail.WareHouseName);//仓库名称 
                             detailRow.SetString("13", detail.Position);//仓位 
                             detailRow.SetString("14", detail.VNumber);//仓单号 
@@ -261,8 +261,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     MessageType.DELETE,
                     RuntimeValues.ActiveMarketId);
                 DataRow row = message.NewRow();
-                // The cast is redundant; voucherId is already a long.
-                row.SetLong("10", (long)voucherId);//仓单ID（服务端生成） 
+                row.SetLong("10", voucherId);//仓单ID（服务端生成） 
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -313,7 +312,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     MessageType.QUERY_DETAIL,
                     RuntimeValues.ActiveMarketId);
                 DataRow row = message.NewRow();
-                row.SetLong("10", (long)voucherId);//仓单ID（服务端生成） 
+                row.SetLong("10", voucherId);//仓单ID（服务端生成） 
                 logger.Debug(message.ToString());
                 return message;
             }

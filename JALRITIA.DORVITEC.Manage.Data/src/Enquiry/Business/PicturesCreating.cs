@@ -290,7 +290,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                                 // The marker and the short line sample are centred on the first
                                 // row using TEXT_FONT height, while the rows themselves advance by
                                 // the legend font height.
-                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), PointX.X + INTERVA_FONT * 2, PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
                                 Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
                                 for (int j = 0; j < Rows[i].Count; j++)
                                 {
@@ -472,7 +472,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Business
                         {
                             if (Rows[i].Count > 0)
                             {
-                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), (int)(PointX.X + INTERVA_FONT * 2), PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
+                                Graphic.FillEllipse(new SolidBrush(LineColors[i]), PointX.X + INTERVA_FONT * 2, PointY - MARK_SIZE + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2, 2 * MARK_SIZE, 2 * MARK_SIZE);
                                 Graphic.DrawLine(new Pen(new SolidBrush(LineColors[i])), new Point(PointX.X + INTERVA_FONT, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)), new Point(PointX.X + INTERVA_FONT * 3 + MARK_SIZE * 2, (int)(PointY + Graphic.MeasureString(Rows[i][0], TEXT_FONT).Height / 2)));
                                 for (int j = 0; j < Rows[i].Count; j++)
                                 {

@@ -75,9 +75,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
             // Paging is built the same way as the delivery match page: tags "2", "3" and "1" are
             // read from the first field map.
             result = new PageResult<OrderInfo>(
-                 (int)(message[0].GetInt("2")),
-                 (int)(message[0].GetInt("3")),
-                 (int)(message[0].GetInt("1")),
+                 message[0].GetInt("2"),
+                 message[0].GetInt("3"),
+                 message[0].GetInt("1"),
                  list);
 
             return result;
