@@ -59,8 +59,7 @@ namespace JALRITIA.DORVITEC.Manage.Data
         {
             // "%" is appended to the plain value without multiplying by 100, so 45 shows as
             // "0.45%". The "0.00" format follows the culture's decimal separator.
-            String tempStr = ((Double)RateToDisplay(storage)).ToString("0.00") + "%";
-            return tempStr;
+            return ((Double)RateToDisplay(storage)).ToString("0.00") + "%";
         }
 
 

@@ -11,8 +11,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("审核会员应答包:" + message.ToString());
             // Returns the header 749 code whatever the body holds.
-            int result = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return result;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
 
         public static Logger logger = LoggerManager.GetLogger(typeof(CheckResponse));

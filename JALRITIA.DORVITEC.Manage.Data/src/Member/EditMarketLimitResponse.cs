@@ -14,8 +14,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         {
             logger.Debug("修改系统限制应答包:" + message.ToString());
             // Only the header error code is returned, as a boxed int, and zero means success.
-            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return errorCode;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
     public class QuerySysLimitResponse : MessageConverter
@@ -120,8 +119,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug("修改会员限制应答包:" + message.ToString());
-            int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return errorCode;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 }

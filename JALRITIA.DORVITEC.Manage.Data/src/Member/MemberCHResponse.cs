@@ -21,8 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int resultNum = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return resultNum;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
 
         #endregion

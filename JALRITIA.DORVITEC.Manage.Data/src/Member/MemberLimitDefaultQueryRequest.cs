@@ -13,8 +13,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
         public static Message QueryMessage()
         {
-            Message message = Packet.CreateRequestMessage(MemberLimitDefaultQueryRequest.MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
-            return message;
+            return Packet.CreateRequestMessage(MemberLimitDefaultQueryRequest.MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
         }
     }
 }

@@ -813,8 +813,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                     // The result is read from header field "749" and returned as a boxed int. It
                     // is read only when the message has at least one row; otherwise the result is
                     // null.
-                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return result;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
                 return null;
             }

@@ -178,8 +178,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 {
                     // The result code comes from header field 749, not from the body row, but is
                     // read only when the body has at least one row; an empty body yields null.
-                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return result;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
                 return null;
             }
@@ -216,8 +215,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 logger.Debug("自动报单状态修改响应：" + message.ToString());
                 if (message.Count > 0)
                 {
-                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return result;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
                 return null;
             }
@@ -365,8 +363,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk
                 logger.Debug("自动下单重发响应包：" + message.ToString());
                 if (message.Count > 0)
                 {
-                    int result = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return result;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
                 return null;
             }

@@ -275,8 +275,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt(Tags.ERR_NO);
-            return error;
+            return message.Header.GetInt(Tags.ERR_NO);
         }
     }
 
@@ -290,8 +289,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Finacing
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int error = message.Header.GetInt(Tags.ERR_NO);
-            return error;
+            return message.Header.GetInt(Tags.ERR_NO);
         }
     }
 

@@ -55,8 +55,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             logger.Debug(message.ToString());
             // Edit outcome is taken only from header status field 749. Reply rows are not read.
-            int flag = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return flag;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
 
     }

@@ -15,8 +15,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public object Convert(Message message)
         {
             logger.Debug(message.ToString());
-            int ret = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return ret;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 }

@@ -286,8 +286,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
                          }
                      }
 
-                     PageResult<VoucherPriceInfo> voucherPriceInfos = new PageResult<VoucherPriceInfo>(start, limit, total, resultContent);
-                     return voucherPriceInfos;
+                     return new PageResult<VoucherPriceInfo>(start, limit, total, resultContent);
                  }
              }
              public class QueryHistory : MessageConverter
@@ -321,8 +320,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
                      }
 
                      // Same shape as Query, so history rows bind to the same grid type.
-                     PageResult<VoucherPriceInfo> voucherPriceInfos = new PageResult<VoucherPriceInfo>(start, limit, total, resultContent);
-                     return voucherPriceInfos;
+                     return new PageResult<VoucherPriceInfo>(start, limit, total, resultContent);
                  }
              }
          }

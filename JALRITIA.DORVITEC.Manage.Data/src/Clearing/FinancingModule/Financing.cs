@@ -269,8 +269,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     logger.Debug(message.ToString());
                     // Only the status code is returned; the caller decides what a non-zero code
                     // means.
-                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return code;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
 
@@ -284,8 +283,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return code;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
 
@@ -299,8 +297,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return code;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
 
@@ -314,8 +311,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int code = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return code;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
 

@@ -147,8 +147,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                     // Allocation replies carry no body that is read here; only the header error
                     // code is returned, 0 for success.
                     logger.Debug(message.ToString());
-                    int err = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return err;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
 
                 #endregion
@@ -161,8 +160,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int err = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return err;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
 
                 #endregion

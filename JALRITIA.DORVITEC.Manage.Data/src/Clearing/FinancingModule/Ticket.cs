@@ -445,8 +445,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -461,8 +460,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -477,8 +475,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -607,8 +604,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -623,8 +619,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion
@@ -639,8 +634,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 {
                     logger.Debug(message.ToString());
 
-                    int errorCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return errorCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
             #endregion

@@ -224,8 +224,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int error = message.Header.GetInt(Tags.ERR_NO);
-                    return error;
+                    return message.Header.GetInt(Tags.ERR_NO);
                 }
             }
 

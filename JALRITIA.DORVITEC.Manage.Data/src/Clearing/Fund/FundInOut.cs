@@ -341,8 +341,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     }
                     // The response code is never checked here, so a failed query gives a
                     // zero-count page.
-                    PageResult<PFFundInOutInfo> result = new PageResult<PFFundInOutInfo>(totalCount, pageSize, curPageIndex, transList);
-                    return result;
+                    return new PageResult<PFFundInOutInfo>(totalCount, pageSize, curPageIndex, transList);
                 }
             }
 
@@ -355,8 +354,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     logger.Debug(message.ToString());
                     // The raw header code is returned, and zero means the review succeeded.
-                    int result = message.Header.GetInt(DataTag.ResponseCode);
-                    return result;
+                    return message.Header.GetInt(DataTag.ResponseCode);
                 }
             }
         }

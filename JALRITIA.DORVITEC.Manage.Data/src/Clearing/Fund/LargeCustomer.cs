@@ -311,9 +311,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     }
                     // The total comes from the server, not from result.Count, so callers can work
                     // out how many pages there are.
-                    PageResult<LargeCustomerInfo> pageResult = new PageResult<LargeCustomerInfo>(start,
+                    return new PageResult<LargeCustomerInfo>(start,
                         limit, totalSize, result);
-                    return pageResult;
                 }
             }
 
@@ -354,9 +353,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     }
                     // The total comes from the server and does not depend on how many rows this
                     // page holds.
-                    PageResult<LargeCustomerRecordInfo> pageResult = new PageResult<LargeCustomerRecordInfo>(start,
+                    return new PageResult<LargeCustomerRecordInfo>(start,
                         limit, totalSize, result);
-                    return pageResult;
                 }
             }
         }

@@ -778,8 +778,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     logger.Debug(message.ToString());
                     // The outcome is read from header field "749", not from a row, so a reply with
                     // no rows still gives a value; callers get a boxed int, not a CheckResponse.
-                    int returnValue = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return returnValue;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                     
                 }
             }
@@ -848,8 +847,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     logger.Debug(message.ToString());
                     // Same as the card check: the result is the int in header field "749",
                     // returned boxed, and no row data is read.
-                    int returnValue = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return returnValue;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                 }
             }
 

@@ -293,8 +293,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (message.Count > 0)
                 {
-                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return returnCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
                     
                 }
                 return "";
@@ -321,8 +320,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (message.Count > 0)
                 {
-                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return returnCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 }
                 return "";
@@ -349,8 +347,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
                 //无记录
                 if (message.Count > 0)
                 {
-                    int returnCode = message.Header.GetInt(Packet.RESPONSE_CODE);
-                    return returnCode;
+                    return message.Header.GetInt(Packet.RESPONSE_CODE);
 
                 }
                 return "";

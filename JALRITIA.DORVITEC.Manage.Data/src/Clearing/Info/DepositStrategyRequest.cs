@@ -286,9 +286,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // The raw result code is returned; zero means the edit succeeded.
-            return code;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 
@@ -302,9 +301,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             logger.Debug(message.ToString());
 
-            int code = message.Header.GetInt(Packet.RESPONSE_CODE);
             // The raw result code is returned; zero means the delete succeeded.
-            return code;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 

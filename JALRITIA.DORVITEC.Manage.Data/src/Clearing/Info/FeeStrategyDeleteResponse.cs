@@ -16,8 +16,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
             // Header tag "749" is returned as the result code; the caller interprets non-zero
             // values.
-            int reason = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return reason;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 }

@@ -17,8 +17,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             logger.Debug(message.ToString());
             // Header tag "749" is the result code and is returned as is, so the caller decides
             // what a non-zero code means.
-            int reason = message.Header.GetInt(Packet.RESPONSE_CODE);
-            return reason;
+            return message.Header.GetInt(Packet.RESPONSE_CODE);
         }
     }
 

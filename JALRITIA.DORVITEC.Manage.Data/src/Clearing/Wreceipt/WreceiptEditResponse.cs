@@ -66,8 +66,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
             }
             // Tag "1" is the receipt id and tag "2" the real quantity; the result type reuses the
             // RegisterResult name nested in this class.
-            RegisterResult registerResult = new RegisterResult(row.GetString("1"), row.GetDouble("2"), details);
-            return registerResult;
+            return new RegisterResult(row.GetString("1"), row.GetDouble("2"), details);
         }
     }
 }

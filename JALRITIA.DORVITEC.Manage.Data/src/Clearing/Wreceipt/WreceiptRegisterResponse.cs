@@ -70,8 +70,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Wreceipt
             }
             // Tag "1" of the first row is the receipt id and tag "2" its real quantity, read as a
             // double.
-            RegisterResult registerResult = new RegisterResult(row.GetString("1"), row.GetDouble("2"), details);
-            return registerResult;
+            return new RegisterResult(row.GetString("1"), row.GetDouble("2"), details);
 
         }
     }
