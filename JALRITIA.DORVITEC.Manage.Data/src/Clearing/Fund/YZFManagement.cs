@@ -595,8 +595,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     // Paged replies carry the paging echo and total on the first row, so
                     // message[0] is read without a count check; an empty reply would fail here
                     // instead of yielding an empty page.
-                    int pageIndex = message[0].GetInt("9000");
-                    int pageSize = message[0].GetInt("9001");
+                    int start = message[0].GetInt("9000");
+                    int limit = message[0].GetInt("9001");
                     int rowCount = message[0].GetInt("9002");
                     IList<YZFManagement.BankBindCardInfo> list = new List<YZFManagement.BankBindCardInfo>();
                     // Result rows come back nested in group "1" of the first row, not as top-level
@@ -625,7 +625,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     }
                     // The page values come from the reply, not the request, so the caller sees
                     // what the service actually applied.
-                    return new PageResult<YZFManagement.BankBindCardInfo>(pageIndex, pageSize, rowCount, list);
+                    return new PageResult<YZFManagement.BankBindCardInfo>(start, limit, rowCount, list);
                 }
             }
 
@@ -634,8 +634,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int pageIndex = message[0].GetInt("9000");
-                    int pageSize = message[0].GetInt("9001");
+                    int start = message[0].GetInt("9000");
+                    int limit = message[0].GetInt("9001");
                     int rowCount = message[0].GetInt("9002");
                     IList<YZFManagement.DoubtInInfo> list = new List<YZFManagement.DoubtInInfo>();
                     DataGroup group = message[0].GetGroup("1");
@@ -668,7 +668,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             });
                         }
                     }
-                    return new PageResult<YZFManagement.DoubtInInfo>(pageIndex, pageSize, rowCount, list);
+                    return new PageResult<YZFManagement.DoubtInInfo>(start, limit, rowCount, list);
                 }
             }
 
@@ -694,8 +694,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int pageIndex = message[0].GetInt("9000");
-                    int pageSize = message[0].GetInt("9001");
+                    int start = message[0].GetInt("9000");
+                    int limit = message[0].GetInt("9001");
                     int rowCount = message[0].GetInt("9002");
                     IList<YZFManagement.DoubtOutInfo> list = new List<YZFManagement.DoubtOutInfo>();
                     DataGroup group = message[0].GetGroup("1");
@@ -720,7 +720,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             });
                         }
                     }
-                    return new PageResult<YZFManagement.DoubtOutInfo>(pageIndex, pageSize, rowCount, list);
+                    return new PageResult<YZFManagement.DoubtOutInfo>(start, limit, rowCount, list);
                 }
             }
 
@@ -744,8 +744,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int pageIndex = message[0].GetInt("9000");
-                    int pageSize = message[0].GetInt("9001");
+                    int start = message[0].GetInt("9000");
+                    int limit = message[0].GetInt("9001");
                     int rowCount = message[0].GetInt("9002");
                     IList<YZFManagement.CheckRecordInfo> list = new List<YZFManagement.CheckRecordInfo>();
                     DataGroup group = message[0].GetGroup("1");
@@ -767,7 +767,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             });
                         }
                     }
-                    return new PageResult<YZFManagement.CheckRecordInfo>(pageIndex, pageSize, rowCount, list);
+                    return new PageResult<YZFManagement.CheckRecordInfo>(start, limit, rowCount, list);
                 }
             }
 
@@ -818,8 +818,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int pageIndex = message[0].GetInt("9000");
-                    int pageSize = message[0].GetInt("9001");
+                    int start = message[0].GetInt("9000");
+                    int limit = message[0].GetInt("9001");
                     int rowCount = message[0].GetInt("9002");
                     IList<YZFManagement.FundInLimitInfo> list = new List<YZFManagement.FundInLimitInfo>();
                     DataGroup group = message[0].GetGroup("1");
@@ -836,7 +836,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                             });
                         }
                     }
-                    return new PageResult<YZFManagement.FundInLimitInfo>(pageIndex, pageSize, rowCount, list);
+                    return new PageResult<YZFManagement.FundInLimitInfo>(start, limit, rowCount, list);
                 }
             }
 
