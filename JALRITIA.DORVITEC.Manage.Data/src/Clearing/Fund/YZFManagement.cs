@@ -215,8 +215,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
         }
 
         /// <summary>
-        /// Field names for paging: start offset, page size and total row count. Request and
-        /// Response write the same literals directly rather than these constants.
+        /// Field names for paging: start offset, page size and total row count.
         /// </summary>
         public static class Tag
         {
@@ -266,10 +265,10 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     row.SetString("5", bindType);
                 }
-                // "9000" and "9001" are the same values as Tag.START and Tag.LIMIT; they are
-                // always written, so paging applies even when no filter is set.
-                row.SetInt("9000", start);
-                row.SetInt("9001", limit);
+                // Start and limit are always written, so paging applies even when no filter is
+                // set.
+                row.SetInt(Tag.START, start);
+                row.SetInt(Tag.LIMIT, limit);
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -308,8 +307,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     row.SetString("7", type);
                 }
-                row.SetInt("9000", start);
-                row.SetInt("9001", limit);
+                row.SetInt(Tag.START, start);
+                row.SetInt(Tag.LIMIT, limit);
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -370,8 +369,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     row.SetString("8", memberId);
                 }
-                row.SetInt("9000", start);
-                row.SetInt("9001", limit);
+                row.SetInt(Tag.START, start);
+                row.SetInt(Tag.LIMIT, limit);
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -424,8 +423,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     row.SetLong("7", amountUpLimit.Value);
                 }
-                row.SetInt("9000", start);
-                row.SetInt("9001", limit);
+                row.SetInt(Tag.START, start);
+                row.SetInt(Tag.LIMIT, limit);
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -510,8 +509,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 {
                     row.SetString("1", memberId);
                 }
-                row.SetInt("9000", start);
-                row.SetInt("9001", limit);
+                row.SetInt(Tag.START, start);
+                row.SetInt(Tag.LIMIT, limit);
                 logger.Debug(message.ToString());
                 return message;
             }
@@ -595,9 +594,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                     // Paged replies carry the paging echo and total on the first row, so
                     // message[0] is read without a count check; an empty reply would fail here
                     // instead of yielding an empty page.
-                    int start = message[0].GetInt("9000");
-                    int limit = message[0].GetInt("9001");
-                    int rowCount = message[0].GetInt("9002");
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int rowCount = message[0].GetInt(Tag.TOTAL_SIZE);
                     IList<YZFManagement.BankBindCardInfo> list = new List<YZFManagement.BankBindCardInfo>();
                     // Result rows come back nested in group "1" of the first row, not as top-level
                     // rows; a missing or empty group gives a page with an empty list but the
@@ -634,9 +633,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int start = message[0].GetInt("9000");
-                    int limit = message[0].GetInt("9001");
-                    int rowCount = message[0].GetInt("9002");
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int rowCount = message[0].GetInt(Tag.TOTAL_SIZE);
                     IList<YZFManagement.DoubtInInfo> list = new List<YZFManagement.DoubtInInfo>();
                     DataGroup group = message[0].GetGroup("1");
                     if ((group != null) && (group.Count > 0))
@@ -694,9 +693,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int start = message[0].GetInt("9000");
-                    int limit = message[0].GetInt("9001");
-                    int rowCount = message[0].GetInt("9002");
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int rowCount = message[0].GetInt(Tag.TOTAL_SIZE);
                     IList<YZFManagement.DoubtOutInfo> list = new List<YZFManagement.DoubtOutInfo>();
                     DataGroup group = message[0].GetGroup("1");
                     if ((group != null) && (group.Count > 0))
@@ -744,9 +743,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int start = message[0].GetInt("9000");
-                    int limit = message[0].GetInt("9001");
-                    int rowCount = message[0].GetInt("9002");
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int rowCount = message[0].GetInt(Tag.TOTAL_SIZE);
                     IList<YZFManagement.CheckRecordInfo> list = new List<YZFManagement.CheckRecordInfo>();
                     DataGroup group = message[0].GetGroup("1");
                     if ((group != null) && (group.Count > 0))
@@ -818,9 +817,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
                 public object Convert(Message message)
                 {
                     logger.Debug(message.ToString());
-                    int start = message[0].GetInt("9000");
-                    int limit = message[0].GetInt("9001");
-                    int rowCount = message[0].GetInt("9002");
+                    int start = message[0].GetInt(Tag.START);
+                    int limit = message[0].GetInt(Tag.LIMIT);
+                    int rowCount = message[0].GetInt(Tag.TOTAL_SIZE);
                     IList<YZFManagement.FundInLimitInfo> list = new List<YZFManagement.FundInLimitInfo>();
                     DataGroup group = message[0].GetGroup("1");
                     if ((group != null) && (group.Count > 0))
