@@ -124,7 +124,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// 请求2：发送：合约查询
         /// </summary>
         /// <param name="contract">合约</param>
-        public static Message ContractQueryRequest(Contract contract, int pageStart, int pageEnd, bool IsFuzzy)
+        public static Message ContractQueryRequest(Contract contract, int start, int limit, bool isFuzzy)
         {
             // Query is message type 368. contract must not be null, because ExchangeID is assigned
             // before any check.
@@ -175,15 +175,15 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
             // Field 47 is written only for an exact match, and its value is the text "False". A
             // fuzzy query leaves the field out entirely.
-            if (IsFuzzy == false)  //精确模糊标志位，true为模糊，false为精确
+            if (isFuzzy == false)  //精确模糊标志位，true为模糊，false为精确
             {
-                row.SetString("47", IsFuzzy.ToString());
+                row.SetString("47", isFuzzy.ToString());
             }
 
             // Paging fields 42 and 43 are always sent, even when zero, unlike the optional
             // contract fields above.
-            row.SetInt("42", pageStart); //页起始
-            row.SetInt("43", pageEnd); //页截止
+            row.SetInt("42", start); //页起始
+            row.SetInt("43", limit); //页截止
             // Field 48 is written after paging here but is the last field in the shared builder.
             // Both end up in the same row either way.
             if (contract.DeliveryBalanceType != null) { row.SetLong("48", contract.DeliveryBalanceType.Value); }
