@@ -18,7 +18,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         /// </summary>
         /// <param name="queryInfo">明细查询条件</param>
         /// <returns>分页请求</returns>
-        public static Message QueryDetail(DealQueryDetail queryInfo, int start, int end)
+        public static Message QueryDetail(DealQueryDetail queryInfo, int start, int limit)
         {
             //请求包头
             Message message = Packet.CreateRequestMessage("782", RuntimeValues.ActiveMarketId);
@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 // Tags 100 and 101 carry the paging bounds as passed in; the reply echoes paging
                 // back in tags 102 to 104.
                 dataRow.SetInt("100", start);
-                dataRow.SetInt("101", end);
+                dataRow.SetInt("101", limit);
             }
 
             logger.Debug(message.ToString());
@@ -101,7 +101,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         /// </summary>
         /// <param name="queryInfo">明细查询条件</param>
         /// <returns>分页请求</returns>
-        public static Message QuerySum(DealQuerySum queryInfo, int start, int end)
+        public static Message QuerySum(DealQuerySum queryInfo, int start, int limit)
         {
             //请求包头
             Message message = Packet.CreateRequestMessage("783", RuntimeValues.ActiveMarketId);
@@ -133,7 +133,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 }
 
                 dataRow.SetInt("100", start);
-                dataRow.SetInt("101", end);
+                dataRow.SetInt("101", limit);
             }
 
             logger.Debug(message.ToString());

@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading{
         /// </summary>
         /// <param name="queryInfo">查询信息</param>
          /// <returns>结果报文</returns>
-         public static JALRITIA.Net.Message QuerySum(GoodsDealQuerySum queryInfo, int start, int end)
+         public static JALRITIA.Net.Message QuerySum(GoodsDealQuerySum queryInfo, int start, int limit)
         {
             // Always a request of type 728 for the active market; with a null queryInfo no row is
             // added at all.
@@ -132,7 +132,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading{
                 // Fields 100 and 101 bound the result range and are sent only when queryInfo is
                 // not null.
                 row.SetInt("100", start);
-                row.SetInt("101", end);
+                row.SetInt("101", limit);
             }
             logger.Debug(request.ToString());
             return request;

@@ -8,9 +8,9 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
 
         /// <summary>
         /// Builds a paged order query request for the active market. When queryInfo is null no row
-        /// is added, so start and end are not sent either.
+        /// is added, so start and limit are not sent either.
         /// </summary>
-        public static Message Query(OrderQuery queryInfo, int start,int end) {
+        public static Message Query(OrderQuery queryInfo, int start,int limit) {
             Message message = Packet.CreateRequestMessage("751", RuntimeValues.ActiveMarketId, null, null, null, null);
             if (queryInfo != null) {
                 // Every filter goes into this single row, and a filter left empty or null is left
@@ -54,7 +54,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
                 // Tags 100 and 101 hold the paging window, and every request in this layer uses
                 // the same pair.
                 row.SetInt("100", start);
-                row.SetInt("101", end);
+                row.SetInt("101", limit);
             }
             // The whole request is logged at debug level before it is returned to the caller.
             logger.Debug(message.ToString());
