@@ -143,13 +143,13 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinancingModule
 
                         // Here the list is group tag 103, unlike the history reply, which uses tag
                         // 1.
-                        DataGroup list1335 = message[0].GetGroup("103");
+                        DataGroup records = message[0].GetGroup("103");
 
-                        if (list1335 != null && list1335.Count > 0)
+                        if (records != null && records.Count > 0)
                         {
                             FinancingAllotRecordInfo model;
 
-                            foreach (DataRow row in list1335)
+                            foreach (DataRow row in records)
                             {
                                 model = new FinancingAllotRecordInfo();
                                 model.MemberId = row.GetString("1");
