@@ -32,59 +32,59 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 // leaves its tag out of the row rather than sending an empty field.
                 if (!string.IsNullOrEmpty( queryInfo.MemberIdStart))
                 {
-                    dataRow.SetString("21", queryInfo.MemberIdStart);
+                    dataRow.SetString(DealQueryDetailTag.MEMBER_ID_START, queryInfo.MemberIdStart);
                 }
                 if (!string.IsNullOrEmpty(queryInfo.MemberIdEnd))
                 {
-                    dataRow.SetString("22", queryInfo.MemberIdEnd);
+                    dataRow.SetString(DealQueryDetailTag.MEMBER_ID_END, queryInfo.MemberIdEnd);
                 }
                 if (!string.IsNullOrEmpty(queryInfo.ShortName))
                 {
-                    dataRow.SetString("2", queryInfo.ShortName);
+                    dataRow.SetString(DealQueryDetailTag.SHORT_NAME, queryInfo.ShortName);
                 }
                 if (!string.IsNullOrEmpty(queryInfo.ContractId))
                 {
-                    dataRow.SetString("5", queryInfo.ContractId);
+                    dataRow.SetString(DealQueryDetailTag.CONTRACT_ID, queryInfo.ContractId);
                 }
                 // Begin and end times are sent as date values here, while the summary query sends
                 // them as yyyyMMdd strings.
                 if (queryInfo.DealTimeBegin != null)
                 {
-                    dataRow.SetDate("23", (DateTime)queryInfo.DealTimeBegin);
+                    dataRow.SetDate(DealQueryDetailTag.DEAL_TIME_BEGIN, (DateTime)queryInfo.DealTimeBegin);
                 }
                 if (queryInfo.DealTimeEnd != null)
                 {
-                    dataRow.SetDate("24", (DateTime)queryInfo.DealTimeEnd);
+                    dataRow.SetDate(DealQueryDetailTag.DEAL_TIME_END, (DateTime)queryInfo.DealTimeEnd);
                 }
                 // Only null is skipped here, so an empty OffsetFlag is still sent as an empty
                 // string.
                 if (queryInfo.OffsetFlag != null)
                 {
-                    dataRow.SetString("7", queryInfo.OffsetFlag);
+                    dataRow.SetString(DealQueryDetailTag.OFFSET_FLAG, queryInfo.OffsetFlag);
                 }
                 if (!string.IsNullOrEmpty( queryInfo.DealType))
                 {
-                    dataRow.SetString("8", queryInfo.DealType);
+                    dataRow.SetString(DealQueryDetailTag.DEAL_TYPE, queryInfo.DealType);
                 }
                 if (queryInfo.BuyDirection != null)
                 {
-                    dataRow.SetBool("6", (bool)queryInfo.BuyDirection);
+                    dataRow.SetBool(DealQueryDetailTag.BUY_DIRECTION, (bool)queryInfo.BuyDirection);
                 }
                 if (!string.IsNullOrEmpty( queryInfo.IsIncludeSub))
                 {
-                    dataRow.SetString("30", queryInfo.IsIncludeSub);
+                    dataRow.SetString(DealQueryDetailTag.IS_INCLUDE_SUB, queryInfo.IsIncludeSub);
                 }
                 if (!string.IsNullOrEmpty( queryInfo.BindMemberId))
                 {
-                    dataRow.SetString("31", queryInfo.BindMemberId);
+                    dataRow.SetString(DealQueryDetailTag.BIND_MEMBER_ID, queryInfo.BindMemberId);
                 }
                 if (!string.IsNullOrEmpty( queryInfo.BrokerId))
                 {
-                    dataRow.SetString("111", queryInfo.BrokerId);
+                    dataRow.SetString(DealQueryDetailTag.BROKER_ID, queryInfo.BrokerId);
                 }
                 // IsSingle is a plain bool and is always written, unlike the optional conditions
                 // above.
-                dataRow.SetBool("25", queryInfo.IsSingle);
+                dataRow.SetBool(DealQueryDetailTag.IS_SINGLE, queryInfo.IsSingle);
 
                 // Tags 100 and 101 carry the paging bounds as passed in; the reply echoes paging
                 // back in tags 102 to 104.
@@ -111,25 +111,25 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
                 DataRow dataRow = message.NewRow();
                 if (!string.IsNullOrEmpty( queryInfo.SumType))
                 {
-                    dataRow.SetString("19", queryInfo.SumType);
+                    dataRow.SetString(DealQuerySumTag.SUM_TYPE, queryInfo.SumType);
                 }
                 if (queryInfo.DealTimeBegin != null)
                 {
                     // Sent as a yyyyMMdd string, e.g. 5 March 2024 becomes "20240305"; any time of
                     // day is dropped.
-                    dataRow.SetString("20", ((DateTime)queryInfo.DealTimeBegin).ToString("yyyyMMdd"));
+                    dataRow.SetString(DealQuerySumTag.DEAL_TIME_BEGIN, ((DateTime)queryInfo.DealTimeBegin).ToString("yyyyMMdd"));
                 }
                 if (queryInfo.DealTimeEnd != null)
                 {
-                    dataRow.SetString("21", ((DateTime)queryInfo.DealTimeEnd).ToString("yyyyMMdd"));
+                    dataRow.SetString(DealQuerySumTag.DEAL_TIME_END, ((DateTime)queryInfo.DealTimeEnd).ToString("yyyyMMdd"));
                 }
                 if (!string.IsNullOrEmpty( queryInfo.IsIncludeSub))
                 {
-                    dataRow.SetString("27", queryInfo.IsIncludeSub);
+                    dataRow.SetString(DealQuerySumTag.IS_INCLUDE_SUB, queryInfo.IsIncludeSub);
                 }
                 if (!string.IsNullOrEmpty( queryInfo.BrokerId))
                 {
-                    dataRow.SetString("111", queryInfo.BrokerId);
+                    dataRow.SetString(DealQuerySumTag.BROKER_ID, queryInfo.BrokerId);
                 }
 
                 dataRow.SetInt("100", start);
