@@ -118,7 +118,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             // Current-receipt query (1208). Null or empty filters are omitted from the row. The
             // paging fields are always set: 100 is the start page and 101 is the page size.
             Message message = Packet.CreateRequestMessage(
-                "1208", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+                FinacingCredentailsRequestType.QUERY, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(membetID))
                 row.SetString("1", membetID);
@@ -151,7 +151,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             // Same row layout as QueryRequest, sent under 1232 for the history query.
             Message message = Packet.CreateRequestMessage(
-                "1232", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+                FinacingCredentailsRequestType.QUERYHISTORY, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(membetID))
                 row.SetString("1", membetID);
@@ -184,7 +184,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             // Same row layout as QueryRequest, sent under 1238 for the operation-record query.
             Message message = Packet.CreateRequestMessage(
-                "1238", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+                FinacingCredentailsRequestType.QUERY_RECORD, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(membetID))
                 row.SetString("1", membetID);
@@ -212,7 +212,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             // One row per ID, so several receipts go in one delete message. An empty list gives a
             // message with no rows.
             Message message = Packet.CreateRequestMessage(
-                "1207", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+                FinacingCredentailsRequestType.DELETE, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             foreach (var id in ids)
             {
                 message.NewRow().SetLong("10", id);
@@ -244,7 +244,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
             // Here the ID is passed as a string, while the other requests write field 10 as a
             // long. An empty ID leaves the row with no fields.
             Message message = Packet.CreateRequestMessage(
-              "1249", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+              FinacingCredentailsRequestType.QUERY_DETAIL, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(CredentailsId))
                 row.SetString("10", CredentailsId);
@@ -262,7 +262,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             // History detail (1250). The row layout matches QueryDetailRequest.
             Message message = Packet.CreateRequestMessage(
-              "1250", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+              FinacingCredentailsRequestType.QUERY_HISTORY_DETAIL, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(CredentailsId))
                 row.SetString("10", CredentailsId);
@@ -280,7 +280,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         {
             // Operation-record detail (1251). The row layout matches QueryDetailRequest.
             Message message = Packet.CreateRequestMessage(
-              "1251", Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
+              FinacingCredentailsRequestType.QUERY_RECORD_DETAIL, Runtime.RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = message.NewRow();
             if (!string.IsNullOrEmpty(CredentailsId))
                 row.SetString("10", CredentailsId);

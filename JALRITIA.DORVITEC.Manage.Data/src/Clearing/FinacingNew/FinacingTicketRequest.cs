@@ -182,7 +182,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public static Message QueryRequest(String membetID, long? ticketId, String ticketNo,
             DateTime? start, DateTime? end, int startpage, int limitpage)
         {
-            Message message = Packet.CreateRequestMessage("1203", 
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.QUERY, 
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(membetID))
@@ -223,7 +223,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         /// <returns></returns>
         public static Message DeleteRequest(List<Int64> ids)
         {
-            Message message = Packet.CreateRequestMessage("1202",
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.DELETE,
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             foreach (Int64 id in ids)
             {
@@ -262,7 +262,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public static Message QueryHistoryRequest(String membetID, long? ticketId, String ticketNo,
             DateTime? start, DateTime? end, DateTime? startcancle, DateTime? endcancle, int startpage, int limitpage)
         {
-            Message message = Packet.CreateRequestMessage("1231",
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.QUERYHISTORY,
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(membetID))
@@ -313,7 +313,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public static Message QueryRecordRequest(String membetID, long? ticketId, String ticketNo,
             DateTime? start, DateTime? end, int startpage, int limitpage)
         {
-            Message message = Packet.CreateRequestMessage("1237",
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.QUERY_RECORD,
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(membetID))
@@ -349,7 +349,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         /// <returns></returns>
         public static Message QueryDetailRequest(String billId)
         {
-            Message message = Packet.CreateRequestMessage("1246",
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.QUERY_DETAIL,
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(billId))
@@ -368,7 +368,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         public static Message QueryHistoryDetailRequest(String billId)
         {
             Message message = Packet.CreateRequestMessage(
-                "1247", 
+                FinacingTicketRequestType.QUERY_HISTORY_DETAIL, 
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(billId))
@@ -386,7 +386,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.FinacingNew
         /// <returns></returns>
         public static Message QueryRecordDetailRequest(String billId)
         {
-            Message message = Packet.CreateRequestMessage("1248",
+            Message message = Packet.CreateRequestMessage(FinacingTicketRequestType.QUERY_RECORD_DETAIL,
                 RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow dataRow = message.NewRow();
             if (!String.IsNullOrEmpty(billId))

@@ -100,7 +100,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Fund
             /// </summary>
             public static Message Create(string memerId,string membername,int pageStart,int pageLimit)
             {
-                Message message = Packet.CreateRequestMessage("1236", RuntimeValues.ActiveMarketId, null, null, null, null);
+                Message message = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId, null, null, null, null);
                 DataRow row = message.NewRow();
                 row.SetString(MEMBER_ID, memerId).SetString(MEMBER_NAME, membername).SetInt(PAGE_START, pageStart).SetInt(PAGE_LIMIT, pageLimit);
 

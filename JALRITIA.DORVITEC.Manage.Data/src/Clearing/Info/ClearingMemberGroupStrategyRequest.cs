@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             // Bind is message type 486 for the active market, and it writes one row. Fields 1 to 5
             // carry the group, privilege, type, exchange and reference.
-            Message message = Packet.CreateRequestMessage("486", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberGroupStrategyRequestType.BIND, RuntimeValues.ActiveMarketId);
             DataRow group = message.NewRow();
             // This overwrites the caller's ExchangeID with the active market, so the object passed
             // in is changed and field 4 always matches the market the message is addressed to.
@@ -47,7 +47,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             // Unbind is message type 487 and carries the same five fields as bind. Only the
             // message type differs.
-            Message message = Packet.CreateRequestMessage("487", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberGroupStrategyRequestType.UNBIND, RuntimeValues.ActiveMarketId);
             DataRow group = message.NewRow();
             strategy.ExchangeID = RuntimeValues.ActiveMarketId;
             group.SetLong("1", strategy.GroupID.Value)
@@ -68,7 +68,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         {
             // Query is message type 489. A null strategy adds no row, so the request goes out with
             // no filters.
-            Message message = Packet.CreateRequestMessage("489", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberGroupStrategyRequestType.QUERY, RuntimeValues.ActiveMarketId);
             if (strategy != null)
             {
                 DataRow group = message.NewRow();

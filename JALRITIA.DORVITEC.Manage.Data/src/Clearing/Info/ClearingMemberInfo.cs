@@ -245,7 +245,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// <returns></returns>
         public static Message ClearingMemberQueryByRangeRequest(string startMemberId, string endMemberId,string  QueryId,string Flag)
         {
-            Message message = Packet.CreateRequestMessage("452", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberRequestType.MEMBER_QUERY_BY_RANGE, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             // Both ends of the range are written as given, with no check for null or empty.
             dataRow.SetString("1",startMemberId).SetString("2",endMemberId);
@@ -271,7 +271,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
             {
                 return null;
             }
-            Message message = Packet.CreateRequestMessage("453", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberRequestType.MEMBER_QUERY_BY_ID, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             dataRow.SetString("1", memberId);         
             logger.Debug(message.ToString());
@@ -284,7 +284,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// <returns></returns>
         public static Message ClearingMemberQueryByTradeIdRequest(string TradeId)
         {
-            Message message = Packet.CreateRequestMessage("524", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberRequestType.MEMBER_QUERY_BY_TRADEID, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             // Only field 2, the trade member code, is set; field 1 stays unset, so the server
             // looks up by trade member alone.
@@ -299,7 +299,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// <returns></returns>
         public static Message ClearingMemberTreeQueryRequest(int limit,string QueryId,string Flag)
         {
-            Message message = Packet.CreateRequestMessage("522", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberRequestType.MEMBER_TREE_QUERY, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             // The limit goes in as an int field, unlike the string fields the other queries use.
             dataRow.SetInt("1", limit);
@@ -335,7 +335,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Clearing.Info
         /// <returns></returns>
         public static Message ClearingMemberLevelQueryRequest()
         {
-            Message message = Packet.CreateRequestMessage("455", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(ClearingMemberRequestType.MEMBER_LEVEL_QUERY, RuntimeValues.ActiveMarketId);
             logger.Debug(message.ToString());
             return message;
         }
