@@ -21,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public static Message QueryDetail(DealQueryDetail queryInfo, int start, int limit)
         {
             //请求包头
-            Message message = Packet.CreateRequestMessage("782", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(DealQueryRequestType.QUERY_DETAIL, RuntimeValues.ActiveMarketId);
             //body
             if (queryInfo != null)
             {
@@ -104,7 +104,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         public static Message QuerySum(DealQuerySum queryInfo, int start, int limit)
         {
             //请求包头
-            Message message = Packet.CreateRequestMessage("783", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(DealQueryRequestType.QUERY_SUM, RuntimeValues.ActiveMarketId);
             //body
             if (queryInfo != null)
             {

@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Market
         {
             public static Message Create()
             {
-                Message message = Packet.CreateRequestMessage("781", RuntimeValues.ActiveMarketId);
+                Message message = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
                 SlaveMember.logger.Debug("查询经纪人归属会员:" + message);
                 return message;
             }

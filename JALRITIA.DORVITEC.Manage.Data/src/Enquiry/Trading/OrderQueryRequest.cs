@@ -11,7 +11,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Enquiry.Trading {
         /// is added, so start and limit are not sent either.
         /// </summary>
         public static Message Query(OrderQuery queryInfo, int start,int limit) {
-            Message message = Packet.CreateRequestMessage("751", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message message = Packet.CreateRequestMessage(OrderQueryRequestType.QUERY, RuntimeValues.ActiveMarketId, null, null, null, null);
             if (queryInfo != null) {
                 // Every filter goes into this single row, and a filter left empty or null is left
                 // off the row, not sent blank.
