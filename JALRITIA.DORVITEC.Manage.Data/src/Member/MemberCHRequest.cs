@@ -57,7 +57,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             }
 
             // Fields must all be set on memberRow, the first row of the message.
-            Message msg = Packet.CreateRequestMessage("331", RuntimeValues.ActiveMarketId);
+            Message msg = Packet.CreateRequestMessage(MemberCHMessageType.ADD, RuntimeValues.ActiveMarketId);
             DataGroup dataGroup = msg;
             DataRow memberRow = dataGroup.NewRow();
 
@@ -156,7 +156,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
         /// </summary>
         public static Message Query(DateTime? startTime, DateTime? endTime, string MemberIdCH, string fullName, bool? status, int Start, int Limit)
         {
-            Message msg = Packet.CreateRequestMessage("332", RuntimeValues.ActiveMarketId);
+            Message msg = Packet.CreateRequestMessage(MemberCHMessageType.QUERY, RuntimeValues.ActiveMarketId);
             DataGroup dataGroup = msg;
             DataRow dataRow = dataGroup.NewRow();
             if(startTime.HasValue)

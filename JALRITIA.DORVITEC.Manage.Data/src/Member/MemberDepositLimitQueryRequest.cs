@@ -28,7 +28,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
         public static Message QueryMessage(LimitQueryCondition condition)
         {
-            Message message = Packet.CreateRequestMessage("1403", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             // Empty member id or name is normalised to null before it is written.
             dataRow.SetString("1", (string.IsNullOrEmpty(condition.MemberId)) ? null : condition.MemberId);
