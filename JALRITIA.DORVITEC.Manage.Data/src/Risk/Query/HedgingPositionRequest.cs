@@ -52,7 +52,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 		/// <returns></returns>
 		public static Message QueryDeposit(PositionHedgingInfo request, int start, int limit)
 		{
-			Message message = Packet.CreateRequestMessage("730", RuntimeValues.ActiveMarketId);
+			Message message = Packet.CreateRequestMessage(PositionHedgingMessageType.DEPOSIT, RuntimeValues.ActiveMarketId);
 			DataRow row = message.NewRow();
 			// Paging always goes in fields "100" and "101", whatever the filters hold.
 			row.SetInt("100", start).SetInt("101", limit);
@@ -79,7 +79,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 		{
 			// The position query sends only the member id and the good id. MemberName is not sent
 			// here even when it is set.
-			Message message = Packet.CreateRequestMessage("731", RuntimeValues.ActiveMarketId);
+			Message message = Packet.CreateRequestMessage(PositionHedgingMessageType.POSITION, RuntimeValues.ActiveMarketId);
 			DataRow row = message.NewRow();
 			row.SetInt("100", start).SetInt("101", limit);
 			if (!string.IsNullOrEmpty(request.MemberID))
