@@ -13,7 +13,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
         public static Message ClearingPriceQueryAllRequest()
         {
-            Message request = Packet.CreateRequestMessage("387", JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId);
+            Message request = Packet.CreateRequestMessage(TradingTagInfo.ContractRequestType.CLEARING_PRICE_TYPE_QUERY, JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId);
             logger.Debug(request.ToString());
             return request;
         }

@@ -128,7 +128,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // Query is message type 368. contract must not be null, because ExchangeID is assigned
             // before any check.
-            Message message = Packet.CreateRequestMessage("368", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.ContractRequestType.QUERY, RuntimeValues.ActiveMarketId);
             DataRow row = message.NewRow();
             // This also overwrites the caller's ExchangeID with the active market, as add and edit
             // do.
@@ -216,7 +216,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             // Delete is message type 370 and needs only the exchange and contract ID. contractID
             // is passed through without a null check.
             string exchangeId = RuntimeValues.ActiveMarketId;
-            Message message = Packet.CreateRequestMessage("370", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.ContractRequestType.DELETE, RuntimeValues.ActiveMarketId);
             DataRow row = message.NewRow();
             row.SetString("1", exchangeId);
             row.SetString("2", contractID);

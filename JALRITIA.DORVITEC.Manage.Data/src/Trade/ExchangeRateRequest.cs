@@ -26,7 +26,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         public static Message Add(string openDay, double exchangeRate)
         {
             // Message type 417 adds an exchange rate for one open day.
-            Message messageRequest = Packet.CreateRequestMessage("417", RuntimeValues.ActiveMarketId);
+            Message messageRequest = Packet.CreateRequestMessage(ExchangeRateMessageType.ADD, RuntimeValues.ActiveMarketId);
 
             DataRow dataRow = messageRequest.NewRow();
             // The open day is sent as the string given. The rate is sent as a double without
@@ -49,7 +49,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         public static Message Query(string openDayStart, string openDayEnd, int start, int limit)
         {
             // Message type 418 queries exchange rates over a range of open days.
-            Message messageRequest = Packet.CreateRequestMessage("418",
+            Message messageRequest = Packet.CreateRequestMessage(ExchangeRateMessageType.QUERY,
                 RuntimeValues.ActiveMarketId);
 
             DataRow dataRow = messageRequest.NewRow();

@@ -22,7 +22,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 return null;
             }
 
-            Message message = Packet.CreateRequestMessage("362", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.ADD, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
 
             dataRow.SetString("1", goods.ID)
@@ -59,7 +59,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         // 查询全部商品
         public static Message GoodsQueryAllRequest()
         {
-            Message message = Packet.CreateRequestMessage("363", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.QUERY_ALL, RuntimeValues.ActiveMarketId);
 
             logger.Debug(message.ToString());
             return message;
@@ -68,7 +68,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         // 按ID查询商品
         public static Message GoodsQueryByIDRequest(string goodsID)
         {
-            Message message = Packet.CreateRequestMessage("364", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.QUERY_BY_ID, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
 
             dataRow.SetString("1", goodsID);
@@ -87,7 +87,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 return null;
             }
 
-            Message message = Packet.CreateRequestMessage("365", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.EDIT, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
 
             dataRow.SetString("1", goods.ID);
@@ -131,7 +131,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         // 删除商品
         public static Message GoodsDeleteRequest(string goodsID)
         {
-            Message message = Packet.CreateRequestMessage("366", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.DELETE, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
 
             dataRow.SetString("1", goodsID);
@@ -145,7 +145,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // No argument check here, unlike GoodsAddRequest; a null goods throws
             // NullReferenceException.
-            Message message = Packet.CreateRequestMessage("391", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.ADD_CH, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
 
             dataRow.SetString("1", goods.ID)
@@ -184,7 +184,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         // 查询商品对照
         public static Message GoodsCHQueryRequest(string goodsIdCH, string goodsName, bool? status, int start, int limit)   //增加对照商品的“状态”查询选项
         {
-            Message message = Packet.CreateRequestMessage("392", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.GoodsRequestType.QUERY_CH, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             if (!string.IsNullOrEmpty(goodsIdCH))
             {

@@ -83,7 +83,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
             // The notice request constants in this class double as field tags. Request codes 411
             // to 415 cover add, query, delete, target query and send.
-            Message reqBody = Packet.CreateRequestMessage("411", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.ADD, RuntimeValues.ActiveMarketId);
             DataRow row = reqBody.NewRow();
 
             row.SetString(NOTICE_TYPE, notice.Type).SetString(NOTICE_TITLE, notice.Title).SetString(NOTICE_CONTENT, notice.Content);
@@ -111,7 +111,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // Single-id delete, sent as one row. The list overload below uses the same request
             // code with one row per id.
-            Message reqBody = Packet.CreateRequestMessage("413", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.DELETE, RuntimeValues.ActiveMarketId);
             DataRow row = reqBody.NewRow();
             row.SetLong(NOTICE_ID, noticeID);
 
@@ -128,7 +128,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // noticeIDs must not be null, because Count is read directly. An empty list sends a
             // delete request with no rows.
-            Message reqBody = Packet.CreateRequestMessage("413", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.DELETE, RuntimeValues.ActiveMarketId);
             for (int i = 0; i < noticeIDs.Count; ++i )
             {
                 DataRow row = reqBody.NewRow();
@@ -149,7 +149,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
             if (notice == null)
                 return null;
 
-            Message reqBody = Packet.CreateRequestMessage("412", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.QUERY, RuntimeValues.ActiveMarketId);
             DataRow row = reqBody.NewRow();
 
             // These checks test for null only. An empty string is still sent as a filter value,
@@ -175,7 +175,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
             // Lists the members a notice is aimed at, paged by start and limit. The limit is
             // written under the PAGE_END tag.
-            Message reqBody = Packet.CreateRequestMessage("414", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.QUERY_TRACE, RuntimeValues.ActiveMarketId);
             DataRow row = reqBody.NewRow();
             row.SetLong(NOTICE_ID, noticeID);
             row.SetInt(PAGE_START, start);
@@ -195,7 +195,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // noticeIDs must not be null, because foreach throws on null. Each id becomes its own
             // row, so one request can send several notices.
-            Message reqBody = Packet.CreateRequestMessage("415", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.NoticeRequestType.SEND, RuntimeValues.ActiveMarketId);
 
             foreach (long id in noticeIDs)
             {

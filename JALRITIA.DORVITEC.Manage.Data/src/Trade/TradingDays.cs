@@ -24,7 +24,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 return null;
             }
 
-            Message reqMsg = Packet.CreateRequestMessage("351", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message reqMsg = Packet.CreateRequestMessage(TradingTagInfo.TradingDayRequestType.ADD, RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = reqMsg.NewRow();
             row.SetDate("1", startDate);
             row.SetDate("2", endDate);
@@ -50,7 +50,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
                 return null;
             }
 
-            Message reqMsg = Packet.CreateRequestMessage("352", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message reqMsg = Packet.CreateRequestMessage(TradingTagInfo.TradingDayRequestType.QUERY, RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = reqMsg.NewRow();
             row.SetString("5", tradingMonth);
 
@@ -64,7 +64,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// <returns></returns>
         public static Message TradingDaysDelete(params string[] openDays)
         {
-            Message reqMsg = Packet.CreateRequestMessage("354", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message reqMsg = Packet.CreateRequestMessage(TradingTagInfo.TradingDayRequestType.DELETE, RuntimeValues.ActiveMarketId, null, null, null, null);
             foreach (string day in openDays)
             {
                 DataRow row = reqMsg.NewRow();
@@ -81,7 +81,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         /// <returns></returns>
         public static Message NaturalOpenClearingDaysQuery()
         {
-            Message reqMsg = Packet.CreateRequestMessage("390", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message reqMsg = Packet.CreateRequestMessage(TradingTagInfo.TradingDayRequestType.QUERY_NOC, RuntimeValues.ActiveMarketId, null, null, null, null);
             logger.Debug(reqMsg.ToString());
             return reqMsg;
         }

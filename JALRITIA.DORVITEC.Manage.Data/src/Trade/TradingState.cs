@@ -84,7 +84,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
 
             // Uses the short CreateRequestMessage overload, so no operator id is put in the
             // header.
-            Message reqBody = Packet.CreateRequestMessage("361", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.TradingStateRequestType.EDIT, RuntimeValues.ActiveMarketId);
             foreach (TradingState tradingState in tradingStates)
             {
                 // One row per contract, in list order. An empty list gives a message with no rows.
@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade
         {
             // The level is always written, even when null or empty. The meaning of each level is
             // set by the server.
-            Message reqBody = Packet.CreateRequestMessage("360", RuntimeValues.ActiveMarketId);
+            Message reqBody = Packet.CreateRequestMessage(TradingTagInfo.TradingStateRequestType.QUERY, RuntimeValues.ActiveMarketId);
             DataRow row = reqBody.NewRow();
             row.SetString(TradingStateTag.LEVEL, level);
 

@@ -66,7 +66,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public static Message Query(string strategyID)
         {
             // Message type 376; with no id a rowless message is sent.
-            Message message = Packet.CreateRequestMessage("376", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.DepositStrategyRequestType.QUERY, RuntimeValues.ActiveMarketId);
             if (!string.IsNullOrEmpty(strategyID))
             {
                 message.NewRow().SetString(DepositStrategyTag.DEPOSIT_STRATEGY_ID, strategyID);
@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public static Message Delete(long strategyID)
         {
             // Message type 378; deletion is by id alone.
-            Message message = Packet.CreateRequestMessage("378", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(TradingTagInfo.DepositStrategyRequestType.DELETE, RuntimeValues.ActiveMarketId);
             message.NewRow().SetLong(DepositStrategyTag.DEPOSIT_STRATEGY_ID, strategyID);
             logger.Debug(message.ToString());
             return message;

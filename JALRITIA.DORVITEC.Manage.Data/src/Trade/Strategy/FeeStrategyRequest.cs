@@ -35,7 +35,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
 
         public static JALRITIA.Net.Message FeeStrategyQueryByIDRequest(long strategyID)
         {
-            JALRITIA.Net.Message message = Packet.CreateRequestMessage("380", RuntimeValues.ActiveMarketId);
+            JALRITIA.Net.Message message = Packet.CreateRequestMessage(TradingTagInfo.FeeStrategyRequestType.QUERY, RuntimeValues.ActiveMarketId);
             JALRITIA.Net.DataRow row = message.NewRow();
             row.SetLong(FeeStrategyTag.FEE_STRATEGY_ID, strategyID);
             logger.Debug(message.ToString());
@@ -47,7 +47,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         /// </summary>
         public static JALRITIA.Net.Message FeeStrategyQueryAllRequest()
         {
-            JALRITIA.Net.Message message = Packet.CreateRequestMessage("380", RuntimeValues.ActiveMarketId);
+            JALRITIA.Net.Message message = Packet.CreateRequestMessage(TradingTagInfo.FeeStrategyRequestType.QUERY, RuntimeValues.ActiveMarketId);
             message.NewRow();
             logger.Debug(message.ToString());
             return message;
@@ -60,7 +60,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
 
         public static JALRITIA.Net.Message FeeStrategyDeleteRequest(long strategyID)
         {
-            JALRITIA.Net.Message message = Packet.CreateRequestMessage("382", RuntimeValues.ActiveMarketId);
+            JALRITIA.Net.Message message = Packet.CreateRequestMessage(TradingTagInfo.FeeStrategyRequestType.DELETE, RuntimeValues.ActiveMarketId);
             JALRITIA.Net.DataRow row = message.NewRow();
             row.SetLong(FeeStrategyTag.FEE_STRATEGY_ID, strategyID);
             logger.Debug(message.ToString());

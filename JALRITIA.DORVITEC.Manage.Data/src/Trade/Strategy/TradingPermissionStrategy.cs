@@ -149,7 +149,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         /// <returns>请求信息</returns>
         public static Message TradingPermissionQueryByIDRequest(long permissionID)
         {
-            Message msg = Packet.CreateRequestMessage("372", RuntimeValues.ActiveMarketId);
+            Message msg = Packet.CreateRequestMessage(TradingTagInfo.TradingPermissionRequestType.QUERY, RuntimeValues.ActiveMarketId);
             DataRow row = msg.NewRow();
             row.SetLong(TradingPermissionTag.ID, permissionID);
             logger.Debug(msg.ToString());
@@ -164,7 +164,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         {
             // Uses the same type 372 as the query by ID. Sending no row means no ID filter, so all
             // strategies are returned.
-            Message msg = Packet.CreateRequestMessage("372", RuntimeValues.ActiveMarketId);
+            Message msg = Packet.CreateRequestMessage(TradingTagInfo.TradingPermissionRequestType.QUERY, RuntimeValues.ActiveMarketId);
             logger.Debug(msg.ToString());
             return msg;
         }
@@ -186,7 +186,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         /// <returns>请求信息</returns>
         public static Message TradingPermissionDeleteRequest(long permissionID)
         {
-            Message msg = Packet.CreateRequestMessage("374", RuntimeValues.ActiveMarketId);
+            Message msg = Packet.CreateRequestMessage(TradingTagInfo.TradingPermissionRequestType.DELETE, RuntimeValues.ActiveMarketId);
             DataRow row = msg.NewRow();
             row.SetLong(TradingPermissionTag.ID, permissionID);
             logger.Debug(msg.ToString());

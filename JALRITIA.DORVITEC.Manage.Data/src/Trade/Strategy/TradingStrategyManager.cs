@@ -68,7 +68,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
             // is built.
             if (strategy == null || strategy.Name == null || strategy.Items == null)
                 return null;
-            Message add = Packet.CreateRequestMessage("383", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message add = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_ADD, RuntimeValues.ActiveMarketId, null, null, null, null);
             if (strategy.Items != null && strategy.Items.Count > 0)
             {
                 // One row for each item, each repeating the strategy name, with the item type as
@@ -92,7 +92,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         {
             // Message type "389" asks for the full content of a strategy, with its permission,
             // deposit and fee groups.
-            Message query = Packet.CreateRequestMessage("389", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message query = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_CONTENT, RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = query.NewRow();
             row.SetLong(TradiingStrategyTag.TRADING_STRATEGY_ID, strategyID);
             logger.Debug(query.ToString());
@@ -104,7 +104,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public static Message TradingStrategyQueryByIDRequest(long strategyID)
         {
             // Query by ID and query all share message type "384"; only the ID row sets them apart.
-            Message query = Packet.CreateRequestMessage("384", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message query = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_QUERY, RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow row = query.NewRow();
             row.SetLong(TradiingStrategyTag.TRADING_STRATEGY_ID, strategyID);
             logger.Debug(query.ToString());
@@ -117,7 +117,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         public static Message TradingStrategyQueryAllRequest()
         {
             // No data row is added, so the query is not limited to one strategy.
-            Message query = Packet.CreateRequestMessage("384", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message query = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_QUERY, RuntimeValues.ActiveMarketId, null, null, null, null);
             logger.Debug(query.ToString());
             return query;
         }
@@ -132,7 +132,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
 
             // With no items, the edit message goes out with no rows, so it carries neither the ID
             // nor the name.
-            Message edit = Packet.CreateRequestMessage("385", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message edit = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_EDIT, RuntimeValues.ActiveMarketId, null, null, null, null);
             if (strategy.Items != null && strategy.Items.Count > 0)
             {
                 foreach (KeyValuePair<string, long> item in strategy.Items)
@@ -157,7 +157,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.Strategy
         /// </summary>
         public static Message TradingStrategyDeleteRequest(long strategyID)
         {
-            Message delete = Packet.CreateRequestMessage("386", RuntimeValues.ActiveMarketId, null, null, null, null);
+            Message delete = Packet.CreateRequestMessage(TradingTagInfo.TradingStrategyRequestType.TRADING_STRATEGY_DELETE, RuntimeValues.ActiveMarketId, null, null, null, null);
             DataRow info = delete.NewRow();
             info.SetLong(TradiingStrategyTag.TRADING_STRATEGY_ID, strategyID);
             logger.Debug(delete.ToString());

@@ -20,7 +20,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
             // All request builders target RuntimeValues.ActiveMarketId at the moment of the call,
             // so switching the active market before sending changes where an already-built message
             // goes only if it is rebuilt.
-            Message message = Packet.CreateRequestMessage("420", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.QUERY, RuntimeValues.ActiveMarketId);
 
             DataRow row = message.NewRow();
 
@@ -71,7 +71,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message Add(StrategyHedgingInfo request)
         {
-            Message message = Packet.CreateRequestMessage("421", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.ADD, RuntimeValues.ActiveMarketId);
             DataRow row = message.NewRow();
             row.SetString("2", request.Name)
                 .SetLong("3", request.Rate.Value)
@@ -89,7 +89,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message Edit(StrategyHedgingInfo request)
         {
-            Message message = Packet.CreateRequestMessage("423", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.EDIT, RuntimeValues.ActiveMarketId);
             DataRow row = message.NewRow();
             row.SetLong("1", request.ID.Value)
                 .SetString("2", request.Name)
@@ -108,7 +108,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message Delete(List<long> ids)
         {
-            Message message = Packet.CreateRequestMessage("422", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.DELETE, RuntimeValues.ActiveMarketId);
 
             foreach (long id in ids)
             {
@@ -125,7 +125,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message MemberQuery(long? id, string type, string memberid, int start, int limit)
         {
-            Message message = Packet.CreateRequestMessage("424", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.BINDMEMBERQUERY, RuntimeValues.ActiveMarketId);
 
             DataRow row = message.NewRow();
             row.SetInt("100", start)
@@ -157,7 +157,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message MemberOperate(List<UnBindMemberInfo> infos)
         {
-            Message message = Packet.CreateRequestMessage("425", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.BINDMEMBEREDIT, RuntimeValues.ActiveMarketId);
 
             foreach (UnBindMemberInfo info in infos)
             {
@@ -186,7 +186,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Trade.StrategyHedging
         /// </summary>
         public static Message MemberQueryStrategy(StrategyHedgingInfo info, int start, int limit)
         {
-            Message message = Packet.CreateRequestMessage("426", RuntimeValues.ActiveMarketId);
+            Message message = Packet.CreateRequestMessage(StrategyHedgingMessageType.MEMBERQUERY, RuntimeValues.ActiveMarketId);
 
             DataRow row = message.NewRow();
             row.SetInt("100", start)
