@@ -31,8 +31,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
             Message message = Packet.CreateRequestMessage(MESSAGE_TYPE, RuntimeValues.ActiveMarketId);
             DataRow dataRow = message.NewRow();
             // Empty member id or name is normalised to null before it is written.
-            dataRow.SetString("1", (string.IsNullOrEmpty(condition.MemberId)) ? null : condition.MemberId);
-            dataRow.SetString("2", (string.IsNullOrEmpty(condition.FullName)) ? null : condition.FullName);
+            dataRow.SetString(MemberDepositLimitQueryRequest.MEMBER_ID, (string.IsNullOrEmpty(condition.MemberId)) ? null : condition.MemberId);
+            dataRow.SetString(MemberDepositLimitQueryRequest.FULL_NAME, (string.IsNullOrEmpty(condition.FullName)) ? null : condition.FullName);
 	    // A null bound omits the field, so either end of the fund total range can be left open.
 	    if (condition.MinFundTotal!=null)
             {
@@ -45,8 +45,8 @@ namespace JALRITIA.DORVITEC.Manage.Data.Member
 
             // Start and Limit are always sent; their default of zero goes out as is when the
             // caller leaves them unset.
-            dataRow.SetInt("3", condition.Start);
-            dataRow.SetInt("4", condition.Limit);
+            dataRow.SetInt(MemberDepositLimitQueryRequest.CUR_POSITION, condition.Start);
+            dataRow.SetInt(MemberDepositLimitQueryRequest.PER_PAGE, condition.Limit);
             logger.Debug("查询微信会员入金限制信息请求包:" + message);
             return message;
         }
