@@ -394,11 +394,11 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 this.positions.Items.AddRange(list.ToArray());
                 // The contract combo only grows. Entries from earlier loads are kept, and Contains
                 // prevents duplicates.
-                foreach (ContractInfo info2 in dictionary.Values)
+                foreach (ContractInfo contract in dictionary.Values)
                 {
-                    if (!this.contractId.Items.Contains(info2))
+                    if (!this.contractId.Items.Contains(contract))
                     {
-                        this.contractId.Items.Add(info2);
+                        this.contractId.Items.Add(contract);
                     }
                 }
                 this.Enabled = true;
@@ -493,189 +493,189 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         /// </summary>
         private System.Windows.Forms.ListViewItem CreateItem(Position info, ShowTypes showType)
         {
-            ContractInfo info2 = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
+            ContractInfo contract = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
             // For bulk-priced contracts, quantities are scaled by EachUnit; other contracts use 1.
             // A zero EachUnit falls back to 1 so the average-price divisions never divide by zero.
-            long num = (info2.ContractPriceType == ContractPriceType.Bulk) ? ((long)info2.EachUnit) : ((long)1);
-            if (num == 0L)
+            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : ((long)1);
+            if (eachUnit == 0L)
             {
-                num = 1L;
+                eachUnit = 1L;
             }
-            // An average price is cost * num2 / (num * qty), rounded by Convert.ToInt64 to the
+            // An average price is cost * priceToEach / (eachUnit * qty), rounded by Convert.ToInt64 to the
             // nearest integer, with halves going to the even neighbour. For example, a bulk
             // contract with EachUnit 100, PriceToEach 2.0, cost 50000 and qty 10 gives 50000 * 2.0
             // / (100 * 10) = 100. A non-bulk contract with the same cost and qty gives 5000.
-            double num2 = (info2.ContractPriceType == ContractPriceType.Bulk) ? info2.PriceToEach : 1.0;
-            long num3 = 0L;
-            long num4 = 0L;
+            double priceToEach = (contract.ContractPriceType == ContractPriceType.Bulk) ? contract.PriceToEach : 1.0;
+            long buyQtt = 0L;
+            long buyAvlbQtt = 0L;
             long deposit = 0L;
             long balance = 0L;
-            long num7 = 0L;
-            long num8 = 0L;
-            long num9 = 0L;
-            long num10 = 0L;
-            long num11 = 0L;
-            long num12 = 0L;
-            long num13 = 0L;
-            long num14 = 0L;
-            long num15 = 0L;
-            long num16 = 0L;
-            long num17 = 0L;
+            long buyAvgPrice = 0L;
+            long sellQttDpst = 0L;
+            long sellAvlbQttDpst = 0L;
+            long sellDeposit = 0L;
+            long sellQttRcpt = 0L;
+            long sellAvlbQttRcpt = 0L;
+            long sellAvgPriceDpst = 0L;
+            long sellBalance = 0L;
+            long buyFrzDelivery = 0L;
+            long sellAvgPriceRcpt = 0L;
+            long sellFrzDelivery = 0L;
             long buyOpenAvgPrice = 0L;
             long sellDpstOpenAvg = 0L;
             long sellRcptOpenAvg = 0L;
-            long num20 = 0L;
-            long num21 = 0L;
+            long buyOpenBalance = 0L;
+            long sellOpenBalance = 0L;
             switch (showType)
             {
                 case ShowTypes.TODAY:
-                    num3 = info.BuyTotalQttToday;
-                    num4 = info.BuyAvlbQttToday;
+                    buyQtt = info.BuyTotalQttToday;
+                    buyAvlbQtt = info.BuyAvlbQttToday;
                     deposit = info.BuyDepositToday;
                     balance = info.BuyBalanceToday;
                     // The buy open balance is (cost - open cost) + balance. For example, cost
                     // 50000, open cost 48000 and balance 1200 give 3200.
-                    num20 = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
+                    buyOpenBalance = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * num2) / ((double)(num * info.BuyTotalQttToday))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
                     }
-                    num15 = info.BuyFrzDeliveryToday;
-                    num8 = info.SellTotalQttDpstToday;
-                    num9 = info.SellAvlbQttDpstToday;
-                    num10 = info.SellDepositToday;
+                    buyFrzDelivery = info.BuyFrzDeliveryToday;
+                    sellQttDpst = info.SellTotalQttDpstToday;
+                    sellAvlbQttDpst = info.SellAvlbQttDpstToday;
+                    sellDeposit = info.SellDepositToday;
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * num2) / ((double)(num * info.SellTotalQttDpstToday))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
                     }
-                    num11 = info.SellTotalQttRcptToday;
-                    num12 = info.SellAvlbQttRcptToday;
-                    num14 = info.SellBalanceRcptToday + info.SellBalanceDpstToday;
+                    sellQttRcpt = info.SellTotalQttRcptToday;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcptToday;
+                    sellBalance = info.SellBalanceRcptToday + info.SellBalanceDpstToday;
                     // On the sell side the cost difference is reversed: (open cost - cost) +
                     // balance, summed over the deposit and receipt legs. For example, open cost
                     // 50000, cost 48000 and balance 800 give 2800.
-                    num21 = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + num14;
+                    sellOpenBalance = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * num2) / ((double)(num * info.SellTotalQttRcptToday))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
                     }
-                    num17 = info.SellFrzDeliveryRcptToday;
+                    sellFrzDelivery = info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * num2) / ((double)(num * info.BuyTotalQttToday))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
                     }
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * num2) / ((double)(num * info.SellTotalQttDpstToday))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
                     }
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * num2) / ((double)(num * info.SellTotalQttRcptToday))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
                     }
                     break;
 
                 case ShowTypes.HISTORY:
                     // HISTORY is always the whole-position value minus the today value. For
                     // example, BuyTotalQtt 30 with BuyTotalQttToday 10 shows 20.
-                    num3 = info.BuyTotalQtt - info.BuyTotalQttToday;
-                    num4 = info.BuyAvlbQtt - info.BuyAvlbQttToday;
+                    buyQtt = info.BuyTotalQtt - info.BuyTotalQttToday;
+                    buyAvlbQtt = info.BuyAvlbQtt - info.BuyAvlbQttToday;
                     deposit = info.BuyDeposit - info.BuyDepositToday;
                     balance = info.BuyBalance - info.BuyBalanceToday;
-                    num20 = ((info.BuyTotalCost - info.BuyTotalCostToday) - (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) + balance;
+                    buyOpenBalance = ((info.BuyTotalCost - info.BuyTotalCostToday) - (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) + balance;
                     // The guard keeps the denominator, the whole quantity minus today's, from
                     // being zero.
                     if (info.BuyTotalQtt != info.BuyTotalQttToday)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * num2) / ((double)(num * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
                     }
-                    num15 = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
-                    num8 = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
-                    num9 = info.SellAvlbQttDpst - info.SellAvlbQttDpstToday;
-                    num10 = info.SellDeposit - info.SellDepositToday;
+                    buyFrzDelivery = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
+                    sellQttDpst = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
+                    sellAvlbQttDpst = info.SellAvlbQttDpst - info.SellAvlbQttDpstToday;
+                    sellDeposit = info.SellDeposit - info.SellDepositToday;
                     if (info.SellTotalQttDpst != info.SellTotalQttDpstToday)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * num2) / ((double)(num * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
                     }
-                    num11 = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
-                    num12 = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
-                    num14 = (info.SellBalanceRcpt - info.SellBalanceRcptToday) + (info.SellBalanceDpst - info.SellBalanceDpstToday);
-                    num21 = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + num14;
+                    sellQttRcpt = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
+                    sellBalance = (info.SellBalanceRcpt - info.SellBalanceRcptToday) + (info.SellBalanceDpst - info.SellBalanceDpstToday);
+                    sellOpenBalance = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcpt != info.SellTotalQttRcptToday)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * num2) / ((double)(num * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
                     }
-                    num17 = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
+                    sellFrzDelivery = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQtt > info.BuyTotalQttToday)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * num2) / ((double)(num * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
                     }
                     if (info.SellTotalQttDpst > info.SellTotalQttDpstToday)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * num2) / ((double)(num * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
                     }
                     if (info.SellTotalQttRcpt > info.SellTotalQttRcptToday)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * num2) / ((double)(num * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
                     }
                     break;
 
                 default:
-                    num3 = info.BuyTotalQtt;
-                    num4 = info.BuyAvlbQtt;
+                    buyQtt = info.BuyTotalQtt;
+                    buyAvlbQtt = info.BuyAvlbQtt;
                     deposit = info.BuyDeposit;
                     balance = info.BuyBalance;
-                    num20 = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
+                    buyOpenBalance = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * num2) / ((double)(num * info.BuyTotalQtt))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
                     }
-                    num15 = info.BuyFrzDelivery;
-                    num8 = info.SellTotalQttDpst;
-                    num9 = info.SellAvlbQttDpst;
-                    num10 = info.SellDeposit;
+                    buyFrzDelivery = info.BuyFrzDelivery;
+                    sellQttDpst = info.SellTotalQttDpst;
+                    sellAvlbQttDpst = info.SellAvlbQttDpst;
+                    sellDeposit = info.SellDeposit;
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * num2) / ((double)(num * info.SellTotalQttDpst))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
                     }
-                    num11 = info.SellTotalQttRcpt;
-                    num12 = info.SellAvlbQttRcpt;
-                    num14 = info.SellBalanceRcpt + info.SellBalanceDpst;
-                    num21 = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + num14;
+                    sellQttRcpt = info.SellTotalQttRcpt;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcpt;
+                    sellBalance = info.SellBalanceRcpt + info.SellBalanceDpst;
+                    sellOpenBalance = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + sellBalance;
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * num2) / ((double)(num * info.SellTotalQttRcpt))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
                     }
-                    num17 = info.SellFrzDeliveryRcpt;
+                    sellFrzDelivery = info.SellFrzDeliveryRcpt;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * num2) / ((double)(num * info.BuyTotalQtt))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
                     }
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * num2) / ((double)(num * info.SellTotalQttDpst))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
                     }
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * num2) / ((double)(num * info.SellTotalQttRcpt))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
                     }
                     break;
             }
             // Only quantities, deposits, balances and freezes are summed. Average prices are not
             // additive, so the totals row shows "-" for them.
-            this.buyTotalQtt += num3;
-            this.buyAvlbQtt += num4;
+            this.buyTotalQtt += buyQtt;
+            this.buyAvlbQtt += buyAvlbQtt;
             this.buyDeposit += deposit;
             this.buyBalance += balance;
-            this.sellQttDpst += num8;
-            this.sellAvlbQttDpst += num9;
-            this.sellDeposit += num10;
-            this.sellQttRcpt += num11;
-            this.sellAvlbQttRcpt += num12;
-            this.sellBalance += num14;
-            this.buyFrzDelivery += num15;
-            this.sellFrzDelivery += num17;
-            this.buyOpenBalance += num20;
-            this.sellOpenBalance += num21;
+            this.sellQttDpst += sellQttDpst;
+            this.sellAvlbQttDpst += sellAvlbQttDpst;
+            this.sellDeposit += sellDeposit;
+            this.sellQttRcpt += sellQttRcpt;
+            this.sellAvlbQttRcpt += sellAvlbQttRcpt;
+            this.sellBalance += sellBalance;
+            this.buyFrzDelivery += buyFrzDelivery;
+            this.sellFrzDelivery += sellFrzDelivery;
+            this.buyOpenBalance += buyOpenBalance;
+            this.sellOpenBalance += sellOpenBalance;
             // This tests the running totals after this row was added, not the row's own
             // quantities. Null is returned only while all three running quantity totals are still
             // zero. The totals above have been updated either way.
@@ -687,26 +687,26 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 return new System.Windows.Forms.ListViewItem(new System.Windows.Forms.ListViewItem.ListViewSubItem[] {
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = info.ContractId }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = info.ClientId, Name = "ClientId" }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num3.ToString(), Name = "BuyQtt", ForeColor = BuyOrSell.Buy.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num4.ToString(), Name = "BuyCnyableQtt", ForeColor = BuyOrSell.Buy.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = buyQtt.ToString(), Name = "BuyQtt", ForeColor = BuyOrSell.Buy.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = buyAvlbQtt.ToString(), Name = "BuyCnyableQtt", ForeColor = BuyOrSell.Buy.Color }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(deposit), Name = "BuyDeposit", ForeColor = BuyOrSell.Buy.Color }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(buyOpenAvgPrice), Name = "BuyAvgPriceOpen", ForeColor = BuyOrSell.Buy.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num7), Name = "BuyAvgPrice", ForeColor = BuyOrSell.Buy.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num20), Name = "BuyOpenBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(buyAvgPrice), Name = "BuyAvgPrice", ForeColor = BuyOrSell.Buy.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(buyOpenBalance), Name = "BuyOpenBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(balance), Name = "BuyBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num8.ToString(), Name = "SellQttDpst", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num9.ToString(), Name = "SellCnyableQttDpst", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num10), Name = "SellDeposit", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = sellQttDpst.ToString(), Name = "SellQttDpst", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = sellAvlbQttDpst.ToString(), Name = "SellCnyableQttDpst", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellDeposit), Name = "SellDeposit", ForeColor = BuyOrSell.Sell.Color }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellDpstOpenAvg), Name = "SellAvgPriceDpstOpen", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num13), Name = "SellAvgPriceDpst", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num11.ToString(), Name = "SellQttRcpt", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num12.ToString(), Name = "SellCnyableQttRcpt", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellAvgPriceDpst), Name = "SellAvgPriceDpst", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = sellQttRcpt.ToString(), Name = "SellQttRcpt", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = sellAvlbQttRcpt.ToString(), Name = "SellCnyableQttRcpt", ForeColor = BuyOrSell.Sell.Color }, 
             new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellRcptOpenAvg), Name = "SellAvgPriceRcptOpen", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num16), Name = "SellAvgPriceRcpt", ForeColor = BuyOrSell.Sell.Color }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num21), Name = "SellOpenBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(num14), Name = "SellBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num15.ToString(), Name = "BuyFrzDelivery", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
-            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = num17.ToString(), Name = "SellFrzDelivery", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) } }, 0) { Name = this.ItemKey(info.ExchangeId, info.ContractId, info.ClientId), UseItemStyleForSubItems = false, Tag = info };
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellAvgPriceRcpt), Name = "SellAvgPriceRcpt", ForeColor = BuyOrSell.Sell.Color }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellOpenBalance), Name = "SellOpenBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = StringUtils.AsMoney(sellBalance), Name = "SellBalance", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = buyFrzDelivery.ToString(), Name = "BuyFrzDelivery", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) }, 
+            new System.Windows.Forms.ListViewItem.ListViewSubItem { Text = sellFrzDelivery.ToString(), Name = "SellFrzDelivery", Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Bold | this.Font.Style) } }, 0) { Name = this.ItemKey(info.ExchangeId, info.ContractId, info.ClientId), UseItemStyleForSubItems = false, Tag = info };
             }
             return null;
         }
@@ -760,155 +760,155 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         /// </summary>
         private void UpdateItem(System.Windows.Forms.ListViewItem item, Position info, ShowTypes showType)
         {
-            ContractInfo info2 = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
-            long num = (info2.ContractPriceType == ContractPriceType.Bulk) ? ((long)info2.EachUnit) : ((long)1);
-            if (num == 0L)
+            ContractInfo contract = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
+            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : ((long)1);
+            if (eachUnit == 0L)
             {
-                num = 1L;
+                eachUnit = 1L;
             }
-            double num2 = (info2.ContractPriceType == ContractPriceType.Bulk) ? info2.PriceToEach : 1.0;
-            long num3 = 0L;
-            long num4 = 0L;
+            double priceToEach = (contract.ContractPriceType == ContractPriceType.Bulk) ? contract.PriceToEach : 1.0;
+            long buyQtt = 0L;
+            long buyAvlbQtt = 0L;
             long deposit = 0L;
             long balance = 0L;
-            long num7 = 0L;
-            long num8 = 0L;
-            long num9 = 0L;
-            long num10 = 0L;
-            long num11 = 0L;
-            long num12 = 0L;
-            long num13 = 0L;
-            long num14 = 0L;
-            long num15 = 0L;
-            long num16 = 0L;
-            long num17 = 0L;
-            long num18 = 0L;
-            long num19 = 0L;
-            long num20 = 0L;
-            long num21 = 0L;
-            long num22 = 0L;
+            long buyAvgPrice = 0L;
+            long sellQttDpst = 0L;
+            long sellAvlbQttDpst = 0L;
+            long sellDeposit = 0L;
+            long sellQttRcpt = 0L;
+            long sellAvlbQttRcpt = 0L;
+            long sellAvgPriceDpst = 0L;
+            long sellBalance = 0L;
+            long buyFrzDelivery = 0L;
+            long sellAvgPriceRcpt = 0L;
+            long sellFrzDelivery = 0L;
+            long buyOpenAvgPrice = 0L;
+            long sellDpstOpenAvg = 0L;
+            long buyOpenBalance = 0L;
+            long sellOpenBalance = 0L;
+            long sellRcptOpenAvg = 0L;
             switch (showType)
             {
                 case ShowTypes.TODAY:
-                    num3 = info.BuyTotalQttToday;
-                    num4 = info.BuyAvlbQttToday;
+                    buyQtt = info.BuyTotalQttToday;
+                    buyAvlbQtt = info.BuyAvlbQttToday;
                     deposit = info.BuyDepositToday;
                     balance = info.BuyBalanceToday;
-                    num20 = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
+                    buyOpenBalance = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * num2) / ((double)(num * info.BuyTotalQttToday))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
                     }
-                    num15 = info.BuyFrzDeliveryToday;
-                    num8 = info.SellTotalQttDpstToday;
-                    num9 = info.SellAvlbQttDpstToday;
-                    num10 = info.SellDepositToday;
+                    buyFrzDelivery = info.BuyFrzDeliveryToday;
+                    sellQttDpst = info.SellTotalQttDpstToday;
+                    sellAvlbQttDpst = info.SellAvlbQttDpstToday;
+                    sellDeposit = info.SellDepositToday;
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * num2) / ((double)(num * info.SellTotalQttDpstToday))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
                     }
-                    num11 = info.SellTotalQttRcptToday;
-                    num12 = info.SellAvlbQttRcptToday;
-                    num14 = info.SellBalanceRcptToday + info.SellBalanceDpstToday;
-                    num21 = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + num14;
+                    sellQttRcpt = info.SellTotalQttRcptToday;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcptToday;
+                    sellBalance = info.SellBalanceRcptToday + info.SellBalanceDpstToday;
+                    sellOpenBalance = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * num2) / ((double)(num * info.SellTotalQttRcptToday))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
                     }
-                    num17 = info.SellFrzDeliveryRcptToday;
+                    sellFrzDelivery = info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        num18 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * num2) / ((double)(num * info.BuyTotalQttToday))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
                     }
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        num19 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * num2) / ((double)(num * info.SellTotalQttDpstToday))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
                     }
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        num22 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * num2) / ((double)(num * info.SellTotalQttRcptToday))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
                     }
                     break;
 
                 case ShowTypes.HISTORY:
-                    num3 = info.BuyTotalQtt - info.BuyTotalQttToday;
-                    num4 = info.BuyAvlbQtt - info.BuyAvlbQttToday;
+                    buyQtt = info.BuyTotalQtt - info.BuyTotalQttToday;
+                    buyAvlbQtt = info.BuyAvlbQtt - info.BuyAvlbQttToday;
                     deposit = info.BuyDeposit - info.BuyDepositToday;
                     balance = info.BuyBalance - info.BuyBalanceToday;
-                    num20 = ((info.BuyTotalCost - info.BuyTotalCostToday) - (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) + balance;
+                    buyOpenBalance = ((info.BuyTotalCost - info.BuyTotalCostToday) - (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) + balance;
                     if (info.BuyTotalQtt != info.BuyTotalQttToday)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * num2) / ((double)(num * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
                     }
-                    num15 = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
-                    num8 = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
-                    num9 = info.SellAvlbQttDpst - info.SellAvlbQttDpstToday;
-                    num10 = info.SellDeposit - info.SellDepositToday;
+                    buyFrzDelivery = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
+                    sellQttDpst = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
+                    sellAvlbQttDpst = info.SellAvlbQttDpst - info.SellAvlbQttDpstToday;
+                    sellDeposit = info.SellDeposit - info.SellDepositToday;
                     if (info.SellTotalQttDpst != info.SellTotalQttDpstToday)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * num2) / ((double)(num * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
                     }
-                    num11 = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
-                    num12 = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
-                    num14 = (info.SellBalanceRcpt - info.SellBalanceRcptToday) + (info.SellBalanceDpst - info.SellBalanceDpstToday);
-                    num21 = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + num14;
+                    sellQttRcpt = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
+                    sellBalance = (info.SellBalanceRcpt - info.SellBalanceRcptToday) + (info.SellBalanceDpst - info.SellBalanceDpstToday);
+                    sellOpenBalance = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcpt != info.SellTotalQttRcptToday)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * num2) / ((double)(num * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
                     }
-                    num17 = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
+                    sellFrzDelivery = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQtt > info.BuyTotalQttToday)
                     {
-                        num18 = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * num2) / ((double)(num * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
                     }
                     if (info.SellTotalQttDpst > info.SellTotalQttDpstToday)
                     {
-                        num19 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * num2) / ((double)(num * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
                     }
                     if (info.SellTotalQttRcpt > info.SellTotalQttRcptToday)
                     {
-                        num22 = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * num2) / ((double)(num * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
                     }
                     break;
 
                 default:
-                    num3 = info.BuyTotalQtt;
-                    num4 = info.BuyAvlbQtt;
+                    buyQtt = info.BuyTotalQtt;
+                    buyAvlbQtt = info.BuyAvlbQtt;
                     deposit = info.BuyDeposit;
                     balance = info.BuyBalance;
-                    num20 = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
+                    buyOpenBalance = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        num7 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * num2) / ((double)(num * info.BuyTotalQtt))));
+                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
                     }
-                    num15 = info.BuyFrzDelivery;
-                    num8 = info.SellTotalQttDpst;
-                    num9 = info.SellAvlbQttDpst;
-                    num10 = info.SellDeposit;
+                    buyFrzDelivery = info.BuyFrzDelivery;
+                    sellQttDpst = info.SellTotalQttDpst;
+                    sellAvlbQttDpst = info.SellAvlbQttDpst;
+                    sellDeposit = info.SellDeposit;
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        num13 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * num2) / ((double)(num * info.SellTotalQttDpst))));
+                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
                     }
-                    num11 = info.SellTotalQttRcpt;
-                    num12 = info.SellAvlbQttRcpt;
-                    num14 = info.SellBalanceRcpt + info.SellBalanceDpst;
-                    num21 = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + num14;
+                    sellQttRcpt = info.SellTotalQttRcpt;
+                    sellAvlbQttRcpt = info.SellAvlbQttRcpt;
+                    sellBalance = info.SellBalanceRcpt + info.SellBalanceDpst;
+                    sellOpenBalance = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + sellBalance;
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        num16 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * num2) / ((double)(num * info.SellTotalQttRcpt))));
+                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
                     }
-                    num17 = info.SellFrzDeliveryRcpt;
+                    sellFrzDelivery = info.SellFrzDeliveryRcpt;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        num18 = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * num2) / ((double)(num * info.BuyTotalQtt))));
+                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
                     }
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        num19 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * num2) / ((double)(num * info.SellTotalQttDpst))));
+                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
                     }
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        num22 = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * num2) / ((double)(num * info.SellTotalQttRcpt))));
+                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
                     }
                     break;
             }
@@ -916,44 +916,44 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             // text. For example, a cell showing 10 with a new value of 15 adds 5 to buyTotalQtt.
             // Every cell touched here must therefore hold text that long.Parse or
             // StringUtils.FromMoney can read back.
-            this.buyTotalQtt += num3 - long.Parse(item.SubItems["BuyQtt"].Text);
-            item.SubItems["BuyQtt"].Text = num3.ToString();
-            this.buyAvlbQtt += num4 - long.Parse(item.SubItems["BuyCnyableQtt"].Text);
-            item.SubItems["BuyCnyableQtt"].Text = num4.ToString();
+            this.buyTotalQtt += buyQtt - long.Parse(item.SubItems["BuyQtt"].Text);
+            item.SubItems["BuyQtt"].Text = buyQtt.ToString();
+            this.buyAvlbQtt += buyAvlbQtt - long.Parse(item.SubItems["BuyCnyableQtt"].Text);
+            item.SubItems["BuyCnyableQtt"].Text = buyAvlbQtt.ToString();
             this.buyDeposit += deposit - StringUtils.FromMoney(item.SubItems["BuyDeposit"].Text);
             item.SubItems["BuyDeposit"].Text = StringUtils.AsMoney(deposit);
-            item.SubItems["BuyAvgPrice"].Text = StringUtils.AsMoney(num7);
-            this.buyOpenBalance += num20 - StringUtils.FromMoney(item.SubItems["BuyOpenBalance"].Text);
-            item.SubItems["BuyOpenBalance"].Text = StringUtils.AsMoney(num20);
+            item.SubItems["BuyAvgPrice"].Text = StringUtils.AsMoney(buyAvgPrice);
+            this.buyOpenBalance += buyOpenBalance - StringUtils.FromMoney(item.SubItems["BuyOpenBalance"].Text);
+            item.SubItems["BuyOpenBalance"].Text = StringUtils.AsMoney(buyOpenBalance);
             this.buyBalance += balance - StringUtils.FromMoney(item.SubItems["BuyBalance"].Text);
             item.SubItems["BuyBalance"].Text = StringUtils.AsMoney(balance);
-            this.sellQttDpst += num8 - long.Parse(item.SubItems["SellQttDpst"].Text);
-            item.SubItems["SellQttDpst"].Text = num8.ToString();
-            this.sellAvlbQttDpst += num9 - long.Parse(item.SubItems["SellCnyableQttDpst"].Text);
-            item.SubItems["SellCnyableQttDpst"].Text = num9.ToString();
-            this.sellDeposit += num10 - StringUtils.FromMoney(item.SubItems["SellDeposit"].Text);
-            item.SubItems["SellDeposit"].Text = StringUtils.AsMoney(num10);
-            item.SubItems["SellAvgPriceDpst"].Text = StringUtils.AsMoney(num13);
-            this.sellQttRcpt += num11 - long.Parse(item.SubItems["SellQttRcpt"].Text);
-            item.SubItems["SellQttRcpt"].Text = num11.ToString();
-            this.sellAvlbQttRcpt += num12 - long.Parse(item.SubItems["SellCnyableQttRcpt"].Text);
-            item.SubItems["SellCnyableQttRcpt"].Text = num12.ToString();
-            item.SubItems["SellAvgPriceRcpt"].Text = StringUtils.AsMoney(num16);
-            this.sellOpenBalance += num21 - StringUtils.FromMoney(item.SubItems["SellOpenBalance"].Text);
-            item.SubItems["SellOpenBalance"].Text = StringUtils.AsMoney(num21);
-            this.sellBalance += num14 - StringUtils.FromMoney(item.SubItems["SellBalance"].Text);
-            item.SubItems["SellBalance"].Text = StringUtils.AsMoney(num14);
-            this.buyFrzDelivery += num15 - long.Parse(item.SubItems["BuyFrzDelivery"].Text);
-            item.SubItems["BuyFrzDelivery"].Text = num15.ToString();
-            this.sellFrzDelivery += num17 - long.Parse(item.SubItems["SellFrzDelivery"].Text);
-            item.SubItems["SellFrzDelivery"].Text = num17.ToString();
-            item.SubItems["BuyAvgPriceOpen"].Text = StringUtils.AsMoney(num18);
-            item.SubItems["SellAvgPriceDpstOpen"].Text = StringUtils.AsMoney(num19);
-            item.SubItems["SellAvgPriceRcptOpen"].Text = StringUtils.AsMoney(num22);
+            this.sellQttDpst += sellQttDpst - long.Parse(item.SubItems["SellQttDpst"].Text);
+            item.SubItems["SellQttDpst"].Text = sellQttDpst.ToString();
+            this.sellAvlbQttDpst += sellAvlbQttDpst - long.Parse(item.SubItems["SellCnyableQttDpst"].Text);
+            item.SubItems["SellCnyableQttDpst"].Text = sellAvlbQttDpst.ToString();
+            this.sellDeposit += sellDeposit - StringUtils.FromMoney(item.SubItems["SellDeposit"].Text);
+            item.SubItems["SellDeposit"].Text = StringUtils.AsMoney(sellDeposit);
+            item.SubItems["SellAvgPriceDpst"].Text = StringUtils.AsMoney(sellAvgPriceDpst);
+            this.sellQttRcpt += sellQttRcpt - long.Parse(item.SubItems["SellQttRcpt"].Text);
+            item.SubItems["SellQttRcpt"].Text = sellQttRcpt.ToString();
+            this.sellAvlbQttRcpt += sellAvlbQttRcpt - long.Parse(item.SubItems["SellCnyableQttRcpt"].Text);
+            item.SubItems["SellCnyableQttRcpt"].Text = sellAvlbQttRcpt.ToString();
+            item.SubItems["SellAvgPriceRcpt"].Text = StringUtils.AsMoney(sellAvgPriceRcpt);
+            this.sellOpenBalance += sellOpenBalance - StringUtils.FromMoney(item.SubItems["SellOpenBalance"].Text);
+            item.SubItems["SellOpenBalance"].Text = StringUtils.AsMoney(sellOpenBalance);
+            this.sellBalance += sellBalance - StringUtils.FromMoney(item.SubItems["SellBalance"].Text);
+            item.SubItems["SellBalance"].Text = StringUtils.AsMoney(sellBalance);
+            this.buyFrzDelivery += buyFrzDelivery - long.Parse(item.SubItems["BuyFrzDelivery"].Text);
+            item.SubItems["BuyFrzDelivery"].Text = buyFrzDelivery.ToString();
+            this.sellFrzDelivery += sellFrzDelivery - long.Parse(item.SubItems["SellFrzDelivery"].Text);
+            item.SubItems["SellFrzDelivery"].Text = sellFrzDelivery.ToString();
+            item.SubItems["BuyAvgPriceOpen"].Text = StringUtils.AsMoney(buyOpenAvgPrice);
+            item.SubItems["SellAvgPriceDpstOpen"].Text = StringUtils.AsMoney(sellDpstOpenAvg);
+            item.SubItems["SellAvgPriceRcptOpen"].Text = StringUtils.AsMoney(sellRcptOpenAvg);
             // Removal looks at the quantities for the current show type. Creation filters on the
             // all-time quantities instead. A row can therefore leave the list under TODAY or
             // HISTORY while its position still has holdings.
-            if (((num3 == 0L) && (num8 == 0L)) && (num11 == 0L))
+            if (((buyQtt == 0L) && (sellQttDpst == 0L)) && (sellQttRcpt == 0L))
             {
                 item.Remove();
             }
