@@ -496,7 +496,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             ContractInfo contract = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
             // For bulk-priced contracts, quantities are scaled by EachUnit; other contracts use 1.
             // A zero EachUnit falls back to 1 so the average-price divisions never divide by zero.
-            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : ((long)1);
+            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : 1L;
             if (eachUnit == 0L)
             {
                 eachUnit = 1L;
@@ -538,7 +538,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     buyOpenBalance = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostToday) * priceToEach) / (eachUnit * info.BuyTotalQttToday));
                     }
                     buyFrzDelivery = info.BuyFrzDeliveryToday;
                     sellQttDpst = info.SellTotalQttDpstToday;
@@ -546,7 +546,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDepositToday;
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / (eachUnit * info.SellTotalQttDpstToday));
                     }
                     sellQttRcpt = info.SellTotalQttRcptToday;
                     sellAvlbQttRcpt = info.SellAvlbQttRcptToday;
@@ -557,20 +557,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / (eachUnit * info.SellTotalQttRcptToday));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / (eachUnit * info.BuyTotalQttToday));
                     }
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / (eachUnit * info.SellTotalQttDpstToday));
                     }
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / (eachUnit * info.SellTotalQttRcptToday));
                     }
                     break;
 
@@ -586,7 +586,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     // being zero.
                     if (info.BuyTotalQtt != info.BuyTotalQttToday)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / (eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)));
                     }
                     buyFrzDelivery = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
                     sellQttDpst = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
@@ -594,7 +594,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDeposit - info.SellDepositToday;
                     if (info.SellTotalQttDpst != info.SellTotalQttDpstToday)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / (eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)));
                     }
                     sellQttRcpt = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
                     sellAvlbQttRcpt = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
@@ -602,20 +602,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcpt != info.SellTotalQttRcptToday)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / (eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQtt > info.BuyTotalQttToday)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / (eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)));
                     }
                     if (info.SellTotalQttDpst > info.SellTotalQttDpstToday)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / (eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)));
                     }
                     if (info.SellTotalQttRcpt > info.SellTotalQttRcptToday)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / (eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)));
                     }
                     break;
 
@@ -627,7 +627,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     buyOpenBalance = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCost) * priceToEach) / (eachUnit * info.BuyTotalQtt));
                     }
                     buyFrzDelivery = info.BuyFrzDelivery;
                     sellQttDpst = info.SellTotalQttDpst;
@@ -635,7 +635,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDeposit;
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * info.SellTotalCostDpst) * priceToEach) / (eachUnit * info.SellTotalQttDpst));
                     }
                     sellQttRcpt = info.SellTotalQttRcpt;
                     sellAvlbQttRcpt = info.SellAvlbQttRcpt;
@@ -643,20 +643,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + sellBalance;
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * info.SellTotalCostRcpt) * priceToEach) / (eachUnit * info.SellTotalQttRcpt));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcpt;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostOpen) * priceToEach) / (eachUnit * info.BuyTotalQtt));
                     }
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / (eachUnit * info.SellTotalQttDpst));
                     }
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / (eachUnit * info.SellTotalQttRcpt));
                     }
                     break;
             }
@@ -761,7 +761,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         private void UpdateItem(System.Windows.Forms.ListViewItem item, Position info, ShowTypes showType)
         {
             ContractInfo contract = base.Datas.ContractItems[info.ExchangeId, info.ContractId];
-            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : ((long)1);
+            long eachUnit = (contract.ContractPriceType == ContractPriceType.Bulk) ? ((long)contract.EachUnit) : 1L;
             if (eachUnit == 0L)
             {
                 eachUnit = 1L;
@@ -797,7 +797,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     buyOpenBalance = (info.BuyTotalCostToday - info.BuyTotalCostOpenToday) + balance;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostToday) * priceToEach) / (eachUnit * info.BuyTotalQttToday));
                     }
                     buyFrzDelivery = info.BuyFrzDeliveryToday;
                     sellQttDpst = info.SellTotalQttDpstToday;
@@ -805,7 +805,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDepositToday;
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * info.SellTotalCostDpstToday) * priceToEach) / (eachUnit * info.SellTotalQttDpstToday));
                     }
                     sellQttRcpt = info.SellTotalQttRcptToday;
                     sellAvlbQttRcpt = info.SellAvlbQttRcptToday;
@@ -813,20 +813,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((info.SellTotalCostDpstOpenToday - info.SellTotalCostDpstToday) + (info.SellTotalCostRcptOpenToday - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * info.SellTotalCostRcptToday) * priceToEach) / (eachUnit * info.SellTotalQttRcptToday));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQttToday != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / ((double)(eachUnit * info.BuyTotalQttToday))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostOpenToday) * priceToEach) / (eachUnit * info.BuyTotalQttToday));
                     }
                     if (info.SellTotalQttDpstToday != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpstToday))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostDpstOpenToday) * priceToEach) / (eachUnit * info.SellTotalQttDpstToday));
                     }
                     if (info.SellTotalQttRcptToday != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcptToday))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostRcptOpenToday) * priceToEach) / (eachUnit * info.SellTotalQttRcptToday));
                     }
                     break;
 
@@ -838,7 +838,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     buyOpenBalance = ((info.BuyTotalCost - info.BuyTotalCostToday) - (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) + balance;
                     if (info.BuyTotalQtt != info.BuyTotalQttToday)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * (info.BuyTotalCost - info.BuyTotalCostToday)) * priceToEach) / (eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)));
                     }
                     buyFrzDelivery = info.BuyFrzDelivery - info.BuyFrzDeliveryToday;
                     sellQttDpst = info.SellTotalQttDpst - info.SellTotalQttDpstToday;
@@ -846,7 +846,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDeposit - info.SellDepositToday;
                     if (info.SellTotalQttDpst != info.SellTotalQttDpstToday)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) * priceToEach) / (eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)));
                     }
                     sellQttRcpt = info.SellTotalQttRcpt - info.SellTotalQttRcptToday;
                     sellAvlbQttRcpt = info.SellAvlbQttRcpt - info.SellAvlbQttRcptToday;
@@ -854,20 +854,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((((info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday) - (info.SellTotalCostDpst - info.SellTotalCostDpstToday)) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) - (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) + sellBalance;
                     if (info.SellTotalQttRcpt != info.SellTotalQttRcptToday)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * (info.SellTotalCostRcpt - info.SellTotalCostRcptToday)) * priceToEach) / (eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcpt - info.SellFrzDeliveryRcptToday;
                     if (info.BuyTotalQtt > info.BuyTotalQttToday)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / ((double)(eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * (info.BuyTotalCostOpen - info.BuyTotalCostOpenToday)) * priceToEach) / (eachUnit * (info.BuyTotalQtt - info.BuyTotalQttToday)));
                     }
                     if (info.SellTotalQttDpst > info.SellTotalQttDpstToday)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * (info.SellTotalCostDpstOpen - info.SellTotalCostDpstOpenToday)) * priceToEach) / (eachUnit * (info.SellTotalQttDpst - info.SellTotalQttDpstToday)));
                     }
                     if (info.SellTotalQttRcpt > info.SellTotalQttRcptToday)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / ((double)(eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * (info.SellTotalCostRcptOpen - info.SellTotalCostRcptOpenToday)) * priceToEach) / (eachUnit * (info.SellTotalQttRcpt - info.SellTotalQttRcptToday)));
                     }
                     break;
 
@@ -879,7 +879,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     buyOpenBalance = (info.BuyTotalCost - info.BuyTotalCostOpen) + balance;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        buyAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCost) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
+                        buyAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCost) * priceToEach) / (eachUnit * info.BuyTotalQtt));
                     }
                     buyFrzDelivery = info.BuyFrzDelivery;
                     sellQttDpst = info.SellTotalQttDpst;
@@ -887,7 +887,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellDeposit = info.SellDeposit;
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        sellAvgPriceDpst = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpst) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
+                        sellAvgPriceDpst = Convert.ToInt64(((1.0 * info.SellTotalCostDpst) * priceToEach) / (eachUnit * info.SellTotalQttDpst));
                     }
                     sellQttRcpt = info.SellTotalQttRcpt;
                     sellAvlbQttRcpt = info.SellAvlbQttRcpt;
@@ -895,20 +895,20 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                     sellOpenBalance = ((info.SellTotalCostDpstOpen - info.SellTotalCostDpst) + (info.SellTotalCostRcptOpen - info.SellTotalCostRcpt)) + sellBalance;
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        sellAvgPriceRcpt = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcpt) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
+                        sellAvgPriceRcpt = Convert.ToInt64(((1.0 * info.SellTotalCostRcpt) * priceToEach) / (eachUnit * info.SellTotalQttRcpt));
                     }
                     sellFrzDelivery = info.SellFrzDeliveryRcpt;
                     if (info.BuyTotalQtt != 0L)
                     {
-                        buyOpenAvgPrice = Convert.ToInt64((double)(((1.0 * info.BuyTotalCostOpen) * priceToEach) / ((double)(eachUnit * info.BuyTotalQtt))));
+                        buyOpenAvgPrice = Convert.ToInt64(((1.0 * info.BuyTotalCostOpen) * priceToEach) / (eachUnit * info.BuyTotalQtt));
                     }
                     if (info.SellTotalQttDpst != 0L)
                     {
-                        sellDpstOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttDpst))));
+                        sellDpstOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostDpstOpen) * priceToEach) / (eachUnit * info.SellTotalQttDpst));
                     }
                     if (info.SellTotalQttRcpt != 0L)
                     {
-                        sellRcptOpenAvg = Convert.ToInt64((double)(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / ((double)(eachUnit * info.SellTotalQttRcpt))));
+                        sellRcptOpenAvg = Convert.ToInt64(((1.0 * info.SellTotalCostRcptOpen) * priceToEach) / (eachUnit * info.SellTotalQttRcpt));
                     }
                     break;
             }
