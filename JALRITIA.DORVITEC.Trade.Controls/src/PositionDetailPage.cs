@@ -521,25 +521,25 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 		/// </summary>
 		private void UpdateItem(ListViewItem item, PositionDetail info) {
 			var contract = Datas.ContractItems[info.ExchangeId, info.ContractId];
-			var lqianew = info.LeftQtt;
-			var banew = info.Balance;
-			var frznew = info.FrzDelivery;
-			var poqtnew = info.PositionQtt + info.FrzDelivery;
-			var frrnew = info.FrzRisk;
-			var objlav = info.Balance + TradingUtils.Balance(info.OpenPrice, info.PositionPrice, info.PositionQtt, info.BuyDirection, contract.ContractPriceType, contract.EachUnit, contract.PriceToEach);
+			var leftQtt = info.LeftQtt;
+			var balance = info.Balance;
+			var frzDelivery = info.FrzDelivery;
+			var positionQttWithFrz = info.PositionQtt + info.FrzDelivery;
+			var frzRisk = info.FrzRisk;
+			var openBalance = info.Balance + TradingUtils.Balance(info.OpenPrice, info.PositionPrice, info.PositionQtt, info.BuyDirection, contract.ContractPriceType, contract.EachUnit, contract.PriceToEach);
 
-			if (info.DepositWay) _totalLeftQttDpst += lqianew - long.Parse(item.SubItems["LeftQtt"].Text);
-			else _totalLeftQttRcpt += lqianew - long.Parse(item.SubItems["LeftQtt"].Text);
+			if (info.DepositWay) _totalLeftQttDpst += leftQtt - long.Parse(item.SubItems["LeftQtt"].Text);
+			else _totalLeftQttRcpt += leftQtt - long.Parse(item.SubItems["LeftQtt"].Text);
 			// Money columns are parsed back with double.Parse and converted to storage units, so
 			// AsMoney output must stay parseable by double.Parse.
-			_totalBalance += banew - StringUtils.DisplayToStorage(double.Parse(item.SubItems["Balance"].Text));
-			_totalOpenBalance += (objlav - StringUtils.DisplayToStorage(double.Parse(item.SubItems["OpenBalance"].Text)));
+			_totalBalance += balance - StringUtils.DisplayToStorage(double.Parse(item.SubItems["Balance"].Text));
+			_totalOpenBalance += (openBalance - StringUtils.DisplayToStorage(double.Parse(item.SubItems["OpenBalance"].Text)));
 
-			item.SubItems["LeftQtt"].Text = lqianew.ToString();
-			item.SubItems["Balance"].Text = StringUtils.AsMoney(banew);
-			item.SubItems["OpenBalance"].Text = StringUtils.AsMoney(objlav);
-			item.SubItems["FrzDelivery"].Text = frznew.ToString();
-			item.SubItems["FrzRisk"].Text = frrnew.ToString();
+			item.SubItems["LeftQtt"].Text = leftQtt.ToString();
+			item.SubItems["Balance"].Text = StringUtils.AsMoney(balance);
+			item.SubItems["OpenBalance"].Text = StringUtils.AsMoney(openBalance);
+			item.SubItems["FrzDelivery"].Text = frzDelivery.ToString();
+			item.SubItems["FrzRisk"].Text = frzRisk.ToString();
 
 			totalLeftQttDpst.Text = _totalLeftQttDpst.ToString();
 			totalLeftQttRcpt.Text = _totalLeftQttRcpt.ToString();
@@ -547,7 +547,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 			totalOpenBalance.Text = StringUtils.AsMoney(_totalOpenBalance);
 			// The totals have already been adjusted by this point. The row is dropped once
 			// PositionQtt plus FrzDelivery reaches zero.
-			if (poqtnew == 0) item.Remove();
+			if (positionQttWithFrz == 0) item.Remove();
 
 		}
 
@@ -645,16 +645,16 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 								// the detail as new.
 								var item = this.details.Items[Key(detail.DetailSeq, detail.BuyDirection, detail.DepositWay)];
 								if (item == null) {
-									var newq = detail.LeftQtt;
-									var poqt = detail.PositionQtt;
-									var bank = detail.Balance;
-									var objent = detail.Balance + TradingUtils.Balance(detail.OpenPrice, detail.PositionPrice, detail.PositionQtt, detail.BuyDirection, ic.ContractPriceType, ic.EachUnit, ic.PriceToEach);
+									var leftQtt = detail.LeftQtt;
+									var positionQtt = detail.PositionQtt;
+									var balance = detail.Balance;
+									var openBalance = detail.Balance + TradingUtils.Balance(detail.OpenPrice, detail.PositionPrice, detail.PositionQtt, detail.BuyDirection, ic.ContractPriceType, ic.EachUnit, ic.PriceToEach);
 
-									if (poqt != 0) {
-										if (detail.DepositWay) _totalLeftQttDpst += newq;
-										else _totalLeftQttRcpt += newq;
-										_totalBalance += bank;
-										_totalOpenBalance += objent;
+									if (positionQtt != 0) {
+										if (detail.DepositWay) _totalLeftQttDpst += leftQtt;
+										else _totalLeftQttRcpt += leftQtt;
+										_totalBalance += balance;
+										_totalOpenBalance += openBalance;
 									}
 
 									totalLeftQttDpst.Text = _totalLeftQttDpst.ToString();
@@ -664,7 +664,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls {
 
 									// A new detail is inserted at the top, and only when its
 									// PositionQtt is nonzero.
-									if (poqt != 0) {
+									if (positionQtt != 0) {
 										this.details.Items.Insert(0, CreateItem(detail, Datas.ContractItems[detail.ExchangeId, detail.ContractId]));
 										if (!this.contractId.Items.Contains(ic)) {
 											this.contractId.Items.Add(ic);
