@@ -257,23 +257,23 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             int i = 0;
             foreach (DataGridViewRow row in memberPosition.Rows)
             {
-                long lcn;
+                long closeQtt;
                 // A row is sent only when it is ticked and its close quantity in column 12 parses
                 // as a positive whole number; the cast throws if column 0 does not hold a bool.
-                if (!((bool)row.Cells[0].Value && long.TryParse(row.Cells[12].Value as string, out lcn) && lcn > 0L))
+                if (!((bool)row.Cells[0].Value && long.TryParse(row.Cells[12].Value as string, out closeQtt) && closeQtt > 0L))
                     continue;
-                double cp;
+                double closePrice;
                 // Rows with a close price that does not parse are skipped without a message, so
                 // they are not counted in the sent total.
-                if (!double.TryParse(row.Cells[13].Value as string, out cp))
+                if (!double.TryParse(row.Cells[13].Value as string, out closePrice))
                     continue;
                 var msg = RiskMemberManagementRequest.ForceCloseHeader();
-                long lcp = MoneyTransfer.DisplayToStorage(cp);
+                long storedClosePrice = MoneyTransfer.DisplayToStorage(closePrice);
                 var position = row.Tag as MemberPositionResponse.PositionInfo;
                 // Closing takes the side opposite to the position, so a buy position is closed
                 // with a sell.
                 RiskMemberManagementRequest.ForceClose(msg, position.MemberId, position.ContractId, true,
-                    !position.BuyDirection, lcp, lcn);
+                    !position.BuyDirection, storedClosePrice, closeQtt);
                 // !强平发送
                 this.AddSequence(this.sender.Send(msg, null, null), null);
                 ++i;
