@@ -73,31 +73,31 @@ namespace JALRITIA.DORVITEC.Manage.Risk
             long _hedgeDepositReal = 0;//    对冲保证
             if (all.Count > 0)
             {
-                long _c = 0;//  自由保证[单次]
-                long _h = 0;//  对冲保证[单次]
-                double _p = 0;// 用于计算可用资金的多空相减后较小金额[累 加]
+                long freeDeposit = 0;//  自由保证[单次]
+                long hedgeDeposit = 0;//  对冲保证[单次]
+                double avlbBalanceSum = 0;// 用于计算可用资金的多空相减后较小金额[累 加]
                 long avaliable = selectMemberFund.AvailableFund;
                 foreach (KeyValuePair<string, _PositionSumInfo> kv in all)
                 {
-                    _c = 0;
-                    _h = 0;
-                    double _p2 = 0;
-                    kv.Value.CountHedgeDepositReal(out _c, out _h, out _p2);
+                    freeDeposit = 0;
+                    hedgeDeposit = 0;
+                    double avlbBalance = 0;
+                    kv.Value.CountHedgeDepositReal(out freeDeposit, out hedgeDeposit, out avlbBalance);
                     // Each group's free and hedge margin are added back to the available fund
                     // before the net amount is taken off below.
-                    avaliable += _c + _h;
-                    _freeDepositReal += _c;
-                    _hedgeDepositReal += _h;
-                    // Only positive group amounts are accumulated into _p.
-                    if (_p2 > 0)
+                    avaliable += freeDeposit + hedgeDeposit;
+                    _freeDepositReal += freeDeposit;
+                    _hedgeDepositReal += hedgeDeposit;
+                    // Only positive group amounts are accumulated into avlbBalanceSum.
+                    if (avlbBalance > 0)
                     {
-                        _p += _p2;
+                        avlbBalanceSum += avlbBalance;
                     }
                 }
                 //静态权益小于0时，可用资金=可用资金+对冲后保证金之和-（对冲金额-静态权益）
-                if (selectMemberFund.AbsoluteBalance >= 0 || _p > -selectMemberFund.AbsoluteBalance)
+                if (selectMemberFund.AbsoluteBalance >= 0 || avlbBalanceSum > -selectMemberFund.AbsoluteBalance)
                 {
-                    avaliable -= Round(_p + (selectMemberFund.AbsoluteBalance >= 0 ? 0 : selectMemberFund.AbsoluteBalance));
+                    avaliable -= Round(avlbBalanceSum + (selectMemberFund.AbsoluteBalance >= 0 ? 0 : selectMemberFund.AbsoluteBalance));
                 }
 
                 this.txtAvlbFundExcept.Text = MoneyTransfer.StorageToAccountDisplay( avaliable);
