@@ -803,48 +803,46 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     if (positionBuy == null && positionSell == null)
                         break;
 
-                    long af = 0, bs = 0;
-                    _PositionInfo pt = positionBuy;
-                    if (pt != null)
+                    long buyClosePrice = 0, sellClosePrice = 0;
+                    if (positionBuy != null)
                     {
                         QuotationInfo _quotation;
                         lock (qs)
                         {
-                            _quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, pt.ContractId)];
+                            _quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, positionBuy.ContractId)];
                         }
 
 
                         if (_quotation.Buy[0][1] > 0)
                         {
-                            af = _quotation.Buy[0][0];
+                            buyClosePrice = _quotation.Buy[0][0];
                         }
                         else
                         {
-                            af = _quotation.DownLimit;
+                            buyClosePrice = _quotation.DownLimit;
                         }
                     }
-                    _PositionInfo pg = positionSell;
-                    if (pg != null)
+                    if (positionSell != null)
                     {
                         QuotationInfo _quotation;
                         lock (qs)
                         {
-                            _quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, pg.ContractId)];
+                            _quotation = qs[QuotationKey(RuntimeValues.ActiveMarketId, positionSell.ContractId)];
                         }
 
 
                         if (_quotation.Sell[0][1] > 0)
                         {
-                            bs = _quotation.Sell[0][0];
+                            sellClosePrice = _quotation.Sell[0][0];
                         }
                         else
                         {
-                            bs = _quotation.UpLimit;
+                            sellClosePrice = _quotation.UpLimit;
                         }
                     }
 
                     double blance = 0;
-                    CloseQtt1(ref _fund, ref depositReal, ref depositSumBuy, ref depositSumSell, af, positionBuy, bs, positionSell, out blance);
+                    CloseQtt1(ref _fund, ref depositReal, ref depositSumBuy, ref depositSumSell, buyClosePrice, positionBuy, sellClosePrice, positionSell, out blance);
 
                     if (blance > 0)
                     {
