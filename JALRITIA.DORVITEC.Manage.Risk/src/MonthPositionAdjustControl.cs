@@ -583,7 +583,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 }
             }
             double price;
-            long am;
+            long qtt;
             foreach (DataGridViewRow r in this.dgvMemberPosition.Rows)
             {
                 if ((bool)r.Cells[0].Value)
@@ -596,15 +596,15 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                         r.Cells[0].Value = false;
                         JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "未输入价格被略过", "提示", MessageBoxIcon.Warning, "确定");
                     }
-                    else if(long.TryParse(r.Cells[9].Value as string, out am))
+                    else if(long.TryParse(r.Cells[9].Value as string, out qtt))
                     {                                                
                         Data.Risk.Query.PositionAdjust.PositionInfo info = r.Tag as Data.Risk.Query.PositionAdjust.PositionInfo;
-                        if (am <= info.DepositAvlb)
+                        if (qtt <= info.DepositAvlb)
                         {
                             Net.Message hMsg = Data.Risk.PositionAdjust.Request.CreateHeader();
                             // A quantity within DepositAvlb goes out as one request with the flag
                             // true, in the direction opposite the position.
-                            Data.Risk.PositionAdjust.Request.AddRow(hMsg, info.ContractId, info.MemberId, true, !info.BuyDirection, Data.MoneyTransfer.DisplayToStorage(price), am);
+                            Data.Risk.PositionAdjust.Request.AddRow(hMsg, info.ContractId, info.MemberId, true, !info.BuyDirection, Data.MoneyTransfer.DisplayToStorage(price), qtt);
                             AddSequence(this.sender.Send(hMsg), null);
                         }
                         else
@@ -619,7 +619,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                             AddSequence(this.sender.Send(hMsg), null); 
                             
                             hMsg = Data.Risk.PositionAdjust.Request.CreateHeader();
-                            Data.Risk.PositionAdjust.Request.AddRow(hMsg, info.ContractId, info.MemberId, false, !info.BuyDirection, Data.MoneyTransfer.DisplayToStorage(price), am - info.DepositAvlb);
+                            Data.Risk.PositionAdjust.Request.AddRow(hMsg, info.ContractId, info.MemberId, false, !info.BuyDirection, Data.MoneyTransfer.DisplayToStorage(price), qtt - info.DepositAvlb);
                             AddSequence(this.sender.Send(hMsg), null);
                         }
                     }
@@ -648,7 +648,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 AddSequence(this.sender.Send(hMsg), null);
             }
         }
-        bool beginCheck9 = false;
+        bool checkingQtt = false;
         private void dgvMemberPosition_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {            
             // Only quantity (9) and price (10) can be edited. The checkbox column is blocked here
@@ -674,20 +674,20 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 // Writing string.Empty below raises CellValueChanged again. This flag makes that
                 // nested call return, so the cleared cell is not checked and reported a second
                 // time.
-                if (beginCheck9) 
+                if (checkingQtt) 
                 {
                     return;
                 }                
-                beginCheck9 = true;     
+                checkingQtt = true;     
                 try
                 {
                     DataGridViewRow r = this.dgvMemberPosition.Rows[e.RowIndex];
-                    object cv = r.Cells[e.ColumnIndex].Value;
-                    long am;
+                    object value = r.Cells[e.ColumnIndex].Value;
+                    long qtt;
                     Data.Risk.Query.PositionAdjust.PositionInfo info = r.Tag as Data.Risk.Query.PositionAdjust.PositionInfo;
                     // Empty, non-numeric and over-limit quantities are rejected. With DepositAvlb
                     // 30 and ReceiptAvlb 20 the most allowed is 50, and 51 clears the cell.
-                    if (cv == null || !long.TryParse(cv.ToString(), out am) || am > info.DepositAvlb + info.ReceiptAvlb)
+                    if (value == null || !long.TryParse(value.ToString(), out qtt) || qtt > info.DepositAvlb + info.ReceiptAvlb)
                     {
                         JALRITIA.DORVITEC.Controls.MessageBox.Show(this.FindForm(), "数量错误", "提示", MessageBoxIcon.Warning, "确定");                                                
                         r.Cells[e.ColumnIndex].Value = string.Empty;                        
@@ -696,7 +696,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                 }
                 finally
                 {                    
-                    beginCheck9 = false;
+                    checkingQtt = false;
                 }
             }            
                 
