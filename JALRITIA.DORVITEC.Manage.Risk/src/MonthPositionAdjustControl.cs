@@ -253,8 +253,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk
                     btnExport.Enabled = true;                    
                     if (dts != null && dts.Length > 0 && Heads.Count > 0)
                     {
-                        bool result = JALRITIA.DORVITEC.Controls.ExportExcel.Export("会员持仓信息", Heads, dts);
-                        if (!result)
+                        if (!JALRITIA.DORVITEC.Controls.ExportExcel.Export("会员持仓信息", Heads, dts))
                         {                            
                             JALRITIA.DORVITEC.Controls.MessageBox.Show(this, "导出失败", "错误", "确定");
                         }

@@ -428,8 +428,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
 
                     if (dts != null && dts.Length > 0 && Heads.Count > 0)
                     {
-                        bool result = ExportExcel.Export("协议换手信息", Heads, dts);
-                        if (!result)
+                        if (!ExportExcel.Export("协议换手信息", Heads, dts))
                         {
                             MessageBox.Show(this, "导出失败", "错误", "确定");
                         }

@@ -291,8 +291,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
                    this.btnExport.Enabled = true;
                    if (dts != null && dts.Length > 0 && Heads.Count > 0)
                    {
-                       bool result = ExportExcel.Export("会员权益信息", Heads, dts);
-                       if (result == false)
+                       if (!ExportExcel.Export("会员权益信息", Heads, dts))
                        {
                            MessageBox.Show(this, "导出失败", "错误", new string[] { "确定" });
                            return;

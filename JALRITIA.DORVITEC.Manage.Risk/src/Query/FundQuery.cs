@@ -918,8 +918,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
                     btnExport.Enabled = true;
                     if (dts != null && dts.Length > 0 && Heads.Count > 0)
                     {
-                        bool b = ExportExcel.Export("会员资金信息", Heads, dts);
-                        if (!b)
+                        if (!ExportExcel.Export("会员资金信息", Heads, dts))
                         {
                             MessageBox.Show(this, "导出失败","错误",new string[] {"确定"});
                         }

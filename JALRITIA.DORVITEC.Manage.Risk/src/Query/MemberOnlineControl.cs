@@ -266,8 +266,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
                     btnExport.Enabled = true;
                     if (dts != null && dts.Length > 0 && heads.Count > 0)
                     {
-                        bool flag = ExportExcel.Export("在线操作员信息", heads, dts);
-                        if (!flag)
+                        if (!ExportExcel.Export("在线操作员信息", heads, dts))
                         {
                             MessageBox.Show(this, "导出失败", "错误", new[] { "确定" });
                         }
@@ -495,8 +494,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query
                     btnExport.Enabled = true;
                     if (dts != null && dts.Length > 0 && heads.Count > 0)
                     {
-                        bool flag = ExportExcel.Export("离线操作员信息", heads, dts);
-                        if (!flag)
+                        if (!ExportExcel.Export("离线操作员信息", heads, dts))
                         {
                             MessageBox.Show(this, "导出失败", "错误", new[] { "确定" });
                         }

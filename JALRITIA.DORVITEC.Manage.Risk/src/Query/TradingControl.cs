@@ -566,9 +566,7 @@ namespace JALRITIA.DORVITEC.Manage.Risk.Query {
                     }
                     DataTable exportData = this.ExportInfoPackage(this.headers, objs[3] as DataGridViewRow[]);
                     if(exportData != null && exportData.Rows.Count > 0) {
-                        bool result = ExportExcel1.FillExcelDatas(exportData, info.Start, QueryTotalSize);
-
-                        if(!result) {
+                        if(!ExportExcel1.FillExcelDatas(exportData, info.Start, QueryTotalSize)) {
                             this.btnExport.Enabled = true;
                             this.btnQuery.Enabled = true;
                             MessageBox.Show(this,"导出失败!","错误",new string[]{
