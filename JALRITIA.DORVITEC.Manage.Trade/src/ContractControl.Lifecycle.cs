@@ -153,8 +153,8 @@ namespace JALRITIA.DORVITEC.Manage.Trade
         /// <param name="e"></param>
         void tpcContracts_Paged(object sender, DataEventArgs<int, int, TurnPageType> e)
         {
-            int pageIndex = e.Data1;
-            int pageSize = e.Data2;
+            int start = e.Data1;
+            int limit = e.Data2;
             // Old page entries are cleared before the request so rows from the previous page never
             // mix with the new response.
             if (contractDict != null)
@@ -170,8 +170,8 @@ namespace JALRITIA.DORVITEC.Manage.Trade
             }
             if (this.sender != null)
             {
-                // Data1 is the page index and Data2 the page size, both passed through unchanged.
-                JALRITIA.Net.Message message = ContractRequest.ContractQueryRequest(this.CurQueryContractInfo, pageIndex, pageSize, true);
+                // Data1 is the start record and Data2 the limit, both passed through unchanged.
+                JALRITIA.Net.Message message = ContractRequest.ContractQueryRequest(this.CurQueryContractInfo, start, limit, true);
                 // The send result is registered as a sequence so the matching response can be tied
                 // to this request.
                 base.AddSequence(this.sender.Send(message, null, null), null);

@@ -205,13 +205,13 @@ namespace JALRITIA.DORVITEC.Manage.Trade
 
         #region ***查询合同信息***
         /// <summary>
-        /// Runs on every page turn. e.Data1 is the page size and e.Data2 the page number, both
+        /// Runs on every page turn. e.Data1 is the start record and e.Data2 the limit, both
         /// passed unchanged to the query request.
         /// </summary>
         private void tpcContracts_Paged(object sender, DataEventArgs<int, int, TurnPageType> e)
         {
-            int pageSize = e.Data1;
-            int curPage = e.Data2;
+            int start = e.Data1;
+            int limit = e.Data2;
 
             // The dictionary is emptied before the new page is requested, so entries from the
             // previous page are not kept while the new one loads. It may still be null if no
@@ -234,7 +234,7 @@ namespace JALRITIA.DORVITEC.Manage.Trade
             // but nothing is requested.
             if (this.sender != null)
             {
-                JALRITIA.Net.Message message = ContractRequest.ContractQueryRequest(CurQueryContractInfo, pageSize, curPage, true);
+                JALRITIA.Net.Message message = ContractRequest.ContractQueryRequest(CurQueryContractInfo, start, limit, true);
                 // The sequence returned by Send is recorded so that the matching "368" response
                 // can be routed back to this control.
                 AddSequence(this.sender.Send(message, null, null), null);
