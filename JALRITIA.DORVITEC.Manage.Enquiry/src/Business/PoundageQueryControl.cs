@@ -41,8 +41,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			bank.Items.Add(new BankInfo());
 			foreach (BankInfo bankInfo in DataInit.Banks)
 			{
-				bool flag = !isPf || !bankInfo.Name.Equals("PF");
-				if (flag)
+				if (!isPf || !bankInfo.Name.Equals("PF"))
 				{
 					bank.Items.Add(bankInfo);
 				}
@@ -95,9 +94,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		/// </summary>
 		private string OpenDayFormat(DateTime? date)
 		{
-			bool flag = date != null;
 			string result;
-			if (flag)
+			if (date != null)
 			{
 				result = date.Value.ToString("yyyyMMdd");
 			}
@@ -110,9 +108,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		private string DateFormat(DateTime? date)
 		{
-			bool flag = date != null;
 			string result;
-			if (flag)
+			if (date != null)
 			{
 				result = date.Value.ToString("yyyy-MM-dd");
 			}
@@ -125,9 +122,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		private string BankFormat(string bankId)
 		{
-			bool flag = !string.IsNullOrEmpty(bankId);
 			string result;
-			if (flag)
+			if (!string.IsNullOrEmpty(bankId))
 			{
 				// The id must parse as a long or this throws. A null or empty id gives an empty
 				// name.
@@ -146,9 +142,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		/// </summary>
 		private string MoneyFormt(long? money)
 		{
-			bool flag = money != null;
 			string result;
-			if (flag)
+			if (money != null)
 			{
 				result = MoneyTransfer.StorageToAccountDisplay(money.Value);
 			}
@@ -170,8 +165,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			// the filters the grid was built from.
 			Message dataMsg = PoundageDetailQueryRequest.SendMessage(this.detailCond.BankId, this.detailCond.MemberId, this.detailCond.TimeStart, this.detailCond.TimeEnd, start, limit);
 			long sequence = this.sender.Send(dataMsg, null, null);
-			bool flag2 = sequence != 0L;
-			if (flag2)
+			if (sequence != 0L)
 			{
 				// The flag is stored against the sequence so the response can be told apart as a
 				// page (null) or an export chunk ("1"). A sequence of 0 means nothing was sent, so
@@ -187,8 +181,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		/// </summary>
 		public void DetailQueryResponse(object flag, PageResult<PoundageDetail> result)
 		{
-			bool flag2 = flag != null;
-			if (!flag2)
+			if (flag == null)
 			{
 				// Responses may arrive off the UI thread, so the grid is touched only through
 				// BeginInvoke.
@@ -197,8 +190,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 					// 行数清除
 					this.dgvDetail.Rows.Clear();
 					// 有结果的情况
-					bool flag3 = result != null && result.Results.Count > 0;
-					if (flag3)
+					if (result != null && result.Results.Count > 0)
 					{
 						// 添加的行一次性添加比单行添加快
 						int num = 0;
@@ -247,8 +239,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			this.detailCond.BankId = "";
 			BankInfo bankInfo = this.cbbDetailBankId.SelectedItem as BankInfo;
 			// 判断银行
-			bool flag = bankInfo != null && !string.IsNullOrEmpty(bankInfo.Name);
-			if (flag)
+			if (bankInfo != null && !string.IsNullOrEmpty(bankInfo.Name))
 			{
 				// The first combo item is an empty BankInfo with no name, which means no bank
 				// filter and leaves BankId empty.
@@ -341,8 +332,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		/// </summary>
 		private void DetailResponseSuccess(object flag, PageResult<PoundageDetail> result)
 		{
-			bool flag2 = flag == null;
-			if (flag2)
+			if (flag == null)
 			{
 				this.DetailQueryResponse(flag, result);
 			}
@@ -363,16 +353,14 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			List<string> headers = new List<string>();
 			foreach (DataGridViewColumn dataGridViewColumn in this.dgvDetail.Columns)
 			{
-				bool visible = dataGridViewColumn.Visible;
-				if (visible)
+				if (dataGridViewColumn.Visible)
 				{
 					headers.Add(dataGridViewColumn.HeaderText);
 				}
 			}
 
 			this.DetailExport.Name = "手续费查询明细数据";
-			bool isGather = this.detailCond.IsGather;
-			if (isGather)
+			if (this.detailCond.IsGather)
 			{
 				// The CellTypes keys differ by one between the two modes because the date column
 				// is left out of the headers when gathering. Keep these keys in step with
@@ -414,8 +402,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			// The file is sized from the pager's total of the last query. The first chunk is asked
 			// for at offset 0, and the wrapper's Request callback sends later chunks from the
 			// start it passes.
-			bool flag = this.DetailExport.CreateExcelFile(this.tpcDetail.TotalSize, headers);
-			if (flag)
+			if (this.DetailExport.CreateExcelFile(this.tpcDetail.TotalSize, headers))
 			{
 				this.DetailExportRequest(0);
 			}
@@ -462,8 +449,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		private void SumResponseSuccess(object flag, PageResult<PoundageSum> result)
 		{
-			bool flag2 = flag == null;
-			if (flag2)
+			if (flag == null)
 			{
 				this.SumResponse(flag, result);
 			}
@@ -513,14 +499,12 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 			List<string> list = new List<string>();
 			foreach (DataGridViewColumn dataGridViewColumn in this.dgvSum.Columns)
 			{
-				bool visible = dataGridViewColumn.Visible;
-				if (visible)
+				if (dataGridViewColumn.Visible)
 				{
 					list.Add(dataGridViewColumn.HeaderText);
 				}
 			}
-			bool isGather = this.sumCond.IsGather;
-			if (isGather)
+			if (this.sumCond.IsGather)
 			{
 				// The key differs by one from the non-gather case because column 0, the date, is
 				// hidden and so left out of the headers.
@@ -543,8 +527,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 				};
 			}
 			this.SumExport.Name = "手续费查询汇总数据";
-			bool flag = this.SumExport.CreateExcelFile(this.tpcSum.TotalSize, list);
-			if (flag)
+			if (this.SumExport.CreateExcelFile(this.tpcSum.TotalSize, list))
 			{
 				this.SumExportRequest(0);
 			}
@@ -560,8 +543,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		{
 			Message dataMsg = PoundageSumQueryRequest.SendMessage(this.sumCond.BankId, this.sumCond.TimeStart, this.sumCond.TimeEnd, this.sumCond.IsGather, start, limit);   // 发送信息
 			long sequence = this.sender.Send(dataMsg, null, null);
-			bool flag2 = sequence != 0L;
-			if (flag2)
+			if (sequence != 0L)
 			{
 				base.AddSequence(sequence, flag);
 			}
@@ -570,16 +552,14 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 		private void btnSumQuery_Click(object sender, EventArgs e)
 		{
 			// Guards against a null condition before the fields are filled in.
-			bool flag = this.sumCond == null;
-			if (flag)
+			if (this.sumCond == null)
 			{
 				this.sumCond = new PoundageQueryControl.SumCondition();
 			}
 			this.tpcSum.Start = 0;          // 从第0行开始读取
 			BankInfo bankInfo = this.cbbSumBankId.SelectedItem as BankInfo;
 			this.sumCond.BankId = "";
-			bool flag2 = bankInfo != null && !string.IsNullOrEmpty(bankInfo.Name);
-			if (flag2)
+			if (bankInfo != null && !string.IsNullOrEmpty(bankInfo.Name))
 			{
 				this.sumCond.BankId = bankInfo.Id.ToString();
 			}
@@ -593,17 +573,14 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		private void SumResponse(object flag, PageResult<PoundageSum> result)
 		{
-			bool flag2 = flag == null;
-			if (flag2)
+			if (flag == null)
 			{
 				base.BeginInvoke(new Action<object>(delegate(object o)
 				{
 					this.dgvSum.Rows.Clear();
-					bool flag3 = result != null;
-					if (flag3)
+					if (result != null)
 					{
-						bool flag4 = result.Results.Count > 0;
-						if (flag4)
+						if (result.Results.Count > 0)
 						{
 							DataGridViewRow[] array = new DataGridViewRow[result.Results.Count];
 							int num = 0;
@@ -688,8 +665,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
