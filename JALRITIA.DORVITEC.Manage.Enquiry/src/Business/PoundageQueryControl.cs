@@ -193,8 +193,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 					if (result != null && result.Results.Count > 0)
 					{
 						// 添加的行一次性添加比单行添加快
-						int num = 0;
-						DataGridViewRow[] array = new DataGridViewRow[result.Results.Count];
+						int index = 0;
+						DataGridViewRow[] rows = new DataGridViewRow[result.Results.Count];
 						// 从结果中获取元素
 						foreach (PoundageDetail poundageDetail in result.Results)
 						{
@@ -210,10 +210,10 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 							// A total of zero or below, or a missing one, shows as an empty cell,
 							// not as zero.
 							dataGridViewRow.Cells[6].Value = (((poundageDetail.SumPoundage != null && poundageDetail.SumPoundage > 0L) ? this.MoneyFormt(poundageDetail.SumPoundage) : ""));
-							array[num] = dataGridViewRow;
-							num++;
+							rows[index] = dataGridViewRow;
+							index++;
 						}
-						this.dgvDetail.Rows.AddRange(array);
+						this.dgvDetail.Rows.AddRange(rows);
 						this.tpcDetail.Start = (int)result.Start;
 						this.tpcDetail.Limit = (int)result.Limit;
 						this.tpcDetail.TotalSize = (int)result.TotalSize;
@@ -582,8 +582,8 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 					{
 						if (result.Results.Count > 0)
 						{
-							DataGridViewRow[] array = new DataGridViewRow[result.Results.Count];
-							int num = 0;
+							DataGridViewRow[] rows = new DataGridViewRow[result.Results.Count];
+							int index = 0;
 							foreach (PoundageSum poundageSum in result.Results)
 							{
 								DataGridViewRow dataGridViewRow = new DataGridViewRow();
@@ -592,10 +592,10 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 								dataGridViewRow.Cells[0].Value = poundageSum.OpenDay;
 								dataGridViewRow.Cells[1].Value = this.BankFormat(poundageSum.BankId);
 								dataGridViewRow.Cells[2].Value = this.MoneyFormt(poundageSum.SumPoundage);
-								array[num] = dataGridViewRow;
-								num++;
+								rows[index] = dataGridViewRow;
+								index++;
 							}
-							this.dgvSum.Rows.AddRange(array);
+							this.dgvSum.Rows.AddRange(rows);
 						}
 						// Unlike the detail grid, the pager is updated whenever a result arrives,
 						// even with no rows, so an empty result resets the total.
