@@ -214,9 +214,9 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 							index++;
 						}
 						this.dgvDetail.Rows.AddRange(rows);
-						this.tpcDetail.Start = (int)result.Start;
-						this.tpcDetail.Limit = (int)result.Limit;
-						this.tpcDetail.TotalSize = (int)result.TotalSize;
+						this.tpcDetail.Start = result.Start;
+						this.tpcDetail.Limit = result.Limit;
+						this.tpcDetail.TotalSize = result.TotalSize;
 					}
 					this.dgvDetail.ClearSelection();
 				}), new object[]
@@ -599,10 +599,10 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Business
 						}
 						// Unlike the detail grid, the pager is updated whenever a result arrives,
 						// even with no rows, so an empty result resets the total.
-						this.tpcSum.Start = (int)result.Start;
-						this.tpcSum.Limit = (int)result.Limit;
+						this.tpcSum.Start = result.Start;
+						this.tpcSum.Limit = result.Limit;
 						this.dgvSum.ClearSelection();
-						this.tpcSum.TotalSize = (int)result.TotalSize;
+						this.tpcSum.TotalSize = result.TotalSize;
 					}
 				}), new object[]
 				{
