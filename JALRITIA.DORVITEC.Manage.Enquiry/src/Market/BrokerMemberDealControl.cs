@@ -386,8 +386,7 @@ namespace JALRITIA.DORVITEC.Manage.Enquiry.Market
                                     }
 
                                     //导出
-                                    bool isSuccess = JALRITIA.DORVITEC.Controls.ExportExcel.Export("经纪人归属会员成交汇总信息", listTitle, tabSource);
-                                    if (!isSuccess)
+                                    if (!JALRITIA.DORVITEC.Controls.ExportExcel.Export("经纪人归属会员成交汇总信息", listTitle, tabSource))
                                     {
                                         MessageBox.Show(this, "导出失败", "错误", new string[] { "确定" });
                                     }
