@@ -379,8 +379,7 @@ namespace JALRITIA.DORVITEC.Manage.Member {
                         // This switches later "254" responses back to the grid path.
                         btnExport.Enabled = true;
                         if (dts != null && dts.Length > 0 && Heads.Count > 0) {
-                            bool isSuccess = ExportExcel.Export("会员统计信息", Heads, dts);
-                            if (!isSuccess) {
+                            if (!ExportExcel.Export("会员统计信息", Heads, dts)) {
                                 MessageBox.Show(this, "导出失败", "错误", "确定");                                
                             }
                         } else {
