@@ -109,7 +109,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
             datas["665"] -= QueryFundResponsed;
         }
 
-        private void QueryFundResponsed(object sebder, EventArgs e)
+        private void QueryFundResponsed(object sender, EventArgs e)
         {
             var args = e as DataEventArgs<object, long, int>;
             // All three response events are shared, so only responses whose sequence number this
