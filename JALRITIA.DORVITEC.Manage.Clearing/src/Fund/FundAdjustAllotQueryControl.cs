@@ -401,8 +401,8 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
         /// <param name="e">参数列表</param>
         private void TurnPageControl_Paged(object sender, DataEventArgs<int, int, TurnPageType> e)
         {
-            int start = (Int32)e.Data1;
-            int limit = (Int32)e.Data2;
+            int start = e.Data1;
+            int limit = e.Data2;
             // Once a query has run, page turns resend the stored criteria. Edits to the filter
             // fields take effect only through the Query button.
             if (curQueryInfo == null)
