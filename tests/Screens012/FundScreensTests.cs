@@ -75,21 +75,24 @@ namespace JALRITIA.Tests.Screens012
             }
         }
 
+        // The 551 reply: 45 adjust-allot rows, the page that the request's start and limit ask for.
+        static Message AdjustAllots(ServiceMode s, Message m)
+        {
+            Message r = ScreenHost.Reply(m);
+            int start = m[0].GetInt("4"), limit = m[0].GetInt("5");
+            DataGroup g = new DataGroup();
+            for (int i = start; i < Math.Min(45, start + limit); i++)
+                g.NewRow().SetString("1", "C0000" + (1000 + i)).SetString("3", "CNY").SetLong("5", 1000 * i).SetLong("6", 10 * i).SetInt("4", 1).SetLong("7", 5000);
+            r.NewRow().SetInt("100", start).SetInt("101", limit).SetInt("102", 45).SetGroup("103", g);
+            return r;
+        }
+
         [Fact]
         public void AdjustAllotQueryPages()
         {
             using (ScreenHost host = ScreenHost.Open("502"))
             {
-                host.Answer = (s, m) =>
-                {
-                    Message r = ScreenHost.Reply(m);
-                    int start = m[0].GetInt("4"), limit = m[0].GetInt("5");
-                    DataGroup g = new DataGroup();
-                    for (int i = start; i < Math.Min(45, start + limit); i++)
-                        g.NewRow().SetString("1", "C0000" + (1000 + i)).SetString("3", "CNY").SetLong("5", 1000 * i).SetLong("6", 10 * i).SetInt("4", 1).SetLong("7", 5000);
-                    r.NewRow().SetInt("100", start).SetInt("101", limit).SetInt("102", 45).SetGroup("103", g);
-                    return r;
-                };
+                host.Answer = AdjustAllots;
                 var grid = host.Field<DataGridView>("dataGridView");
                 var pager = host.Field<TurnPageControl>("turnPageControl");
                 host.Field<Button>("queryButton").PerformClick();
@@ -126,16 +129,7 @@ namespace JALRITIA.Tests.Screens012
                 dialogs.Start();
                 using (ScreenHost host = ScreenHost.Open("502"))
                 {
-                    host.Answer = (s, m) =>
-                    {
-                        Message r = ScreenHost.Reply(m);
-                        int start = m[0].GetInt("4"), limit = m[0].GetInt("5");
-                        DataGroup g = new DataGroup();
-                        for (int i = start; i < Math.Min(45, start + limit); i++)
-                            g.NewRow().SetString("1", "C0000" + (1000 + i)).SetString("3", "CNY").SetLong("5", 1000 * i).SetLong("6", 10 * i).SetInt("4", 1).SetLong("7", 5000);
-                        r.NewRow().SetInt("100", start).SetInt("101", limit).SetInt("102", 45).SetGroup("103", g);
-                        return r;
-                    };
+                    host.Answer = AdjustAllots;
                     var grid = host.Field<DataGridView>("dataGridView");
                     var pager = host.Field<TurnPageControl>("turnPageControl");
                     host.Field<Button>("queryButton").PerformClick();
