@@ -169,12 +169,12 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 
 		private void HighLimitPrice_Click(object sender, EventArgs e)
 		{
-			FirePriceClick(RowType.DOWN, highLimitPrice.Text, 0);
+			FirePriceClick(RowType.UP, highLimitPrice.Text, 0);
 		}
 
 		private void LowLimitPrice_Click(object sender, EventArgs e)
 		{
-			FirePriceClick(RowType.UP, lowLimitPrice.Text, 0);
+			FirePriceClick(RowType.DOWN, lowLimitPrice.Text, 0);
 		}
 
 		private void NewQtt_Click(object sender, EventArgs e)

@@ -214,5 +214,29 @@ namespace JALRITIA.Tests.Quotation
                 finally { control.Client.Close(); }
             }
         }
+
+        static QuotationInfo Book(int buys, int sells) => new QuotationInfo
+        {
+            ExchangeId = "EX", ContractId = "c1", ContractName = "Copper", New = 10250, BasePrice = 10000, UpLimit = 11000, DownLimit = 9000,
+            Buy = Enumerable.Range(1, buys).Select(i => new[] { 10250L - i, (long)i }).ToArray(),
+            Sell = Enumerable.Range(1, sells).Select(i => new[] { 10250L + i, (long)i }).ToArray()
+        };
+
+        static void Draw(ContractQuotation detail, QuotationInfo q) =>
+            typeof(ContractQuotation).GetMethod("OnQuotationChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { q, null });
+
+        [Fact]
+        public void LimitPriceClicksReportTheirOwnLimitType()
+        {
+            using (var detail = new ContractQuotation())
+            {
+                Draw(detail, Book(5, 5));
+                var clicks = new List<(int, long)>();
+                detail.ItemClicked += (s, e) => clicks.Add((e.TypeCode, e.Value));
+                foreach (var name in new[] { "highLimitPrice", "lowLimitPrice" })
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(detail, name), new object[] { EventArgs.Empty });
+                Assert.Equal(new[] { ((int)RowType.UP | (int)MaskBit.PRICEMask, 11000L), ((int)RowType.DOWN | (int)MaskBit.PRICEMask, 9000L) }, clicks);
+            }
+        }
     }
 }
