@@ -308,13 +308,13 @@ namespace JALRITIA.DORVITEC.Trade.Quotation
 		}
 
 		/// <summary>
-		/// Rebuilds the depth grid only when the total number of levels changes. A 5/5 book
-		/// switching to 4/6 keeps the existing labels. Rows run top to bottom as sells, splitdown,
+		/// Rebuilds the depth grid only when the number of buy or sell levels changes, so a 5/5
+		/// book switching to 4/6 gets new labels. Rows run top to bottom as sells, splitdown,
 		/// last price, splitup, buys.
 		/// </summary>
 		private void LevelInit(int buyLevel, int sellLevel)
 		{
-			if(buyLevel + sellLevel != buy.Count + sell.Count)
+			if(buyLevel != buy.Count || sellLevel != sell.Count)
 			{
 				if(panel != null)
 				{

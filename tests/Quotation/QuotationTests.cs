@@ -225,6 +225,21 @@ namespace JALRITIA.Tests.Quotation
         static void Draw(ContractQuotation detail, QuotationInfo q) =>
             typeof(ContractQuotation).GetMethod("OnQuotationChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { q, null });
 
+        /// <summary>A 5/5 book that turns 4/6 (same total) gets a grid of 4 buy and 6 sell rows.</summary>
+        [Fact]
+        public void DetailRebuildsDepthWhenBuyAndSellLevelsShiftAtTheSameTotal()
+        {
+            using (var detail = new ContractQuotation())
+            {
+                Draw(detail, Book(5, 5));
+                Draw(detail, Book(4, 6));
+                Assert.Equal(4, Field<List<System.Windows.Forms.Label[]>>(detail, "buy").Count);
+                var sell = Field<List<System.Windows.Forms.Label[]>>(detail, "sell");
+                Assert.Equal(6, sell.Count);
+                Assert.Equal("102.56", sell[5][1].Text);
+            }
+        }
+
         [Fact]
         public void LimitPriceClicksReportTheirOwnLimitType()
         {
