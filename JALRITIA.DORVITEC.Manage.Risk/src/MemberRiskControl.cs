@@ -362,13 +362,14 @@ namespace JALRITIA.DORVITEC.Manage.Risk
 
         private void toolStripComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The key is built from the active market id. The dictionary lookup below throws if no
-            // quote with that exact key has been stored.
+            // The key is built from the active market id. With no quote stored under that exact key
+            // (no selection, or a contract of another market), the panel gets null and keeps what
+            // it last drew.
             QuotationActiveKey = QuotationKey(JALRITIA.DORVITEC.Manage.Runtime.RuntimeValues.ActiveMarketId, toolStripComboBox1.SelectedItem as string);
             QuotationInfo quotationInfo;
             lock (quotations)
             {
-                quotationInfo = quotations[QuotationActiveKey];
+                quotations.TryGetValue(QuotationActiveKey, out quotationInfo);
             }
             contractQuotation.QuotationInfo = quotationInfo;
         }

@@ -113,5 +113,38 @@ namespace JALRITIA.Tests.Screens015
                 }
             }
         }
+
+        [Fact]
+        public void AQuoteOfAnotherMarketThanTheActiveOneIsListedWithoutFailing()
+        {
+            var desk = new Desk();
+            var addresses = RuntimeValues.QuotationConnectionAddress;
+            using (var quotes = new LoopbackQuotationServer())
+            using (var host = new Form())
+            {
+                var address = new QuotationConnectionAddress();
+                typeof(QuotationConnectionAddress).GetProperty("IP").SetValue(address, "127.0.0.1");
+                typeof(QuotationConnectionAddress).GetProperty("Port").SetValue(address, quotes.Port);
+                addresses.Insert(0, address);
+                try
+                {
+                    // The quote is of market EX while EY is active: its contract is listed and can be picked
+                    // anew (after an empty selection) though no quote of EY is stored for it.
+                    RuntimeValues.ActiveMarketId = "EY";
+                    Exchange(desk);
+                    var screen = desk.Open(host, "JALRITIA.DORVITEC.Manage.Risk.MemberRiskControl");
+                    var box = Desk.Field<ToolStripComboBox>(screen, "toolStripComboBox1");
+                    Assert.True(desk.Wait(() => "c1".Equals(box.SelectedItem)));
+                    box.SelectedIndex = -1;
+                    box.SelectedIndex = 0;
+                    Assert.Equal("c1", box.SelectedItem);
+                }
+                finally
+                {
+                    addresses.Remove(address);
+                    RuntimeValues.ActiveMarketId = "EX";
+                }
+            }
+        }
     }
 }
