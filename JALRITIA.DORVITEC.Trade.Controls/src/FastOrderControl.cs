@@ -34,8 +34,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 new ComboBoxValue<PriceType>(PriceType.LowPrice,"跌停价"),
                 new ComboBoxValue<PriceType>(PriceType.NowPrice,"最新价")
             });
-            // NumberOnly is off while the first preset is selected. With it on, OnTextChanged
-            // would fail to parse "对手价" and clear the text.
+            // NumberOnly is off while the first preset is selected.
             orderPrice.NumberOnly = false;
             orderPrice.SelectedIndex = 0;
             orderPrice.NumberOnly = true;
@@ -1429,7 +1428,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
 
             protected override void OnTextChanged(EventArgs e)
             {
-                if (!NumberOnly)
+                // The label of a selected preset, such as "对手价", is not a number and is left as it is.
+                if (!NumberOnly || (SelectedItem != null && Text.Equals(GetItemText(SelectedItem))))
                 {
                     base.OnTextChanged(e);
                     return;

@@ -119,6 +119,19 @@ namespace JALRITIA.Tests.TradeControls
             Assert.Equal(3, o.OrderQtt);
         }
 
+        /// <summary>A preset picked from the price list keeps its label and mode.</summary>
+        [Fact]
+        public void FastOrderKeepsThePickedPreset()
+        {
+            var page = Show(new FastOrderControl());
+            var contractId = Get<ComboBox>(page, "contractId");
+            Pump(() => contractId.Items.Count > 1);
+            var price = Get<ComboBox>(page, "orderPrice");
+            price.SelectedIndex = 2;
+            Assert.Equal("涨停价", price.Text);
+            Assert.NotNull(Get<object>(page, "price"));
+        }
+
         [Fact]
         public void OrdersPageShowsThePushedDeal()
         {
