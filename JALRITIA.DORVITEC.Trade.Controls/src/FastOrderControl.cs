@@ -582,6 +582,9 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 {
                     double minDiff = StringUtils.StorageToDisplay(info.MinDiffPrice);
                     QuotationInfo q = (this.Datas as IUserData).QuotaionItems[info.ExchangeId, info.ContractId];
+                    // With no quotation yet there is no price range, and the hint is left as it is.
+                    if (q == null)
+                        return;
                     StringBuilder s = new StringBuilder("价格范围：");
                     s.Append(StringUtils.StorageToDisplay(q.FuseDownLimit));
                     s.Append(" - ");
@@ -619,10 +622,11 @@ namespace JALRITIA.DORVITEC.Trade.Controls
         private bool CheckPriceValid(ContractInfo info)
         {
             // Text that does not parse counts as valid, including empty text and preset names such
-            // as "对手价". The range is inclusive: DownLimit <= p <= UpLimit.
+            // as "对手价", and so does any price while the contract has no quotation yet. The range
+            // is inclusive: DownLimit <= p <= UpLimit.
             QuotationInfo q = (this.Datas as IUserData).QuotaionItems[info.ExchangeId, info.ContractId];
             double price;
-            if (Double.TryParse(orderPrice.Text, out price))
+            if (q != null && Double.TryParse(orderPrice.Text, out price))
             {
                 long p = StringUtils.DisplayToStorage(price);
                 if (!(p <= q.UpLimit && p >= q.DownLimit))
@@ -799,7 +803,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 }
                 else
                 {
-                    if (info == null)
+                    if (q == null)
                         return;
                     originalPrice = q.New;
                     if (originalPrice == 0)
@@ -808,7 +812,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             }
             else
             {
-                if (info == null)
+                if (q == null)
                     return;
                 // A limit preset starts from its limit price. The other modes start from the last
                 // price, or BasePrice when New is 0.
@@ -856,11 +860,11 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             }
             else
             {
-                // The clamp applies only in the direction of movement. With FuseUpLimit 1000 and
-                // tick 5, 1000 stepped up stays 1000.
-                if (up && originalPrice > q.FuseUpLimit)
+                // The clamp applies only in the direction of movement and only with a quotation.
+                // With FuseUpLimit 1000 and tick 5, 1000 stepped up stays 1000.
+                if (q != null && up && originalPrice > q.FuseUpLimit)
                     originalPrice = q.FuseUpLimit;
-                if (!up && originalPrice < q.FuseDownLimit)
+                if (q != null && !up && originalPrice < q.FuseDownLimit)
                     originalPrice = q.FuseDownLimit;
                 orderPrice.Text = StringUtils.AsPrice(originalPrice, info.PriceDecimalPlaces);
             }

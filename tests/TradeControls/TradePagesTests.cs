@@ -132,6 +132,24 @@ namespace JALRITIA.Tests.TradeControls
             Assert.NotNull(Get<object>(page, "price"));
         }
 
+        /// <summary>With no quotation of the contract yet, the price box takes focus, checks and steps the typed price.</summary>
+        [Fact]
+        public void FastOrderStepsATypedPriceWithoutAQuotation()
+        {
+            var page = Show(new FastOrderControl());
+            var contractId = Get<ComboBox>(page, "contractId");
+            Pump(() => contractId.Items.Count > 1);
+            typeof(UserData).GetProperty("QuotaionItems").SetValue(datas, new QuotationInfoCollections());
+            var price = Get<ComboBox>(page, "orderPrice");
+            price.SelectedIndex = -1;
+            price.Text = "12.5";
+            contractId.SelectedItem = datas.ContractItems[Ex, Contract];
+            Call(page, "OrderPrice_GotFocus", page, EventArgs.Empty);
+            Call(page, "OrderPrice_LostFocus", page, EventArgs.Empty);
+            Call(page, "OnPriceUpDown", true);
+            Assert.True(double.Parse(price.Text) > 12.5);
+        }
+
         [Fact]
         public void OrdersPageShowsThePushedDeal()
         {
