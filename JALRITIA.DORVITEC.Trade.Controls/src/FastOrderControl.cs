@@ -475,7 +475,7 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             contractId.BeginInvoke(new Action<ContractInfo[]>((ContractInfo[] o) =>
             {
                 // Captured before Clear. If that contract is filtered out, the placeholder is
-                // selected; the comparison is by reference.
+                // selected, else it is selected again; the comparison is by reference.
                 ContractInfo c = contractId.SelectedItem as ContractInfo;
                 contractId.Items.Clear();
                 contractId.Items.Add("请选择合同");
@@ -495,6 +495,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                             contractId.Items.Add(oo);
                         }
                     }
+                    if (c != null && contractId.Items.Contains(c))
+                        contractId.SelectedItem = c;
                 }
             }), new object[] { (this.Datas as IUserData).ContractItems[(this.Datas as IUserData).LocalExchange.ExchangeId] });
         }

@@ -119,9 +119,10 @@ namespace JALRITIA.Tests.TradeControls
             Assert.Equal(3, o.OrderQtt);
         }
 
-        /// <summary>A preset picked from the price list keeps its label and mode.</summary>
+        /// <summary>A preset picked from the price list keeps its label and mode; a change of the user's contract filter
+        /// that keeps the selected contract keeps it selected.</summary>
         [Fact]
-        public void FastOrderKeepsThePickedPreset()
+        public void FastOrderKeepsThePickedPresetAndTheContractTheFilterKeeps()
         {
             var page = Show(new FastOrderControl());
             var contractId = Get<ComboBox>(page, "contractId");
@@ -130,6 +131,11 @@ namespace JALRITIA.Tests.TradeControls
             price.SelectedIndex = 2;
             Assert.Equal("涨停价", price.Text);
             Assert.NotNull(Get<object>(page, "price"));
+
+            contractId.SelectedItem = datas.ContractItems[Ex, Contract];
+            typeof(FastOrderControl).GetMethod("OnUserContractChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page, new object[] { null, new JALRITIA.DORVITEC.Trade.DataEventArgs<string[]>(new[] { Contract }) });
+            Pump(() => contractId.SelectedItem == datas.ContractItems[Ex, Contract]);
         }
 
         /// <summary>With no quotation of the contract yet, the price box takes focus, checks and steps the typed price.</summary>
