@@ -439,9 +439,9 @@ namespace JALRITIA.DORVITEC.Trade.Controls
             // The contract is looked up here on the calling thread and captured for the UI-thread
             // delegate below.
             ContractInfo c = base.Datas.ContractItems[e.Data.ExchangeId, e.Data.ContractId];
-            // With no contract selected, the condition passes without looking at the client. With
-            // a contract selected, both the contract and the client must match.
-            if ((info == null) || (info.ExchangeId.Equals(e.Data.ExchangeId) && info.ContractId.Equals(e.Data.ContractId) && ((str == null) || str.Equals(e.Data.ClientId))))
+            // With a contract selected, the contract must match; with a client selected, the client
+            // must match too.
+            if (((info == null) || (info.ExchangeId.Equals(e.Data.ExchangeId) && info.ContractId.Equals(e.Data.ContractId))) && ((str == null) || str.Equals(e.Data.ClientId)))
             {
                 DoubleBufferedListView positions = this.positions;
                 if (action == null)

@@ -213,6 +213,19 @@ namespace JALRITIA.Tests.TradeControls
             Assert.Equal(200, Get<long>(page, "buyDeposit"));
         }
 
+        /// <summary>A deal of another client stays off this client's page.</summary>
+        [Fact]
+        public void PositionPageKeepsToItsClient()
+        {
+            var page = Show(new PositionPage());
+            Feed(datas, Wire("955", null, 0, Row("1", "D9", "2", Ex, "3", Contract, "4", "001M9", "5", "001M9", "6", "1", "7", "1", "8", "0", "9", "1",
+                "10", "1000", "11", "5", "12", "500", "14", "5", "18", "S9", "19", "0", "20", "O9", "22", "1000", "23", "1", "24", "0", "25", "1", "36", "1", "37", "500")));
+            OrderAndDeal();
+            var positions = Get<ListView>(page, "positions");
+            Pump(() => positions.Items.Count == 2 && Get<long>(page, "buyTotalQtt") == 2);
+            Assert.Equal(Client, Cells(positions, 0)[1]);
+        }
+
         /// <summary>The funds of Datas on the account page, and the deal's change of them.</summary>
         [Fact]
         public void AccountControlShowsTheFundsOfDatas()
