@@ -1023,9 +1023,10 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                 System.Windows.Forms.ListViewItem.ListViewSubItem subItemAt = itemAt.GetSubItemAt(e.X, e.Y);
                 // The index is the sub-item's position as built in CreateItem. Columns dragged to
                 // a new place on screen keep this index. Case 2 and 3 are BuyQtt and
-                // BuyCnyableQtt, 5 is BuyAvgPriceOpen, 7 and 8 are the buy balances, 10 is
-                // SellCnyableQttDpst, 11 and 12 are SellDeposit and SellAvgPriceDpstOpen, and 13
-                // is SellAvgPriceDpst. Any other cell raises no event.
+                // BuyCnyableQtt, 5 is BuyAvgPriceOpen, 9 and 10 are SellQttDpst and
+                // SellCnyableQttDpst, 12 is SellAvgPriceDpstOpen, 14 and 15 are SellQttRcpt and
+                // SellCnyableQttRcpt, and 16 is SellAvgPriceRcptOpen. Any other cell raises no
+                // event.
                 int index = itemAt.SubItems.IndexOf(subItemAt);
                 bool isToday = this._showTypes == ShowTypes.TODAY;
                 PositionClickEventArgs args = null;
@@ -1040,21 +1041,21 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                         args = new PositionClickEventArgs(itemAt.Tag as Position, true, true, true, isToday, e);
                         break;
 
-                    case 7:
-                    case 8:
+                    case 9:
+                    case 10:
                         args = new PositionClickEventArgs(itemAt.Tag as Position, false, true, false, isToday, e);
                         break;
 
-                    case 10:
+                    case 12:
                         args = new PositionClickEventArgs(itemAt.Tag as Position, false, true, true, isToday, e);
                         break;
 
-                    case 11:
-                    case 12:
+                    case 14:
+                    case 15:
                         args = new PositionClickEventArgs(itemAt.Tag as Position, false, false, false, isToday, e);
                         break;
 
-                    case 13:
+                    case 16:
                         args = new PositionClickEventArgs(itemAt.Tag as Position, false, false, true, isToday, e);
                         break;
                 }

@@ -39,6 +39,7 @@ namespace JALRITIA.Tests.TradeControls
         Datas datas;
         Recorder sender;
         Form form;
+        ControlEvents events;
 
         public void Dispose()
         {
@@ -56,7 +57,7 @@ namespace JALRITIA.Tests.TradeControls
             page.Dock = DockStyle.Fill;
             form.Controls.Add(page);
             form.Show();
-            TradeControl.FireActive(page, null, sender, datas, new ControlEvents());
+            TradeControl.FireActive(page, null, sender, datas, events = new ControlEvents());
             Pump(() => page.Enabled);
             return page;
         }
@@ -213,9 +214,10 @@ namespace JALRITIA.Tests.TradeControls
             Assert.Equal(200, Get<long>(page, "buyDeposit"));
         }
 
-        /// <summary>A deal of another client stays off this client's page.</summary>
+        /// <summary>A deal of another client stays off this client's page; with linkage on, a click on a sell quantity
+        /// cell raises that side's event and a click on a balance cell none.</summary>
         [Fact]
-        public void PositionPageKeepsToItsClient()
+        public void PositionPageKeepsToItsClientAndLinksTheSellQuantityCells()
         {
             var page = Show(new PositionPage());
             Feed(datas, Wire("955", null, 0, Row("1", "D9", "2", Ex, "3", Contract, "4", "001M9", "5", "001M9", "6", "1", "7", "1", "8", "0", "9", "1",
@@ -224,6 +226,16 @@ namespace JALRITIA.Tests.TradeControls
             var positions = Get<ListView>(page, "positions");
             Pump(() => positions.Items.Count == 2 && Get<long>(page, "buyTotalQtt") == 2);
             Assert.Equal(Client, Cells(positions, 0)[1]);
+
+            string got = "";
+            events.PositionRowClicked += (s, e) => got += " " + e.IsBuyDirection + e.IsDepositWay + e.PriceOrQtt;
+            foreach (int cell in new[] { 8, 9, 14 })
+            {
+                got += " " + cell + ":";
+                var b = positions.Items[0].SubItems[cell].Bounds;
+                Call(page, "positions_MouseClick", positions, new MouseEventArgs(MouseButtons.Left, 1, b.X + 2, b.Y + 2, 0));
+            }
+            Assert.Equal(" 8: 9: FalseTrueFalse 14: FalseFalseFalse", got);
         }
 
         /// <summary>The funds of Datas on the account page, and the deal's change of them.</summary>
