@@ -11,7 +11,8 @@ namespace JALRITIA.DORVITEC.Manage
     {
         /// <summary>
         /// 应用程序的主入口点。
-        /// Login hands over one Coder64 argument: ticket, operator id, user id, gateway ip and port,
+        /// Login starts this with its owner argument and hands over one Coder64 line on the standard
+        /// input: ticket, operator id, user id, gateway ip and port,
         /// quotation ip and port, locale, password, connect ip and port, Login's path, member id,
         /// open day, last open day and server time difference, joined by \0.
         /// </summary>
@@ -20,7 +21,7 @@ namespace JALRITIA.DORVITEC.Manage
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            string[] values = (args.Length > 0 ? Coder64.Decode(args[0]) : "").Split('\0');
+            string[] values = (args.Length > 0 ? Coder64.Decode(Console.In.ReadLine()) : "").Split('\0');
             Array.Resize(ref values, 16);
             // The user's folder holds perset, settings, favorites, window and the saved bulletins.
             Directory.CreateDirectory(RuntimeValues.Configuration.GetUserDir(values[2], ""));

@@ -12,7 +12,8 @@ namespace JALRITIA.DORVITEC.Trade
 	static class Program
 	{
 		/// <summary>
-		/// The trade client is started by Login with one argument: Coder64 of ticket, operatorId,
+		/// The trade client is started by Login with its owner argument and one line on the standard
+		/// input: Coder64 of ticket, operatorId,
 		/// userId, gatewayIp, gatewayPort, quotationIp, quotationPort, locale, password, connectIp,
 		/// connectPort, loginExePath, memberId, openDay, lastOpenDay, serverTimeTicksDif joined by '\0'.
 		/// </summary>
@@ -25,7 +26,7 @@ namespace JALRITIA.DORVITEC.Trade
 				logger.Error("No hand-off.");
 				return;
 			}
-			string[] a = Coder64.Decode(args[0]).Split('\0');
+			string[] a = Coder64.Decode(Console.In.ReadLine()).Split('\0');
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			TradeMainForm form;

@@ -200,8 +200,9 @@ namespace JALRITIA.Tests.Login
         [Fact]
         public void ProgramHandsOffSixteenFieldsAndUpdatesRecentUsers()
         {
+            // The client gets only the owner "Login" on its command line; the hand-off with the password comes on its input.
             string handoff = Path.Combine(Path.GetTempPath(), "login-handoff-" + Guid.NewGuid().ToString("N"));
-            File.WriteAllText(Home + "handoff.sh", "#!/bin/sh\necho \"$1\" > " + handoff + "\n");
+            File.WriteAllText(Home + "handoff.sh", "#!/bin/sh\necho \"$@\" > " + handoff + ".args\nhead -n 1 > " + handoff + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + Home + "handoff.sh").WaitForExit();
             File.WriteAllLines(Home + "login.users", new[] { "old1", "old2" });
             List<string> boxes = new List<string>();
@@ -226,6 +227,7 @@ namespace JALRITIA.Tests.Login
                         .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "owner" } });
                 }
                 Pump(() => File.Exists(handoff) && File.ReadAllText(handoff).Length > 0);
+                Assert.Equal("Login", File.ReadAllText(handoff + ".args").Trim());
                 string[] fields = Coder64.Decode(File.ReadAllText(handoff).Trim()).Split('\0');
                 Assert.Equal(16, fields.Length);
                 Assert.Equal(new[] { "TICKET", "7", "admin", "127.0.0.1", "17200", "127.0.0.1", "17300" }, fields.Take(7));
@@ -241,6 +243,7 @@ namespace JALRITIA.Tests.Login
                 File.Delete(Home + "login.users");
                 File.Delete(Home + "handoff.sh");
                 File.Delete(handoff);
+                File.Delete(handoff + ".args");
             }
         }
     }

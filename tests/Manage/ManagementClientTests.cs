@@ -156,7 +156,9 @@ namespace JALRITIA.Tests.Manage
                 string ticket = server.Login("admin", "123456");
                 string handOff = Coder64.Encode(string.Join("\0", ticket, "1", "admin", "127.0.0.1", "", "127.0.0.1", "", "zh-CN",
                     "123456", "127.0.0.1", (17001 + offset).ToString(), AppDomain.CurrentDomain.BaseDirectory + "Login.exe", "C00001000", "", "", "0"));
-                Thread main = new Thread(() => typeof(ManagementClient).Assembly.EntryPoint.Invoke(null, new object[] { new[] { handOff } }));
+                // Login starts the client with its owner argument and writes the hand-off to its input.
+                Console.SetIn(new StringReader(handOff + "\n"));
+                Thread main = new Thread(() => typeof(ManagementClient).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "Login" } }));
                 main.SetApartmentState(ApartmentState.STA);
                 main.Start();
                 ManagementClient form = null;

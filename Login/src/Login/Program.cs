@@ -81,10 +81,18 @@ namespace JALRITIA.DORVITEC.Login
                 {
                     try
                     {
-                        new Process()
+                        // The hand-off holds the password and the ticket, so it goes through the
+                        // started client's standard input, not its command line; "Login" is its owner.
+                        Process process = new Process()
                         {
-                            StartInfo = new ProcessStartInfo(successRun,
-                                Coder64.Encode(form.Ticket + "\0" + form.OperatorId + "\0"
+                            StartInfo = new ProcessStartInfo(successRun, "Login")
+                            {
+                                UseShellExecute = false,
+                                RedirectStandardInput = true
+                            }
+                        };
+                        process.Start();
+                        process.StandardInput.WriteLine(Coder64.Encode(form.Ticket + "\0" + form.OperatorId + "\0"
                                                + form.LoginUserId + "\0"
                                                + form.GatewayIp + "\0" + form.GatewayPort + "\0"
                                                + form.QuotationIP + "\0" + form.QuotationPort + "\0"
@@ -92,11 +100,8 @@ namespace JALRITIA.DORVITEC.Login
                                                + form.Password + "\0"
                                                + form.ConnectIP + "\0" + form.ConnectPort + "\0"
                                                + Application.ExecutablePath + "\0"
-                                               + form.MemberId + "\0" + form.OpenDay + "\0" + form.LastOpenDay + "\0" + form.ServerTimeTicketsDif))
-                            {
-                                UseShellExecute = true
-                            }
-                        }.Start();
+                                               + form.MemberId + "\0" + form.OpenDay + "\0" + form.LastOpenDay + "\0" + form.ServerTimeTicketsDif));
+                        process.StandardInput.Close();
                         return;
                     }
                     finally
