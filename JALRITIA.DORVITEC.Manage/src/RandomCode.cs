@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace JALRITIA.DORVITEC.Manage
@@ -11,10 +12,30 @@ namespace JALRITIA.DORVITEC.Manage
         /// </summary>
         private static Encoding ENCODING = Encoding.GetEncoding("GBK");
         /// <summary>
-        /// The seed is DateTime.Now.Millisecond, so it is always in 0..999. All generators share
-        /// this one instance.
+        /// Draws from the system's cryptographic generator, so an issued code can't be foretold.
+        /// All generators share this one instance.
         /// </summary>
-        private static Random Random = new Random((int)DateTime.Now.Millisecond);
+        private static Random Random = new CryptoRandom();
+
+        /// <summary>
+        /// Random whose Next(), Next(n) and NextDouble come from RandomNumberGenerator.
+        /// </summary>
+        private class CryptoRandom : Random
+        {
+            private readonly RandomNumberGenerator rng = RandomNumberGenerator.Create();
+
+            protected override double Sample()
+            {
+                byte[] bytes = new byte[4];
+                rng.GetBytes(bytes);
+                return BitConverter.ToUInt32(bytes, 0) / (UInt32.MaxValue + 1.0);
+            }
+
+            public override int Next()
+            {
+                return (int)(Sample() * Int32.MaxValue);
+            }
+        }
 
         /// <summary>
         /// These are bit flags that GetCode combines with |. NUMBER | UPPER_CHAR is 9, and all four
