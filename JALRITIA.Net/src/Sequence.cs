@@ -7,7 +7,7 @@ namespace JALRITIA.Net
     class Sequence : ISequence
     {
         /// <summary>
-        /// Starts at 0, so with the defaults the first Next returns 1.
+        /// Starts at 0; the first Next sets it to Start, so with the defaults it returns 1.
         /// </summary>
         public long CurrentValue { get; private set; }
         //起始值                         
@@ -20,6 +20,7 @@ namespace JALRITIA.Net
         public bool Loop { get; set; }
 
         private object locker = new object();
+        private bool started;
 
         public Sequence()
         {
@@ -35,10 +36,15 @@ namespace JALRITIA.Net
             {
                 lock (locker)
                 {
-                    // Wraps when the next step would pass MAX, so the value never exceeds MAX.
-                    // With Start 1, Per 1, MAX int.MaxValue, after
+                    // The first value is Start. Wraps when the next step would pass MAX, so the
+                    // value never exceeds MAX. With Start 1, Per 1, MAX int.MaxValue, after
                     // int.MaxValue comes 1.
-                    if (CurrentValue > MAX - Per)
+                    if (!started)
+                    {
+                        started = true;
+                        CurrentValue = Start;
+                    }
+                    else if (CurrentValue > MAX - Per)
                     {
                         if (Loop)
                         {

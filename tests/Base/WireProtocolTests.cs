@@ -117,5 +117,16 @@ namespace JALRITIA.Tests.Base
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void SequenceBeginsAtItsStartAndWrapsBackToIt()
+        {
+            Type type = typeof(Packet).Assembly.GetType("JALRITIA.Net.Sequence");
+            ISequence seq = (ISequence)Activator.CreateInstance(type);
+            type.GetProperty("Start").SetValue(seq, 100L);
+            type.GetProperty("Per").SetValue(seq, 10L);
+            type.GetProperty("MAX").SetValue(seq, 120L);
+            Assert.Equal(new long[] { 100, 110, 120, 100 }, new[] { seq.Next, seq.Next, seq.Next, seq.Next });
+        }
     }
 }
