@@ -115,6 +115,19 @@ namespace JALRITIA.Tests.ManageData
         }
 
         [Fact]
+        public void HedgingPositionReadsSellQuantityFromItsOwnField()
+        {
+            Message reply = Reply("731", 1, 0);
+            DataGroup list = new DataGroup();
+            list.NewRow().SetString("9", "AG01").SetLong("5", 300).SetLong("6", 400).SetLong("10", 3).SetLong("11", 4);
+            reply.NewRow().SetInt("104", 1).SetGroup("105", list);
+
+            var info = ((PageResult<JALRITIA.DORVITEC.Manage.Data.Risk.Query.PositionHedgingInfo>)new JALRITIA.DORVITEC.Manage.Data.Risk.Query.HedgingPositionQueryResponse().Convert(reply)).Results[0];
+
+            Assert.Equal(new long?[] { 3, 4, 400 }, new[] { info.BuyQtt, info.SellQtt, info.SellDeposit });
+        }
+
+        [Fact]
         public void QueryBuilderSendsOnlyGivenFiltersAndPaging()
         {
             Message m = FundAdjustQuery.Request.Create("M001", "", null, null, 20, 10);

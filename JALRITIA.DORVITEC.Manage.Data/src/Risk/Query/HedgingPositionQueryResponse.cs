@@ -34,8 +34,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 				{
 					foreach (DataRow item in dataGroup)
 					{
-						// GoodID, GoodName, RealDeposit and RateValue stay null here. SellDeposit
-						// and SellQtt are both read from field "6".
+						// GoodID, GoodName, RealDeposit and RateValue stay null here.
 						list.Add(new PositionHedgingInfo
 						{
 							MemberID = item.GetString("1"),
@@ -44,7 +43,7 @@ namespace JALRITIA.DORVITEC.Manage.Data.Risk.Query
 							BuyDeposit = item.GetLong("5"),
 							SellDeposit = item.GetLong("6"),
 							BuyQtt = item.GetLong("10"),
-							SellQtt = item.GetLong("6")
+							SellQtt = item.GetLong("11")
 						});
 					}
 				}
