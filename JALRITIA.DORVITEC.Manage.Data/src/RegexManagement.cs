@@ -27,10 +27,9 @@ namespace JALRITIA.DORVITEC.Manage.Data
         /// <returns></returns>
         public static bool IsPhone(string input)
         {
-            // The first branch, eleven digits in a row, has no anchors, so any string containing
-            // eleven consecutive digits passes. The other forms must match the whole string, for
-            // example "010-12345678-123".
-            string regex = @"((\d{11})|^((\d{7,8})|(\d{4}|\d{3})-(\d{7,8})|(\d{4}|\d{3})-(\d{7,8})-(\d{4}|\d{3}|\d{2}|\d{1})|(\d{7,8})-(\d{4}|\d{3}|\d{2}|\d{1}))$)";
+            // Every form must match the whole string: eleven digits in a row, or a number such
+            // as "010-12345678-123".
+            string regex = @"(^(\d{11})$|^((\d{7,8})|(\d{4}|\d{3})-(\d{7,8})|(\d{4}|\d{3})-(\d{7,8})-(\d{4}|\d{3}|\d{2}|\d{1})|(\d{7,8})-(\d{4}|\d{3}|\d{2}|\d{1}))$)";
             return Regex.IsMatch(input, regex);
         }
         /// <summary>

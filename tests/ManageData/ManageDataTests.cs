@@ -128,6 +128,15 @@ namespace JALRITIA.Tests.ManageData
         }
 
         [Fact]
+        public void IsPhoneTakesElevenDigitsOnlyAsTheWholeInput()
+        {
+            Assert.True(RegexManagement.IsPhone("13800000000"));
+            Assert.True(RegexManagement.IsPhone("010-12345678-123"));
+            Assert.False(RegexManagement.IsPhone("tel13800000000x"));
+            Assert.False(RegexManagement.IsPhone("138000000001234"));
+        }
+
+        [Fact]
         public void QueryBuilderSendsOnlyGivenFiltersAndPaging()
         {
             Message m = FundAdjustQuery.Request.Create("M001", "", null, null, 20, 10);
