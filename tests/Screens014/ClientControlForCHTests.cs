@@ -70,5 +70,21 @@ namespace JALRITIA.Tests.Screens014
                 Assert.True(Ui.Field<CheckedListBox>(screen, "clientIds").GetItemChecked(0));   // its market, from its client id
             }
         }
+
+        [Fact]
+        public void EnteringAnExtrasRowBelowTheOperatorRowsWorks()
+        {
+            JALRITIA.Tests.ManageData.ManageDataTests.RuntimeSettings();
+            using (var host = new System.Windows.Forms.Form { Width = 1200, Height = 700 })
+            {
+                var screen = new JALRITIA.DORVITEC.Manage.Member.ClientControlForCH { Dock = DockStyle.Fill };
+                host.Controls.Add(screen);
+                host.Show();
+                var extras = Ui.Field<DataGridView>(screen, "extras");
+                extras.Rows.Add(3);
+                extras.CurrentCell = extras[0, 2];   // the operators grid has one row
+                Assert.Equal(2, extras.CurrentCellAddress.Y);
+            }
+        }
     }
 }
