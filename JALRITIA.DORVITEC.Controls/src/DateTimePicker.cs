@@ -13,10 +13,11 @@ namespace JALRITIA.DORVITEC.Controls
         public DateTimePicker()
         {
             this.nullText = " ";
-            this.format = this.Format;
+            this.format = base.Format;
             // Base Format and CustomFormat are saved so they can be restored after NullText
             // replaced them.
             this.formatString = this.CustomFormat;
+            this.SetNullText();
             // Mono raises no CloseUp (and its DropDown skips OnDropDown): there the empty control takes base.Value as it opens.
             this.DropDown += (s, e) => { if (!this.value.HasValue) this.OnValueChanged(e); };
         }
@@ -43,12 +44,12 @@ namespace JALRITIA.DORVITEC.Controls
         public new DateTimePickerFormat Format
         {
             get { return this.format; }
-            set { base.Format = this.format = value; }
+            set { this.format = value; if (this.value.HasValue) base.Format = value; }
         }
         public new string CustomFormat
         {
             get { return this.formatString; }
-            set { base.CustomFormat = this.formatString = value; }
+            set { this.formatString = value; if (this.value.HasValue) base.CustomFormat = value; }
         }
         public new DateTime? Value
         {

@@ -149,6 +149,29 @@ namespace JALRITIA.Tests.Controls
         }
 
         [Fact]
+        public void NewDateTimePickerShowsItsNullTextUntilADateIsSet()
+        {
+            using (var picker = new JALRITIA.DORVITEC.Controls.DateTimePicker())
+            {
+                var shown = (System.Windows.Forms.DateTimePicker)picker;
+                Assert.Null(picker.Value);
+                Assert.Equal(" ", shown.CustomFormat);
+                picker.Value = new DateTime(2024, 3, 15);
+                Assert.Equal(DateTimePickerFormat.Long, shown.Format);
+            }
+            // Formats set while it is empty show with the first date, not before.
+            using (var picker = new JALRITIA.DORVITEC.Controls.DateTimePicker { Format = DateTimePickerFormat.Short, CustomFormat = "yyyy-MM-dd" })
+            {
+                var shown = (System.Windows.Forms.DateTimePicker)picker;
+                Assert.Equal(DateTimePickerFormat.Custom, shown.Format);
+                Assert.Equal(" ", shown.CustomFormat);
+                picker.Value = new DateTime(2024, 3, 15);
+                Assert.Equal(DateTimePickerFormat.Short, shown.Format);
+                Assert.Equal("yyyy-MM-dd", shown.CustomFormat);
+            }
+        }
+
+        [Fact]
         public void ExcelExportAndImportRoundTrip()
         {
             var npoi = typeof(Npoi);
