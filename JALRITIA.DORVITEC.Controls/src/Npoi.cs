@@ -369,7 +369,7 @@ namespace JALRITIA.DORVITEC.Controls
                         rowIndex++;
                         indexIndex++;
                         //分页支持
-                        if (indexIndex > SheetMaxCount)
+                        if (indexIndex > SheetMaxCount && rowIndex < table.Rows.Count)
                         {
                             indexIndex = 1;
                             sheetIndex++;
@@ -522,7 +522,7 @@ namespace JALRITIA.DORVITEC.Controls
                         rowIndex++;
                         indexIndex++;
                         //分页支持
-                        if (indexIndex > SheetMaxCount)
+                        if (indexIndex > SheetMaxCount && rowIndex < table.Rows.Count)
                         {
                             indexIndex = 1;
                             sheetIndex++;
@@ -703,7 +703,7 @@ namespace JALRITIA.DORVITEC.Controls
                                 rowIndex++;
                                 indexIndex++;
                                 //分页支持
-                                if (indexIndex > SheetMaxCount)
+                                if (indexIndex > SheetMaxCount && rowIndex < SheetTables[n].Rows.Count)
                                 {
                                     indexIndex = 1;
                                     sheetIndex++;
@@ -889,7 +889,7 @@ namespace JALRITIA.DORVITEC.Controls
                                 rowIndex++;
                                 indexIndex++;
                                 //分页支持
-                                if (indexIndex > SheetMaxCount)
+                                if (indexIndex > SheetMaxCount && rowIndex < SheetTables[n].Rows.Count)
                                 {
                                     indexIndex = 1;
                                     sheetIndex++;

@@ -171,6 +171,40 @@ namespace JALRITIA.Tests.Controls
             }
         }
 
+        private static object CallNpoi(string name, params object[] args)
+        {
+            return typeof(Npoi).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static, null, args.Select(a => a.GetType()).ToArray(), null)
+                .Invoke(null, args);
+        }
+
+        [Fact]
+        public void ExcelExportFillsExactlyFullSheets()
+        {
+            Func<DataTable> rows = () =>
+            {
+                var table = new DataTable();
+                table.Columns.Add("id");
+                for (int i = 0; i < 50000; i++) table.Rows.Add("M");
+                return table;
+            };
+            var head = new List<string> { "会员编码" };
+            string batched = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            string single = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                Assert.True((bool)CallNpoi("CreateExcel_NPOI", batched, head, 50000));
+                Assert.True((bool)CallNpoi("FillDatas_NPOI", batched, rows(), 0, 50000));
+                Assert.True(File.Exists(batched));
+                Assert.True((bool)CallNpoi("ExportToExcel_NPOI", single, head, new[] { rows() }));
+                Assert.True(File.Exists(single));
+            }
+            finally
+            {
+                File.Delete(batched);
+                File.Delete(single);
+            }
+        }
+
         [Fact]
         public void ExcelExportAndImportRoundTrip()
         {
