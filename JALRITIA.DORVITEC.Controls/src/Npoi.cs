@@ -1230,6 +1230,10 @@ namespace JALRITIA.DORVITEC.Controls
                                 }
                                 //第一行
                                 Row firstRow = sheet.GetRow(0);
+                                if (firstRow == null)
+                                {
+                                    continue;
+                                }
                                 System.Data.DataTable ExcelT = new System.Data.DataTable();
                                 for (int i = firstRow.FirstCellNum; i < firstRow.LastCellNum; i++)
                                 {
@@ -1318,6 +1322,10 @@ namespace JALRITIA.DORVITEC.Controls
                                 }
                                 //第一行
                                 Row firstRow = sheet.GetRow(0);
+                                if (firstRow == null)
+                                {
+                                    continue;
+                                }
                                 System.Data.DataTable ExcelT = new DataTable();
                                 for (int i = firstRow.FirstCellNum; i < firstRow.LastCellNum; i++)
                                 {
