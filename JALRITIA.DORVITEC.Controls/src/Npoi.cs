@@ -1354,9 +1354,9 @@ namespace JALRITIA.DORVITEC.Controls
                                             {
                                                 Cell tempCell = row.GetCell(j1);
                                                 // This applies only to numeric cells under 1 in
-                                                // absolute value. Larger numbers and all non-numeric
-                                                // cells keep the cell's own display text.
-                                                if (cdecimal && tempCell.CellType == CellType.Numeric && Math.Abs(double.Parse(tempCell.ToString())) < 1)
+                                                // absolute value. Larger numbers, date cells and all
+                                                // non-numeric cells keep the cell's own display text.
+                                                if (cdecimal && tempCell.CellType == CellType.Numeric && !DateUtil.IsCellDateFormatted(tempCell) && Math.Abs(double.Parse(tempCell.ToString())) < 1)
                                                 {
                                                     dataRow[j1] = double.Parse(tempCell.ToString()).ToString();
                                                 }

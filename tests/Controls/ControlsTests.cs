@@ -206,6 +206,41 @@ namespace JALRITIA.Tests.Controls
         }
 
         [Fact]
+        public void ExcelImportSkipsEmptySheetsAndKeepsDateCells()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                using (var workbook = new NPOI.HSSF.UserModel.HSSFWorkbook())
+                {
+                    var sheet = workbook.CreateSheet("货单");
+                    var head = sheet.CreateRow(0);
+                    head.CreateCell(0).SetCellValue("日期");
+                    head.CreateCell(1).SetCellValue("比例");
+                    var row = sheet.CreateRow(1);
+                    var date = row.CreateCell(0);
+                    date.SetCellValue(new DateTime(2024, 3, 15));
+                    date.CellStyle = workbook.CreateCellStyle();
+                    date.CellStyle.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("m/d/yy");
+                    row.CreateCell(1).SetCellValue(0.25);
+                    workbook.CreateSheet("Sheet2");
+                    using (var stream = File.Create(file)) workbook.Write(stream);
+                }
+
+                var named = (DataSet)CallNpoi("Import_NPOI", file, true);
+                Assert.Equal("0.25", named.Tables["货单"].Rows[0][1]);
+                var withDecimals = (DataSet)CallNpoi("Import_NPOI", file, true, true);
+                Assert.Single(withDecimals.Tables.Cast<DataTable>());
+                Assert.Equal(named.Tables["货单"].Rows[0][0], withDecimals.Tables["货单"].Rows[0][0]);
+                Assert.Equal("0.25", withDecimals.Tables["货单"].Rows[0][1]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ExcelExportAndImportRoundTrip()
         {
             var npoi = typeof(Npoi);
