@@ -39,18 +39,24 @@ namespace JALRITIA.Tests.Screens015
             };
         }
 
+        /// <summary>Puts the loopback quote server first in the quotation addresses; the caller removes it.</summary>
+        static QuotationConnectionAddress Listen(LoopbackQuotationServer quotes)
+        {
+            var address = new QuotationConnectionAddress();
+            typeof(QuotationConnectionAddress).GetProperty("IP").SetValue(address, "127.0.0.1");
+            typeof(QuotationConnectionAddress).GetProperty("Port").SetValue(address, quotes.Port);
+            RuntimeValues.QuotationConnectionAddress.Insert(0, address);
+            return address;
+        }
+
         [Fact]
         public void MembersPositionsWithQuotesAndForceCloseAgainstTheExchange()
         {
             var desk = new Desk();
-            var addresses = RuntimeValues.QuotationConnectionAddress;
             using (var quotes = new LoopbackQuotationServer())
             using (var host = new Form { Width = 1200, Height = 700 })
             {
-                var address = new QuotationConnectionAddress();
-                typeof(QuotationConnectionAddress).GetProperty("IP").SetValue(address, "127.0.0.1");
-                typeof(QuotationConnectionAddress).GetProperty("Port").SetValue(address, quotes.Port);
-                addresses.Insert(0, address);
+                var address = Listen(quotes);
                 try
                 {
                     RuntimeValues.ActiveMarketId = "EX";
@@ -109,7 +115,7 @@ namespace JALRITIA.Tests.Screens015
                 }
                 finally
                 {
-                    addresses.Remove(address);
+                    RuntimeValues.QuotationConnectionAddress.Remove(address);
                 }
             }
         }
@@ -118,14 +124,10 @@ namespace JALRITIA.Tests.Screens015
         public void AQuoteOfAnotherMarketThanTheActiveOneIsListedWithoutFailing()
         {
             var desk = new Desk();
-            var addresses = RuntimeValues.QuotationConnectionAddress;
             using (var quotes = new LoopbackQuotationServer())
             using (var host = new Form())
             {
-                var address = new QuotationConnectionAddress();
-                typeof(QuotationConnectionAddress).GetProperty("IP").SetValue(address, "127.0.0.1");
-                typeof(QuotationConnectionAddress).GetProperty("Port").SetValue(address, quotes.Port);
-                addresses.Insert(0, address);
+                var address = Listen(quotes);
                 try
                 {
                     // The quote is of market EX while EY is active: its contract is listed and can be picked
@@ -141,7 +143,7 @@ namespace JALRITIA.Tests.Screens015
                 }
                 finally
                 {
-                    addresses.Remove(address);
+                    RuntimeValues.QuotationConnectionAddress.Remove(address);
                     RuntimeValues.ActiveMarketId = "EX";
                 }
             }
