@@ -113,12 +113,13 @@ namespace JALRITIA.DORVITEC.Controls
         }
         /// <summary>
         /// Detects the cell type from the text and returns the style the caller should apply.
-        /// Commas are removed first, so "1,234.50" is stored as the number 1234.5 with the Account
-        /// style. More than two digits after the point gives Rate, so "0.12345" becomes Rate. One
+        /// Commas are removed for the number check, so "1,234.50" is stored as the number 1234.5
+        /// with the Account style. More than two digits after the point gives Rate, so "0.12345" becomes Rate. One
         /// or two digits gives Account.
         /// </summary>
         private static ExportExcel1.StyleType SetValue(Cell cell, string Value)
         {
+            string text = Value;
             Value = Value.Replace(",", "");
             double dvalue;
             if (double.TryParse(Value, out dvalue))
@@ -140,18 +141,17 @@ namespace JALRITIA.DORVITEC.Controls
                 else
                 {
                     // Whole numbers of up to 15 characters, counting any sign, are stored as long.
-                    // Longer ones, such as a 16-digit account number, fall through and are kept as
-                    // text so no digits are lost to double precision.
-                    if (Value.Length <= 15)
+                    // Longer ones, such as a 16-digit account number, and codes with leading zeros
+                    // fall through and are kept as text so no digits are lost.
+                    if (Value.Length <= 15 && !(Value.Length > 1 && Value[0] == '0'))
                     {
                         cell.SetCellValue((long)dvalue);
                         return ExportExcel1.StyleType.Number;
                     }
                 }
             }
-            // Anything that does not parse, or is a long integer, is written as text. The text
-            // written is the comma-stripped value, not the original.
-            cell.SetCellValue(Value);
+            // Anything that does not parse, or is a long integer, is written as text, commas kept.
+            cell.SetCellValue(text);
             return ExportExcel1.StyleType.String;
         }
         /// <summary>
@@ -980,7 +980,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     {
                                         DataRow dataRow = ExcelT.NewRow();
                                         //第一行为表头，因此从第二行进行赋值
-                                        for (int j1 = row.FirstCellNum; j1 <= Math.Min(firstRow.LastCellNum, row.LastCellNum); j1++)
+                                        for (int j1 = row.FirstCellNum; j1 < Math.Min(firstRow.LastCellNum, row.LastCellNum); j1++)
                                         {
                                             if (row.GetCell(j1) != null)
                                             {
@@ -1056,7 +1056,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     if (row != null)
                                     {
                                         //定位列数非常关键，为了防止列缺失的情况，可能导致表列错乱（从原先表头开始，如果单元格为空填补一个）
-                                        int tempColumnCount = row.LastCellNum - row.FirstCellNum + 1;
+                                        int tempColumnCount = row.LastCellNum + 1;
                                         if (tempColumnCount > ExcelT.Columns.Count)
                                         {
                                             int addCount = tempColumnCount - ExcelT.Columns.Count;
@@ -1144,7 +1144,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     if (row != null)
                                     {
                                         //定位列数非常关键，为了防止列缺失的情况，可能导致表列错乱（从原先表头开始，如果单元格为空填补一个）
-                                        int tempColumnCount = Math.Min(firstRow.LastCellNum, columnMaxIndex) - row.FirstCellNum + 1;
+                                        int tempColumnCount = Math.Min(firstRow.LastCellNum, columnMaxIndex) + 1;
                                         if (tempColumnCount > ExcelT.Columns.Count)
                                         {
                                             int addCount = tempColumnCount - ExcelT.Columns.Count;
@@ -1245,7 +1245,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     if (row != null)
                                     {
                                         //定位列数非常关键，为了防止列缺失的情况，可能导致表列错乱（从原先表头开始，如果单元格为空填补一个）
-                                        int tempColumnCount = row.LastCellNum - row.FirstCellNum + 1;
+                                        int tempColumnCount = row.LastCellNum + 1;
                                         if (tempColumnCount > ExcelT.Columns.Count)
                                         {
                                             int addCount = tempColumnCount - ExcelT.Columns.Count;
@@ -1337,7 +1337,7 @@ namespace JALRITIA.DORVITEC.Controls
                                     if (row != null)
                                     {
                                         //定位列数非常关键，为了防止列缺失的情况，可能导致表列错乱（从原先表头开始，如果单元格为空填补一个）
-                                        int tempColumnCount = row.LastCellNum - row.FirstCellNum + 1;
+                                        int tempColumnCount = row.LastCellNum + 1;
                                         if (tempColumnCount > ExcelT.Columns.Count)
                                         {
                                             int addCount = tempColumnCount - ExcelT.Columns.Count;

@@ -241,6 +241,42 @@ namespace JALRITIA.Tests.Controls
         }
 
         [Fact]
+        public void ExcelImportTakesRowsWiderThanTheHeader()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                using (var workbook = new NPOI.HSSF.UserModel.HSSFWorkbook())
+                {
+                    var sheet = workbook.CreateSheet("货单");
+                    var head = sheet.CreateRow(0);
+                    head.CreateCell(0).SetCellValue("A");
+                    head.CreateCell(1).SetCellValue("B");
+                    // A row that starts at the column just past the header, then a row within it.
+                    var late = sheet.CreateRow(1);
+                    for (int i = 2; i < 5; i++) late.CreateCell(i).SetCellValue("x" + i);
+                    var row = sheet.CreateRow(2);
+                    row.CreateCell(0).SetCellValue("a");
+                    row.CreateCell(1).SetCellValue("b");
+                    using (var stream = File.Create(file)) workbook.Write(stream);
+                }
+
+                Assert.Equal("a", ((DataSet)CallNpoi("Import_NPOI_Fix", file)).Tables[0].Rows[1][0]);
+                Assert.Equal("x2", ((DataSet)CallNpoi("Import_NPOI", file, 5)).Tables[0].Rows[0][2]);
+                foreach (var data in new[] { CallNpoi("Import_NPOI", file), CallNpoi("Import_NPOI", file, true), CallNpoi("Import_NPOI", file, true, true) })
+                {
+                    var table = ((DataSet)data).Tables[0];
+                    Assert.Equal("x4", table.Rows[0][4]);
+                    Assert.Equal("b", table.Rows[1][1]);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ExcelExportAndImportRoundTrip()
         {
             var npoi = typeof(Npoi);
@@ -253,6 +289,7 @@ namespace JALRITIA.Tests.Controls
             table.Columns.Add("name");
             table.Rows.Add("M001", "会员一");
             table.Rows.Add("M002", "会员二");
+            table.Rows.Add("007", "北京市,海淀区");
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
             try
             {
@@ -263,10 +300,13 @@ namespace JALRITIA.Tests.Controls
                 var data = (DataSet)import.Invoke(null, new object[] { file });
                 var sheet = data.Tables[0];
                 Assert.Equal(new[] { "序号", "会员编码", "会员名称" }, sheet.Columns.Cast<DataColumn>().Take(3).Select(c => c.ColumnName));
-                Assert.Equal(2, sheet.Rows.Count);
+                Assert.Equal(3, sheet.Rows.Count);
                 Assert.Equal("2", sheet.Rows[1][0]);
                 Assert.Equal("M002", sheet.Rows[1][1]);
                 Assert.Equal("会员二", sheet.Rows[1][2]);
+                // Codes keep their leading zeros and text keeps its commas.
+                Assert.Equal("007", sheet.Rows[2][1]);
+                Assert.Equal("北京市,海淀区", sheet.Rows[2][2]);
             }
             finally
             {
