@@ -1379,8 +1379,8 @@ namespace JALRITIA.DORVITEC.Trade.Controls
                             string s = Text;
                             int index = s.IndexOf('.');
                             // The substring includes the dot. With Decimals 2, ".2" lets one more
-                            // digit through and ".23" blocks the next one.
-                            if (index != -1 && DecimalEnabled && Decimals >= 0)
+                            // digit through and ".23" blocks the next one; digits before the dot are free.
+                            if (index != -1 && SelectionStart > index && DecimalEnabled && Decimals >= 0)
                             {
                                 s = s.Substring(index);
                                 if (s.Length > Decimals)

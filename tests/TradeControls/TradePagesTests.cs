@@ -155,6 +155,13 @@ namespace JALRITIA.Tests.TradeControls
             Call(page, "OrderPrice_LostFocus", page, EventArgs.Empty);
             Call(page, "OnPriceUpDown", true);
             Assert.True(double.Parse(price.Text) > 12.5);
+
+            // With all the decimals typed, a digit still goes into the integer part.
+            price.Text = "12." + new string('5', (int)price.GetType().GetProperty("Decimals").GetValue(price));
+            price.SelectionStart = 1;
+            var key = new KeyPressEventArgs('3');
+            Call(price, "OnKeyPress", key);
+            Assert.False(key.Handled);
         }
 
         [Fact]
