@@ -498,7 +498,7 @@ namespace JALRITIA.DORVITEC.Manage.Clearing.Fund
                     var items = new List<string>();
                     for (int j = 0; j < data.Tables[0].Columns.Count; j++)
                     {
-                        if (j <= dataGridView.Columns.Count)
+                        if (j < dataGridView.Columns.Count)
                         {
                             if (data.Tables[0].Rows[i][j] != null)
                             {
